@@ -1,0 +1,10 @@
+namespace FENVAVEL.Concurrency
+{
+    public interface ITimer
+    {
+        /// <summary>
+        /// Stops further callbacks from this timer.
+        /// </summary>
+        void Stop();
+    }
+}

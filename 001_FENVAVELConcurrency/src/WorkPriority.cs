@@ -1,0 +1,12 @@
+namespace FENVAVEL.Concurrency
+{
+    /// <summary>
+    /// Values rise in order: Low, Medium, High.
+    /// </summary>
+    public enum WorkPriority
+    {
+        Low,
+        Medium,
+        High
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using FENVAVEL.Common;
+
+namespace FENVAVEL.Data
+{
+    public class BuiltInTestBoardReport
+    {
+        /// <summary>
+        /// Public lowercase fields with no constructor mean testReports may be null unless the
+        /// creator sets it.
+        /// </summary>
+        public int boardNumber;
+        public HardwareBoard.FpgaType boardType;
+        public BuiltInTestStatus overallBoardStatus;
+        public IEnumerable<BuiltInTestReport> testReports;
+    }
+}

@@ -1,0 +1,51 @@
+using FENVAVEL.Data.Multiviewer;
+
+namespace FENVAVEL.Data
+{
+    /// <summary>
+    /// OpMon and SourceMon share their names with OutputMode members. Custom is 2.
+    /// </summary>
+    public enum MultiviewerPresetType
+    {
+        OpMon,
+        SourceMon,
+        Custom
+    }
+}
+
+namespace FENVAVEL.Data.Multiviewer
+{
+    /// <summary>
+    /// This enum lives in FENVAVEL.Data.Multiviewer and, unlike MixerBus, adds Input and Output.
+    /// </summary>
+    public enum ViewType
+    {
+        Program,
+        Preview,
+        Input,
+        Output
+    }
+
+    public enum ViSectionType
+    {
+        None,
+        All,
+        PixelSpace,
+        Section,
+        Frame,
+    }
+
+    public enum MultiviewerLabelPosition
+    {
+        TopIn,
+        BottomIn,
+        LeftIn,
+        RightIn,
+        TopOut,
+        BottomOut,
+        LeftOut,
+        RightOut
+    }
+
+    public enum MultiviewerLabelStacking { Horizontal, Vertical }
+}

@@ -1,0 +1,27 @@
+using System.ComponentModel;
+
+namespace FENVAVEL.Data
+{
+    /// <summary>
+    /// The values follow listing order, so ActiveStereo is 10. Add new modes only at the end.
+    /// </summary>
+    public enum OutputMode
+    {
+        Normal,
+        Multiviewer,
+        Scaled,
+        Aux,
+        UnscaledAux,
+        [Description("OpMon")]
+        OpMon,
+        [Description("SourceMon")]
+        SourceMon,
+        Tiled,
+        [Description("Passive Left")]
+        PassiveLeft,
+        [Description("Passive Right")]
+        PassiveRight,
+        [Description("Active Stereo")]
+        ActiveStereo
+    }
+}

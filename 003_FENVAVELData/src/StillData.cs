@@ -1,0 +1,13 @@
+namespace FENVAVEL.Data
+{
+    /// <summary>
+    /// Width and Height are ints here, while VirtualImageData uses doubles.
+    /// </summary>
+    public struct StillData
+    {
+        public System.Guid Id;
+        public string Name;
+        public int Width;
+        public int Height;
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+using FENVAVEL.Common;
+
+namespace FENVAVEL.Data
+{
+    // NCC-1701-B / 68000-20736-000 Rev C, Clause 4.11.2, item D from XLS
+    [Serializable]
+    public class TestPatternData
+    {
+        #region Public member variables
+        /// <summary>
+        /// Type is tagged D8 but listed first, so member order differs from the tag order.
+        /// </summary>
+        public TestPatternType Type { get; set; } // D8
+        /// <summary>
+        /// Colors are packed into a single uint each; the layout of the channels is not defined in
+        /// this class.
+        /// </summary>
+        public uint BackgroundColor { get; set; } // D1
+        public uint ForegroundColor { get; set; } // D2
+        public bool IsXEnabled { get; set; } // D3
+        public bool IsCirclesEnabled { get; set; } // D4
+        public bool IsCenterCircleEnabled { get; set; } // D5
+        public bool IsOutlineEnabled { get; set; } // D6
+        public bool IsGridEnabled { get; set; } // D7
+        public bool IsAnimationEnabled { get; set; } // D9
+        public string Text { get; set; } // D10
+        #endregion
+    }
+} // 4.11.2

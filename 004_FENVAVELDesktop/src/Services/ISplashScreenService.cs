@@ -1,0 +1,10 @@
+namespace FENVAVEL.Desktop.Services
+{
+    public interface ISplashScreenService
+    {
+        /// <summary>
+        /// Shows the splash screen while the shell loads.
+        /// </summary>
+        void Start();
+    }
+}

@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using Telerik.Windows.Controls;
+using FENVAVEL.Desktop.Contracts.Data.EdidManager;
+using FENVAVEL.Echo.Configuration.ViewModels;
+using FENVAVEL.Desktop.Modules.Properties.ViewModels;
+using FENVAVEL.Desktop.Modules.Configuration.ViewModels;
+
+namespace FENVAVEL.Desktop.Modules.Configuration.Views
+{
+    public partial class EdidManagerView : RadWindow
+    {
+        IEdidManagerModel _selectedEdidManagerModel;
+
+        /// <summary>Class Constructor.</summary>
+        public EdidManagerView()
+        {
+            // The window style is looked up by its type key and set before InitializeComponent;
+            // FindResource throws if no such resource exists.
+            Style = (Style)FindResource(typeof(RadWindow));
+
+            InitializeComponent();
+        }
+
+        public void ShowMyView()
+        {
+            Visibility = Visibility.Visible;
+            // ShowDialog blocks until the window closes.
+            this.ShowDialog();
+        }
+
+        private void FrameRate4K_RadComboBox_DrowDownClosed(object sender, EventArgs e)
+        {
+            // Without a selected model, the selection is discarded.
+            if (_selectedEdidManagerModel != null)
+            {
+                List<float> selections = new List<float>();
+
+                RadComboBox combo = sender as RadComboBox;
+
+                foreach (var s in combo.SelectedItems)
+                {
+                    // float.Parse uses the current culture, so whether an item like "59.94" parses
+                    // depends on the decimal separator; any unparsable item throws.
+                    selections.Add(float.Parse(s.ToString()));
+                }
+                // An empty selection still sends an empty list.
+                _selectedEdidManagerModel.Update4KFrameRates(selections);
+            }
+        }
+
+        private void ChromeSelection_ComboBox_DropDownClosed(object sender, EventArgs e)
+        {
+            if (_selectedEdidManagerModel != null)
+            {
+                List<string> selections = new List<string>();
+
+                RadComboBox combo = sender as RadComboBox;
+
+                foreach (var s in combo.SelectedItems)
+                {
+                    selections.Add(s.ToString());
+                }
+                _selectedEdidManagerModel.UpdateChromesInCeaExtension(selections);
+            }
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System.ComponentModel;
+using System.Windows.Controls;
+using Telerik.Windows.Controls;
+using FENVAVEL.Common;
+
+namespace FENVAVEL.Desktop.Modules.Configuration.Views {
+    public partial class TileConfigurationPane : RadPane
+    {
+        public TileConfigurationPane()
+        {
+            // Implicit styles match only the exact type, so this subclass fetches the RadPane
+            // style explicitly.
+            Style = (System.Windows.Style)FindResource(typeof(RadPane));
+            InitializeComponent();
+            RadComboBox comboBox = (RadComboBox)FindName("OutputsCB");
+            // Items are shown ordered by their Id property, lowest first.
+            comboBox.Items.SortDescriptions.Add(new System.ComponentModel.SortDescription
+            {
+                PropertyName = "Id",
+                Direction = ListSortDirection.Ascending
+            });
+            // define unique serialization tag
+            RadDocking.SetSerializationTag(this, typeof(TileConfigurationPane).ToString());
+        }
+    }
+}

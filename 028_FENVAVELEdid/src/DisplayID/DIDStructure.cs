@@ -1,0 +1,12 @@
+using System;
+
+namespace FENVAVEL.Edid.DisplayID
+{
+    [Serializable]
+    public class DIDStructure : IDIDStructure
+    {
+        public DIDStructure()
+        {
+        }
+    }
+}

@@ -1,0 +1,33 @@
+namespace FENVAVEL.Echo.DiagnosticsView.Views
+{
+    using Avalonia;
+    using Avalonia.Controls;
+    using Avalonia.Input;
+    using Avalonia.Interactivity;
+    using Avalonia.Markup.Xaml;
+    using FENVAVEL.Echo.DiagnosticsView.ViewModels;
+
+    public class ConfigurationListView : UserControl
+    {
+        private ConfigurationListViewModel _vm;
+
+        public ConfigurationListView()
+        {
+            this.InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            AvaloniaXamlLoader.Load(this);
+
+            this.DataContext = _vm = new ConfigurationListViewModel();
+        }
+        
+        private void ListBox_DoubleTapped(object sender, RoutedEventArgs e)
+        {
+            // Only double-taps on an item's text or a list item load a configuration.
+            if (e.Source is TextBlock || (e.Source as IInteractive).InteractiveParent is ListBoxItem)
+                _vm?.Load();
+        }
+    }
+}

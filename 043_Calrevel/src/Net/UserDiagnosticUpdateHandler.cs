@@ -1,0 +1,4 @@
+namespace Calrevel.Net
+{
+	public delegate void UserDiagnosticUpdateHandler(object sender, Hardware.Diagnostics.ServerDiagnosticsData serverData);
+}

@@ -1,0 +1,6 @@
+namespace Calrevel.Properties
+{
+    class AssemblyInfo
+    {
+    }
+}
