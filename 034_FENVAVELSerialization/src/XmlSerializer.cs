@@ -1081,7 +1081,7 @@ public class XmlSerializer : ISerializer
     return list.ToArray(itemType);
   }
 
-  internal static XmlSerializerAttribute GetAttribute(Type type, MemberInfo member)
+  internal static XmlSerializerAttribute GetAttribute(Type type, MemberInfo member = null)
   {
     XmlSerializerAttribute info = type.GetCustomAttributes<XmlSerializerAttribute>(true).FirstOrDefault() ?? new XmlSerializerAttribute();
 
@@ -1139,7 +1139,7 @@ public class XmlSerializer : ISerializer
     return info;
   }
 
-  internal static XmlSerializerArrayAttribute GetArrayAttribute(Type type, MemberInfo member)
+  internal static XmlSerializerArrayAttribute GetArrayAttribute(Type type, MemberInfo member = null)
   {
     XmlSerializerArrayAttribute info;
     object[] attributes = type.GetCustomAttributes(typeof(XmlSerializerArrayAttribute), true);
@@ -1186,7 +1186,7 @@ public class XmlSerializer : ISerializer
     return info;
   }
 
-  internal static XmlSerializerDictionaryAttribute GetDictionaryAttribute(Type type, MemberInfo member)
+  internal static XmlSerializerDictionaryAttribute GetDictionaryAttribute(Type type, MemberInfo member = null)
   {
     XmlSerializerDictionaryAttribute info;
     object[] attributes = type.GetCustomAttributes(typeof(XmlSerializerDictionaryAttribute), true);
