@@ -1,0 +1,63 @@
+using System.Runtime.Serialization;
+using FENVAVEL.Serialization;
+using Xunit;
+
+namespace Foundation.Tests;
+
+public class Sample
+{
+    public string Name { get; set; } = "";
+    public int Count { get; set; }
+    public List<double> Values { get; set; } = [];
+}
+
+public class SerializationTests
+{
+    [Fact]
+    public void XmlSerializer_RoundTripsAnObjectThroughAFile()
+    {
+        string file = Path.GetTempFileName();
+        try
+        {
+            var sample = new Sample { Name = "edge", Count = 3, Values = [1.5, 2.25] };
+            XmlSerializer.Serialize(file, sample);
+            var back = XmlSerializer.Deserialize<Sample>(file);
+
+            Assert.Equal("edge", back.Name);
+            Assert.Equal(3, back.Count);
+            Assert.Equal([1.5, 2.25], back.Values);
+        }
+        finally
+        {
+            File.Delete(file);
+        }
+    }
+
+    [Fact]
+    public void XmlSerializer_ReportsABrokenFile_OrReturnsDefaultWhenErrorsAreIgnored()
+    {
+        string file = Path.GetTempFileName();
+        try
+        {
+            File.WriteAllText(file, "<Sample><Name>cut");
+            Assert.Throws<SerializationException>(() => XmlSerializer.Deserialize<Sample>(file));
+            Assert.Null(XmlSerializer.Deserialize<Sample>(file, ignoreErrors: true));
+        }
+        finally
+        {
+            File.Delete(file);
+        }
+    }
+
+    [Fact]
+    public void JsonSerializer_RoundTripsAnObject()
+    {
+        var serializer = new JsonSerializer();
+        byte[] data = serializer.Serialize(new Sample { Name = "n", Count = 7, Values = [0.5] });
+        var back = serializer.Deserialize<Sample>(data);
+
+        Assert.Equal("n", back.Name);
+        Assert.Equal(7, back.Count);
+        Assert.Equal([0.5], back.Values);
+    }
+}
