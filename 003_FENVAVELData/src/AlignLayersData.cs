@@ -1,3 +1,4 @@
+using FENVAVEL.Drawing;
 using System.Collections.Generic;
 
 namespace FENVAVEL.Data

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using FENVAVEL.Common;
 
 namespace FENVAVEL.Data
 {

@@ -1,4 +1,3 @@
-using FENVAVEL.Common;
 using System;
 using System.Xml.Serialization;
 

@@ -1,5 +1,4 @@
 using System;
-using FENVAVEL.Common;
 using FENVAVEL.Data;
 
 namespace FENVAVEL.Data

@@ -1,5 +1,3 @@
-using FENVAVEL.Common;
-using FENVAVEL.Common.Auxiliary;
 using System.Diagnostics.CodeAnalysis;
 
 namespace FENVAVEL.Data

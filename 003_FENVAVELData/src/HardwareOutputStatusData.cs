@@ -1,5 +1,4 @@
 using System;
-using FENVAVEL.Common;
 using System.Diagnostics.CodeAnalysis;
 
 namespace FENVAVEL.Data

@@ -1,4 +1,3 @@
-using FENVAVEL.Common;
 using System.Diagnostics.CodeAnalysis;
 
 namespace FENVAVEL.Data

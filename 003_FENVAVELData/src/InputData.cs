@@ -1,5 +1,4 @@
 using System;
-using FENVAVEL.Common;
 
 namespace FENVAVEL.Data
 {

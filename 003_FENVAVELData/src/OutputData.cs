@@ -1,6 +1,4 @@
-using FENVAVEL.Common;
 using System.Diagnostics.CodeAnalysis;
-using FENVAVEL.Common.Auxiliary;
 
 namespace FENVAVEL.Data
 {

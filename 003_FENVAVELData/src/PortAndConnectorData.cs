@@ -1,4 +1,3 @@
-using FENVAVEL.Common;
 using System;
 
 namespace FENVAVEL.Data

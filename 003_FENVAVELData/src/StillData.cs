@@ -5,7 +5,7 @@ namespace FENVAVEL.Data
     /// </summary>
     public struct StillData
     {
-        public System.Guid Id;
+        public global::System.Guid Id;
         public string Name;
         public int Width;
         public int Height;

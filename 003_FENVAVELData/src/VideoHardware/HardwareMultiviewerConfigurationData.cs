@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using FENVAVEL.Common;
 using FENVAVEL.Data.Multiviewer;
 
 namespace FENVAVEL.Data.VideoHardware

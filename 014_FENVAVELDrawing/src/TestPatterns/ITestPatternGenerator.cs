@@ -12,6 +12,10 @@ public enum GammaMode
 	/// </summary>
 	Traditional,
 	/// <summary>
+	/// The traditional pattern's name in the generator: labelled gamma blocks over on/off columns
+	/// </summary>
+	Ramp = Traditional,
+	/// <summary>
 	/// ON-OFF pixel pattern with low, middle and high patch area
 	/// </summary>
 	OnOff50
@@ -65,6 +69,7 @@ public enum TestPatternMode
 public enum TestPatternPluges
 {
 	Off,
+	None = Off,
 	Pluge,
 	GrayScale,
 	SMPTE

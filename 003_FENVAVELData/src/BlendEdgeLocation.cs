@@ -1,0 +1,10 @@
+namespace FENVAVEL.Data
+{
+    public enum BlendEdgeLocation
+    {
+        Left,
+        Top,
+        Right,
+        Bottom,
+    }
+}

@@ -1,0 +1,9 @@
+namespace FENVAVEL.Data
+{
+    public enum ChromaSampling
+    {
+        RGB,
+        YCbCr444,
+        YCbCr422,
+    }
+}

@@ -1,0 +1,9 @@
+namespace FENVAVEL.Data
+{
+    public enum ColorSpace
+    {
+        RGB,
+        BT709,
+        BT2020,
+    }
+}
