@@ -1,4 +1,3 @@
-using Newtonsoft.Json;
 using SkiaSharp;
 
 using BitMiracle.LibTiff.Classic;
