@@ -1004,7 +1004,7 @@ namespace FENVAVEL.Sys.Network
 				CreateNoWindow = true,
 				Verb = "runas"
 			};
-			var p = new Process() { StartInfo = proc1 };
+			var p = new System.Diagnostics.Process() { StartInfo = proc1 };
 			p.Start();
 			return p.StandardOutput.ReadToEnd().ToString();
 		}

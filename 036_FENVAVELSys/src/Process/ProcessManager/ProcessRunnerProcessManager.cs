@@ -182,7 +182,7 @@ namespace FENVAVEL.Sys.Process.ProcessManager
             // Cleared first so that a missing file leaves no stale process behind.
             _targetProcess = null;
 
-            if (!File.Exists(_processStartParameters.FileToStart))
+            if (!System.IO.File.Exists(_processStartParameters.FileToStart))
             {
                 var e = new FileNotFoundException(_processStartParameters.FileToStart);
                 Log.Warn(e, "The file '{0}' was not found.", _processStartParameters.FileToStart);

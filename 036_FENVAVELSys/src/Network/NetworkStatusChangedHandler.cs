@@ -1,0 +1,4 @@
+namespace FENVAVEL.Sys.Network
+{
+    public delegate void NetworkStatusChangedHandler(object sender, NetworkStatusChangedArgs args);
+}

@@ -1,0 +1,12 @@
+namespace FENVAVEL.Sys.Network
+{
+    public enum SetToStaticIpResult
+    {
+        Success,
+        Failed,
+        /// <summary>
+        /// No adapter matched the description.
+        /// </summary>
+        NullNetworkAdapter
+    }
+}

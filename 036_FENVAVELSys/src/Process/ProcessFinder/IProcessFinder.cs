@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using FENVAVEL.Sys.Process.Process;
+
+namespace FENVAVEL.Sys.Process.ProcessFinder
+{
+    public interface IProcessFinder
+    {
+        IEnumerable<IProcess> GetProcessByName(string name);
+    }
+}

@@ -1,0 +1,11 @@
+using FENVAVEL.Sys.Process.Process;
+
+namespace FENVAVEL.Sys.Process.ProcessManager
+{
+    public interface IProcessManager
+    {
+        void Start();
+        void Stop(bool forceCleanup = true);
+        IProcess GetCurrentProcess();
+    }
+}
