@@ -31,7 +31,7 @@ namespace FENVAVEL.Echo.Messages.GalleroHttpRequest
         [GeneratedCode("protoc", null)]
         public static MessageDescriptor Descriptor
         {
-            get { return GalleroHttpRequestReflection.Descriptor.MessageTypes[6]; }
+            get { return GalleroHttpRequestReflection.Descriptor.MessageTypes[1]; }
         }
 
         [DebuggerNonUserCode]
