@@ -264,6 +264,18 @@ namespace FENVAVEL.Echo.Hardware
             return value[0];
         }
         /// <inheritdoc />
+        public void Write(int offset, byte value)
+        {
+            Span<byte> val = stackalloc byte[1] { value };
+            WriteBytes(offset, val);
+        }
+        /// <inheritdoc />
+        public void Write(int offset, sbyte value)
+        {
+            Span<byte> val = stackalloc byte[1] { unchecked((byte)value) };
+            WriteBytes(offset, val);
+        }
+        /// <inheritdoc />
         public void Write(int offset, ushort value)
         {
             Span<byte> val = stackalloc byte[2];

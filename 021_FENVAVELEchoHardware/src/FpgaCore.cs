@@ -1,6 +1,6 @@
 namespace FENVAVEL.Echo.Hardware
 {
-    using ExtractFromXSA;
+    using static ExtractFromXSA;
 
     /// <summary>
     /// Register view over one block of IP: register n sits at byte offset n * 4 of the accessor, so
