@@ -153,8 +153,8 @@ namespace FENVAVEL.Echo.Discovery
                                         "µs", false, value => $"{value}", value => false) },
 
                     {
-                    (StatusType.Input, Offsets.Status.Input.InputStatus),
-                    new UserDiagnostic( StatusType.Input, Offsets.Status.Input.InputStatus,
+                    (StatusType.Input, Offsets.Status.Input.VidConnected),
+                    new UserDiagnostic( StatusType.Input, Offsets.Status.Input.VidConnected,
                                         DiagnosticType.Network, "Input Connection Detected", "",
                                         false,
                                         value =>
@@ -182,13 +182,13 @@ namespace FENVAVEL.Echo.Discovery
                                         DiagnosticType.Network, "VsyncPhase", "", false, value => $"{value}",
                                         value => false) },
                     {
-                    (StatusType.Output, Offsets.Status.Output.FrameCount),
-                    new UserDiagnostic( StatusType.Output, Offsets.Status.Output.FrameCount, DiagnosticType.Network,
+                    (StatusType.Output, Offsets.Status.Output.FrameCntr),
+                    new UserDiagnostic( StatusType.Output, Offsets.Status.Output.FrameCntr, DiagnosticType.Network,
                                         "Frame Count", "", false,
                                         value => $"{value}", value => false) },
                     {
-                    (StatusType.Output, Offsets.Status.Output.DisconnectCount),
-                    new UserDiagnostic( StatusType.Output, Offsets.Status.Output.DisconnectCount,
+                    (StatusType.Output, Offsets.Status.Output.VidDisconnectCount),
+                    new UserDiagnostic( StatusType.Output, Offsets.Status.Output.VidDisconnectCount,
                                         DiagnosticType.Network, "Disconnect Count", "",
                                         false, value => $"{value}", value => false) },
                     {

@@ -17,7 +17,14 @@ namespace FENVAVEL.Echo.Hardware
         ImageIO = 4,
         PgmPacket = 5,
         Ident = 6,
-        Calibration = 7
+        Calibration = 7,
+        // Names other parts use for the config (memory update) and real-time (event) kinds.
+        Cfg = Config,
+        RP = Config,
+        UpdateDeviceMemoryRequest = Config,
+        RTD = RealTime,
+        RD = RealTime,
+        Event = RealTime,
     }
 
     [Serializable]

@@ -142,7 +142,7 @@ namespace FENVAVEL.Echo.Discovery.Protocol
             return range;
         }
 
-        void ISetBuffer.SetBuffer(Memory<byte> buffer) => m_buffer = buffer;
+        public void SetBuffer(Memory<byte> buffer) => m_buffer = buffer;
 
         public PacketEnumerator Packets => new PacketEnumerator(m_buffer.Slice(SizeInBytes, Length));
 

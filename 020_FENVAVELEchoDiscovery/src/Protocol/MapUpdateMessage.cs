@@ -124,7 +124,7 @@ namespace FENVAVEL.Echo.Discovery.Protocol
             InitBuffer();
         }
 
-        void ISetBuffer.SetBuffer(Memory<byte> buffer)
+        public void SetBuffer(Memory<byte> buffer)
         {
             m_buffer = buffer;
             // Reuses the existing accessor when it can be re-pointed, so the map keeps its object

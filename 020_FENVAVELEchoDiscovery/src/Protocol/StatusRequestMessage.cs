@@ -115,7 +115,7 @@ namespace FENVAVEL.Echo.Discovery.Protocol
             Length += ChunkRequest.SizeInBytes;
         }
 
-        void ISetBuffer.SetBuffer(Memory<byte> buffer)
+        public void SetBuffer(Memory<byte> buffer)
         {
             m_buffer = buffer;
         }
