@@ -29,6 +29,12 @@ namespace FENVAVEL.Echo.Discovery
             m_version = version;
             m_entries = new DiscoveryEntry[capacity];
         }
+        public Discovery(ushort type, ushort version, params DiscoveryEntry[] entries)
+        {
+            m_model = Enum.IsDefined(typeof(HardwareModel), type) ? (HardwareModel)type : HardwareModel.Unknown;
+            m_version = version;
+            m_entries = entries;
+        }
         public Discovery(HardwareModel model, ushort version, params DiscoveryEntry[] entries)
         {
             m_model = model;
