@@ -179,7 +179,13 @@ namespace FENVAVEL.Data.Diagnostics
         StatusRefresh,
         FrameRate,
         Power,                      
-        Fan
+        Fan,
+        // Kinds named by FENVAVEL.Echo.Discovery's user diagnostics (020).
+        Custom,
+        Network,
+        Memory,
+        Version,
+        Framerate = FrameRate,
     }
 }
 

@@ -23,5 +23,24 @@ namespace FENVAVEL.Data
         E4K_EVLEDEX_SDI_0x8,
         [Description("E4K-EVLEDEX-SFP-4x4")]
         E4K_EVLEDEX_SFP_4x4,
+        // Models named by the discovery tables of FENVAVEL.Echo.Discovery (020).
+        Tablet = 0x100,
+        Handheld,
+        VehicleGateway,
+        HandheldPlus,
+        CompactTablet,
+        FixedStation,
+        A1FR_DISPLAY = 0x200,
+        A2FR_INPUT,
+        A3FR_DISPLAY,
+        A1FR_OSDMIX,
+        A1FR_BACKPLANE,
+        A1FR_TILED,
+        Threaded_USB = 0x300,
+        USB_Controller,
+        PortableBIJOU,
+        PowderBIJOU,
+        PortableRaman,
+        IR_Microscope,
     }
 }
