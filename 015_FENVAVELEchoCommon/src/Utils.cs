@@ -100,21 +100,21 @@ namespace FENVAVEL.Echo.Common
 
                 string logLevelStr;
 
-                // Verb has no syslog level of its own and shares "debug"; unknown levels fall back
+                // Trace has no syslog level of its own and shares "debug"; unknown levels fall back
                 // to "error".
                 switch (systemSettings.LogLevel)
                 {
                     case LogLevel.Error:
                         logLevelStr = "error";
                         break;
-                    case LogLevel.Warn:
+                    case LogLevel.Warning:
                         logLevelStr = "warning";
                         break;
                     case LogLevel.Debug:
-                    case LogLevel.Verb:
+                    case LogLevel.Trace:
                         logLevelStr = "debug";
                         break;
-                    case LogLevel.Info:
+                    case LogLevel.Information:
                         logLevelStr = "info";
                         break;
                     case LogLevel.Fatal:
