@@ -32,7 +32,7 @@ public class DiscoveryTests
     }
 
     [Fact]
-    public void MulticastReachesReceiver()
+    public async Task MulticastReachesReceiver()
     {
         Netns.Require();
         var group = new IPEndPoint(IPAddress.Parse("239.255.10.1"), 15010);
@@ -41,9 +41,8 @@ public class DiscoveryTests
         var received = new TaskCompletionSource<byte[]>();
         receiver.MessageReceived += (s, r) => received.TrySetResult(r.Buffer);
 
-        sender.SendAsync(group, new byte[] { 7, 8, 9 }).Wait();
+        await sender.SendAsync(group, new byte[] { 7, 8, 9 });
 
-        Assert.True(received.Task.Wait(5000));
-        Assert.Equal(new byte[] { 7, 8, 9 }, received.Task.Result);
+        Assert.Equal(new byte[] { 7, 8, 9 }, await received.Task.WaitAsync(TimeSpan.FromSeconds(5)));
     }
 }

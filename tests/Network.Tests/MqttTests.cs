@@ -7,7 +7,7 @@ namespace Network.Tests;
 public class MqttTests : IClassFixture<BrokerFixture>
 {
     [Fact]
-    public void PublishReachesSubscriber()
+    public async Task PublishReachesSubscriber()
     {
         using var subscriber = new EchoMqttConnection();
         using var publisher = new EchoMqttConnection();
@@ -19,9 +19,9 @@ public class MqttTests : IClassFixture<BrokerFixture>
 
         publisher.Send(MqttTopics.SystemSettingsGet, new byte[] { 1, 2, 3 });
 
-        Assert.True(received.Task.Wait(5000));
-        Assert.Equal(MqttTopics.SystemSettingsGet, received.Task.Result.Topic);
-        Assert.Equal(new byte[] { 1, 2, 3 }, received.Task.Result.Message);
+        var (topic, message) = await received.Task.WaitAsync(TimeSpan.FromSeconds(5));
+        Assert.Equal(MqttTopics.SystemSettingsGet, topic);
+        Assert.Equal(new byte[] { 1, 2, 3 }, message);
     }
 
     [Fact]
