@@ -1,10 +1,5 @@
-using FENVAVEL.Common.Logging;
 using FENVAVEL.Edid.CEA;
-using FENVAVEL.Edid.CEA.DataBlock;
-using FENVAVEL.Edid.CEA.ExtendedDataBlock;
 using FENVAVEL.Edid.DisplayID;
-using FENVAVEL.Edid.DisplayID.DataBlock;
-using FENVAVEL.Edid.DisplayID.SectionData;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -34,6 +29,9 @@ namespace FENVAVEL.Edid
         CDB_14_Bits = 0b101,
         CDB_16_Bits = 0b110,
         CDB_Reserved = 0b111,
+        Undefined = CBD_Undefined,
+        ColorBitDepth8 = CDB_8_Bits,
+        Reserved = CDB_Reserved,
     }
 
     public enum ColorEncodingFormat
@@ -47,6 +45,9 @@ namespace FENVAVEL.Edid
         YCrCb_444_YCrCb_422,
         YCrCb_422_YCrCb_420,
         YCrCb_420,
+        RGB444 = RGB_444,
+        YCrCb444 = RGB_444_YCrCb_444,
+        YCrCb422 = RGB_444_YCrCb_422,
     }
 
     public enum DisplayColorType
@@ -282,13 +283,22 @@ namespace FENVAVEL.Edid
         Factory,
         User,
         All = 0XFF,
+        UsageUnknown = Unspecified,
+        FactoryDefault = Factory,
+        Firmware = Factory,
+        UserStore = User,
+        External = User,
+        Output = User,
+        Default = User,
     }
 
     public enum EdidVersionRevision
     {
         Version_Undefined,
+        Version_1_2,
         Version_1_3,
         Version_1_4,
+        Ver1R4 = Version_1_4,
     }
 
     public enum EdidVerticalRates
@@ -477,6 +487,12 @@ namespace FENVAVEL.Edid
         AR_16_9,
         AR_64_27,
         AR_256_135,
+        /// <summary>
+        /// The AVI M field has two bits and code 3 is reserved, so values from 3 up are not stored.
+        /// </summary>
+        Invalid = 3,
+        R16_9 = AR_16_9,
+        R256_135 = AR_256_135,
     }
 
     public enum VerticalRateAndBlankingStyle : byte
@@ -486,6 +502,7 @@ namespace FENVAVEL.Edid
         VR_75Hz_StandardBlanking,
         VR_85Hz_StandardBlanking,
         VR_60Hz_ReducedBlanking,
+        VR_50Hz_ReducedBlanking,
     }
 
     /// <summary>
@@ -522,6 +539,18 @@ namespace FENVAVEL.Edid
         FR_119_88 = 119,
         [Description("120 Hz")]
         FR_120 = 120,
+        Hz23_976 = FR_23_98,
+        Hz24 = FR_24,
+        Hz25 = FR_25,
+        Hz29_97 = FR_29_97,
+        Hz48 = FR_48,
+        Hz50 = FR_50,
+        Hz59_94 = FR_59_94,
+        Hz60 = FR_60,
+        Hz96 = FR_96,
+        Hz100 = FR_100,
+        Hz119_88 = FR_119_88,
+        Hz120 = FR_120,
 
     }
 
@@ -535,6 +564,7 @@ namespace FENVAVEL.Edid
     {
         Positive,
         Negative,
+        Unknown,
     }
 }
 

@@ -16,7 +16,7 @@ namespace FENVAVEL.Edid
       get
       {
         // A matching tag in a pre-1.4 EDID still reports false.
-        if (_raw[_startAddress + 3] == (Byte)FieldType.COLOR_MANAGEMENT && _edidVersion >= EdidVersionRevision.Version_1_4)
+        if (_raw[_startAddress + 3] == (Byte)EdidDDDataTags.ColorManagement && _edidVersion >= EdidVersionRevision.Version_1_4)
         {
           return true;
         }
@@ -35,13 +35,13 @@ namespace FENVAVEL.Edid
           _raw[_startAddress] = 0x00;
           _raw[_startAddress + 1] = 0x00;
           _raw[_startAddress + 2] = 0x00;
-          _raw[_startAddress + 3] = (Byte)FieldType.COLOR_MANAGEMENT;
+          _raw[_startAddress + 3] = (Byte)EdidDDDataTags.ColorManagement;
           _raw[_startAddress + 4] = 0x00;
           _raw[_startAddress + 5] = 0x03;
         }
         else
         {
-          _raw[_startAddress + 3] = (Byte)FieldType.UNSPECIFIED;
+          _raw[_startAddress + 3] = (Byte)EdidDDDataTags.Unused11;
         }
       }
     }

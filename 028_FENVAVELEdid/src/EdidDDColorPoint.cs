@@ -15,7 +15,7 @@ namespace FENVAVEL.Edid
     {
       get
       {
-        if (_raw[_startAddress + 3] == (Byte)FieldType.COLOR_POINT && _edidVersion >= EdidVersionRevision.Version_1_3)
+        if (_raw[_startAddress + 3] == (Byte)EdidDDDataTags.ColorPoint && _edidVersion >= EdidVersionRevision.Version_1_3)
         {
           return true;
         }
@@ -33,12 +33,12 @@ namespace FENVAVEL.Edid
           _raw[_startAddress] = 0x00;
           _raw[_startAddress + 1] = 0x00;
           _raw[_startAddress + 2] = 0x00;
-          _raw[_startAddress + 3] = (Byte)FieldType.COLOR_POINT;
+          _raw[_startAddress + 3] = (Byte)EdidDDDataTags.ColorPoint;
           _raw[_startAddress + 15] = 0x0A;
         }
         else
         {
-          _raw[_startAddress + 3] = (Byte)FieldType.UNSPECIFIED;
+          _raw[_startAddress + 3] = (Byte)EdidDDDataTags.Unused11;
         }
       }
     }

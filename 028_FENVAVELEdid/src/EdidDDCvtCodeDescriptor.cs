@@ -27,7 +27,7 @@ namespace FENVAVEL.Edid
     {
       get
       {
-        if (_raw[_startAddress + 3] == (Byte)FieldType.ADDITIONAL_TIMING_3_IDENTIFIER && _edidVersion >= EdidVersionRevision.Version_1_4)
+        if (_raw[_startAddress + 3] == (Byte)EdidDDDataTags.CVTTimingCodes && _edidVersion >= EdidVersionRevision.Version_1_4)
         {
           return true;
         }
@@ -45,13 +45,13 @@ namespace FENVAVEL.Edid
           _raw[_startAddress + 0] = 0x00;
           _raw[_startAddress + 1] = 0x00;
           _raw[_startAddress + 2] = 0x00;
-          _raw[_startAddress + 3] = (Byte)FieldType.ADDITIONAL_TIMING_3_IDENTIFIER;
+          _raw[_startAddress + 3] = (Byte)EdidDDDataTags.CVTTimingCodes;
           _raw[_startAddress + 4] = 0x00;
           VersionNum = 0x01;
         }
         else
         {
-          _raw[_startAddress + 3] = (Byte)FieldType.UNSPECIFIED;
+          _raw[_startAddress + 3] = (Byte)EdidDDDataTags.Unused11;
         }
       }
     }

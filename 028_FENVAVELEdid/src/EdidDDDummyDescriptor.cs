@@ -15,7 +15,7 @@ namespace FENVAVEL.Edid
     {
       get
       {
-        if (_raw[_startAddress + 3] == (Byte)FieldType.DUMMY)
+        if (_raw[_startAddress + 3] == (Byte)EdidDDDataTags.DummyDescriptor)
         {
           return true;
         }
@@ -31,7 +31,7 @@ namespace FENVAVEL.Edid
           _raw[_startAddress + 0] = 0x00;
           _raw[_startAddress + 1] = 0x00;
           _raw[_startAddress + 2] = 0x00;
-          _raw[_startAddress + 3] = (Byte)FieldType.DUMMY;
+          _raw[_startAddress + 3] = (Byte)EdidDDDataTags.DummyDescriptor;
 
           for (Int32 i = 4; i < 18; i++)  // dumy flag
           {
@@ -40,7 +40,7 @@ namespace FENVAVEL.Edid
         }
         else
         {
-          _raw[_startAddress + 3] = (Byte)FieldType.UNSPECIFIED;
+          _raw[_startAddress + 3] = (Byte)EdidDDDataTags.Unused11;
         }
       }
     }

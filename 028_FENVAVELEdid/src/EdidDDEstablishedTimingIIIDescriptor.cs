@@ -15,7 +15,7 @@ namespace FENVAVEL.Edid
     {
       get
       {
-        if (_edidVersion >= EdidVersionRevision.Version_1_4 && _raw[_startAddress + 3] == (Byte)FieldType.ESTABLISHED_TIMING_III_IDENTIFIER)
+        if (_edidVersion >= EdidVersionRevision.Version_1_4 && _raw[_startAddress + 3] == (Byte)EdidDDDataTags.EstablishedTimingIII)
           return true;
         else
           return false;
@@ -27,13 +27,13 @@ namespace FENVAVEL.Edid
           _raw[_startAddress + 0] = 0x00;
           _raw[_startAddress + 1] = 0x00;
           _raw[_startAddress + 2] = 0x00;
-          _raw[_startAddress + 3] = (Byte)FieldType.ESTABLISHED_TIMING_III_IDENTIFIER;
+          _raw[_startAddress + 3] = (Byte)EdidDDDataTags.EstablishedTimingIII;
           _raw[_startAddress + 4] = 0x00;
           _raw[_startAddress + 5] = 0x0A;
         }
         else
         {
-          _raw[_startAddress + 3] = (Byte)FieldType.UNSPECIFIED;
+          _raw[_startAddress + 3] = (Byte)EdidDDDataTags.Unused11;
           // Disabling also clears the revision byte.
           _raw[_startAddress + 5] = 0x00;
         }

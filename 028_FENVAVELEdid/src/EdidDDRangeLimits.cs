@@ -25,7 +25,7 @@ namespace FENVAVEL.Edid
     {
       get
       {
-        if (_raw[_startAddress + 3] == (Byte)FieldType.DISPLAY_RANGE_LIMITS)
+        if (_raw[_startAddress + 3] == (Byte)EdidDDDataTags.RangeLimits)
         {
           return true;
         }
@@ -41,11 +41,11 @@ namespace FENVAVEL.Edid
           _raw[_startAddress + 0] = 0x00;
           _raw[_startAddress + 1] = 0x00;
           _raw[_startAddress + 2] = 0x00;
-          _raw[_startAddress + 3] = (Byte)FieldType.DISPLAY_RANGE_LIMITS;
+          _raw[_startAddress + 3] = (Byte)EdidDDDataTags.RangeLimits;
         }
         else
         {
-          _raw[_startAddress + 3] = (Byte)FieldType.UNSPECIFIED;
+          _raw[_startAddress + 3] = (Byte)EdidDDDataTags.Unused11;
         }
       }
     }

@@ -680,7 +680,7 @@ namespace FENVAVEL.Edid
             foreach (var rate in possibleRates)
             {
                 var controlSourceCandidate = new VesaCVT12Generator3(HActive, VActive, rate.ToSingle(), UsedReducedBlanking, Interlaced, false, UsedReducedBlankingVer2, false);
-                var diff = Math.Abs(controlSourceCandidate.ActualPixelFrequency - PixelClockFrequencyHz);
+                var diff = Math.Abs(controlSourceCandidate.ActualPixelFrequency * 1e6f - PixelClockFrequencyHz);
                 if (diff < minDiff)
                 {
                     minDiff = diff;

@@ -1,4 +1,3 @@
-using FENVAVEL.Foundation;
 using System;
 
 namespace FENVAVEL.Edid.CEA

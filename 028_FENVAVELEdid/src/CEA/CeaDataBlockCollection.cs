@@ -1,4 +1,3 @@
-using FENVAVEL.Foundation;
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,3 @@
-using FENVAVEL.Edid.Generator;
 using System;
 using System.Collections.Generic;
 using System.Linq;

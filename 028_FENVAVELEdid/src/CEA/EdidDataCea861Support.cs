@@ -1,6 +1,4 @@
 using FENVAVEL.Edid.CEA;
-using FENVAVEL.Edid.CEA.DataBlock;
-using FENVAVEL.Edid.CEA.ExtendedDataBlock;
 
 namespace FENVAVEL.Edid.CEA
 {

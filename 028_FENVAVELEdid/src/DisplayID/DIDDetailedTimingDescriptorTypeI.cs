@@ -645,7 +645,7 @@ namespace FENVAVEL.Edid.DisplayID
                 var vesaCVT12Gen = new VesaCVT12Generator3(HActive, VActive, verticalRefreshRate.ToSingle(),
                     UsedReducedBlanking, Interlaced, false, UsedReducedBlankingVer2, false);
 
-                var diff = Math.Abs(vesaCVT12Gen.ActualPixelFrequency - PixelClockFrequencyHz);
+                var diff = Math.Abs(vesaCVT12Gen.ActualPixelFrequency * 1e6f - PixelClockFrequencyHz);
 
                 if (diff < closestFreqDiff)
                 {

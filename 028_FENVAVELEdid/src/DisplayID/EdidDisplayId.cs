@@ -1,7 +1,5 @@
 using FENVAVEL.Edid.DisplayID;
 using System;
-using FENVAVEL.Edid.DisplayID.SectionData;
-using FENVAVEL.Edid.DisplayID.DataBlock;
 using FENVAVEL.Edid.CEA;
 
 namespace FENVAVEL.Edid.DisplayID

@@ -1,0 +1,9 @@
+namespace FENVAVEL.Edid.DisplayID
+{
+    /// <summary>
+    /// Marks a DisplayID structure.
+    /// </summary>
+    public interface IDIDStructure
+    {
+    }
+}
