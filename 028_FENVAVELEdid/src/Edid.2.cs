@@ -491,8 +491,6 @@ namespace FENVAVEL.Edid
         /// The AVI M field has two bits and code 3 is reserved, so values from 3 up are not stored.
         /// </summary>
         Invalid = 3,
-        R16_9 = AR_16_9,
-        R256_135 = AR_256_135,
     }
 
     public enum VerticalRateAndBlankingStyle : byte
@@ -539,18 +537,6 @@ namespace FENVAVEL.Edid
         FR_119_88 = 119,
         [Description("120 Hz")]
         FR_120 = 120,
-        Hz23_976 = FR_23_98,
-        Hz24 = FR_24,
-        Hz25 = FR_25,
-        Hz29_97 = FR_29_97,
-        Hz48 = FR_48,
-        Hz50 = FR_50,
-        Hz59_94 = FR_59_94,
-        Hz60 = FR_60,
-        Hz96 = FR_96,
-        Hz100 = FR_100,
-        Hz119_88 = FR_119_88,
-        Hz120 = FR_120,
 
     }
 
