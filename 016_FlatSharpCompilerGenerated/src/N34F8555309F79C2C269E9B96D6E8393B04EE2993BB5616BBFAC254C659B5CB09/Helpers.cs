@@ -132,7 +132,7 @@ namespace FlatSharp.Compiler.Generated.N34F8555309F79C2C269E9B96D6E8393B04EE2993
         [System.Diagnostics.DebuggerDisplay("Lazy Interface")]
         internal sealed class tableReader_044aed70f5dd4b57957c753a0b2c087d_Lazy<TInputBuffer> : FENVAVEL.Echo.DataModels.Interface, IFlatBufferDeserializedObject where TInputBuffer : IInputBuffer
         {
-            private static readonly FlatSharp.Internal.FlatBufferDeserializationContext __CtorContext = new FlatSharp.Internal.FlatBufferDeserializationContext(FlatSharp.FlatBufferDeserializationOption.Lazy);
+            private static readonly FlatSharp.FlatBufferDeserializationContext __CtorContext = new FlatSharp.FlatBufferDeserializationContext(FlatSharp.FlatBufferDeserializationOption.Lazy);
 
             private TInputBuffer __buffer;
             private int __offset;
@@ -159,7 +159,7 @@ namespace FlatSharp.Compiler.Generated.N34F8555309F79C2C269E9B96D6E8393B04EE2993
                 }
             }
 
-            FlatSharp.Internal.FlatBufferDeserializationContext IFlatBufferDeserializedObject.DeserializationContext
+            FlatSharp.FlatBufferDeserializationContext IFlatBufferDeserializedObject.DeserializationContext
             {
                 get
                 {
@@ -397,7 +397,7 @@ namespace FlatSharp.Compiler.Generated.N34F8555309F79C2C269E9B96D6E8393B04EE2993
         [System.Diagnostics.DebuggerDisplay("Progressive Interface")]
         internal sealed class tableReader_044aed70f5dd4b57957c753a0b2c087d_Progressive<TInputBuffer> : FENVAVEL.Echo.DataModels.Interface, IFlatBufferDeserializedObject where TInputBuffer : IInputBuffer
         {
-            private static readonly FlatSharp.Internal.FlatBufferDeserializationContext __CtorContext = new FlatSharp.Internal.FlatBufferDeserializationContext(FlatSharp.FlatBufferDeserializationOption.Progressive);
+            private static readonly FlatSharp.FlatBufferDeserializationContext __CtorContext = new FlatSharp.FlatBufferDeserializationContext(FlatSharp.FlatBufferDeserializationOption.Progressive);
 
             private TInputBuffer __buffer;
             private int __offset;
@@ -436,7 +436,7 @@ namespace FlatSharp.Compiler.Generated.N34F8555309F79C2C269E9B96D6E8393B04EE2993
                 }
             }
 
-            FlatSharp.Internal.FlatBufferDeserializationContext IFlatBufferDeserializedObject.DeserializationContext
+            FlatSharp.FlatBufferDeserializationContext IFlatBufferDeserializedObject.DeserializationContext
             {
                 get
                 {
@@ -774,7 +774,7 @@ namespace FlatSharp.Compiler.Generated.N34F8555309F79C2C269E9B96D6E8393B04EE2993
         [System.Diagnostics.DebuggerDisplay("Greedy Interface")]
         internal sealed class tableReader_044aed70f5dd4b57957c753a0b2c087d_Greedy<TInputBuffer> : FENVAVEL.Echo.DataModels.Interface, IFlatBufferDeserializedObject where TInputBuffer : IInputBuffer
         {
-            private static readonly FlatSharp.Internal.FlatBufferDeserializationContext __CtorContext = new FlatSharp.Internal.FlatBufferDeserializationContext(FlatSharp.FlatBufferDeserializationOption.Greedy);
+            private static readonly FlatSharp.FlatBufferDeserializationContext __CtorContext = new FlatSharp.FlatBufferDeserializationContext(FlatSharp.FlatBufferDeserializationOption.Greedy);
 
             private FENVAVEL.Echo.DataModels.StringFixed16 __index0Value;
             private uint __index1Value;
@@ -815,7 +815,7 @@ namespace FlatSharp.Compiler.Generated.N34F8555309F79C2C269E9B96D6E8393B04EE2993
                 }
             }
 
-            FlatSharp.Internal.FlatBufferDeserializationContext IFlatBufferDeserializedObject.DeserializationContext
+            FlatSharp.FlatBufferDeserializationContext IFlatBufferDeserializedObject.DeserializationContext
             {
                 get
                 {
@@ -1053,7 +1053,7 @@ namespace FlatSharp.Compiler.Generated.N34F8555309F79C2C269E9B96D6E8393B04EE2993
         [System.Diagnostics.DebuggerDisplay("GreedyMutable Interface")]
         internal sealed class tableReader_044aed70f5dd4b57957c753a0b2c087d_GreedyMutable<TInputBuffer> : FENVAVEL.Echo.DataModels.Interface, IFlatBufferDeserializedObject where TInputBuffer : IInputBuffer
         {
-            private static readonly FlatSharp.Internal.FlatBufferDeserializationContext __CtorContext = new FlatSharp.Internal.FlatBufferDeserializationContext(FlatSharp.FlatBufferDeserializationOption.GreedyMutable);
+            private static readonly FlatSharp.FlatBufferDeserializationContext __CtorContext = new FlatSharp.FlatBufferDeserializationContext(FlatSharp.FlatBufferDeserializationOption.GreedyMutable);
 
             private FENVAVEL.Echo.DataModels.StringFixed16 __index0Value;
             private uint __index1Value;
@@ -1094,7 +1094,7 @@ namespace FlatSharp.Compiler.Generated.N34F8555309F79C2C269E9B96D6E8393B04EE2993
                 }
             }
 
-            FlatSharp.Internal.FlatBufferDeserializationContext IFlatBufferDeserializedObject.DeserializationContext
+            FlatSharp.FlatBufferDeserializationContext IFlatBufferDeserializedObject.DeserializationContext
             {
                 get
                 {

@@ -10,7 +10,6 @@ namespace FlatSharp.Compiler.Generated.N361678A38C287D842398B68F116DA0FE7A0BB85B
     using global::FlatSharp;
     using global::FlatSharp.Attributes;
     using global::FlatSharp.Internal;
-    using global::FlatSharp.Unsafe;
     internal static class Helpers
     {
         /// <summary>

@@ -7,7 +7,6 @@ namespace FlatSharp.Compiler.Generated.N43B8EE3F764CE46922572D4E91816A76507B04BA
     using FlatSharp;
     using FlatSharp.Attributes;
     using FlatSharp.Internal;
-    using FlatSharp.Unsafe;
 
     /// <summary>
     /// Serialization helpers for SystemDataFlags, forwarding through a ushort cast, so the wire

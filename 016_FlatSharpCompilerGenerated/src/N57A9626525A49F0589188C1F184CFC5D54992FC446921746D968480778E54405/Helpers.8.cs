@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using FlatSharp;
 using FlatSharp.Attributes;
-using FlatSharp.TypeModel;
 
 #pragma warning disable CS0419
 

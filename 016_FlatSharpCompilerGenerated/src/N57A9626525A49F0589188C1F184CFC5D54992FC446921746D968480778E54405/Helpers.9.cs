@@ -3,7 +3,6 @@ using global::System.Runtime.CompilerServices;
 using global::FlatSharp;
 using global::FlatSharp.Attributes;
 using global::FlatSharp.Internal;
-using global::FENVAVEL.Common.DataModels.Reflection;
 
 #pragma warning disable
 

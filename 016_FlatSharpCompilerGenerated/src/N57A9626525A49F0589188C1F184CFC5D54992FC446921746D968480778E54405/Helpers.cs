@@ -7,7 +7,7 @@ namespace FlatSharp.Compiler.Generated.N57A9626525A49F0589188C1F184CFC5D54992FC4
     /// so the wire size of one status snapshot is fixed apart from a possible four bytes of
     /// alignment padding.
     /// </summary>
-    internal static class Helpers
+    internal static partial class Helpers
     {
         
         

@@ -7,7 +7,6 @@ namespace FlatSharp.Compiler.Generated.N6185E7A36D9D0AD1B67B6AC8E9C8054A38672870
     using FlatSharp;
     using FlatSharp.Attributes;
     using FlatSharp.Internal;
-    using FlatSharp.Unsafe;
 
     /// <summary>
     /// Serialization helpers for EdgeInFlags, forwarding to the shared ushort helpers through a

@@ -2,7 +2,6 @@ namespace FlatSharp.Compiler.Generated.N92675028D315BD31ED0DF9DE02E7AB9EE4517040
 {
     using System.Buffers;
     using FlatSharp;
-    using FlatSharp.Unions;
     using FlatSharp.Attributes;
 
     internal class Serializer : FlatSharp.Internal.IGeneratedSerializer<FENVAVEL.Echo.DataModels.EdgeIn>

@@ -7,7 +7,6 @@ namespace FlatSharp.Compiler.Generated.NA06F37D28BDDABB84B5DAC29D51B83E51333182D
     using FlatSharp;
     using FlatSharp.Attributes;
     using FlatSharp.Internal;
-    using FlatSharp.Unsafe;
 
     /// <summary>
     /// Serialization helpers for EdgeOutFlags; each call casts to ushort and forwards, so the

@@ -4,9 +4,7 @@ namespace FlatSharp.Compiler.Generated.NAB0C781F01E0C49CDC8B02CD06CDE474034703B8
     using System.Buffers;
     using FlatSharp;
     using FlatSharp.Attributes;
-    using FlatSharp.Compiler.Helpers;
     using FlatSharp.Internal;
-    using FlatSharp.TypeModel.Helpers;
 
     using FENVAVEL.Echo.DataModels;
 

@@ -7,7 +7,6 @@ namespace FlatSharp.Compiler.Generated.NB6D1AF8AB3D70A75CC84F616E064085751183276
     using FlatSharp;
     using FlatSharp.Attributes;
     using FlatSharp.Internal;
-    using FlatSharp.Unsafe;
 
     /// <summary>
     /// Serialization helpers for DiagnosticsOutputFlags; every call casts to ushort and forwards to

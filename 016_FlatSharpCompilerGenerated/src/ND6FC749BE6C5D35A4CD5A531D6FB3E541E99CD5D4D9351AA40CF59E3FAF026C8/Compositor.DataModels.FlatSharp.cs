@@ -11,7 +11,7 @@ namespace FlatSharp.Compiler.Generated.ND6FC749BE6C5D35A4CD5A531D6FB3E541E99CD5D
         /// to this table. The context supplies and tracks buffer space, so span must be large
         /// enough for what the context hands out.
         /// </summary>
-        internal static void Serialize<TSpanWriter>(TSpanWriter spanWriter, global::System.Span<byte> span, global::FENVAVEL.Echo.DataModels.EdgeOutStatus value, int offset, global::FlatSharp.Internal.SerializationContext context) where TSpanWriter : global::FlatSharp.Internal.ISpanWriter
+        internal static void Serialize<TSpanWriter>(TSpanWriter spanWriter, global::System.Span<byte> span, global::FENVAVEL.Echo.DataModels.EdgeOutStatus value, int offset, global::FlatSharp.Internal.SerializationContext context) where TSpanWriter : global::FlatSharp.ISpanWriter
         {
             // The vtable is built on the stack and copied into the buffer by FinishVTable. Its 178
             // bytes are a 4-byte header (vtable size, table size) plus 87 two-byte field slots.

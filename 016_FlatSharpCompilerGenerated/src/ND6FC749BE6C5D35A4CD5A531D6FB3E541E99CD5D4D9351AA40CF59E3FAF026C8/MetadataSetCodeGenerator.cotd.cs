@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using FENVAVEL.Common;
 using FENVAVEL.Echo.DataModels;
 using FlatSharp;
 using FlatSharp.Attributes;

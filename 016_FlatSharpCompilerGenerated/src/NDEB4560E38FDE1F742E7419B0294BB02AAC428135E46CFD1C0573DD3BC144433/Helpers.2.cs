@@ -798,7 +798,7 @@ namespace FlatSharp.Compiler.Generated.NDEB4560E38FDE1F742E7419B0294BB02AAC42813
                         buffer: buffer,
                         offset: _memberOffset,
                         remainingDepth: remainingDepth,
-                        existing: Helpers.tableMetadata_4e62a454c79048ddab48f74ad4132e9c.EaChannels);
+                        fieldContext: Helpers.tableMetadata_4e62a454c79048ddab48f74ad4132e9c.EaChannels);
                 }
             }
 

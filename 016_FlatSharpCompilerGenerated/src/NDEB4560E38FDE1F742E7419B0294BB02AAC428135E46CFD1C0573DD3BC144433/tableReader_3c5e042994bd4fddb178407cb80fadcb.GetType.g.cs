@@ -6,12 +6,9 @@ using System.Runtime.Intrinsics;
 using FENVAVEL;
 using FENVAVEL.Echo;
 using FENVAVEL.Echo.Compositor;
-using FENVAVEL.PubSub;
-using FENVAVEL.Pubsub.Compositor;
 using FlatSharp;
 using FlatSharp.Attributes;
 using FlatSharp.Internal;
-using FlatSharp.TypeModel;
 namespace FlatSharp.Compiler.Generated.NDEB4560E38FDE1F742E7419B0294BB02AAC428135E46CFD1C0573DD3BC144433 {
     internal static partial class Helpers {
         internal sealed partial class tableReader_3c5e042994bd4fddb178407cb80fadcb_Progressive<TInputBuffer> : global::FENVAVEL.Echo.DataModels.EdgeOut, global::FlatSharp.IFlatBufferDeserializedObject where TInputBuffer : global::FlatSharp.IInputBuffer {

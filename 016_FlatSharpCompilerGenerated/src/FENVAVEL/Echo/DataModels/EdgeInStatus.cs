@@ -290,7 +290,7 @@ public class EdgeInStatus : FENVAVEL.ICloneable<EdgeInStatus>, IEquatable<EdgeIn
 	/// Field EVideoMode
 	/// </summary>
 	[FlatBufferItem(2, ForceWrite = true)]
-	public virtual FENVAVEL.VideoMode EVideoMode { get; set; }
+	public virtual VideoMode EVideoMode { get; set; }
 
 	/// <summary>
 	/// Field EWidth
@@ -362,7 +362,7 @@ public class EdgeInStatus : FENVAVEL.ICloneable<EdgeInStatus>, IEquatable<EdgeIn
 	/// Field VVideoMode
 	/// </summary>
 	[FlatBufferItem(14, ForceWrite = true)]
-	public virtual FENVAVEL.VideoMode VVideoMode { get; set; }
+	public virtual VideoMode VVideoMode { get; set; }
 
 	/// <summary>
 	/// Field VWidth

@@ -1,5 +1,3 @@
-using FENVAVEL.Common.Network;
-using FENVAVEL.Common.Services;
 using FlatSharp;
 using FlatSharp.Attributes;
 using System.Text.Json.Serialization;
