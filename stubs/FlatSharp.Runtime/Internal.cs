@@ -54,18 +54,18 @@ namespace FlatSharp.Internal
 
     public sealed class TableFieldContext
     {
-        public TableFieldContext(string fullName, bool sharedString, bool writeThrough)
+        public TableFieldContext(string fullName, bool isDeprecated, bool hasSortedVector)
         {
             this.FullName = fullName;
-            this.SharedString = sharedString;
-            this.WriteThrough = writeThrough;
+            this.IsDeprecated = isDeprecated;
+            this.HasSortedVector = hasSortedVector;
         }
 
         public string FullName { get; }
 
-        public bool SharedString { get; }
+        public bool IsDeprecated { get; }
 
-        public bool WriteThrough { get; }
+        public bool HasSortedVector { get; }
     }
 
     public static class SerializationHelpers

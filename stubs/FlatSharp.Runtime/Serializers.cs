@@ -11,6 +11,7 @@ namespace FlatSharp
         Progressive,
         Greedy,
         GreedyMutable,
+        Default = GreedyMutable,
     }
 
     public sealed class FlatBufferDeserializationContext

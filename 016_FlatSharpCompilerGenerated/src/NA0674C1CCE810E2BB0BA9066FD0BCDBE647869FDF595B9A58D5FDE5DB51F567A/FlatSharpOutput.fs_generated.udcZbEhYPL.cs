@@ -1,6 +1,7 @@
 namespace FlatSharp.Compiler.Generated.NA0674C1CCE810E2BB0BA9066FD0BCDBE647869FDF595B9A58D5FDE5DB51F567A
 {
     using System.Diagnostics.CodeAnalysis;
+    using FlatSharp.Internal;
     using System.Runtime.CompilerServices;
     using FlatSharp.Attributes;
 

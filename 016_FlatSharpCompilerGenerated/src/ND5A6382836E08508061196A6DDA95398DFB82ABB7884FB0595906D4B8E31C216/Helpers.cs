@@ -1,6 +1,7 @@
 namespace FlatSharp.Compiler.Generated.ND5A6382836E08508061196A6DDA95398DFB82ABB7884FB0595906D4B8E31C216
 {
     using System;
+    using FlatSharp.Internal;
     using System.Runtime.CompilerServices;
 
     /// <summary>

@@ -791,7 +791,7 @@ namespace FlatSharp.Compiler.Generated.NDEB4560E38FDE1F742E7419B0294BB02AAC42813
                 {
                     var _memberOffset = offset + _o;
                     // The list parser is given the field's metadata from
-                    // tableMetadata_4e62a454c79048ddab48f74ad4132e9c.EaChannels as existing. That
+                    // tableMetadata_4e62a454c79048ddab48f74ad4132e9c.EaChannels as fieldContext. That
                     // metadata shapes how the list's items are read, so it must match this field's
                     // index.
                     return global::FlatSharp.Compiler.Generated.NE314FA0D7AB1AA9A54905DD528140731A4436667E54F6EEDFA7EC56C7F7621CF.Helpers.Parse_Progressive(
@@ -956,7 +956,7 @@ namespace FlatSharp.Compiler.Generated.NDEB4560E38FDE1F742E7419B0294BB02AAC42813
                         buffer: buffer,
                         offset: _memberOffset,
                         remainingDepth: remainingDepth,
-                        existing: Helpers.tableMetadata_4e62a454c79048ddab48f74ad4132e9c.MThumbnailComposites);
+                        fieldContext: Helpers.tableMetadata_4e62a454c79048ddab48f74ad4132e9c.MThumbnailComposites);
                 }
             }
 

@@ -1,3 +1,4 @@
+using FENVAVEL.Extensions;
 using FlatSharp.Attributes;
 using System.Text.Json.Serialization;
 using System;

@@ -1,0 +1,192 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+using System.Text;
+using FlatSharp;
+using FlatSharp.Attributes;
+
+namespace FENVAVEL.Echo.DataModels
+{
+    /// <summary>
+    /// A UTF-8 string in a fixed 16-byte field, zero-padded; longer strings are cut at 16 bytes.
+    /// </summary>
+    [FlatBufferStruct]
+    public partial class StringFixed16 : FENVAVEL.ICloneable<StringFixed16>, IEquatable<StringFixed16>
+    {
+        private readonly byte[] __buffer = new byte[16];
+
+        public StringFixed16()
+        {
+        }
+
+        protected StringFixed16(FlatBufferDeserializationContext context)
+        {
+        }
+
+        [SetsRequiredMembers]
+        public StringFixed16(StringFixed16 source)
+        {
+            this.CopyFrom(source);
+        }
+
+        public StringFixed16(string value)
+        {
+            this.Value = value;
+        }
+
+        protected void OnFlatSharpDeserialized(FlatBufferDeserializationContext context)
+        {
+        }
+
+        /// <summary>The 16 bytes of the struct, in wire order.</summary>
+        public BufferVector Buffer => new BufferVector(this);
+
+        /// <summary>The text up to the first zero byte.</summary>
+        public string Value
+        {
+            get
+            {
+                var bytes = new byte[16];
+                for (int i = 0; i < 16; i++)
+                {
+                    bytes[i] = this.Buffer[i];
+                }
+
+                int length = Array.IndexOf(bytes, (byte)0);
+                return Encoding.UTF8.GetString(bytes, 0, length < 0 ? 16 : length);
+            }
+
+            set
+            {
+                var bytes = new byte[16];
+                var encoded = Encoding.UTF8.GetBytes(value ?? string.Empty);
+                Array.Copy(encoded, bytes, Math.Min(encoded.Length, 16));
+                for (int i = 0; i < 16; i++)
+                {
+                    this.Buffer[i] = bytes[i];
+                }
+            }
+        }
+
+        public StringFixed16 Clone() => new StringFixed16(this);
+
+        public void CopyFrom(StringFixed16 other)
+        {
+            if (other == null || object.ReferenceEquals(this, other)) { return; }
+
+            for (int i = 0; i < 16; i++)
+            {
+                this.Buffer[i] = other.Buffer[i];
+            }
+        }
+
+        public bool Equals(StringFixed16 other)
+        {
+            if (other is null) { return false; }
+            for (int i = 0; i < 16; i++)
+            {
+                if (this.Buffer[i] != other.Buffer[i]) { return false; }
+            }
+
+            return true;
+        }
+
+        public override bool Equals(object obj) => this.Equals(obj as StringFixed16);
+
+        public override int GetHashCode() => this.Value?.GetHashCode() ?? 0;
+
+        public override string ToString() => this.Value.ToString();
+
+        protected virtual byte __flatsharp__Buffer_0 { get => this.__buffer[0]; set => this.__buffer[0] = value; }
+
+        protected virtual byte __flatsharp__Buffer_1 { get => this.__buffer[1]; set => this.__buffer[1] = value; }
+
+        protected virtual byte __flatsharp__Buffer_2 { get => this.__buffer[2]; set => this.__buffer[2] = value; }
+
+        protected virtual byte __flatsharp__Buffer_3 { get => this.__buffer[3]; set => this.__buffer[3] = value; }
+
+        protected virtual byte __flatsharp__Buffer_4 { get => this.__buffer[4]; set => this.__buffer[4] = value; }
+
+        protected virtual byte __flatsharp__Buffer_5 { get => this.__buffer[5]; set => this.__buffer[5] = value; }
+
+        protected virtual byte __flatsharp__Buffer_6 { get => this.__buffer[6]; set => this.__buffer[6] = value; }
+
+        protected virtual byte __flatsharp__Buffer_7 { get => this.__buffer[7]; set => this.__buffer[7] = value; }
+
+        protected virtual byte __flatsharp__Buffer_8 { get => this.__buffer[8]; set => this.__buffer[8] = value; }
+
+        protected virtual byte __flatsharp__Buffer_9 { get => this.__buffer[9]; set => this.__buffer[9] = value; }
+
+        protected virtual byte __flatsharp__Buffer_10 { get => this.__buffer[10]; set => this.__buffer[10] = value; }
+
+        protected virtual byte __flatsharp__Buffer_11 { get => this.__buffer[11]; set => this.__buffer[11] = value; }
+
+        protected virtual byte __flatsharp__Buffer_12 { get => this.__buffer[12]; set => this.__buffer[12] = value; }
+
+        protected virtual byte __flatsharp__Buffer_13 { get => this.__buffer[13]; set => this.__buffer[13] = value; }
+
+        protected virtual byte __flatsharp__Buffer_14 { get => this.__buffer[14]; set => this.__buffer[14] = value; }
+
+        protected virtual byte __flatsharp__Buffer_15 { get => this.__buffer[15]; set => this.__buffer[15] = value; }
+
+        /// <summary>Indexed access to the fixed-size byte vector of the struct.</summary>
+        public sealed class BufferVector
+        {
+            private readonly StringFixed16 owner;
+
+            public BufferVector(StringFixed16 owner) => this.owner = owner;
+
+            public int Count => 16;
+
+            public byte this[int index]
+            {
+                get
+                {
+                    switch (index)
+                    {
+                    case 0: return this.owner.__flatsharp__Buffer_0;
+                    case 1: return this.owner.__flatsharp__Buffer_1;
+                    case 2: return this.owner.__flatsharp__Buffer_2;
+                    case 3: return this.owner.__flatsharp__Buffer_3;
+                    case 4: return this.owner.__flatsharp__Buffer_4;
+                    case 5: return this.owner.__flatsharp__Buffer_5;
+                    case 6: return this.owner.__flatsharp__Buffer_6;
+                    case 7: return this.owner.__flatsharp__Buffer_7;
+                    case 8: return this.owner.__flatsharp__Buffer_8;
+                    case 9: return this.owner.__flatsharp__Buffer_9;
+                    case 10: return this.owner.__flatsharp__Buffer_10;
+                    case 11: return this.owner.__flatsharp__Buffer_11;
+                    case 12: return this.owner.__flatsharp__Buffer_12;
+                    case 13: return this.owner.__flatsharp__Buffer_13;
+                    case 14: return this.owner.__flatsharp__Buffer_14;
+                    case 15: return this.owner.__flatsharp__Buffer_15;
+                    default: throw new IndexOutOfRangeException();
+                    }
+                }
+
+                set
+                {
+                    switch (index)
+                    {
+                    case 0: this.owner.__flatsharp__Buffer_0 = value; break;
+                    case 1: this.owner.__flatsharp__Buffer_1 = value; break;
+                    case 2: this.owner.__flatsharp__Buffer_2 = value; break;
+                    case 3: this.owner.__flatsharp__Buffer_3 = value; break;
+                    case 4: this.owner.__flatsharp__Buffer_4 = value; break;
+                    case 5: this.owner.__flatsharp__Buffer_5 = value; break;
+                    case 6: this.owner.__flatsharp__Buffer_6 = value; break;
+                    case 7: this.owner.__flatsharp__Buffer_7 = value; break;
+                    case 8: this.owner.__flatsharp__Buffer_8 = value; break;
+                    case 9: this.owner.__flatsharp__Buffer_9 = value; break;
+                    case 10: this.owner.__flatsharp__Buffer_10 = value; break;
+                    case 11: this.owner.__flatsharp__Buffer_11 = value; break;
+                    case 12: this.owner.__flatsharp__Buffer_12 = value; break;
+                    case 13: this.owner.__flatsharp__Buffer_13 = value; break;
+                    case 14: this.owner.__flatsharp__Buffer_14 = value; break;
+                    case 15: this.owner.__flatsharp__Buffer_15 = value; break;
+                    default: throw new IndexOutOfRangeException();
+                    }
+                }
+            }
+        }
+    }
+}
