@@ -9,7 +9,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics;
 using FENVAVEL;
 using FENVAVEL.Echo;
-using FENVAVEL.Echo.Compositor;
 using FlatSharp;
 using FlatSharp.Attributes;
 using FlatSharp.Internal;
