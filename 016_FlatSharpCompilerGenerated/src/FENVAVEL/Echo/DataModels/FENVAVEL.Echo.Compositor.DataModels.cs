@@ -50,7 +50,7 @@ namespace FENVAVEL.Echo.DataModels
         /// Static serializer for this type, used through the IFlatBufferSerializable interface
         /// members below.
         /// </summary>
-        public static FlatSharp.ISerializer<MessageHolder> Serializer { get; }
+        public static FlatSharp.ISerializer<MessageHolder> Serializer { get; } = new FlatSharp.Internal.GeneratedSerializerWrapper<MessageHolder>(new FlatSharp.Compiler.Generated.ND5A6382836E08508061196A6DDA95398DFB82ABB7884FB0595906D4B8E31C216.Serializer(), FlatSharp.FlatBufferDeserializationOption.GreedyMutable);
 
         FlatSharp.ISerializer FlatSharp.IFlatBufferSerializable.Serializer => ((FlatSharp.IFlatBufferSerializable<MessageHolder>)this).Serializer;
 

@@ -93,7 +93,8 @@ namespace FENVAVEL.Echo.DataModels
             if (!this.EdgeOutputs.SequenceEqualOrNull(other.EdgeOutputs)) { return false; }
             if (!this.Interfaces100G.SequenceEqualOrNull(other.Interfaces100G)) { return false; }
             if (!this.Interfaces1G.SequenceEqualOrNull(other.Interfaces1G)) { return false; }
-            if (!this.ThumbnailSubscriptions.SequenceEqualOrNull(other.ThumbnailSubscriptions)) { return false; }
+            // ThumbnailSubscription has no value equality of its own, so its three fields are compared here.
+            if (!FENVAVEL.Extensions.CollectionExtensions.SequenceEqualOrNull(this.ThumbnailSubscriptions?.Select(t => (t?.MulticastIp, t?.Width, t?.Height)), other.ThumbnailSubscriptions?.Select(t => (t?.MulticastIp, t?.Width, t?.Height)))) { return false; }
             if (this.ThumbnailsBaseAddress != other.ThumbnailsBaseAddress) { return false; }
             if (this.VideoHoldLastFrameCount != other.VideoHoldLastFrameCount) { return false; }
             if (this.VideoTestPattern != other.VideoTestPattern) { return false; }
