@@ -101,29 +101,23 @@ namespace DataModels.Tests
             var buffer = new byte[MessageHolder.Serializer.GetMaxSize(holder)];
             int length = MessageHolder.Serializer.Write(buffer, holder);
 
-            // Root table at 4: soffset to its vtable, the union type byte (field 0, padded) and
-            // the uoffset to the value (field 1). Its vtable: size 8, table size 12, field
-            // offsets 4 and 8. Then the IsspHexDataHeader table with its own vtable.
+            // Laid out front to back: root uoffset, MessageHolder table (soffset to its vtable,
+            // union value uoffset in slot 1, union type byte in slot 0), its vtable, then the
+            // IsspHexDataHeader table (4-aligned) and its vtable.
             var expected = new byte[]
             {
-                4, 0, 0, 0,             // 0: root uoffset -> table at 4
-                0xF8, 0xFF, 0xFF, 0xFF, // 4: soffset -8 -> vtable at 12
-                2, 0, 0, 0,             // 8: union type 2 (IsspHexDataHeader), 3 padding bytes
-                8, 0, 0, 0,             // 12: ...
+                0x04, 0, 0, 0,          //  0: root uoffset -> table at 4
+                0xF6, 0xFF, 0xFF, 0xFF, //  4: soffset -10 -> vtable at 14
+                0x10, 0, 0, 0,          //  8: union value uoffset -> table at 24
+                0x02,                   // 12: union type 2 = IsspHexDataHeader
+                0,                      // 13: padding (vtable is 2-aligned)
+                8, 0, 9, 0, 8, 0, 4, 0, // 14: vtable: 8 bytes, table 9 bytes, type at +8, value at +4
+                0, 0,                   // 22: padding (table is 4-aligned)
+                0xF8, 0xFF, 0xFF, 0xFF, // 24: soffset -8 -> vtable at 32
+                4, 3, 2, 1,             // 28: NumBytes 0x01020304
+                6, 0, 8, 0, 4, 0,       // 32: vtable: 6 bytes, table 8 bytes, NumBytes at +4
             };
-            Assert.Equal(4, BitConverter.ToInt32(buffer, 0));
-            int table = 4;
-            int vtable = table - BitConverter.ToInt32(buffer, table);
-            ushort vtableSize = BitConverter.ToUInt16(buffer, vtable);
-            Assert.Equal(8, vtableSize);
-            ushort typeField = BitConverter.ToUInt16(buffer, vtable + 4);
-            ushort valueField = BitConverter.ToUInt16(buffer, vtable + 6);
-            Assert.Equal(2, buffer[table + typeField]);
-            int inner = table + valueField + BitConverter.ToInt32(buffer, table + valueField);
-            int innerVtable = inner - BitConverter.ToInt32(buffer, inner);
-            Assert.Equal(6, BitConverter.ToUInt16(buffer, innerVtable));
-            Assert.Equal(0x01020304u, BitConverter.ToUInt32(buffer, inner + BitConverter.ToUInt16(buffer, innerVtable + 4)));
-            Assert.Equal(length, length);
+            Assert.Equal(expected, buffer[..length]);
         }
     }
 }
