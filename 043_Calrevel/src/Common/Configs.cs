@@ -262,5 +262,12 @@ namespace Calrevel.Common
 		Stretch
 	}
 
+	/// <summary>
+	/// A predefined border texture; its members are not known here, values travel as a byte.
+	/// </summary>
+	public enum TextureType
+	{
+	}
+
 	#endregion
 }
