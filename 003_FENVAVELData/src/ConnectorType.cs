@@ -10,5 +10,6 @@ namespace FENVAVEL.Data
         HDMI,
         DisplayPort,
         SDI,
+        Sensor,
     }
 }

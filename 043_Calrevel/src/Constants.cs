@@ -23,12 +23,12 @@ namespace Calrevel
         /// <summary>
         /// FrameRate: Default framerate used when nothing has been loaded and no setup has been performed.
         /// </summary>
-        public const FrameRate DefaultFrameRate = FENVAVEL.Data.FrameRate.FPS59_94;
+        public const FrameRate DefaultFrameRate = FENVAVEL.Data.FrameRate.FR_59_94;
 
         /// <summary>
         /// VideoMode: Default Output Format.
         /// </summary>
-        public const VideoMode DefaultOutputFormat = VideoMode.X1920x1080p_59_94;
+        public const VideoMode DefaultOutputFormat = VideoMode.VM_1920x1080_59_P;
 
         /// <summary>
         /// Int32: Default Pixel Space Width used.

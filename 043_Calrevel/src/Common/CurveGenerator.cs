@@ -28,7 +28,7 @@ namespace Calrevel.Common
 
                     if (calcType == BlendCalculationType.Bezier)
                     {
-                        calc = Transforms.Bezier(a, 0.0f, bezier1 * knightMax, bezier2 * knightMax, knightMax);
+                        calc = Drawing.Transforms.Bezier(a, 0.0f, bezier1 * knightMax, bezier2 * knightMax, knightMax);
                     }
                     else if (calcType == BlendCalculationType.Gamma)
                     {
@@ -36,16 +36,16 @@ namespace Calrevel.Common
 						{
 							// Mirrors the gamma curve so the blend meets 1023 at the end of the
 							// span.
-							calc = 1023.0f - Transforms.Gamma(1.0f - a, gamma, 1023.0f);
+							calc = 1023.0f - Drawing.Transforms.Gamma(1.0f - a, gamma, 1023.0f);
 						}
 						else
 						{
-							calc = (float)Transforms.Gamma(a, gamma, 1023.0f);
+							calc = (float)Drawing.Transforms.Gamma(a, gamma, 1023.0f);
 						}
                     }
                     else if (calcType == BlendCalculationType.Velocity)
                     {
-                        calc = 1023.0f - (float)Transforms.Velocity(1.0f - a, velocity1, velocity2, 0.0f, 1023.0f, tableSize);
+                        calc = 1023.0f - (float)Drawing.Transforms.Velocity(1.0f - a, velocity1, velocity2, 0.0f, 1023.0f, tableSize);
                     }
                 }
                 else
@@ -70,7 +70,7 @@ namespace Calrevel.Common
 				if (i < curveSize)
 				{
 					a = (float)i / (float) curveSize;
-					calc = 1023.0f - (float)Transforms.Velocity(1.0f - a, velocity1, velocity2, 0.0f, 1023.0f, tableSize);
+					calc = 1023.0f - (float)Drawing.Transforms.Velocity(1.0f - a, velocity1, velocity2, 0.0f, 1023.0f, tableSize);
 				}
 				else
 				{

@@ -3,7 +3,6 @@
 
 using FENVAVEL.Drawing;
 using Calrevel.Hardware;
-using Calrevel.HardwareControl;
 
 #endregion // Using Directives
 

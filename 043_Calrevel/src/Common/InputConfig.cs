@@ -26,9 +26,9 @@ namespace Calrevel.Common
 		public int VActive;
 		public int HHoldOff;
 		public int VHoldOff;
-		public BitDepth  BitDepth    = BitDepth.Depth12;
+		public BitDepth  BitDepth    = BitDepth.Bits12;
 		public ColorSpace ColorSpace = ColorSpace.RGB;
-		public ChromaSampling Chroma = ChromaSampling.CS444;
+		public ChromaSampling Chroma = ChromaSampling.YCbCr444;
 		public float HDelay;
 		public float VDelay;
 		public float AspectRatio = 1.7778f;
@@ -40,7 +40,7 @@ namespace Calrevel.Common
 		public ColorRange ColorRange;
 		public float Gamma = 1.0f;
 
-		public InputStereoMode StereoMode = InputStereoMode.Mono;
+		public InputStereoMode StereoMode = InputStereoMode.Off;
 		public StereoFirstEye StereoFirstEye = StereoFirstEye.Left;
 		public bool StereoInvertEyes;
 		public bool AutoResetStereoSignal;

@@ -1,4 +1,3 @@
-using Calrevel.Common.InputSelection;
 
 namespace Calrevel.Common;
 

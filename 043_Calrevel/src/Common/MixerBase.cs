@@ -1,7 +1,5 @@
-using FENVAVEL.Interfaces.Concurrency;
 using FENVAVEL.Logging;
 
-using Kleinware;
 
 using System;
 using System.Threading;

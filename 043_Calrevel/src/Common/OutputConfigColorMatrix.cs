@@ -1,7 +1,6 @@
 using System;
 using FENVAVEL;
 using FENVAVEL.Drawing;
-using FENVAVEL.Common;
 using FENVAVEL.Data;
 
 namespace Calrevel.Common

@@ -42,9 +42,9 @@ namespace Calrevel.Common
 		public bool Stereoscopic;
 
 		public bool LayerTitleEnabled;
-		public TitleLocation LayerTitleLocation = TitleLocation.All;
-		public TitlePosition LayerTitlePosition = TitlePosition.Bottom;
-		public TitleSize LayerTitleSize = TitleSize.Normal;
+		public TitleLocation LayerTitleLocation = TitleLocation.OutsideOfLayer;
+		public TitlePosition LayerTitlePosition = TitlePosition.BottomCenter;
+		public TitleSize LayerTitleSize = TitleSize.Medium;
 		public Color LayerTitleForeground = Color.White;
 		public Color LayerTitleBackground = Color.Black;
 		

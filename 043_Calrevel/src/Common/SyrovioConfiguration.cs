@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using FENVAVEL.Data;
 using FENVAVEL.Drawing;
 using FENVAVEL.Serialization;
-using Calrevel.BoardControlling;
 
 namespace Calrevel.Common
 {

@@ -44,7 +44,7 @@ namespace Calrevel.Common
         }
 
         public TimeCode(int Hours, int Minutes, int Seconds, int Frames)
-            : this(FrameRate.Frate29_97, Hours, Minutes, Seconds, Frames)
+            : this(FrameRate.FR_29_97, Hours, Minutes, Seconds, Frames)
         {
         }
 
@@ -464,26 +464,26 @@ namespace Calrevel.Common
         {
             switch (frameRate)
             {
-                case FrameRate.Frate59_94:
-                case FrameRate.Frate60:
+                case FrameRate.FR_59_94:
+                case FrameRate.FR_60:
                     return 60;
                     
-                case FrameRate.Frate50:
+                case FrameRate.FR_50:
                     return 50;
 
-                case FrameRate.Frate29_97:
-                case FrameRate.Frate30:
+                case FrameRate.FR_29_97:
+                case FrameRate.FR_30:
                     return 30;
 
-                case FrameRate.Frate47_95:
-                case FrameRate.Frate48:
+                case FrameRate.FR_47_95:
+                case FrameRate.FR_48:
                     return 48;
 
-                case FrameRate.Frate25:
+                case FrameRate.FR_25:
                     return 25;
 
-                case FrameRate.Frate23_98:
-                case FrameRate.Frate24:
+                case FrameRate.FR_23_98:
+                case FrameRate.FR_24:
                     return 24;
             }
 
@@ -685,7 +685,7 @@ namespace Calrevel.Common
     /// <summary>
     /// The default rate counts 60 frames per second. The four-field constructor uses 29.97 instead.
     /// </summary>
-    protected FrameRate fps = FrameRate.Frate59_94;
+    protected FrameRate fps = FrameRate.FR_59_94;
     protected int hours = 0;
     protected int minutes = 0;
     protected int seconds = 0;

@@ -9,7 +9,7 @@ namespace Calrevel.Common
 	/// </summary>
 	public class VideoTimer : HighResTimer
 	{
-		protected Timer timer = null;
+		protected System.Timers.Timer timer = null;
 
 		protected int _eventInterval = 30;
 		public int EventInterval
@@ -37,7 +37,7 @@ namespace Calrevel.Common
 			_eventInterval = EventInterval;
 			// Each Start creates a new timer without stopping the previous one, so calling Start
 			// twice leaves two timers raising Elapsed.
-			timer = new Timer(_eventInterval);
+			timer = new System.Timers.Timer(_eventInterval);
 			timer.Elapsed += new ElapsedEventHandler(timer_Elapsed);
 			timer.Start();
 		}

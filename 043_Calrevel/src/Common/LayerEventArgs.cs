@@ -1,0 +1,11 @@
+using System;
+
+namespace Calrevel.Common
+{
+	/// <summary>
+	/// EventArgs of <see cref="LayerEventHandler"/>.
+	/// </summary>
+	public class LayerEventArgs : EventArgs
+	{
+	}
+}
