@@ -1,0 +1,73 @@
+using Calrevel.Common;
+using FENVAVEL.Drawing;
+using Xunit;
+
+namespace Calrevel.Tests;
+
+public class LayerTests
+{
+	static LayerBase Layer()
+	{
+		var layer = new LayerBase(0) { AspectRatio = 16f / 9f };
+		layer.ApplyPixelSpace(new PixelSpace(1, "Wall", new RectangleI(0, 0, 1920, 1080)));
+		return layer;
+	}
+
+	[Fact]
+	public void KeyFrameMovesAndSizesLayer()
+	{
+		var layer = Layer();
+		layer.ApplyKeyFrame(new KeyFrame { HPos = 0.5f, VPos = -0.5f, HSize = 960 });
+		// Centre at 3/4 across and 1/4 down; 960 wide, 540 high.
+		Assert.Equal(new RectangleI(960, 0, 960, 540), layer.GetAbsoluteRectangle());
+	}
+
+	[Fact]
+	public void CropAnchorDecidesWhereTheCroppedWindowSits()
+	{
+		var layer = Layer();
+		var kf = new KeyFrame { HSize = 960, LeftCrop = 0.5f };
+		layer.ApplyKeyFrame(kf);
+		Assert.Equal(new RectangleI(720, 270, 480, 540), layer.GetAbsoluteRectangle());
+		kf.CropAnchor = CropAnchorTypes.InputCenter;
+		layer.ApplyKeyFrame(kf);
+		Assert.Equal(new RectangleI(960, 270, 480, 540), layer.GetAbsoluteRectangle());
+	}
+
+	[Fact]
+	public void MirrorCloneSitsAtTheMirroredPosition()
+	{
+		var layer = Layer();
+		layer.ApplyKeyFrame(new KeyFrame { HPos = -0.5f, HSize = 480, CloneMode = CloneMode.Mirror });
+		var rect = layer.GetAbsoluteRectangle();
+		Assert.Equal(new[] { new RectangleI(1200, rect.Y, 480, rect.Height) }, layer.GetCloneRectangles(rect));
+	}
+
+	[Fact]
+	public void TransformInterpolatesBetweenTwoKeyFrames()
+	{
+		var layer = Layer();
+		var effect = new Effect { MotionType = CalcType.Linear, SpeedType = CalcType.Linear };
+		effect.KeyFrames.Add(new KeyFrame { HPos = -1f, HSize = 400, Duration = 10 });
+		effect.KeyFrames.Add(new KeyFrame { HPos = 1f, HSize = 800, Duration = 10 });
+		Transforms.Transform(effect, layer, 0, 5);
+		Assert.Equal(0f, layer.KeyFrame.HPos, 3);
+		Assert.Equal(600, layer.KeyFrame.HSize);
+	}
+
+	[Fact]
+	public void EffectRunsOneFieldPerInterruptAndStopsOnTheLastKeyFrame()
+	{
+		var layer = Layer();
+		int completed = 0;
+		layer.EffectCompleted += l => completed++;
+		layer.MorphToKeyFrame(new KeyFrame { HPos = 1f, HSize = 800 }, 4);
+		for (ulong vi = 0; vi < 3; vi++) layer.VerticalInterruptProcessing(vi);
+		Assert.True(layer.EffectRunning);
+		Assert.Equal(0.75f, layer.KeyFrame.HPos, 3);
+		for (ulong vi = 3; vi < 6; vi++) layer.VerticalInterruptProcessing(vi);
+		Assert.False(layer.EffectRunning);
+		Assert.Equal(1, completed);
+		Assert.Equal(800, layer.KeyFrame.HSize);
+	}
+}
