@@ -1,3 +1,4 @@
+using FENVAVEL.Echo.DataModels;
 using FENVAVEL.Extensions;
 using System;
 using System.Linq;

@@ -1,5 +1,6 @@
 using FENVAVEL.Logging;
 using FENVAVEL.Echo.Common;
+using FENVAVEL.Echo.DataModels;
 using StructLinq;
 using System;
 using System.Buffers.Binary;
