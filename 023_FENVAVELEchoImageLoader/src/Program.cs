@@ -349,7 +349,7 @@ namespace FENVAVEL.Echo.ImageLoader
         {
             if (!File.Exists(_filepath))
             {
-                Error("File not found: " + argument);
+                Error("File not found: " + _filepath);
                 return;
             }
 
