@@ -1,6 +1,6 @@
 namespace MemFiddler;
 
 /// <summary>
-/// Unknown is the default value of a new field.
+/// Unknown is the default value of a new field; None names the same value.
 /// </summary>
-internal enum MessageSource { Unknown, Calrevel, LogicalFiddler }
+internal enum MessageSource { Unknown, Calrevel, LogicalFiddler, None = Unknown }
