@@ -266,7 +266,7 @@ namespace MemFiddler
             else
             {
                 _viSource = new SimulatedVerticalInterrupt();
-                _mmapFileDevMem = MemoryMappedFile.CreateOrOpen(mmapName, 0xFFFFFFFF, MemoryMappedFileAccess.ReadWrite);
+                _mmapFileDevMem = MemoryMappedFile.CreateFromFile(mmapName, FileMode.OpenOrCreate, null, 0xFFFFFFFF, MemoryMappedFileAccess.ReadWrite);
             }
             _viBroadcaster = new VerticalIntervalBroadcaster(55555);
             _statusSendUdpClient = new UdpClient();

@@ -51,7 +51,7 @@ internal class ProtoMsgHandler
             if (command.Op == Operation.Read)
             {
                 // copy value read from mem back into protobuf response
-                while (msg.Commands[msgCommandIndex].IsWrite && command.Address != msg.Commands[msgCommandIndex].Address)
+                while (msg.Commands[msgCommandIndex].IsWrite || command.Address != msg.Commands[msgCommandIndex].Address)
                 {
                     msgCommandIndex++;
                 }
