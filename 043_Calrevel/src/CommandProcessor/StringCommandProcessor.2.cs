@@ -7,8 +7,6 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using FENVAVEL;
-using FENVAVEL.Conversion;
-using FENVAVEL.Collections;
 using FENVAVEL.Extensions;
 using FENVAVEL.Logging;
 using FENVAVEL.Data;

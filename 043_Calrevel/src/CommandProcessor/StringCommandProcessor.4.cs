@@ -7,17 +7,8 @@ using FENVAVEL.Extensions;
 using FENVAVEL.Logging;
 using Calrevel.Common;
 using Calrevel.CommandKeys;
-using Calrevel.FormulaSupport;
-using Calrevel.Source;
 using Calrevel.SystemManager;
-using Calrevel.Treatments;
-using Calrevel.Treatments.Commands;
-using Calrevel.DigitalSignage;
 using FENVAVEL.Echo.Common;
-using Calrevel.Interceptor;
-using Calrevel.PixelSpace;
-using Calrevel.Script;
-using FENVAVEL.Common.Extensions;
 using FENVAVEL.Data.Multiviewer;
 
 namespace Calrevel.CommandProcessor

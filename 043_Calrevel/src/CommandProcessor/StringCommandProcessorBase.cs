@@ -5,12 +5,10 @@ using FENVAVEL.Echo.Common;
 using FENVAVEL.Logging;
 using Calrevel.Licensing;
 using Calrevel.SystemManager;
-using Calrevel.Version;
 
 #if SYROVIO_X40
 #else
 using Newtonsoft.Json;
-using FENVAVEL.Data.Jobs;
 using Calrevel.Common;
 #endif
 

@@ -12,22 +12,15 @@ using FENVAVEL.Logging;
 using FENVAVEL.Sys.Network;
 using FENVAVEL.Tracy;
 using System.Threading;
-using FENVAVEL.Performance;
 using Calrevel.Licensing;
 using Calrevel.Net;
 using Calrevel.Peripherals.Routers;
 using Calrevel.SystemManager;
 using Calrevel.Hardware.Echo;
 using Calrevel.Hardware.Packets;
-using static Calrevel.Hardware.HardwareKeystoneConstants;
-using FENVAVEL.Collections.Generic;
-using CollectionExtensions = FENVAVEL.Collections.Generic.CollectionExtensions;
-using ImmutableListExtensions = FENVAVEL.Collections.Generic.ImmutableListExtensions;
 using Calrevel.Testing;
-using Calrevel.Diagnostics;
 using Calrevel.Extensions;
 using Calrevel.Hardware;
-using Calrevel.Hardware.Config;
 
 namespace Calrevel.Common
 {

@@ -4,11 +4,8 @@ using FENVAVEL.Logging;
 using FENVAVEL.Smpte;
 using FENVAVEL.Edid;
 using Calrevel.Common;
-using Calrevel.HAL;
 using FENVAVEL.Data;
-using Calrevel.BaseHardware;
 using Calrevel.Edids;
-using Calrevel.HAL.KulaContent;
 
 namespace Calrevel.Common;
 

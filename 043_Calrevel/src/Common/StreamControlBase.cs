@@ -10,9 +10,7 @@ using FENVAVEL.Logging;
 using FENVAVEL.Serialization;
 
 using Calrevel.Common.Tiling;
-using Calrevel.HardwareAbstraction;
 using Calrevel.SystemManager;
-using Calrevel.SystemManager.Configuration;
 
 namespace Calrevel.Common
 {

@@ -6,7 +6,6 @@ using Calrevel.Common;
 using Calrevel.Extensions;
 using Calrevel.Peripherals.Routers;
 using Calrevel.SystemManager;
-using Calrevel.Types;
 
 namespace Calrevel.Elements
 {

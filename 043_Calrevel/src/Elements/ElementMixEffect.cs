@@ -6,9 +6,7 @@ using FENVAVEL.Data;
 using FENVAVEL.Logging;
 using Calrevel.CommandProcessor;
 using Calrevel.Common;
-using Calrevel.Resources;
 using Calrevel.SystemManager;
-using Calrevel.Utilities;
 
 namespace Calrevel.Elements
 {

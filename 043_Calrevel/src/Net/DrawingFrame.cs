@@ -9,8 +9,6 @@ using FENVAVEL.Tracy;
 using FENVAVEL.Sys;
 using FENVAVEL.Serialization;
 using Calrevel.Common;
-using Calrevel.Configuration;
-using Calrevel.Configuration.TilingConfig;
 using Calrevel.SystemManager;
 
 namespace Calrevel.Net

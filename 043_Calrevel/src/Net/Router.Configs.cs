@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using Calrevel.Common;
-using Calrevel.Configuration;
-using Calrevel.Configuration.TilingConfig;
 using Calrevel.SystemManager;
 
 namespace Calrevel.Net

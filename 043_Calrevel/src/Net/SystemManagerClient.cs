@@ -15,7 +15,6 @@ using FENVAVEL.Drawing;
 using FENVAVEL.Edid;
 using FENVAVEL.Serialization;
 using FENVAVEL.Sys.Network;
-using FENVAVEL.Common.Networking;
 using Calrevel.BasicPresets;
 using Calrevel.Common;
 using Calrevel.FrontPanel;
@@ -26,17 +25,10 @@ using Calrevel.IO;
 using Calrevel.QFT;
 using Calrevel.Common.Tiling;
 using Calrevel.Elements;
-using Calrevel.Linearization;
 using Calrevel.Licensing;
 using Calrevel.Edids;
 using Calrevel.SystemManager;
-using Calrevel.SystemManagerEngine;
-using FENVAVEL.Logging.Reporting;
-using FENVAVEL.Utilities;
 using Calrevel.Peripherals.MachineControl;
-using Calrevel.ColorManagement.Niagara.Dynamics;
-using Calrevel.ColorManagement.Niagara;
-using Calrevel.Instrumentation.Colorimeters;
 
 namespace Calrevel.Net
 {

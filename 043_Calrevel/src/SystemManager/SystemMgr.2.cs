@@ -4,7 +4,6 @@ using FENVAVEL.Extensions;
 using FENVAVEL.Logging;
 using FENVAVEL.Reflection;
 using FENVAVEL.Sys;
-using Kleinware.LikeType;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -9,7 +9,6 @@ using System.Linq.Expressions;
 using System.Threading;
 using System.Timers;
 using FENVAVEL;
-using FENVAVEL.Common;
 using FENVAVEL.Concurrency;
 using FENVAVEL.Data;
 using FENVAVEL.Drawing;
@@ -26,20 +25,11 @@ using Calrevel.Extensions;
 using Calrevel.Hardware;
 using Calrevel.Multiviewer;
 using Calrevel.Peripherals.Routers;
-using Calrevel.Tally;
 using Calrevel.Testing;
-using Output = Calrevel.Common.Output;
-using Channels = FENVAVEL.Data.SdiChannel;
 using static FENVAVEL.Data.CommonExtensions;
-using Calrevel.Peripherals.Peripherals;
-using Peripheral = Calrevel.Peripherals.Peripherals.Peripheral;
-using EchoPeripheral = FENVAVEL.Echo.Hardware.ContentBus.Peripheral;
 using Timer = System.Timers.Timer;
 using RouterCrosspoint = Calrevel.Peripherals.Routers.RouterCrosspoint;
 using FENVAVEL.Echo.Network;
-using AutoConnectXmlElement = Calrevel.Extensions.AutoConnectXmlElement;
-using Calrevel.UpdateService;
-using Calrevel.Duplicator;
 using MixerBus = FENVAVEL.Data.MixerBus;
 
 namespace Calrevel.SystemManager

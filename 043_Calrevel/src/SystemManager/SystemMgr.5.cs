@@ -11,37 +11,19 @@ using FENVAVEL;
 
 using Newtonsoft.Json;
 
-using Calrevel.Aux;
 using Calrevel.Common;
-using Calrevel.Common.Utilities;
 using Calrevel.Drawing;
 using Calrevel.Elements;
 using Calrevel.Extensions;
 using Calrevel.Multiviewer;
-using Calrevel.Network;
 using Calrevel.Peripherals;
-using Calrevel.Peripherals.BirdDog;
-using Calrevel.Peripherals.Displays;
-using Calrevel.Peripherals.GPIO;
-using Calrevel.Peripherals.Projectors;
 using Calrevel.Peripherals.Routers;
-using Calrevel.Peripherals.SDICards;
-using Calrevel.Peripherals.Tesira;
-using Calrevel.SystemManager.States;
-using Calrevel.Triggers;
-using Calrevel.Utilities;
 
 using FENVAVEL.Data;
-using FENVAVEL.Data.HAL;
 using FENVAVEL.Data.Multiviewer;
-using FENVAVEL.Data.Peripherals;
-using FENVAVEL.Data.Peripherals.BirdDog;
 using FENVAVEL.Extensions;
 
-using Kleinware.LikeType;
 
-using ContentBusType = FENVAVEL.Data.ContentBusType;
-using StreamProtocol = Calrevel.Common.StreamProtocol;
 
 #endregion
 

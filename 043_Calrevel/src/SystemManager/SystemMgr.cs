@@ -24,7 +24,6 @@ using uPLibrary.Networking.M2Mqtt;
 using uPLibrary.Networking.M2Mqtt.Messages;
 
 using Calrevel.Common;
-using Calrevel.Common.External;
 using Calrevel.Common.Tiling;
 using Calrevel.Controller;
 using Calrevel.Controller.Net;
@@ -32,14 +31,12 @@ using Calrevel.CommandProcessor;
 using Calrevel.Elements;
 using Calrevel.FrontPanel;
 using Calrevel.FunctionKeys;
-using Calrevel.Hardware.ContentBus;
 using Calrevel.Licensing;
 using Calrevel.Net;
 using Calrevel.Peripherals.MachineControl;
 using Calrevel.Peripherals.Routers;
 using Calrevel.QFT;
 using Calrevel.Hardware.Diagnostics;
-using Calrevel.Tracy.Plugin;
 using Calrevel.Multiviewer;
 using Calrevel.Testing;
 

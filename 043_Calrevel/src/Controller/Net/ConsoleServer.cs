@@ -9,7 +9,6 @@ using FENVAVEL.Extensions;
 using FENVAVEL.Logging;
 
 using Calrevel.Common;
-using Calrevel.DataModels;
 using Calrevel.Controller;
 using Calrevel.Controller.Modules;
 using Calrevel.SystemManager;

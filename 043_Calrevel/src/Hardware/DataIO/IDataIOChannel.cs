@@ -1,5 +1,4 @@
 using System;
-using FENVAVEL.Common;
 using Calrevel.Hardware.Packets;
 
 namespace Calrevel.Hardware.DataIO

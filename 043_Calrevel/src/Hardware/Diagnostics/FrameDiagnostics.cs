@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using FENVAVEL.Common;
 using FENVAVEL.Data.Diagnostics;
 using FENVAVEL.Logging;
 using Calrevel.SystemManager;

@@ -7,9 +7,7 @@ using System.Net;
 using System.Runtime.InteropServices;
 using FENVAVEL.Drawing;
 using FENVAVEL.Logging;
-using ICP.DataBlob;
 using Calrevel.Common;
-using Calrevel.ExperienceHandler;
 using Calrevel.SystemManager;
 
 namespace Calrevel.Hardware.Echo

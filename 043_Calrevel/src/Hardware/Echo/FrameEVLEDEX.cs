@@ -1,7 +1,6 @@
 using FENVAVEL.Drawing;
 using FENVAVEL.Echo.Discovery;
 using FENVAVEL.Echo.Discovery.Protocol;
-using FENVAVEL.JsonConverters;
 using FENVAVEL.Logging;
 using FENVAVEL.Reflection;
 using FENVAVEL.Serialization;

@@ -19,7 +19,6 @@ using FENVAVEL.Echo.Common;
 using FENVAVEL.Echo.Hardware;
 using FENVAVEL.Echo.Discovery.Protocol;
 using FENVAVEL.Tracy;
-using FENVAVEL.Sys.NetworkInfo;
 using FENVAVEL.Echo.DataModels;
 using Calrevel.Common;
 using Calrevel.Common.Tiling;

@@ -1,20 +1,16 @@
 using System;
 using System.Linq;
 
-using FENVAVEL.Common.Extensions;
-using FENVAVEL.Data.Schedule;
 using FENVAVEL.Drawing;
 using FENVAVEL.Drawing.Extensions;
 using FENVAVEL.Echo.Discovery;
 using FENVAVEL.Echo.Discovery.Offsets;
-using FENVAVEL.Echo.Discovery.Offsets.User;
 using FENVAVEL.Echo.Discovery.Protocol;
 using FENVAVEL.Echo.Hardware;
 using FENVAVEL.Logging;
 
 using Calrevel.Common;
 using Calrevel.Common.Tiling;
-using Calrevel.Hardware.ANC;
 using Calrevel.SystemManager;
 
 using static FENVAVEL.Echo.Discovery.ConfigType;

@@ -4,10 +4,8 @@ using System.Linq;
 using FENVAVEL.Data;
 using FENVAVEL.Drawing;
 using FENVAVEL.Echo.DataModels;
-using FENVAVEL.Echo.Discovery.Offsets.User;
 
 using Calrevel.Common;
-using FENVAVEL.Echo.Network.Packets.Protocol;
 using Calrevel.SystemManager;
 using FENVAVEL.Echo.Discovery;
 

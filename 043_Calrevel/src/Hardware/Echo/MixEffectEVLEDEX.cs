@@ -4,9 +4,7 @@ using System.Linq;
 using static FENVAVEL.Echo.Discovery.ConfigType;
 using static FENVAVEL.Echo.Discovery.LogicalType;
 
-using FENVAVEL.Data.Schedule;
 using FENVAVEL.Echo.Discovery;
-using FENVAVEL.Echo.Discovery.Offsets.User;
 using FENVAVEL.Echo.Discovery.Protocol;
 using FENVAVEL.Logging;
 using Calrevel.Common;

@@ -1,4 +1,3 @@
-using FENVAVEL.Common;
 
 namespace Calrevel.Hardware.Packets
 {

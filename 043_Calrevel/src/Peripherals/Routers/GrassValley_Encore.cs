@@ -1,4 +1,3 @@
-using FENVAVEL.Common;
 using FENVAVEL.Logging;
 using System;
 using System.Net;

@@ -1,6 +1,4 @@
-using FENVAVEL.Common.Extensions;
 using FENVAVEL.Logging;
-using FENVAVEL.Serialization.Settings.Serial;
 using System;
 using System.Globalization;
 using System.Linq;

@@ -1,4 +1,3 @@
-using FENVAVEL.Common.Attributes;
 using Calrevel.Peripherals.Routers;
 
 namespace Calrevel.Peripherals.Routers

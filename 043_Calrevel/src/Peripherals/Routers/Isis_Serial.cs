@@ -1,6 +1,5 @@
 using System;
 using FENVAVEL.Logging;
-using FENVAVEL.Serialization.Settings.Serial;
 
 namespace Calrevel.Peripherals.Routers
 {

@@ -1,5 +1,4 @@
 using FENVAVEL.Logging;
-using FENVAVEL.Serialization.Settings.Serial;
 using Calrevel.Peripherals.Routers;
 
 namespace Calrevel.Peripherals.Routers

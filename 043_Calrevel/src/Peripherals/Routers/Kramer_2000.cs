@@ -1,4 +1,3 @@
-using FENVAVEL.Serialization.Settings.Serial;
 using Calrevel.Peripherals.Routers;
 
 namespace Calrevel.Peripherals.Routers

@@ -1,5 +1,4 @@
 using FENVAVEL.Logging;
-using FENVAVEL.Serialization.Settings.Serial;
 using System;
 using System.Threading;
 using Calrevel.Peripherals.Transports;

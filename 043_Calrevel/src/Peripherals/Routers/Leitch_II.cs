@@ -1,11 +1,8 @@
 using FENVAVEL.Logging;
-using FENVAVEL.Serialization.Settings.Serial;
-using FENVAVEL.Common.Extensions;
 using System;
 using System.Threading;
 using Calrevel.Peripherals.Transports;
 using Calrevel.Peripherals.Routers;
-using FENVAVEL.Common.Attributes;
 
 namespace Calrevel.Peripherals.Routers
 {

@@ -6,8 +6,6 @@ using FENVAVEL.Data;
 using FENVAVEL.Logging;
 using FENVAVEL.Reflection;
 using FENVAVEL.Serialization;
-using Calrevel.Internal.Communications;
-using Calrevel.Internal.Communications.Serialization;
 using Calrevel.Peripherals.Transports;
 
 namespace Calrevel.Peripherals.Routers
