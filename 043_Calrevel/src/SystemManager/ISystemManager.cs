@@ -11,6 +11,7 @@ using Calrevel.Hardware.Diagnostics;
 using Calrevel.Peripherals.MachineControl;
 using Calrevel.Peripherals.Routers;
 using Calrevel.Edids;
+using Calrevel.FunctionKeys;
 using System.ServiceModel;
 using FENVAVEL.Data.Multiviewer;
 

@@ -1,0 +1,6 @@
+namespace Calrevel.Common
+{
+    public class OutputFormatFactorySortedList
+    {
+    }
+}

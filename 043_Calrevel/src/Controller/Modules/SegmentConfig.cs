@@ -1,0 +1,6 @@
+namespace Calrevel.Controller.Modules
+{
+    public class SegmentConfig
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Calrevel.Controller.Net
+{
+    public class IPRefreshPacket
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace Calrevel.Elements
+{
+    public class ElementBaseCollection : List<ElementBase>
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Calrevel.FrontPanel
+{
+    public class BindableColorButton
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Calrevel.FrontPanel.Controls
+{
+    public class PropertyGridSegmentManager
+    {
+    }
+}

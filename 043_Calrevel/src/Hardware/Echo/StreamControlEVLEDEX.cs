@@ -1,0 +1,6 @@
+namespace Calrevel.Hardware.Echo
+{
+    class StreamControlEVLEDEX
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Calrevel.Net
+{
+    public class DrawingPixelSpace
+    {
+    }
+}

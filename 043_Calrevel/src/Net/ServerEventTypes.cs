@@ -1,0 +1,7 @@
+namespace Calrevel.Net
+{
+    public enum ServerEventTypes
+    {
+        Unknown,
+    }
+}

@@ -1,0 +1,6 @@
+namespace Calrevel.Peripherals.Routers
+{
+    public class RouterPatchCalculationData
+    {
+    }
+}

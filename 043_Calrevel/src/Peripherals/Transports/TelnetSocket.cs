@@ -1,0 +1,6 @@
+namespace Calrevel.Peripherals.Transports
+{
+    public class TelnetSocket
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Calrevel.Testing
+{
+    public class Result
+    {
+    }
+}
