@@ -7,6 +7,7 @@ using FENVAVEL.Drawing;
 using FENVAVEL.Logging;
 using Calrevel.Elements;
 using Calrevel.Net;
+using DrawingData = Calrevel.Net.DrawingData;
 using Calrevel.SystemManager;
 
 namespace Calrevel.Common

@@ -4,7 +4,6 @@ using System.Linq;
 using FENVAVEL;
 using FENVAVEL.Data;
 using FENVAVEL.Drawing;
-using FENVAVEL.Echo.DataModels;
 using FENVAVEL.Logging;
 using FENVAVEL.Sys;
 

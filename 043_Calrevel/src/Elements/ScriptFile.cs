@@ -14,6 +14,7 @@ using FENVAVEL.Concurrency.Threading;
 
 using Calrevel.Common;
 using Calrevel.Net;
+using DrawingData = Calrevel.Net.DrawingData;
 using Calrevel.SystemManager;
 using Calrevel.FunctionKeys;
 using Calrevel.Drawing;

@@ -15,7 +15,7 @@ using FENVAVEL.Drawing;
 using FENVAVEL.Edid;
 using FENVAVEL.Serialization;
 using FENVAVEL.Sys.Network;
-using FENVAVEL.Echo.Network;
+using QFTClient = FENVAVEL.Echo.Network.QFTClient;
 using Calrevel.BasicPresets;
 using Calrevel.Common;
 using Calrevel.FrontPanel;

@@ -17,6 +17,7 @@ using Calrevel.FunctionKeys;
 using Calrevel.Hardware;
 using Calrevel.Multiviewer;
 using Calrevel.Net;
+using DrawingData = Calrevel.Net.DrawingData;
 using Calrevel.Peripherals.MachineControl;
 using Calrevel.Peripherals.Routers;
 using Calrevel.Testing;

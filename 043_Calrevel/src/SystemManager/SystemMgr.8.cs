@@ -10,7 +10,6 @@ using Calrevel.Extensions;
 using Calrevel.FunctionKeys;
 using Calrevel.Hardware.Packets;
 using FENVAVEL.Logging;
-using FENVAVEL.Logging.Extensions;
 using FENVAVEL.Extensions;
 using FENVAVEL.Tracy;
 using System.Threading;
