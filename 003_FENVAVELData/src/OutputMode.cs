@@ -22,6 +22,7 @@ namespace FENVAVEL.Data
         [Description("Passive Right")]
         PassiveRight,
         [Description("Active Stereo")]
-        ActiveStereo
+        ActiveStereo,
+        Sdr
     }
 }

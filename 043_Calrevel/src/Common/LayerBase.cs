@@ -56,6 +56,22 @@ namespace Calrevel.Common
 		partial void StepMixer(ulong viCount);
 
 
+		#region Content and preview
+		public virtual void ApplyContent(IVideoContent content, bool doUpdateElement = false, bool applyBorderAndShadow = false)
+		{
+		}
+
+		protected virtual void OnCurrentContentMixEffectContentChanged(MixEffectBase mixEffect)
+		{
+		}
+
+		protected virtual LayerBase DoCreatePreviewLayer(SystemManager.SystemMgr sys, int id, FrameConfig frameConfig, int portID) => null;
+
+		protected virtual void writeKeyFrame()
+		{
+		}
+		#endregion
+
 		#region Key frame and geometry
 		public virtual void ApplyKeyFrame(KeyFrame kf, bool updateElement = false)
 		{

@@ -64,7 +64,7 @@ namespace Calrevel.Common
             return ocap;
         }
 
-        public virtual (IEnumerable<OutputFormat>, bool) GetOutputFactoryFormats(OutputMode outputMode)
+        public virtual (IEnumerable<OutputFormat> factoryFormats, bool hasMoreFormats) GetOutputFactoryFormats(OutputMode outputMode)
         {
             return (OutputFormatFactorySortedList.GetFactoryFormats(ConnectorType.Unknown), false);
         }

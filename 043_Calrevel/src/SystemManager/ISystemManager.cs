@@ -255,7 +255,7 @@ namespace Calrevel.SystemManager
 		#endregion
 
 		#region Command Key
-		(bool, bool) GetCommandKeyState(int commandKeyId);
+		(bool found, bool active) GetCommandKeyState(int commandKeyId);
 		/// <summary>
 		/// Shares the learnPreview, learnProgram, isAbsolute and learnAsMixers flags with
 		/// ScriptFromScreens; keep both signatures in step if a flag is added.
@@ -888,7 +888,7 @@ namespace Calrevel.SystemManager
 
 		int LearnTreatment(MixerBus bus, int layerID, string name);
 		int GetInputMaxHActive(string sourceName);
-		(bool, bool) GetSecuritySettings();
+		(bool fileExists, bool securityEnabled) GetSecuritySettings();
 		/// <summary>
 		/// The current password is required even when security is being disabled.
 		/// </summary>
@@ -965,7 +965,7 @@ namespace Calrevel.SystemManager
         /// The file name comes back through an out string, and the bool reports success.
         /// </summary>
         bool CreateSupportBundle(out string filename);
-	    (bool, string) SetCurrentSystemTime(DateTime time);
+	    (bool Success, string Message) SetCurrentSystemTime(DateTime time);
 
 	    bool ApplyContentToMixEffect(int mixEffectId, MixEffectBus bus, IVideoContent content);
 	    SortedCollection<MixEffectBase> GetMixEffects();
@@ -995,7 +995,7 @@ namespace Calrevel.SystemManager
 	    IEnumerable<EdidData> GetEdids(EdidUsage types);
         EdidData GetEdid(int edidId);
         IDictionary<int, EdidData> GetInputEdids();
-	    (int, SetEdidResult) AddEdid(EdidData edid);
+	    (int edidId, SetEdidResult result) AddEdid(EdidData edid);
 	    SetEdidResult SetEdid(EdidData edid);
 	    bool RemoveEdid(int edidId);
         /// <summary>
