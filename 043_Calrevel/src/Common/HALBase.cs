@@ -14,6 +14,7 @@ using FENVAVEL.Tracy;
 using System.Threading;
 using Calrevel.Licensing;
 using Calrevel.Net;
+using DrawingData = Calrevel.Net.DrawingData;
 using Calrevel.Peripherals.Routers;
 using Calrevel.SystemManager;
 using Calrevel.Hardware.Echo;
