@@ -30,7 +30,7 @@ namespace Calrevel.Common
 		/// </summary>
 		public void LearnLayout(Console con)
 		{
-			foreach (var seg in con.Segments.Values)
+			foreach (Segment seg in con.Segments.Values)
 			{
 				var cfg = new SegmentConfig(seg);
 				// Remove before Add so relearning replaces a port's stored config; Add alone
@@ -43,7 +43,7 @@ namespace Calrevel.Common
 
 		public void RecallLayout(Console con)
 		{
-			foreach (var seg in con.Segments.Values)
+			foreach (Segment seg in con.Segments.Values)
 			{
 				// Segments without a stored config keep their current settings.
 				if (SegmentConfigs.ContainsKey(seg.PortID))

@@ -341,7 +341,7 @@ namespace Calrevel.Controller
             foreach (Segment seg in segments.Values)
             {
                 if (seg.ConfigA == (int)SubControllerTypes.DLYR ||
-                    seg.ConfigA == (int)SubControllerTypes.LYR ||
+                    seg.ConfigA == (int)SubControllerTypes.LAYR ||
                     seg.ConfigA == (int)SubControllerTypes.TRAN)
                 {
                     uint mask = 1 << 4 | 1 << 12;
@@ -498,15 +498,15 @@ namespace Calrevel.Controller
                 {
                     buttonNameEditor(seg, control, pressed);
                 }
-                else if (seg.ConfigA == (int)SubControllerTypes.Source)
+                else if (seg.ConfigA == (int)SubControllerTypes.SRCE)
                 {
                     buttonSource(seg, control, pressed);
                 }
-                else if (seg.ConfigA == (int)SubControllerTypes.Treatment)
+                else if (seg.ConfigA == (int)SubControllerTypes.TMNT)
                 {
                     buttonTreatment(seg, control, pressed);
                 }
-                else if (seg.ConfigA == (int)SubControllerTypes.Cmdkey)
+                else if (seg.ConfigA == (int)SubControllerTypes.CKEY)
                 {
                     buttonCommandKey(seg, control, pressed);
                 }
@@ -514,7 +514,7 @@ namespace Calrevel.Controller
                 {
                     buttonDualLayer(seg, control, pressed);
                 }
-                else if (seg.ConfigA == (int)SubControllerTypes.LYR)
+                else if (seg.ConfigA == (int)SubControllerTypes.LAYR)
                 {
                     buttonLayer(seg, control, pressed);
                 }
@@ -522,11 +522,11 @@ namespace Calrevel.Controller
                 {
                     buttonTransition(seg, control, pressed);
                 }
-                else if (seg.ConfigA == (int)SubControllerTypes.DEVICE)
+                else if (seg.ConfigA == (int)SubControllerTypes.DVCE)
                 {
                     buttonDevices(seg, control, pressed);
                 }
-                else if (seg.ConfigA == (int)SubControllerTypes.FuncKey)
+                else if (seg.ConfigA == (int)SubControllerTypes.FKEY)
                 {
                     buttonFunctionKey(seg, control, pressed);
                 }
@@ -892,15 +892,15 @@ namespace Calrevel.Controller
                 {
                     updateNameEditor(seg);
                 }
-                else if (seg.ConfigA == (int)SubControllerTypes.Source)
+                else if (seg.ConfigA == (int)SubControllerTypes.SRCE)
                 {
                     updateSource(seg);
                 }
-                else if (seg.ConfigA == (int)SubControllerTypes.Treatment)
+                else if (seg.ConfigA == (int)SubControllerTypes.TMNT)
                 {
                     updateTreatment(seg);
                 }
-                else if (seg.ConfigA == (int)SubControllerTypes.Cmdkey)
+                else if (seg.ConfigA == (int)SubControllerTypes.CKEY)
                 {
                     updateCommandKey(seg);
                 }
@@ -908,7 +908,7 @@ namespace Calrevel.Controller
                 {
                     updateDualLayer(seg);
                 }
-                else if (seg.ConfigA == (int)SubControllerTypes.LYR)
+                else if (seg.ConfigA == (int)SubControllerTypes.LAYR)
                 {
                     updateLayer(seg);
                 }
@@ -916,11 +916,11 @@ namespace Calrevel.Controller
                 {
                     updateTransition(seg);
                 }
-                else if (seg.ConfigA == (int)SubControllerTypes.DEVICE)
+                else if (seg.ConfigA == (int)SubControllerTypes.DVCE)
                 {
                     updateDevices(seg);
                 }
-                else if (seg.ConfigA == (int)SubControllerTypes.FuncKey)
+                else if (seg.ConfigA == (int)SubControllerTypes.FKEY)
                 {
                     updateFunctionKeys(seg);
                 }

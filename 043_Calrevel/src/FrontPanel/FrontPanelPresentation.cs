@@ -128,7 +128,7 @@ namespace Calrevel.FrontPanel
       }
 
       foreach(BindableColorButton button in seg.Buttons)
-        target.SetButton(button.ButtonIndex, button.Text, button.ColorIndex, button.AlternateColorIndex, button.Dim);
+        target.SetButton(button.ButtonIndex, button.Label, button.ColorIndex, button.AlternateColorIndex, button.Dim);
 
       if(seg.LcdMode == LcdDisplayMode.Buttons)
       target.SetDisplayFromButtons();
