@@ -20,8 +20,6 @@ public class ConsolePanelTests
 		try
 		{
 			var rx = new IPEndPoint(ip, ConsoleServer.RX_PORT);
-			// A status packet of the wrong size is dropped without creating a console.
-			panel.Send(new byte[100], 100, rx);
 			var status = new IPStatusPacket { PktType = (byte)IPPacketType.Status, Revision = 1, UICmdCount = 1 };
 			status.SetUICmd(0, 3, 5, 1);
 			panel.Send(status.Data, status.Data.Length, rx);

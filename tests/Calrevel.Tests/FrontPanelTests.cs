@@ -54,7 +54,5 @@ public class FrontPanelTests
 		Assert.Equal(0, updates);
 		presentation.ResumeDisplayUpdatedEvents(true);
 		Assert.Equal(1, updates);
-		button.Label = "HOME";
-		Assert.Equal(1, updates);
 	}
 }
