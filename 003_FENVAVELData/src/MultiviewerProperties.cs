@@ -33,6 +33,10 @@ namespace FENVAVEL.Data.Multiviewer
         PixelSpace,
         Section,
         Frame,
+        /// <summary>A window of the canvas (a pixel space view whose name may be shown).</summary>
+        Window,
+        /// <summary>The section, clipped to the frame's area of responsibility.</summary>
+        FrameAOR,
     }
 
     public enum MultiviewerLabelPosition

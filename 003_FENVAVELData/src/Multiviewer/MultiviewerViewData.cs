@@ -41,6 +41,10 @@ public record MultiviewerViewInputData : MultiviewerViewData
     public int InputNumber { get; set; }
     public bool ShowSourceName { get; set; }
     public bool ShowInputNumber { get; set; }
+    /// <summary>The port of the input, filled in by the server from the live input.</summary>
+    public int Port { get; set; }
+    /// <summary>The input's area of interest, in input pixels.</summary>
+    public RectangleData AOIBounds { get; set; }
 }
 
 [global::System.Serializable]
@@ -49,6 +53,11 @@ public record MultiviewerViewOutputData : MultiviewerViewData
     public int OutputNumber { get; set; }
     public bool ShowOutputName { get; set; }
     public bool ShowOutputNumber { get; set; }
+    /// <summary>The area of the output shown in the view, in output pixels.</summary>
+    public int SourceLeft { get; set; }
+    public int SourceTop { get; set; }
+    public int SourceWidth { get; set; }
+    public int SourceHeight { get; set; }
 }
 
 [global::System.Serializable]

@@ -205,7 +205,7 @@ namespace Calrevel.Extensions
                 views.Add(new MultiviewerViewViData
                 {
                     Id = id++, ViewType = ViewType.Pixelspace, PixelSpaceId = opMonConfig.OpMonProgramPixelSpaceId,
-                    Label = new MultiviewerLabelData { Position = MultiviewerLabelPosition.Top, BackgroundColor = 0xFF646464 },
+                    Label = new MultiviewerLabelData { Position = MultiviewerLabelPosition.TopIn, BackgroundColor = 0xFF646464 },
                     ShowPixelSpaceName = true, BorderColor = 0xFF7F7F7F, BorderThickness = 5,
                     Left = opMonProgramOnProgram.X, Top = opMonProgramOnProgram.Y, Width = opMonProgramOnProgram.Width, Height = opMonProgramOnProgram.Height,
                     SectionType = ViSectionType.FullPixelspace, SectionLeft = opMonProgramPixelSpace.X, SectionTop = opMonProgramPixelSpace.Y,
@@ -223,7 +223,7 @@ namespace Calrevel.Extensions
                 views.Add(new MultiviewerViewViData
                 {
                     Id = id++, ViewType = ViewType.Preview, PixelSpaceId = opMonConfig.OpMonPreviewPixelSpaceId, 
-                    Label = new MultiviewerLabelData { Position = MultiviewerLabelPosition.Top, BackgroundColor = 0xFF646464 },
+                    Label = new MultiviewerLabelData { Position = MultiviewerLabelPosition.TopIn, BackgroundColor = 0xFF646464 },
                     ShowPixelSpaceName = true, BorderColor = 0xFF7F7F7F, BorderThickness = 5,
                     Left = opMonPreviewOnProgram.X, Top = opMonPreviewOnProgram.Y, Width = opMonPreviewOnProgram.Width, Height = opMonPreviewOnProgram.Height,
                     SectionType = ViSectionType.FullPixelspace, SectionLeft = opMonPreviewPixelSpace.X, SectionTop = opMonPreviewPixelSpace.Y,
@@ -252,7 +252,7 @@ namespace Calrevel.Extensions
         private static MultiviewerViewInputData MakeMultiviewerInput(int id, int input, RectangleI rect) =>
             new MultiviewerViewInputData
             {
-                Id = id, ViewType = ViewType.Input, InputNumber = input, Label = new MultiviewerLabelData { Position = MultiviewerLabelPosition.Top, BackgroundColor = 0xFF646464 }, ShowSourceName = true,
+                Id = id, ViewType = ViewType.Input, InputNumber = input, Label = new MultiviewerLabelData { Position = MultiviewerLabelPosition.TopIn, BackgroundColor = 0xFF646464 }, ShowSourceName = true,
                 BorderColor = 0xFF7F7F7F, BorderThickness = 5, Left = rect.X, Top = rect.Y, Width = rect.Width, Height = rect.Height
             };
 

@@ -1290,6 +1290,11 @@ namespace Calrevel.Peripherals.Routers
         const int headerByteCount = 16;
         const uint controllerType = 0xF000;
 
+        // Packet and command codes of the router's UDP protocol. Nothing in the project gives
+        // their values; these must be checked against the NVision protocol document.
+        enum SubcommandType : uint { WriteData = 1 }
+        enum OID : uint { CrosspointConnect = 1, CrosspointStatus = 2 }
+
         Calrevel.Peripherals.Transports.SyncUdpSocket socket;
 
         System.Net.IPAddress routerIP;
