@@ -503,17 +503,17 @@ namespace Calrevel.Multiviewer
                     // draw PS/PVW
                     var centerY = areaSize.Height / 2;
 
-                    var thumb = new RectangleI(PointI.Empty, pixelSpace.Rect.Width.DownscaleToMaximumSize(pixelSpace.Rect.Height, areaSize.Width, centerY));
+                    var thumb = new RectangleI(PointI.Empty, DrawingHelper.DownscaleToMaximumSize(pixelSpace.Rect.Width, pixelSpace.Rect.Height, areaSize.Width, centerY, 0, true));
                     thumb.SetLocation(thumb.CenterTo(new RectangleI(0, 0, areaSize.Width, centerY)));
                     views.Add(CreateViViewData(ViewType.Program, 0, pixelSpace.DisplayName, ViSectionType.PixelSpace, pixelSpace.Id, thumb, pixelSpace.Rect));
 
-                    thumb = new RectangleI(new PointI(), previewPs.Rect.Width.DownscaleToMaximumSize(previewPs.Rect.Height, areaSize.Width, centerY));
+                    thumb = new RectangleI(new PointI(), DrawingHelper.DownscaleToMaximumSize(previewPs.Rect.Width, previewPs.Rect.Height, areaSize.Width, centerY, 0, true));
                     thumb.SetLocation(thumb.CenterTo(new RectangleI(0, centerY, areaSize.Width, centerY)));
                     views.Add(CreateViViewData(ViewType.Preview, 1, previewPs.DisplayName, ViSectionType.PixelSpace, previewPs.Id, thumb, previewPs.Rect));
                 }
                 else
                 {
-                    var thumb = new RectangleI(PointI.Empty, pixelSpace.Rect.Width.DownscaleToMaximumSize(pixelSpace.Rect.Height, areaSize.Width, areaSize.Height));
+                    var thumb = new RectangleI(PointI.Empty, DrawingHelper.DownscaleToMaximumSize(pixelSpace.Rect.Width, pixelSpace.Rect.Height, areaSize.Width, areaSize.Height, 0, true));
                     thumb.SetLocation(thumb.CenterTo(new RectangleI(new PointI(), areaSize)));
                     views.Add(CreateViViewData(ViewType.Program, 0, pixelSpace.DisplayName, ViSectionType.PixelSpace, pixelSpace.Id, thumb, pixelSpace.Rect));
                 }
@@ -537,7 +537,7 @@ namespace Calrevel.Multiviewer
                 {
                     var centerY = areaSize.Height / 2;
                     
-                    var thumb = new RectangleI(PointI.Empty, srcIds.Width.DownscaleToMaximumSize(srcIds.Height, areaSize.Width, centerY));
+                    var thumb = new RectangleI(PointI.Empty, DrawingHelper.DownscaleToMaximumSize(srcIds.Width, srcIds.Height, areaSize.Width, centerY, 0, true));
                     thumb.SetLocation(thumb.CenterTo(new RectangleI(0, 0, areaSize.Width, centerY)));
                     // FrameId is zero-based, so it is shown plus one.
                     views.Add(CreateViViewData(ViewType.Program, 0, $"ALL PGM {mvConfig.FrameId + 1}", ViSectionType.All, -1, thumb, srcIds));
@@ -550,7 +550,7 @@ namespace Calrevel.Multiviewer
                 }
                 else
                 {
-                    var thumb = new RectangleI(PointI.Empty, srcIds.Width.DownscaleToMaximumSize(srcIds.Height, areaSize.Width, areaSize.Height));
+                    var thumb = new RectangleI(PointI.Empty, DrawingHelper.DownscaleToMaximumSize(srcIds.Width, srcIds.Height, areaSize.Width, areaSize.Height, 0, true));
                     thumb.SetLocation(thumb.CenterTo(new RectangleI(new PointI(), areaSize)));
                     views.Add(CreateViViewData(ViewType.Program, 0, $"ALL PGM {mvConfig.FrameId + 1}", ViSectionType.All, -1, thumb, srcIds));
                 }

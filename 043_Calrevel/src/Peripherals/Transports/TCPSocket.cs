@@ -130,14 +130,16 @@ namespace Calrevel.Peripherals.Transports
                 if (!ensureConnected())
                     return false;
 
+                DateTime deadline = DateTime.Now.AddMilliseconds(timeout);
+                client.ReceiveTimeout = Math.Max(timeout, 1);
+
                 // Stale bytes of an earlier reply are dropped so they are not read as this one.
                 while (stream.DataAvailable)
-                    stream.ReadByte();
+                    readByte();
 
                 if (txData != null && txData.Length > 0)
                     stream.Write(txData, 0, txData.Length);
 
-                DateTime deadline = DateTime.Now.AddMilliseconds(timeout);
                 int index = 0;
                 for (; ; )
                 {
