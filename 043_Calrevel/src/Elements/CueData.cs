@@ -34,7 +34,7 @@ namespace Calrevel.Elements
 
         public CueData() { }
         public CueData(CueData copyFrom) { CopyFrom(copyFrom); }
-        public CueData(int id, string name, string description)
+        public CueData(int id, string name, string description = "")
         {
             this.Id = id;
             this.Name = name;

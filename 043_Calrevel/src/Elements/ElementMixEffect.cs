@@ -478,7 +478,7 @@ namespace Calrevel.Elements
 				else if (!masterLayer.IsVisible)
 				{
 					int rate = onRate;
-					if (OnEffectType!=TransitionType.None)
+					if (OnEffectType!=Net.SlideTransitionType.Cut)
 					{
 						// Build a slide from off into position
 						SlideEffectBuilder builder = new SlideEffectBuilder();
@@ -578,11 +578,11 @@ namespace Calrevel.Elements
 						int rate = offRate;
 						if (!masterLayer.IsPreviewLayer)
 						{
-							if (OffEffectType!=TransitionType.None)
+							if (OffEffectType!=Net.SlideTransitionType.Cut)
 							{
 								// Build a slide from position to off
 								SlideEffectBuilder builder = new SlideEffectBuilder();
-								SlideTargetDefinition target = SlideTargetDefinition.BuildForSource(sys,GetDrivingSourceName(sys,cueOffset)?.Name,PixelSpaceID,new KeyFrame(GetDrivingKeyFrameAtCueOffset(cueOffset)));
+								SlideTargetDefinition target = SlideTargetDefinition.BuildForSource(sys,GetDrivingSourceNameAtCueOffset(sys,cueOffset)?.Name,PixelSpaceID,new KeyFrame(GetDrivingKeyFrameAtCueOffset(cueOffset)));
 								target.TransitionType = OffEffectType;
 								target.MixDuration = offRate;
 								target.TransitionDuration = offRate;

@@ -373,7 +373,7 @@ namespace Calrevel.Elements
                                 // A slide effect is built only for a non-cut effect type with VOD
                                 // content at cue 0. Otherwise the stored effect is used when
                                 // OnEffectID is not negative.
-                                if (OnEffectType != SlideEffectType.Cut && 
+                                if (OnEffectType != Net.SlideTransitionType.Cut && 
                                     Contents[0]?.Type == ContentType.VOD)
                                 {
                                     // Do a simple slide between effect
@@ -497,13 +497,13 @@ namespace Calrevel.Elements
                     else
                     {
                         // The element is removed by playing the slide effect in reverse.
-                        if (OffEffectType != SlideEffectType.Cut)
+                        if (OffEffectType != Net.SlideTransitionType.Cut)
                         {
                             var builder = new SlideEffectBuilder();
                             // "Remove" the element by playing the effect in reverse
                             var def = SlideTargetDefinition.BuildForSource(
                                                             sys,
-                                                            GetDrivingSourceName(sys, cueOffset)?.Name,
+                                                            GetDrivingSourceNameAtCueOffset(sys, cueOffset)?.Name,
                                                             PixelSpaceID,
                                                             GetDrivingKeyFrameAtCueOffset(cueOffset));
                             def.TransitionType = OffEffectType;

@@ -233,7 +233,7 @@ namespace Calrevel.Elements
                         {
                             masterCueData.TriggerTime = cd.TriggerTime;
                         }
-                        if (cd.TriggerType != TriggerTypes.NONE)
+                        if (cd.TriggerType != CueTrigger.None)
                         {
                             masterCueData.TriggerType = cd.TriggerType;
                         }
@@ -998,7 +998,7 @@ namespace Calrevel.Elements
                             continue;
                         }
                         InputConfig inputConfig = l.InputConfig;
-                        if (inputConfig != null && inputConfig.StereoMode != StereoModeTypes.Off)
+                        if (inputConfig != null && inputConfig.StereoMode != InputStereoMode.Off)
                         {
                             continue;
                         }
