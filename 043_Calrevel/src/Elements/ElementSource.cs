@@ -207,7 +207,7 @@ namespace Calrevel.Elements
             // With a backup source, the layer must show the backup rather than the named source.
             if (src.UseBackup)
             {
-                if (src.BackupType == SourceBackup.SourceBackup)
+                if (src.BackupType == SourceBackup.Source)
                 {
                     if (layer.CurrentSource != src.BackupSource) return false;
                     src = sys.Sources[src.BackupSource];
