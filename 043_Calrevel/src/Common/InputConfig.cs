@@ -3,6 +3,7 @@ using FENVAVEL;
 using FENVAVEL.Data;
 using FENVAVEL.Drawing;
 using Newtonsoft.Json;
+using Calrevel.Extensions;
 
 
 
@@ -181,6 +182,50 @@ namespace Calrevel.Common
 		public InputConfig Clone()
 		{
 			return new InputConfig(this);
+		}
+
+		/// <summary>
+		/// A copy that shows the input as plain (mono) video.
+		/// </summary>
+		public InputConfig GenerateMonoConfig()
+		{
+			InputConfig mono = Clone();
+			mono.StereoMode = default;
+			return mono;
+		}
+
+		/// <summary>
+		/// A copy for the layer that shows the other eye of this stereo input (new Id, " - Alt"
+		/// name).
+		/// </summary>
+		public InputConfig GenerateStereoAlternateEye()
+		{
+			InputConfig alt = Clone();
+			alt.Id = -1;
+			alt.Name = Name + " - Alt";
+			alt.StereoMode = StereoMode.GetStereoAlternateEye();
+			return alt;
+		}
+
+		public bool IsStereoPrimary() => StereoMode.IsStereoPrimary();
+
+		public bool IsStereoAlternate() => StereoMode.IsStereoAlternate();
+
+		/// <summary>
+		/// True when this config is the other eye of primary: an alternate mode whose primary's
+		/// alternate eye it is.
+		/// </summary>
+		public bool IsStereoAlternateTo(InputConfig primary)
+			=> primary != null && IsStereoAlternate() && primary.IsStereoPrimary() && StereoMode == primary.StereoMode.GetStereoAlternateEye();
+
+		/// <summary>
+		/// Milliseconds to wait after switching a router to this input before it has locked:
+		/// three frames at its field rate (an interlaced frame is two fields).
+		/// </summary>
+		public int GetDelayForInputLock()
+		{
+			float fieldRate = VerticalFreq > 0 ? VerticalFreq : 59.94f;
+			return (int)Math.Ceiling(3 * (Interlaced ? 2 : 1) * 1000f / fieldRate);
 		}
 
 		/// <summary>

@@ -26,7 +26,49 @@ namespace Calrevel.Common
 		public bool IsMixingOn => _mixer.IsMixingOn;
 		public bool IsMixingOff => _mixer.IsMixingOff;
 
-		public void ApplyTransparency(byte transparency) => _mixer.Transparency = transparency;
+		public void ApplyTransparency(byte transparency) => ApplyTransparency(transparency, false);
+
+		/// <summary>
+		/// Sets the transparency; with write the hardware is written at once.
+		/// </summary>
+		public void ApplyTransparency(byte transparency, bool write)
+		{
+			_mixer.Transparency = transparency;
+			_frameNeedsUpdate = true;
+			if (write) writeKeyFrame();
+		}
+
+		/// <summary>
+		/// MixOn that runs complete once the layer is opaque.
+		/// </summary>
+		public void MixOn(int dur, Action complete)
+		{
+			if (complete != null) OnceMadeOpaque(complete);
+			MixOn(dur);
+		}
+
+		/// <summary>
+		/// MixOff that runs complete once the layer is hidden.
+		/// </summary>
+		public void MixOff(int dur, Action complete)
+		{
+			if (complete != null) OnceMadeInVisible(complete);
+			MixOff(dur);
+		}
+
+		private void OnceMadeOpaque(Action complete)
+		{
+			Action<LayerBase> h = null;
+			h = l => { MadeOpaque -= h; complete(); };
+			MadeOpaque += h;
+		}
+
+		private void OnceMadeInVisible(Action complete)
+		{
+			Action<LayerBase> h = null;
+			h = l => { MadeInVisible -= h; complete(); };
+			MadeInVisible += h;
+		}
 
 		/// <summary>
 		/// Shows the layer and fades it to opaque over dur fields.

@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FENVAVEL;
+using FENVAVEL.Data;
 using FENVAVEL.Drawing;
+using Calrevel.SystemManager;
 
 namespace Calrevel.Common
 {
@@ -23,11 +25,59 @@ namespace Calrevel.Common
 		private int _effectPos;
 		private int _effectHoldoff;
 		protected InputConfig _inputConfig = new InputConfig();
+		protected SystemMgr _sys;
+		// Set whenever the key frame, the transparency or the content changes; the next vertical
+		// interrupt writes the key frame out and clears it.
+		protected bool _frameNeedsUpdate = true;
+		private bool _isFrozen;
 
 		public int Id { get; set; } = -1;
 		public int LayerID => Id;
 
 		public KeyFrame KeyFrame { get; private set; } = new KeyFrame();
+		public FrameConfig FrameConfig { get; set; }
+		public int FrameID { get; }
+		public int PortID { get; }
+		public int Priority { get; set; }
+		public string DataRoot { get; set; } = Constants.DataRoot;
+		public string ImageFolder => System.IO.Path.Combine(DataRoot, Constants.ImageFolderName);
+
+		/// <summary>
+		/// The preview copy of a program layer (null on a preview layer or when none was made).
+		/// </summary>
+		public LayerBase PreviewLayer { get; private set; }
+
+		/// <summary>
+		/// The program layer a preview layer belongs to (null on a program layer).
+		/// </summary>
+		public LayerBase ProgramLayer { get; private set; }
+		public bool IsPreviewLayer => ProgramLayer != null;
+		public MixerBus Bus => IsPreviewLayer ? MixerBus.Preview : MixerBus.Program;
+
+		/// <summary>
+		/// The bus the layer shows on now: its pixel space's bus, the background bus for a
+		/// background layer, or ME when a mix effect drives it.
+		/// </summary>
+		public MixerBus ActiveBus
+		{
+			get
+			{
+				if (IsBackground) return MixerBus.Background;
+				if (CurrentContent is MixEffectBase) return MixerBus.ME;
+				return PixelSpace?.IsPreview == true ? MixerBus.Preview : MixerBus.Program;
+			}
+		}
+
+		public bool IsFrozen
+		{
+			get => _isFrozen;
+			set { _isFrozen = value; _frameNeedsUpdate = true; }
+		}
+
+		/// <summary>
+		/// Suppresses border and shadow while a mixer swaps program and preview.
+		/// </summary>
+		public bool BordShadSuppress { get; set; }
 		public PixelSpace PixelSpace { get; private set; }
 		public InputConfig InputConfig => _inputConfig;
 		public float AspectRatio { get; set; } = new InputConfig().AspectRatio;
@@ -51,41 +101,112 @@ namespace Calrevel.Common
 			InitMixer();
 		}
 
+		public LayerBase(SystemMgr sys, int id, int portID) : this(sys, id, null, portID, false)
+		{
+		}
+
+		/// <summary>
+		/// A layer on port portID of the frame frameCfg; with createPreview it makes its preview
+		/// copy, which shares its id.
+		/// </summary>
+		public LayerBase(SystemMgr sys, int id, FrameConfig frameCfg, int portID, bool createPreview) : this(id)
+		{
+			_sys = sys;
+			FrameConfig = frameCfg;
+			FrameID = frameCfg?.FrameID ?? 0;
+			PortID = portID;
+			if (createPreview)
+			{
+				PreviewLayer = DoCreatePreviewLayer(sys, id, frameCfg, portID);
+				if (PreviewLayer != null) PreviewLayer.ProgramLayer = this;
+			}
+		}
+
 		// The transparency mixer (LayerBase.Mixing.cs) hooks in here.
 		partial void InitMixer();
 		partial void StepMixer(ulong viCount);
 
 
 		#region Content and preview
-		public virtual void ApplyContent(IVideoContent content, bool doUpdateElement = false, bool applyBorderAndShadow = false)
+		/// <summary>
+		/// Shows content on the layer (null clears it). A mix effect is followed: its content
+		/// changes reach OnCurrentContentMixEffectContentChanged. With updateElement the element
+		/// the layer last ran takes the new content.
+		/// </summary>
+		public virtual void ApplyContent(IVideoContent content, bool updateElement = false, bool applyBorderAndShadow = false)
 		{
+			IVideoContent old = _currentContent;
+			if (old is MixEffectBase oldMe) oldMe.ContentChanged -= OnMixEffectContentChanged;
+			_currentContent = content;
+			if (content is MixEffectBase me) me.ContentChanged += OnMixEffectContentChanged;
+			if (content is Still still) LoadedStill = still.FileName ?? still.Name;
+			else if (content != null) LoadedStill = string.Empty;
+			_frameNeedsUpdate = true;
+
+			if (updateElement && LastElement != null && _sys != null) LastElement.UpdateElementKeyFrame(_sys, this, KeyFrame);
+			if (applyBorderAndShadow) ApplyBorderSettings();
 		}
+
+		private void OnMixEffectContentChanged(object sender, EventArgs e) => OnCurrentContentMixEffectContentChanged(sender as MixEffectBase);
 
 		protected virtual void OnCurrentContentMixEffectContentChanged(MixEffectBase mixEffect)
 		{
+			_frameNeedsUpdate = true;
 		}
 
-		protected virtual LayerBase DoCreatePreviewLayer(SystemManager.SystemMgr sys, int id, FrameConfig frameConfig, int portID) => null;
+		/// <summary>
+		/// The preview copy of this layer; a plain layer makes a plain one.
+		/// </summary>
+		protected virtual LayerBase DoCreatePreviewLayer(SystemMgr sys, int id, FrameConfig frameConfig, int portID)
+			=> new LayerBase(sys, id, frameConfig, portID, createPreview: false);
 
+		/// <summary>
+		/// Sends the key frame to the hardware. The derived drivers form their packets and call
+		/// this last: the pending update is then done.
+		/// </summary>
 		protected virtual void writeKeyFrame()
 		{
+			_frameNeedsUpdate = false;
 		}
 		#endregion
 
 		#region Key frame and geometry
-		public virtual void ApplyKeyFrame(KeyFrame kf, bool updateElement = false)
+		/// <summary>
+		/// Takes a copy of kf. With updateElement the element the layer last ran stores it; with
+		/// write the hardware is written at once instead of at the next vertical interrupt.
+		/// </summary>
+		public virtual void ApplyKeyFrame(KeyFrame kf, bool updateElement = false, bool write = false)
 		{
 			if (kf == null) return;
 			KeyFrame = new KeyFrame(kf);
+			_frameNeedsUpdate = true;
+			if (updateElement && LastElement != null && _sys != null) LastElement.UpdateElementKeyFrame(_sys, this, KeyFrame);
+			if (write) writeKeyFrame();
 		}
 
-		public virtual void ApplyPixelSpace(PixelSpace ps) => PixelSpace = ps;
+		/// <summary>
+		/// A copy of the key frame as it stands.
+		/// </summary>
+		public KeyFrame GetKeyFrame() => new KeyFrame(KeyFrame);
 
-		public virtual void ApplyInputConfig(InputConfig ic)
+		/// <summary>
+		/// A layer moves smoothly to kf when only position, size, crop and border values change:
+		/// the clone mode and crop anchor must match and the layer must be on screen.
+		/// </summary>
+		public bool CanSmoothTransitionToKeyFrame(KeyFrame kf)
+			=> kf != null && IsVisible && KeyFrame != null && KeyFrame.CloneMode == kf.CloneMode
+			   && KeyFrame.CropAnchor == kf.CropAnchor && (KeyFrame.CloneOffsets?.Length ?? 0) == (kf.CloneOffsets?.Length ?? 0);
+
+		public virtual void ApplyPixelSpace(PixelSpace ps) => ApplyPixelSpace(ps, true);
+
+		/// <summary>
+		/// Moves the layer to pixel space ps; with applyBorderAndShadow the border settings follow it.
+		/// </summary>
+		public virtual void ApplyPixelSpace(PixelSpace ps, bool applyBorderAndShadow)
 		{
-			if (ic == null) return;
-			_inputConfig.CopyFrom(ic);
-			AspectRatio = ic.AspectRatio;
+			PixelSpace = ps;
+			_frameNeedsUpdate = true;
+			if (applyBorderAndShadow) ApplyBorderSettings();
 		}
 
 		/// <summary>
@@ -94,9 +215,10 @@ namespace Calrevel.Common
 		/// cropped window is centred on HPos/VPos; with the anchor on the input centre the whole
 		/// input is centred there and the crop cuts into it. Empty without a pixel space.
 		/// </summary>
-		public RectangleI GetAbsoluteRectangle()
+		public RectangleI GetAbsoluteRectangle() => GetAbsoluteRectangle(KeyFrame);
+
+		public RectangleI GetAbsoluteRectangle(KeyFrame kf)
 		{
-			KeyFrame kf = KeyFrame;
 			if (PixelSpace == null || kf == null) return RectangleI.Empty;
 			RectangleI ps = PixelSpace.Rect;
 
@@ -183,9 +305,10 @@ namespace Calrevel.Common
 		/// <summary>
 		/// Moves from the current key frame to kf over dur fields.
 		/// </summary>
-		public void MorphToKeyFrame(KeyFrame kf, int dur)
+		public void MorphToKeyFrame(KeyFrame kf, int dur, bool updateElement = false)
 		{
 			if (kf == null) return;
+			if (updateElement && LastElement != null && _sys != null) LastElement.UpdateElementKeyFrame(_sys, this, kf);
 			if (dur <= 0) { ApplyKeyFrame(kf); return; }
 			KeyFrame start = new KeyFrame(KeyFrame) { Duration = dur };
 			KeyFrame end = new KeyFrame(kf) { Duration = 1 };
@@ -257,8 +380,10 @@ namespace Calrevel.Common
 		/// </summary>
 		public virtual void VerticalInterruptProcessing(ulong viCount)
 		{
+			if (IsMixing) _frameNeedsUpdate = true;
 			StepMixer(viCount);
 			StepEffect();
+			if (_frameNeedsUpdate) writeKeyFrame();
 		}
 	}
 }

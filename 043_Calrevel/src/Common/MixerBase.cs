@@ -243,7 +243,7 @@ namespace Calrevel.Common
                         // _mixPos counts ticks from 1, so the first frame already moves; e.g. 1023
                         // to 0 over 60 gives round(1023 - 1023 × 1/60) = 1006. A duration of 0
                         // divides to infinity or NaN.
-                        _transparency = (int)Math.Round(Transforms.Linear(_mixPos / (float)_mixDuration, _mixStart, _mixEnd), MidpointRounding.AwayFromZero);
+                        _transparency = (int)Math.Round(Drawing.Transforms.Linear(_mixPos / (float)_mixDuration, _mixStart, _mixEnd), MidpointRounding.AwayFromZero);
 
                         // The position check ends the fade even when rounding never lands exactly
                         // on _mixEnd.

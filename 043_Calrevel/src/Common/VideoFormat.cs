@@ -50,6 +50,26 @@ namespace Calrevel.Common
 		public bool Interlaced;
 
 		public VideoFormat Clone() { return new VideoFormat(this); }
+
+		/// <summary>
+		/// The input settings that receive this format on a connector.
+		/// </summary>
+		public InputConfig ToInputConfig(FENVAVEL.Data.ConnectorType connector) => new InputConfig
+		{
+			Name = Name,
+			Connector = connector,
+			VerticalFreq = VerticalFreq,
+			ResolutionWidth = HActive,
+			ResolutionHeight = VActive,
+			HActive = HActive,
+			VActive = VActive,
+			HTotal = HTotal,
+			VTotal = VTotal,
+			HDelay = HDelay,
+			VDelay = VDelay,
+			AspectRatio = AspectRatio,
+			Interlaced = Interlaced,
+		};
 		public override string ToString()
 		{
 			return !string.IsNullOrEmpty(Name) ? Name : string.Format("{0}x{1} @ {2:0.##} Hz", HActive, VActive, VerticalFreq);

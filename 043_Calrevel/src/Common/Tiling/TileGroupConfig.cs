@@ -11,7 +11,8 @@ namespace Calrevel.Common.Tiling
         public int LogicalId = -1;
         public int X = 0;
         public int Y = 0;
-        public int SourceId = -1;
+        public const int NoSourceId = -1;
+        public int SourceId = NoSourceId;
         public bool Active;
         public int Id { get; set; }
 
