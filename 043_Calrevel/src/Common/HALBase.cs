@@ -636,13 +636,13 @@ namespace Calrevel.Common
 		public virtual void shutdownHdcpMonitorThread()
 		{
 			// The flag is cleared before the event is set, so the woken worker sees false and
-			// exits. The join waits up to 10 seconds before aborting.
+			// exits. The join waits up to 10 seconds.
 			_hdcpProcessingRunning = false;
 			if (_hdcpProcessingThread != null)
 			{
 				_hdcpProcessingEvent.Set();
-				if (!_hdcpProcessingThread.Join(10000))
-					_hdcpProcessingThread.Abort();
+				// Thread.Abort is not supported on .NET 10: a worker that does not stop in time is left.
+				_hdcpProcessingThread.Join(10000);
 				_hdcpProcessingThread = null;
 			}
 		}
@@ -973,8 +973,7 @@ namespace Calrevel.Common
 				// wakes, sees false and returns. It is joined for up to 10 seconds.
 				SignalInterruptOccurred();
 
-				if (!_verticalIntervalInterrupt.Join(10000))
-					_verticalIntervalInterrupt.Abort();
+				_verticalIntervalInterrupt.Join(10000);
 
 				_verticalIntervalInterrupt = null;
 			}
@@ -1705,7 +1704,7 @@ namespace Calrevel.Common
 		{
 			// The default AOR starts at the origin, with width = CanvasMaxPixels / CanvasMaxHeight
 			// using integer division, so the width is truncated.
-			RectangleI aor = new RectangleI(0, 0, Constants.CanvasMaxPixels / Constants.CanvasMaxHeight, Constants.CanvasMaxHeight);
+			RectangleI aor = new RectangleI(0, 0, FENVAVEL.Data.Constants.CanvasMaxPixels / FENVAVEL.Data.Constants.CanvasMaxHeight, FENVAVEL.Data.Constants.CanvasMaxHeight);
 
 			return aor;
 		}

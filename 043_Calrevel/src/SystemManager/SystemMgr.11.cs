@@ -219,9 +219,16 @@ namespace Calrevel.SystemManager
 		#endregion
 		#region User and Input EDIDs
 
+		// .NET 10 has no remoting leases (MarshalByRefObject.GetLifetimeService throws
+		// PlatformNotSupportedException): null is the lease that never expires.
 		object ISystemManager.GetLifetimeService()
 		{
-			return this.GetLifetimeService();
+			return null;
+		}
+
+		object ISystemManager.InitializeLifetimeService()
+		{
+			return null;
 		}
 
 		public event EventHandler UserEdidsChanged;

@@ -710,13 +710,9 @@ namespace Calrevel.SystemManager
                 if (timeChangedEvent != null)
                     timeChangedEvent.Set();
 
-                // Waits up to 10 seconds after waking the thread through timeChangedEvent before
-                // falling back to Abort.
-                if (!timeChangedThread.Join(10000))
-                {
-                    // didn't gracefully exit. just kill it.
-                    timeChangedThread.Abort();
-                }
+                // Waits up to 10 seconds after waking the thread through timeChangedEvent (Thread.Abort
+                // is not supported on .NET 10).
+                timeChangedThread.Join(10000);
                 timeChangedThread = null;
             }
 
