@@ -449,6 +449,12 @@ namespace Calrevel.SystemManager
 		/// <summary>
 		/// A negative port id means no output port is assigned.
 		/// </summary>
+		/// <summary>
+		/// The first layer of the frame a router's control level names (layer ids run on across frames).
+		/// </summary>
+		private int GetLayerIDFromControlLevel(int controlLevel)
+			=> hal.Layers.Where(l => l.FrameID == controlLevel).Select(l => l.Id).DefaultIfEmpty(0).Min();
+
 		internal static bool IsOutputPortAssigned(FENVAVEL.Data.Multiviewer.MultiviewerConfigData data) => data.OutputPortId > -1;
 
 		internal static bool HasMultiviewerOutput(FENVAVEL.Data.Multiviewer.MultiviewerConfigData config, IEnumerable<OutputBase> outputs)

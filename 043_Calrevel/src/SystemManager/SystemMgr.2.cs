@@ -88,7 +88,7 @@ namespace Calrevel.SystemManager
             // The register map is shared, so additions are made under _registerDataMapLock.
             lock (_registerDataMapLock)
             {
-                regDataMap.AddRegister(regType: Common.RegTypes.CmdKey, register1Key: id1Prefix + keyID, register);
+                regDataMap.AddRegister(Common.RegTypes.CmdKey, id1Prefix + keyID, register);
             }
 
             PerformDataObjectChanged(Common.DataTypes.CommandKeys);
@@ -122,7 +122,7 @@ namespace Calrevel.SystemManager
 
             lock (_registerDataMapLock)
             {
-                regDataMap.AddRegister(regType: Common.RegTypes.CmdKey, register1Key: id1Prefix + keyID, register);
+                regDataMap.AddRegister(Common.RegTypes.CmdKey, id1Prefix + keyID, register);
             }
 
             PerformDataObjectChanged(Common.DataTypes.CommandKeys);

@@ -448,7 +448,7 @@ namespace Calrevel.SystemManager
             LayerBase layer = GetLayer(bus, layerID);
             InputBase input = layerID == 65535
                 ? LastConfigurationInput
-                : layer as InputBase;
+                : layer?.CurrentInput;
 
             if (input != null)
             {

@@ -360,7 +360,7 @@ namespace Calrevel.SystemManager
                     {
                         var oc = kvp.Value;
                         var r = oc.GetOutputRect();
-                        r.Offset(ps.Rect.X * -1, ps.Rect.Y * -1);
+                        r.Offset(new PointI(ps.Rect.X * -1, ps.Rect.Y * -1));
                         if (oc.Mode == OutputMode.ActiveStereo)
                         {
                             using (var left = (leftEyeImage ?? testPSImage).GetNewBitmap(r, Color.Black))

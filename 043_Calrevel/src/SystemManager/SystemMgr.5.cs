@@ -229,7 +229,7 @@ namespace Calrevel.SystemManager
                     List<RouterCrosspoint> additionalCrosspoints = new List<RouterCrosspoint>();
                     // On failure the layer keeps its old content; nothing on the layer has been
                     // changed yet.
-                    if (!SwitchToLayer(source, layer, ref additionalCrosspoints, suppressMessages: suppressMessages))
+                    if (!SwitchToLayer(source, layer, ref additionalCrosspoints, null, suppressMessages))
                     {
                         // No routing path available
                         if (!suppressMessages)

@@ -343,7 +343,7 @@ namespace Calrevel.SystemManager
 
                 //check the frameIDs and OutputPortIDs
                 //if these frameIDs and OutputPortIDs are not found, then delete that config since we cannot use it with new config
-                var outputsWithoutMultiviewerConfiguration = MultiviewerManager.Configurations.Where(m => HasOutputPort(m) && !IsValidOutputPort(m, this.hal.Outputs)).ToList();
+                var outputsWithoutMultiviewerConfiguration = MultiviewerManager.Configurations.Where(m => IsOutputPortAssigned(m) && !this.hal.Outputs.Any(o => IsOutputOfConfig(m, o))).ToList();
                 foreach (var mv in outputsWithoutMultiviewerConfiguration)
                 {
                     this.Log.Warn($"Output {mv.OutputPortId + 1} on Frame ID {mv.FrameId} is not available. Removing Multiviewer Configurations ID {mv.Id} ({mv.Name})");
@@ -351,7 +351,7 @@ namespace Calrevel.SystemManager
                     isModified = true;
                 }
 
-                var allOutputsNeedingMVUpdate = this.hal.Outputs.Where(o => RequiresMultiviewerUpdate(OutputConfigs[o.Id])).ToList();
+                var allOutputsNeedingMVUpdate = this.hal.Outputs.Where(o => IsMultiviewerConfig(OutputConfigs[o.Id])).ToList();
                 foreach (var o in allOutputsNeedingMVUpdate) isModified |= MultiviewerManager.UpdateConfig(o);
 
                 //Frame IDs and Output Port IDs are ok, check the views

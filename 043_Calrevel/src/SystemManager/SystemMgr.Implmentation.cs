@@ -972,7 +972,7 @@ namespace Calrevel.SystemManager
                 using (var zipArchive = new ZipArchive(File.Create(tempFile), ZipArchiveMode.Create, false))
                 {
                     // current user config, logs, and config
-                    string backupFile = Backup(includeLogFiles: false);
+                    string backupFile = Backup(saveStills: false);
                     zipArchive.CreateEntryFromFile(backupFile, "current..sprojx", CompressionLevel.NoCompression);
                     // The backup is already copied into the archive, so its own file is removed.
                     File.Delete(backupFile);
