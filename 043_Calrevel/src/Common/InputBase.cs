@@ -16,7 +16,7 @@ public class InputBase : FrameBufferCtrl, FENVAVEL.IIdentifiable<int>, IHardware
 {
     protected SystemManager.SystemMgr _sys;
     protected EdidData _edid;
-    protected InputConfig _inputConfig;
+    protected InputConfig _inputConfig = new InputConfig();
     protected BackgroundSourceInput _bgSourceConfig;
 
     private IVideoContent _currentContent;

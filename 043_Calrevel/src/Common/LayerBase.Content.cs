@@ -314,7 +314,7 @@ namespace Calrevel.Common
 		/// <summary>
 		/// The element that shows what is on the layer now: a mix effect, a still or a source.
 		/// </summary>
-		public ElementBase CreateElementFromLayer(SystemMgr sys)
+		public ElementBase CreateElementFromLayer(ISystemManager sys)
 		{
 			if (_currentContent is MixEffectBase) return new ElementMixEffect(this);
 			if (IsStillLoaded)

@@ -113,7 +113,7 @@ namespace Calrevel.Common
 		{
 			_sys = sys;
 			FrameConfig = frameCfg;
-			FrameID = frameCfg?.FrameID ?? 0;
+			FrameID = frameCfg?.Id ?? 0;
 			PortID = portID;
 			if (createPreview)
 			{

@@ -697,12 +697,12 @@ namespace Calrevel.SystemManager
                 altLayer.LastScript = layer.LastScript;
                 altLayer.Thumbnail = altEyeSource.Thumbnail;
                 DisableActiveInputWhenFound(altLayer);
-                ApplyInputConfig(altLayer, altEyeInputConfig, keepInputConfigFormat: !useExistingSource, false, false);
+                ApplyInputConfig(altLayer, altEyeInputConfig, !useExistingSource, false, false);
 
                 if (altEyeInputConfig.StereoMode != InputStereoMode.SdiDualStreamRightEye) {
                     Log.Warn($"Detected that stereo mode for passive alternate layer was set for {altEyeInputConfig.StereoMode} mode");
                     altEyeInputConfig.StereoMode = InputStereoMode.SdiDualStreamRightEye;
-                    ApplyInputConfig(altLayer, altEyeInputConfig, keepInputConfigFormat: !useExistingSource, false, false);
+                    ApplyInputConfig(altLayer, altEyeInputConfig, !useExistingSource, false, false);
                 }
 
                 layer.ApplyKeyFrame(layer.KeyFrame);

@@ -301,7 +301,7 @@ namespace Calrevel.SystemManager
 
             if (updateElement)
             {
-                PerformScriptModifiedAndBroadcast(layer.LastScript);
+                PerformScriptModifiedAndBroadcast(layer.LastScript, true);
             }
 
             complete?.Invoke();
