@@ -719,7 +719,7 @@ namespace Calrevel.SystemManager
 
             // The output is only reapplied when the tile groups actually changed, so repeating the
             // same source ids costs nothing.
-            if (tiled.ApplySourceIds(type, startGroupIndex, sourceIds) != TiledOutputConfig.SourceIdsSetResult.Unchanged)
+            if (tiled.ApplySourceIds(type, startGroupIndex, sourceIds) != TiledOutputConfig.ApplyResult.NoChange)
             {
                 ApplyOutputConfig(outputId, tiled);
                 // Transparency is only reset and a new mix only started when no tile mix is
