@@ -1365,6 +1365,42 @@ namespace Calrevel.Common
       return resultOfKfs;
     }
 
+    /// <summary>
+    /// Applies one alignment effect to the layers of the options: each new key frame is morphed to
+    /// over the options' duration, and slave layers follow.
+    /// </summary>
+    public void ApplyLayerAlignment(LayerAlignmentOptions options)
+    {
+      if (options?.LayerIDs == null || !alignmentHandlers.TryGetValue(options.AlignEffect, out LayerAlignmentHandler handler))
+        return;
+
+      SortedList<int, KeyFrame> kfs = handler(options.LayerIDs, options);
+      if (kfs == null)
+        return;
+
+      foreach (var kvp in kfs)
+        sys.GetLayer(options.Bus, kvp.Key)?.MorphToKeyFrame(kvp.Value, options.Duration, options.UpdateElements);
+
+      processSlaveLayers(options.AutoLinkSlaveLayersMode, options.Bus, kfs.Keys.ToList(), duration: options.Duration);
+    }
+
+    /// <summary>
+    /// A grid of one row: the layers side by side.
+    /// </summary>
+    protected SortedList<int, KeyFrame> stackHorizontal(List<int> layerIDs, LayerAlignmentOptions options)
+      => stackGrid(layerIDs, withArraySize(options, new SizeI(options.LayerCount, 1)));
+
+    /// <summary>
+    /// A grid of one column: the layers one above the other.
+    /// </summary>
+    protected SortedList<int, KeyFrame> stackVertical(List<int> layerIDs, LayerAlignmentOptions options)
+      => stackGrid(layerIDs, withArraySize(options, new SizeI(1, options.LayerCount)));
+
+    private static LayerAlignmentOptions withArraySize(LayerAlignmentOptions o, SizeI size) => new LayerAlignmentOptions(o.AlignEffect, o.LayerIDs, o.UpdateElements, o.Duration)
+    {
+      Bus = o.Bus, AutoLinkSlaveLayersMode = o.AutoLinkSlaveLayersMode, VResizeSetting = o.VResizeSetting, HResizeSetting = o.HResizeSetting, ArraySize = size
+    };
+
     protected SortedList<int, KeyFrame> stackGrid(List<int> layerIDs, LayerAlignmentOptions options)
     {
       var resultOfKfs = new SortedList<int, KeyFrame>(options.LayerCount);

@@ -84,7 +84,10 @@ namespace Calrevel.Common
 		public bool IsVisible { get; set; }
 		public bool IsBackground { get; set; }
 		public SizeI MaximumSize { get; set; } = new SizeI(int.MaxValue, int.MaxValue);
-		public SortedCollection<SlaveLayerConfig> Slaves { get; set; } = new SortedCollection<SlaveLayerConfig>();
+		/// <summary>
+		/// The slave layers that follow this one: those of the element it last ran (null without one).
+		/// </summary>
+		public SortedCollection<SlaveLayerConfig> Slaves => LastElement?.Slaves;
 
 		/// <summary>
 		/// Clones nearer than this many pixels to the layer are not drawn.
