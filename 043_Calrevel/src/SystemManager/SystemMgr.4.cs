@@ -360,7 +360,7 @@ namespace Calrevel.SystemManager
                     {
                         var oc = kvp.Value;
                         var r = oc.GetOutputRect();
-                        r.Offset(ps.Rect.X * -1, ps.Rect.Y * -1);
+                        r.Offset(new PointI(ps.Rect.X * -1, ps.Rect.Y * -1));
                         if (oc.Mode == OutputMode.ActiveStereo)
                         {
                             using (var left = (leftEyeImage ?? testPSImage).GetNewBitmap(r, Color.Black))
@@ -697,12 +697,12 @@ namespace Calrevel.SystemManager
                 altLayer.LastScript = layer.LastScript;
                 altLayer.Thumbnail = altEyeSource.Thumbnail;
                 DisableActiveInputWhenFound(altLayer);
-                ApplyInputConfig(altLayer, altEyeInputConfig, keepInputConfigFormat: !useExistingSource, false, false);
+                ApplyInputConfig(altLayer, altEyeInputConfig, !useExistingSource, false, false);
 
                 if (altEyeInputConfig.StereoMode != InputStereoMode.SdiDualStreamRightEye) {
                     Log.Warn($"Detected that stereo mode for passive alternate layer was set for {altEyeInputConfig.StereoMode} mode");
                     altEyeInputConfig.StereoMode = InputStereoMode.SdiDualStreamRightEye;
-                    ApplyInputConfig(altLayer, altEyeInputConfig, keepInputConfigFormat: !useExistingSource, false, false);
+                    ApplyInputConfig(altLayer, altEyeInputConfig, !useExistingSource, false, false);
                 }
 
                 layer.ApplyKeyFrame(layer.KeyFrame);
