@@ -46,6 +46,10 @@ namespace Calrevel.CommandProcessor
 		/// <summary>Command used for a checksum</summary>
 		Checksum,
 		/// <summary>Command used for command continuation</summary>
-		SuccessWithContinuation = 7
+		SuccessWithContinuation = 7,
+		/// <summary>The record the command names does not exist</summary>
+		Records = 8,
+		/// <summary>No failure: the same value as Success</summary>
+		None = Success
 	}
 }

@@ -57,7 +57,7 @@ namespace Calrevel.CommandProcessor
 
                 lock (serialLock)
                 {
-                    if (c.SerialControlPort != ComPort.None)
+                    if (c.SerialControlPort != ExternalControlPort.None)
                     {
                         serialPort = new SerialPort(c.SerialControlPort.ToString(), c.SerialControlBaudRate, c.SerialControlParity,
                             8, c.SerialControlStopBits);
@@ -147,7 +147,7 @@ namespace Calrevel.CommandProcessor
             {
                 tmpCommandProcessor = new StringCommandProcessor();
                 ((StringCommandProcessor)tmpCommandProcessor).Startup(sys);
-                if (config.SerialControlPort != ComPort.None)
+                if (config.SerialControlPort != ExternalControlPort.None)
                 {
                     serialPort.Handshake = Handshake.None;
                     serialPort.DtrEnable = false;
@@ -156,7 +156,7 @@ namespace Calrevel.CommandProcessor
             else if (config.SerialControlProtocol == ExternalControlProtocol.Odetics)
             {
                 tmpCommandProcessor = new OdeticsCommandProcessor(sys);
-                if (config.SerialControlPort != ComPort.None)
+                if (config.SerialControlPort != ExternalControlPort.None)
                 {
                     serialPort.DtrEnable = true;
                     serialPort.Handshake = Handshake.RequestToSend;
