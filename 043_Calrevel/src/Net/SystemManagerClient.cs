@@ -16,6 +16,8 @@ using FENVAVEL.Edid;
 using FENVAVEL.Serialization;
 using FENVAVEL.Sys.Network;
 using QFTClient = FENVAVEL.Echo.Network.QFTClient;
+using FileProgressDelegate = FENVAVEL.Echo.Network.FileProgressDelegate;
+using ReplicationDirection = FENVAVEL.Echo.Network.ReplicationDirection;
 using Calrevel.BasicPresets;
 using Calrevel.Common;
 using Calrevel.FrontPanel;
@@ -482,7 +484,7 @@ namespace Calrevel.Net
             // Shut down after the engine.
             if (qftClient != null)
             {
-                qftClient.Shutdown();
+                qftClient.Close();
                 qftClient = null;
             }
 
@@ -2639,7 +2641,7 @@ namespace Calrevel.Net
 
                 // The file and UDP channels start before the remoting connect. On any failure,
                 // DisconnectFromServer shuts them down again.
-                qftClient.Startup(addr);
+                qftClient.Connect(addr, 7280);
                 udpClient.Startup(addr);
 
                 // Remoting connect.
@@ -2699,7 +2701,7 @@ namespace Calrevel.Net
                 _clientRemotingInterface?.Disconnect();
 
                 // File channel stopped.
-                qftClient?.Shutdown();
+                qftClient?.Close();
 
                 // UDP channel stopped.
                 udpClient?.Shutdown();
@@ -3152,11 +3154,11 @@ namespace Calrevel.Net
                     }
 
                     // A dead channel is restarted against the remoting server's IP.
-                    if (!qftClient.Connected)
+                    if (!qftClient.IsConnected)
                     {
-                        qftClient.Shutdown();
+                        qftClient.Close();
                         // Parse throws on a bad IP, and the catch below logs it and returns false.
-                        return qftClient.Startup(IPAddress.Parse(RemotingClient.CurrentServerIP));
+                        return qftClient.Connect(IPAddress.Parse(RemotingClient.CurrentServerIP), 7280);
                     }
 
                     try
@@ -3164,12 +3166,12 @@ namespace Calrevel.Net
                         // A failed or throwing ping triggers a reconnect. The result of the
                         // reconnect becomes the answer.
                         if (!qftClient.Ping(false))
-                            return qftClient.Startup(IPAddress.Parse(RemotingClient.CurrentServerIP));
+                            return qftClient.Connect(IPAddress.Parse(RemotingClient.CurrentServerIP), 7280);
                     }
                     catch
                     {
                         // Treats a ping exception like a failed ping.
-                        return qftClient.Startup(IPAddress.Parse(RemotingClient.CurrentServerIP));
+                        return qftClient.Connect(IPAddress.Parse(RemotingClient.CurrentServerIP), 7280);
                     }
                     return true;
                 }
@@ -3412,7 +3414,7 @@ namespace Calrevel.Net
                                     return true;
                             }
                             // Resets the channel before retrying.
-                            qftClient.Shutdown();
+                            qftClient.Close();
                             // Short pause before the next attempt.
                             Thread.Sleep(100);
                         }
@@ -3469,7 +3471,7 @@ namespace Calrevel.Net
                                 return true;
 
                             // Resets the channel before retrying.
-                            qftClient.Shutdown();
+                            qftClient.Close();
                             Thread.Sleep(100);
                         }
                         catch (Exception ex)
@@ -3676,8 +3678,8 @@ namespace Calrevel.Net
                         try
                         {
                             remoteFile = ToRemotePath(remoteFile);
-                            // MD5 of the remote file as reported by QFT.
-                            return qftClient.GetFileMD5Hash(remoteFile);
+                            // Checksum of the remote file as QFT reports it (SHA-256, CREH).
+                            return qftClient.GetSHA256Hash(remoteFile);
                         }
                         catch (Exception ex) { LogException(ex, remoteFile); }
                     }

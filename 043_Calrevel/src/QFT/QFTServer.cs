@@ -509,14 +509,15 @@ namespace Calrevel.QFT
                                     break;
                                 case "CREH":
                                     {
-                                        byte[] hash = FileSystemHelper.GetMD5Hash(newpath);
+                                        // SHA-256, the 32 bytes QFTClient.GetSHA256Hash reads
+                                        byte[] hash = File.Exists(newpath) ? System.Security.Cryptography.SHA256.HashData(File.ReadAllBytes(newpath)) : null;
                                         if (hash?.Length > 0)
                                         {
                                             await stream.WriteAsync(hash, 0, hash.Length);
                                         }
                                         else
                                         {
-                                            var emptyhash = new byte[16];
+                                            var emptyhash = new byte[32];
                                             await stream.WriteAsync(emptyhash, 0, emptyhash.Length);
                                         }
                                     }
