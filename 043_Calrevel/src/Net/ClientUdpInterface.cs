@@ -507,7 +507,7 @@ namespace Calrevel.Net
     }
     public bool BackgroundLoad(string fileName, int pixelSpaceID, MixerBus bus)
     {
-      return sendMessage("BLD", fileName.Replace(" ", "%20"), pixelSpaceID.ToString(), bus == MixerBus.ProgramBus ? "1" : "0");
+      return sendMessage("BLD", fileName.Replace(" ", "%20"), pixelSpaceID.ToString(), bus == MixerBus.Program ? "1" : "0");
     }
     public bool BackgroundTransition()
     {

@@ -2268,7 +2268,7 @@ namespace Calrevel.Net
 				RectangleI groupBounds = psGroupsByFrame[groupKey].Select(ps => ps.Rect).GetBounds();
 
 				if (Frames.TryGetValue(groupKey, out DrawingFrame frame))
-					groupBounds.Intersect(frame.FrameAOR);
+					groupBounds = RectangleI.Intersect(groupBounds, frame.FrameAOR);
 
 				originalGroupBounds.Add(groupKey, groupBounds);
 

@@ -1686,7 +1686,7 @@ namespace Calrevel.Net
                 try
                 {
                     //send to Config\RestoreOnStartup.sprojx
-                    if (!qftClient.SendFile(fileName, KnownFileSystemPath.ConfigRoot, "RestoreOnStartup.sprojx", true))
+                    if (!qftClient.SendFile(fileName, Path.Combine(Calrevel.Constants.GetPath(KnownFileSystemPath.ConfigRoot, qftClient.GetRemoteOSPlatform()), "RestoreOnStartup.sprojx"), true))
                     {
                         Log.Error("Failed to send file to remote server. Restore failed.");
                         return false;
