@@ -5,5 +5,7 @@ namespace FENVAVEL.Data
         RGB,
         BT709,
         BT2020,
+        XVYCC709,
+        StudioSD,
     }
 }

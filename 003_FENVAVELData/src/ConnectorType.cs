@@ -11,5 +11,7 @@ namespace FENVAVEL.Data
         DisplayPort,
         SDI,
         Sensor,
+        SDI12G,
+        External,
     }
 }

@@ -26,10 +26,12 @@ namespace FENVAVEL.Data
         Stereoscopy = 16,
         LayerFrameBuffer = 32,
         Preview = 64,
+        HasPipLayers = 128,
+        HasTpgInLayers = 256,
     }
 
     /// <summary>
-    /// Each flag is one bit, up to UnscaledAuxMode at 1 &lt;&lt; 17, which is 131072.
+    /// Each flag is one bit, up to InputSwitchable at 1 &lt;&lt; 26.
     /// </summary>
     [Flags]
     public enum OutputCapability
@@ -57,6 +59,15 @@ namespace FENVAVEL.Data
         Multiviewer_Outputs = 1 << 15,
         Multiviewer_InternalRouting = 1 << 16,
         UnscaledAuxMode = 1 << 17,
+        HasThumbnail = 1 << 18,
+        HasCropping = 1 << 19,
+        HasUltraBlack = 1 << 20,
+        HasHfr = 1 << 21,
+        HasPatternGenerator = 1 << 22,
+        Hdmi20 = 1 << 23,
+        HasUpscale = 1 << 24,
+        MultiviewerCustom = 1 << 25,
+        InputSwitchable = 1 << 26,
     }
 
     /// <summary>

@@ -10,5 +10,9 @@ namespace FENVAVEL.Data
         ActiveRight,
         PassiveLeft,
         PassiveRight,
+        Stacked,
+        SplitSdiRightEye,
+        SdiTwoSampleInterleavedRightEye,
+        SdiDualStreamRightEye,
     }
 }

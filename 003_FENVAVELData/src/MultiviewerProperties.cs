@@ -9,7 +9,8 @@ namespace FENVAVEL.Data
     {
         OpMon,
         SourceMon,
-        Custom
+        Custom,
+        FaderOutput
     }
 }
 

@@ -23,6 +23,12 @@ namespace FENVAVEL.Data
         PassiveRight,
         [Description("Active Stereo")]
         ActiveStereo,
-        Sdr
+        Sdr,
+        Inactive,
+        [Description("VESA Ultra Black")]
+        VesaUltraBlack,
+        Quad,
+        Dual3G,
+        Single3G
     }
 }

@@ -13,6 +13,7 @@ namespace FENVAVEL.Data
         negHposV,
         TriLevel,
         Stereo,
-        StereoInverted
+        StereoInverted,
+        Custom
     }
 }

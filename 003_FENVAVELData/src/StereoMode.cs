@@ -13,6 +13,7 @@ namespace FENVAVEL.Data
     {
         Off,
         Active,
-        Passive
+        Passive,
+        UseDefaultOutput
     }
 }

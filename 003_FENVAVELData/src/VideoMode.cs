@@ -214,9 +214,11 @@ namespace FENVAVEL.Data
         [Description("4096x2160 @ 59.94 Hz")]
         VM_4096x2160_59_P,
         /// <summary>
-        /// This is the last member, with value 96.
+        /// Value 96.
         /// </summary>
         [Description("4096x2160 @ 60 Hz")]
-        VM_4096x2160_60_P
+        VM_4096x2160_60_P,
+        [Description("2048x1556 @ 30 Hz")]
+        VM_2048x1556_30_P
     }
 }

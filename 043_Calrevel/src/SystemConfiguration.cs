@@ -72,11 +72,11 @@ namespace Calrevel
         /// <summary>
         /// These defaults apply when a file does not supply the value, and in a new configuration.
         /// </summary>
-        public FrameRate FieldRate { get; set; } = FrameRate.FPS59_94;
+        public FrameRate FieldRate { get; set; } = FrameRate.FR_59_94;
 
-        public BitDepth BitDepth { get; set; } = BitDepth.Depth12Bit;
+        public BitDepth BitDepth { get; set; } = BitDepth.Bits12;
 
-        public StereoMode StereoMode { get; set; } = StereoMode.None;
+        public StereoMode StereoMode { get; set; } = StereoMode.Off;
 
         /// <summary>
         /// -1 means no default treatment is assigned.

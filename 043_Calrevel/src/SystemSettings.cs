@@ -28,7 +28,7 @@ namespace Calrevel
 
         public Guid FrameGuid { get; set; }
 
-        public HardwareType HardwareType { get; set; } = HardwareType.IntegratedFrame;
+        public HardwareType HardwareType { get; set; } = HardwareType.Virtual;
 
         public bool IsVirtualServer { get; set; } = true;
 

@@ -18,6 +18,7 @@ using Calrevel.Net;
 using Calrevel.SystemManager;
 using FENVAVEL.Sys;
 using System.IO.Ports;
+using File = System.IO.File;
 
 namespace Calrevel.CommandProcessor
 {

@@ -229,10 +229,10 @@ namespace Calrevel.CommandProcessor
                     MultiviewerViewData newView;
 
                     ViewType viewType = (ViewType)type;
-                    if ((viewType == ViewType.ViChassisProgram) || (viewType == ViewType.ViChassisPreview))
+                    if ((viewType == ViewType.Program) || (viewType == ViewType.Preview))
                     {
-                        if (((viewType == ViewType.ViChassisProgram) && views.Any(v => (v.ViewType == ViewType.ViChassisProgram) || (v.ViewType == ViewType.VirtualOutputProgram))) ||
-                            ((viewType == ViewType.ViChassisPreview) && views.Any(v => (v.ViewType == ViewType.ViChassisPreview) || (v.ViewType == ViewType.VirtualInputPreview))))
+                        if (((viewType == ViewType.Program) && views.Any(v => (v.ViewType == ViewType.Program) || (v.ViewType == ViewType.Output))) ||
+                            ((viewType == ViewType.Preview) && views.Any(v => (v.ViewType == ViewType.Preview) || (v.ViewType == ViewType.Input))))
                             return StringCommandError.ArgValue;
 
                         if (sourceId > -1)
@@ -242,9 +242,9 @@ namespace Calrevel.CommandProcessor
                                 return StringCommandError.ArgValue;
 
                             // Check to make sure multiviewer view type is consistent with pixelspace type
-                            if (ps.IsProgram && (viewType == ViewType.ViChassisPreview))
+                            if (ps.IsProgram && (viewType == ViewType.Preview))
                                 ps = sys.GetPreviewPixelSpace(ps.Id);
-                            else if (ps.IsPreview && (viewType == ViewType.ViChassisProgram))
+                            else if (ps.IsPreview && (viewType == ViewType.Program))
                                 ps = sys.GetProgramPixelSpace(ps.Id);
 
                             if (ps == null)
@@ -282,7 +282,7 @@ namespace Calrevel.CommandProcessor
                                 ViewType = viewType,
                                 Left = left, Top = top,
                                 Width = width, Height = height,
-                                SectionType = ViSectionType.Custom,
+                                SectionType = ViSectionType.Section,
                                 SectionLeft = sectLeft,
                                 SectionTop = sectTop,
                                 SectionWidth = sectWidth,
@@ -290,11 +290,11 @@ namespace Calrevel.CommandProcessor
                             };
                         }
                     }
-                    else if (viewType == ViewType.VirtualInputPreview)
+                    else if (viewType == ViewType.Input)
                     {
                         if (sys.GetInputIDs(output.FrameID).Contains(sourceId) == false)
                             return StringCommandError.ArgValue;
-                        if (views.Any(v => v.ViewType == ViewType.ViChassisPreview))
+                        if (views.Any(v => v.ViewType == ViewType.Preview))
                             return StringCommandError.ArgValue;
 
                         newView = new MultiviewerViewInputData()
@@ -306,10 +306,10 @@ namespace Calrevel.CommandProcessor
                             InputNumber = sourceId
                         };
                     }
-                    else if (viewType == ViewType.VirtualOutputProgram)
+                    else if (viewType == ViewType.Output)
                     {
-                        if (views.Any(v => ((v.ViewType == ViewType.ViChassisProgram) ||
-                                            (v.ViewType == ViewType.VirtualOutputProgram))))
+                        if (views.Any(v => ((v.ViewType == ViewType.Program) ||
+                                            (v.ViewType == ViewType.Output))))
                             return StringCommandError.ArgValue;
 
                         OutputBase out2 = sys.HAL.Outputs[sourceId];
@@ -318,8 +318,8 @@ namespace Calrevel.CommandProcessor
                             return StringCommandError.ArgValue;
 
                         bool sourceSwap = ((out2.Config is IOutputConfigRotation rotConfig) &&
-                                           ((rotConfig.Rotation == RotationMode.Rotation90) ||
-                                            (rotConfig.Rotation == RotationMode.Rotation270)));
+                                           ((rotConfig.Rotation == RotationMode.Rotate90) ||
+                                            (rotConfig.Rotation == RotationMode.Rotate270)));
 
                         newView = new MultiviewerViewOutputData()
                         {
@@ -553,21 +553,21 @@ namespace Calrevel.CommandProcessor
                         sys.ExitSourceConfiguration();
 
                     var presetType = (MultiviewerPresetType)type;
-                    if (presetType == MultiviewerPresetType.OperationalMonitoring)
+                    if (presetType == MultiviewerPresetType.OpMon)
                     {
                         if (sys.LoadMultiviewerOpMon(config.Id))
                             return StringCommandError.Success;
                         else
                             return StringCommandError.ArgValue;
                     }
-                    else if (presetType == MultiviewerPresetType.SourceMonitoring)
+                    else if (presetType == MultiviewerPresetType.SourceMon)
                     {
                         if (sys.LoadMultiviewerSourceMon(config.Id))
                             return StringCommandError.Success;
                         else
                             return StringCommandError.ArgValue;
                     }
-                    else if (presetType == MultiviewerPresetType.LayoutPreset)
+                    else if (presetType == MultiviewerPresetType.Custom)
                     {
                         if (parts.Length < 4)
                             return StringCommandError.ArgCount;

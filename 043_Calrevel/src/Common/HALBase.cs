@@ -547,7 +547,7 @@ namespace Calrevel.Common
 				// Startup always has at least one frame to build.
 				if (FrameConfigs.Count == 0)
 				{
-					FrameConfig frameCfg = new FrameConfig { Model = HardwareModel.Virtual };
+					FrameConfig frameCfg = new FrameConfig { Model = HardwareModel.Unknown };
 					SetDefaultAOR(frameCfg);
 					_sys.AddFrameConfig(frameCfg);
 				}
@@ -1432,7 +1432,7 @@ namespace Calrevel.Common
 				return;
 
 			var capabilities = ModelInfoFactory.GetModelInfo(frame.Model);
-			if (!capabilities.HasCapability(ModelCapability.HasCrosspoint))
+			if (!capabilities.HasCapability(ModelCapability.InternalCrosspoint))
 				return;
 
 			// Each layer has a program and a preview crosspoint output, and PIP models double
@@ -1484,7 +1484,7 @@ namespace Calrevel.Common
 			foreach (IHardwareFrame frame in Frames)
 			{
 				var capabilities = ModelInfoFactory.GetCapabilities(frame.Model);
-				if (!capabilities.HasFlag(ModelCapability.HasCrosspoint))
+				if (!capabilities.HasFlag(ModelCapability.InternalCrosspoint))
 					continue;
 
 				RouterData router = routers.FirstOrDefault(r => r.IsInternalCrosspoint() && r.ControlLevel == frame.FrameID);

@@ -14,7 +14,7 @@ public static class IVideoContentExtensions
             throw new
            System.ArgumentException("A Null IVideoContent object was supplied", nameof(content));
         if (content is BackgroundSource || content is Source)
-            return ContentType.Live;
+            return ContentType.Input;
         if (content is BackgroundStill || content is Still)
             return ContentType.Still;
         throw new System.NotSupportedException("No supported ContentType for " + content.GetType().Name);

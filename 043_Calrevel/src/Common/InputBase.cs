@@ -114,7 +114,7 @@ public class InputBase : FrameBufferCtrl, FENVAVEL.IIdentifiable<int>, IHardware
 
     public bool IsStereoActiveRight
     {
-        get => _inputConfig.StereoMode == InputStereoMode.Right;
+        get => _inputConfig.StereoMode == InputStereoMode.ActiveRight;
     }
 
     public override void Startup()

@@ -46,7 +46,7 @@ public class InputConfigColorMatrix
         float p;
         // Any color space other than ITU709 uses an identity first matrix, so only the second
         // stage applies.
-        if (config.ColorSpace == ColorSpace.ITU709)
+        if (config.ColorSpace == ColorSpace.BT709)
         {
             h = 0.072f;
             l = 0.715f;
@@ -81,7 +81,7 @@ public class InputConfigColorMatrix
         float @as;
         // StudioSD shares the ITU709 second-stage values; every other color space uses the second
         // set.
-        if (config.ColorSpace == ColorSpace.ITU709 || config.ColorSpace == ColorSpace.StudioSD)
+        if (config.ColorSpace == ColorSpace.BT709 || config.ColorSpace == ColorSpace.StudioSD)
         {
             r = 0.0f;
             v = 1f;

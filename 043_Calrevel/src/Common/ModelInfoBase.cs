@@ -54,9 +54,9 @@ namespace Calrevel.Common
             OutputCapability ocap = OutputCapability.None;
             // Port ids 7 and up get every role, 6 gets OpMon and multiviewer, 4 and 5 get
             // multiviewer only; e.g. port 6 yields AsOpMon | AsMultivewer.
-            if (portId >= 7) ocap |= OutputCapability.AsProgram;
-            if (portId >= 6) ocap |= OutputCapability.AsOpMon;
-            if (portId >= 4) ocap |= OutputCapability.AsMultivewer;
+            if (portId >= 7) ocap |= OutputCapability.NormalMode;
+            if (portId >= 6) ocap |= OutputCapability.OpMonMode;
+            if (portId >= 4) ocap |= OutputCapability.MultiviewerMode;
 
             // Clear all outputs if there are less than 4
             if (portId < 4) ocap = OutputCapability.None;
@@ -98,7 +98,7 @@ namespace Calrevel.Common
             // Results are cached per model, so the discovery below runs at most once per model;
             // the dictionary is not locked, so concurrent first calls may each build an instance.
             if (_models.TryGetValue(hardwareModel, out model)) return model;
-            if (hardwareModel.GetHardwareType() == HardwareType.EVLEDEX)
+            if (hardwareModel.GetHardwareType() == HardwareType.Echo_EVLEDEX)
             {
                 var info = new FENVAVEL.Echo.Discovery.Discovery(hardwareModel, 1, 1);
                 // A discovery that finds nothing falls back to the generic base, so callers always
@@ -121,13 +121,14 @@ namespace Calrevel.Common
         {
             switch (model)
             {
-                case HardwareModel.EVLEDEX1:
-                case HardwareModel.EVLEDEX1SR:
-                case HardwareModel.EVLEDEX1LR:
-                case HardwareModel.EVLEDEX3:
-                case HardwareModel.EVLEDEX3SR:
-                case HardwareModel.EVLEDEX3LR:
-                    return HardwareType.EVLEDEX;
+                case HardwareModel.E4K_EVLEDEX_HDMI_4x4:
+                case HardwareModel.E4K_EVLEDEX_SDI_8x0:
+                case HardwareModel.E4K_EVLEDEX_DP_4x4:
+                case HardwareModel.E4K_EVLEDEX_SDI_16x0:
+                case HardwareModel.E4K_EVLEDEX_SDI_4x4:
+                case HardwareModel.E4K_EVLEDEX_SDI_0x8:
+                case HardwareModel.E4K_EVLEDEX_SFP_4x4:
+                    return HardwareType.Echo_EVLEDEX;
             }
             return HardwareType.Unknown;
         }

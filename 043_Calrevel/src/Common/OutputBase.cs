@@ -28,7 +28,7 @@ namespace Calrevel.Common
 
         #region Variables (Privates)
         static readonly TraceQueue _log = new TraceQueue(typeof(OutputBase));
-        private OutputCapability _permittedAs = OutputCapability.Inactive;
+        private OutputCapability _permittedAs = OutputCapability.None;
 
         [NonSerialized]
         private TestPatternGenBase _tpg;

@@ -38,15 +38,15 @@ namespace Calrevel.Common
         public int HStart { get; set; }
         public int VStart { get; set; }
 
-        public FrameRate RefreshRate = FrameRate._59_94;
+        public FrameRate RefreshRate = FrameRate.FR_59_94;
 
-        public ColorSpace ColorSpace = ColorSpace.Rec709;
+        public ColorSpace ColorSpace = ColorSpace.BT709;
         public ChromaSampling Chroma = ChromaSampling.YUV422;
        
         public ColorRange ColorRange = ColorRange.FULL_RGB;
 
         public HDR HDR = HDR.SDR_4KTV;
-        public BitDepth BitDepth = BitDepth.bd10;
+        public BitDepth BitDepth = BitDepth.Bits10;
 
         public float Gamma = 1f;
 
@@ -57,7 +57,7 @@ namespace Calrevel.Common
         public int GenlockHOffset;
         public int GenlockVOffset;
 
-        public OutputMode Mode = OutputMode.Horizontal;
+        public OutputMode Mode = OutputMode.Normal;
 
         /// <summary>
         /// XmlSerializer writes the capability flags as a plain int under the element
@@ -74,7 +74,7 @@ namespace Calrevel.Common
         }
 
         [XmlIgnore]
-        public OutputCapability PermittedCapabilities { get; set; } = OutputCapability.DisplayPort;
+        public OutputCapability PermittedCapabilities { get; set; } = OutputCapability.None;
 
         public OutputConfig()
         {

@@ -69,7 +69,7 @@ namespace Calrevel.Common
 
             // XVYCC709 uses the same coefficient set as Rec709 here. Only the second matrix below
             // is specific to Rec709.
-            if (config.ColorSpace == ColorSpace.Rec709 || config.ColorSpace == ColorSpace.XVYCC709)
+            if (config.ColorSpace == ColorSpace.BT709 || config.ColorSpace == ColorSpace.XVYCC709)
             {
                 px = -0.115f;
                 sx = -0.385f;
@@ -111,7 +111,7 @@ namespace Calrevel.Common
             float G;
             float H;
 
-            if (config.ColorSpace == ColorSpace.Rec709)
+            if (config.ColorSpace == ColorSpace.BT709)
             {
                 U = 1.856f;
                 T = 1.000f;

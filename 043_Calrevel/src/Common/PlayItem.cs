@@ -22,7 +22,7 @@ namespace Calrevel.Common
 		public ushort MachineFlags;
 
 		protected ulong duration = 900;
-		protected FrameRate fieldRate = FrameRate.Rate5994;
+		protected FrameRate fieldRate = FrameRate.FR_59_94;
 
 		public PlayItem() { }
 		public string ClipName = string.Empty;

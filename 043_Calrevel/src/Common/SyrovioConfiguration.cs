@@ -30,8 +30,8 @@ namespace Calrevel.Common
         /// <summary>
         /// Field rate and bit depth defaults for a newly constructed configuration.
         /// </summary>
-        public FrameRate VIFieldRate { get; set; } = FrameRate.fr5994Hz;
-        public BitDepth VIBitDepth { get; set; } = BitDepth.Depth10bits;
+        public FrameRate VIFieldRate { get; set; } = FrameRate.FR_59_94;
+        public BitDepth VIBitDepth { get; set; } = BitDepth.Bits10;
 
         public bool EnableAllPGM { get; set; }
         public bool EnableAllPVW { get; set; }

@@ -12,7 +12,7 @@ namespace Calrevel.Common
         /// -1 means no ID yet; SortedCollection.Add assigns one.
         /// </summary>
         public int Id { get; set; } = -1;
-        public TestPatternType Type { get; set; } = TestPatternType.Grid;
+        public TestPatternType Type { get; set; } = TestPatternType.Grid32;
         public bool Enabled { get; set; }
         public ushort Height { get; set; } = 2160;
         public int Width { get; set; } = 3840;

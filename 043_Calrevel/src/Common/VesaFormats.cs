@@ -93,15 +93,15 @@ namespace Calrevel.Common
 			// Each sync polarity pair maps to its own separate-sync type. Any pair not matched by
 			// the first three tests falls through to positive/positive.
 			if (generator.HSyncPolarity == SyncPolarity.Negative && generator.VSyncPolarity == SyncPolarity.Negative)
-				config.SyncType = OutputSyncType.SeparateNegativeNegative;
+				config.SyncType = OutputSyncType.negHV;
 			else
 			if (generator.HSyncPolarity == SyncPolarity.Negative && generator.VSyncPolarity == SyncPolarity.Positive)
-				config.SyncType = OutputSyncType.SeparateNegativePositive;
+				config.SyncType = OutputSyncType.negHposV;
 			else
 			if (generator.HSyncPolarity == SyncPolarity.Positive && generator.VSyncPolarity == SyncPolarity.Negative)
-				config.SyncType = OutputSyncType.SeparatePositiveNegative;
+				config.SyncType = OutputSyncType.posHnegV;
 			else
-				config.SyncType = OutputSyncType.SeparatePositivePositive;
+				config.SyncType = OutputSyncType.posHV;
 			config.VActive = generator.VActive;
 			config.VFrontPorch = generator.VFrontPorch;
 			config.VSyncWidth = generator.VSyncWidth;
@@ -116,20 +116,20 @@ namespace Calrevel.Common
 		/// </summary>
 		public static FrameRate ConvertToFrameRate(float vFreq)
 		{
-			if (vFreq < 24) return FrameRate.Fps23_97;
-			if (vFreq < 25) return FrameRate.Fps24;
-			if (vFreq < 29) return FrameRate.Fps25;
-			if (vFreq < 30) return FrameRate.Fps29_97;
-			if (vFreq < 47) return FrameRate.Fps30;
-			if (vFreq < 48) return FrameRate.Fps47_95;
-			if (vFreq < 50) return FrameRate.Fps48;
-			if (vFreq < 59) return FrameRate.Fps50;
-			if (vFreq < 60) return FrameRate.Fps59_94;
-			if (vFreq < 96) return FrameRate.Fps60;
-			if (vFreq < 100) return FrameRate.Fps96;
-			if (vFreq < 119) return FrameRate.Fps100;
-			if (vFreq < 120) return FrameRate.Fps119_88;
-			return FrameRate.Fps120;
+			if (vFreq < 24) return FrameRate.FR_23_98;
+			if (vFreq < 25) return FrameRate.FR_24;
+			if (vFreq < 29) return FrameRate.FR_25;
+			if (vFreq < 30) return FrameRate.FR_29_97;
+			if (vFreq < 47) return FrameRate.FR_30;
+			if (vFreq < 48) return FrameRate.FR_47_95;
+			if (vFreq < 50) return FrameRate.FR_48;
+			if (vFreq < 59) return FrameRate.FR_50;
+			if (vFreq < 60) return FrameRate.FR_59_94;
+			if (vFreq < 96) return FrameRate.FR_60;
+			if (vFreq < 100) return FrameRate.FR_96;
+			if (vFreq < 119) return FrameRate.FR_100;
+			if (vFreq < 120) return FrameRate.FR_119_88;
+			return FrameRate.FR_120;
 		}
 
 		public static void CopyTo(VesaCVT12Generator3 generator, EdidData edid)

@@ -102,7 +102,7 @@ namespace Calrevel.Elements
 
                 var contentData = Contents[l];
                 // Skip entries whose media clip isn't a known source or whose still doesn't exist.
-                if ( contentData == null || ( ( contentData.Type == ContentType.MediaClip && !sys.Sources.ContainsID( contentData.Name ) ) || ( contentData.Type == ContentType.StillX && !sys.StillExists( contentData.Name ) ) ) )
+                if ( contentData == null || ( ( contentData.Type == ContentType.Input && !sys.Sources.ContainsID( contentData.Name ) ) || ( contentData.Type == ContentType.Still && !sys.StillExists( contentData.Name ) ) ) )
                     continue;
 
                 layers.Add( layer );
@@ -183,7 +183,7 @@ namespace Calrevel.Elements
 
                 var layer = layers[loadeach];
                 var content = contentDatas[loadeach];
-                if ( content.Type == ContentType.StillX )
+                if ( content.Type == ContentType.Still )
                     layer.LoadStill( content.Name, true, 1000 );
                 else
                 {
@@ -314,7 +314,7 @@ namespace Calrevel.Elements
         /// </summary>
         bool IsContentMatched( SystemMgr sys, int cueOffset, LayerBase layer, ContentData content )
         {
-            if ( content.Type == ContentType.StillX )
+            if ( content.Type == ContentType.Still )
                 return layer.IsStillNameLoaded( content.Name );
 
             // GetSource is used without a null check, so the content name must resolve to a
@@ -377,12 +377,12 @@ namespace Calrevel.Elements
 
             // The fallback content is entry 0 if its source exists, otherwise the first system
             // source.
-            var content = this.Contents.ContainsKey( 0 ) ? this.Contents[0] : new ContentData( ContentType.MediaClip, string.Empty );
+            var content = this.Contents.ContainsKey( 0 ) ? this.Contents[0] : new ContentData( ContentType.Input, string.Empty );
             if ( string.IsNullOrEmpty( content?.Name ) || sys.GetSource( content.Name ) == null )
             {
                 var source = sys.GetSourceByIndex( 0 );
                 if ( source != null )
-                    content = new ContentData( ContentType.MediaClip, source.Name );
+                    content = new ContentData( ContentType.Input, source.Name );
                 else
                     return;
             }

@@ -32,7 +32,7 @@ namespace Calrevel.Elements
 		{
 			KeyFrames.Add(0,layer.KeyFrame);
 			IVideoContent video = layer.UnwrapCurrentContent();
-			FENVAVEL.Data.ContentType type = video is Still ? FENVAVEL.Data.ContentType.Still : FENVAVEL.Data.ContentType.Source;
+			FENVAVEL.Data.ContentType type = video is Still ? FENVAVEL.Data.ContentType.Still : FENVAVEL.Data.ContentType.Input;
 			StartLayer = (ushort)layer.LayerID;
 			if (layer.PixelSpace!=null) PixelSpaceID = layer.PixelSpace.Id;
 			layer.LastElement = this;
@@ -81,7 +81,7 @@ namespace Calrevel.Elements
 			if (Contents.Count==0 || KeyFrames.Count==0) return false;
 
 			// Make sure content still exists
-			if (Contents.Values.Any(item=>item.Type==FENVAVEL.Data.ContentType.Source ? sys.GetSource(item.Name)==null : (item.Type==FENVAVEL.Data.ContentType.Still ? sys.GetStillByName(item.Name)==null : false))) return false;
+			if (Contents.Values.Any(item=>item.Type==FENVAVEL.Data.ContentType.Input ? sys.GetSource(item.Name)==null : (item.Type==FENVAVEL.Data.ContentType.Still ? sys.GetStillByName(item.Name)==null : false))) return false;
 
 			// If element is valid return TRUE
 			return true;
@@ -96,7 +96,7 @@ namespace Calrevel.Elements
 				{
 					int key = Contents.Keys[i];
 					ContentData content = Contents[key];
-					if (content.Type==FENVAVEL.Data.ContentType.Source && sys.GetSource(content.Name)==null)
+					if (content.Type==FENVAVEL.Data.ContentType.Input && sys.GetSource(content.Name)==null)
 					{
 						Contents.Remove(key);
 					}
@@ -116,7 +116,7 @@ namespace Calrevel.Elements
 						source = new Source("Source 1",-1,-1,-1);
 						sys.Sources.Add(source);
 					}
-					Contents.Add(0,new ContentData(FENVAVEL.Data.ContentType.Source,source.Name));
+					Contents.Add(0,new ContentData(FENVAVEL.Data.ContentType.Input,source.Name));
 				}
 
 				// Make sure there's at least one keyframe in the key frames

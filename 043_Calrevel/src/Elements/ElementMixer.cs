@@ -113,7 +113,7 @@ namespace Calrevel.Elements
 
                     if (requiresContentLoad)
                     {
-                        if (source.Type == ContentType.STILL)
+                        if (source.Type == ContentType.Still)
                             previewLayer.LoadStill(source.Name);
                         else
                             sys.SelectSource(source.Name, previewLayer, ignoreInputLockContetion: false);
@@ -374,7 +374,7 @@ namespace Calrevel.Elements
                                 // content at cue 0. Otherwise the stored effect is used when
                                 // OnEffectID is not negative.
                                 if (OnEffectType != SlideEffectType.Cut && 
-                                    Contents[0]?.Type == ContentType.VOD)
+                                    Contents[0]?.Type == ContentType.Input)
                                 {
                                     // Do a simple slide between effect
                                     var builder = new SlideEffectBuilder();
@@ -446,7 +446,7 @@ namespace Calrevel.Elements
 
                     if (requiresLoad)
                     {
-                        if (nextSource.Type == ContentType.STILL)
+                        if (nextSource.Type == ContentType.Still)
                             botLayer.LoadStill(nextSource.Name, () => botLayer.IsVisible = true);
                         else
                         {
@@ -548,7 +548,7 @@ namespace Calrevel.Elements
         /// </summary>
         protected bool isContentMatched(SystemMgr sys, LayerBase layer, ContentData expectedSource, int cueOffset)
         {
-            if (expectedSource.Type == ContentType.STILL)
+            if (expectedSource.Type == ContentType.Still)
                 return layer.IsStillNameLoaded(expectedSource.Name);
 
             Source source = sys.Sources[expectedSource.Name];
@@ -603,7 +603,7 @@ namespace Calrevel.Elements
         /// </summary>
         protected virtual bool IsLoadingContentRequired(SystemMgr sys, LayerBase layer, ContentData source)
         {
-            if (source.Type == ContentType.STILL)
+            if (source.Type == ContentType.Still)
             {
                 return !layer.IsStillNameLoaded(source.Name);
             }
@@ -625,7 +625,7 @@ namespace Calrevel.Elements
         /// </summary>
         protected virtual bool LoadContent(SystemMgr sys, LayerBase layer, ContentData content)
         {
-            if (content.Type == ContentType.STILL)
+            if (content.Type == ContentType.Still)
                 return layer.LoadStill(content.Name, true, 1000);
 
             var result = SourceSelectionResult.RouterPatchFailed;

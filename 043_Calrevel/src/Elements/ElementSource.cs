@@ -21,7 +21,7 @@ namespace Calrevel.Elements
         {
             get { return Contents[0]?.Name; }
             // A null or empty value clears every content entry, not just index 0.
-            set { if (value.IsNullOrEmpty()) Contents.Clear(); else Contents[0] = new ContentData(ContentType.Source, value); }
+            set { if (value.IsNullOrEmpty()) Contents.Clear(); else Contents[0] = new ContentData(ContentType.Input, value); }
         }
         
         private string alphaMask = string.Empty;
@@ -42,7 +42,7 @@ namespace Calrevel.Elements
             // This captures the layer's current key frame, source and position so that the element
             // can reproduce what is on screen now.
             KeyFrames.Add(0, layer.KeyFrame);
-            Contents[0] = new ContentData(ContentType.Source, layer.CurrentSource);
+            Contents[0] = new ContentData(ContentType.Input, layer.CurrentSource);
 
             StartLayer = (UInt16)layer.LayerID;
             if (layer.PixelSpace != null) PixelSpaceID = layer.PixelSpace.Id;
@@ -113,7 +113,7 @@ namespace Calrevel.Elements
                         sys.Sources.Add(src);
                     }
 
-                    this.Contents.Add(0, new ContentData(ContentType.Source, src.Name));                
+                    this.Contents.Add(0, new ContentData(ContentType.Input, src.Name));                
                 }
 
                 if (KeyFrames.Count == 0)

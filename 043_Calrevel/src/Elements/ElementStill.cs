@@ -34,7 +34,7 @@ namespace Calrevel.Elements
                 if (value.IsNullOrEmpty())
                     Contents.Clear();
                 else
-                    Contents[0] = new FENVAVEL.Data.ContentData(FENVAVEL.Data.ContentType.Image, Path.GetFileName(value));
+                    Contents[0] = new FENVAVEL.Data.ContentData(FENVAVEL.Data.ContentType.Still, Path.GetFileName(value));
             }
         }
 

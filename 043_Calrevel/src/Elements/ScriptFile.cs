@@ -1030,7 +1030,7 @@ namespace Calrevel.Elements
 			{
 				ElementSource element = (ElementSource)AddElement(ElementType.Source, i, i);
 				element.AddKeyFrame(0, new KeyFrame());
-				element.AddContent(0, new ContentData(ContentType.Source, string.Format("Source {0}", i + 1)));
+				element.AddContent(0, new ContentData(ContentType.Input, string.Format("Source {0}", i + 1)));
 
 				CueData cueData = new CueData(i, string.Empty, "Cue " + (i + 1).ToString());
 				AddCueData(i, cueData);
@@ -1069,7 +1069,7 @@ namespace Calrevel.Elements
 
 			foreach (ElementBase element in Elements.Values)
 			{
-				List<KeyValuePair<int, ContentData>> sources = element.Contents?.Where(s => s.Value.Type == ContentType.Source && s.Value.Name == origName)?.ToList();
+				List<KeyValuePair<int, ContentData>> sources = element.Contents?.Where(s => s.Value.Type == ContentType.Input && s.Value.Name == origName)?.ToList();
 				if(!sources.IsNullOrEmpty())
 				{
 					if (element.Type == ElementType.Source)
@@ -1079,7 +1079,7 @@ namespace Calrevel.Elements
 						element.Thumbnail = source.Thumbnail;
 					}
 
-					sources.ForEach(s => element.Contents[s.Key] = new ContentData(ContentType.Source, source.Name));
+					sources.ForEach(s => element.Contents[s.Key] = new ContentData(ContentType.Input, source.Name));
 					retval = true;
 				}
 			}
@@ -1149,7 +1149,7 @@ namespace Calrevel.Elements
 
 		public bool UsesSource(string name)
 		{
-			return Elements.Values.Any(e => e.Contents?.Values?.Any(s => s.Type == ContentType.Source && s.Name == name) ?? false);
+			return Elements.Values.Any(e => e.Contents?.Values?.Any(s => s.Type == ContentType.Input && s.Name == name) ?? false);
 		}
 
 		/// <summary>
@@ -1763,7 +1763,7 @@ namespace Calrevel.Elements
 				{
 					convertableTypes.Remove(ElementType.Mixer);
 				}
-				else if (sourceList != null && existingElement.Contents.Values.Where(c => c.Type == ContentType.Source).Select(c => sourceList[c.Name]).Any(s => s == null || s.DirectToLayer))
+				else if (sourceList != null && existingElement.Contents.Values.Where(c => c.Type == ContentType.Input).Select(c => sourceList[c.Name]).Any(s => s == null || s.DirectToLayer))
 					convertableTypes.Remove(ElementType.Mixer);
 			}
 
@@ -1779,7 +1779,7 @@ namespace Calrevel.Elements
 
 			if (convertableTypes.Contains(ElementType.Source))
 			{
-				if (content == null || content.Type != ContentType.Source)
+				if (content == null || content.Type != ContentType.Input)
 					convertableTypes.Remove(ElementType.Source);
 			}
 

@@ -445,7 +445,7 @@ namespace Calrevel.Elements
                             ContentList contents = new ContentList();
                             foreach (var src in srcs)
                             {
-                                contents.Add(src.Key, new ContentData(ContentType.File, src.Value));
+                                contents.Add(src.Key, new ContentData(ContentType.Input, src.Value));
                             }
                             srcElement.Parent.Add(new XElement("Contents", serializer.SerializeToXml(contents).Elements()));
                             srcElement.Remove();
@@ -1018,7 +1018,7 @@ namespace Calrevel.Elements
                         }
                         ElementMixer mixer = new ElementMixer();
                         mixer.AddKeyFrame(0, l.KeyFrame);
-                        mixer.AddContent(0, new ContentData(ContentType.File, l.CurrentSource));
+                        mixer.AddContent(0, new ContentData(ContentType.Input, l.CurrentSource));
                         mixer.NumCues = 2;
                         mixer.NumLayers = 2;
                         mixer.StartCue = (ushort)learnStartCue;
@@ -1065,7 +1065,7 @@ namespace Calrevel.Elements
                 else
                 {
                     ele = new ElementSource();
-                    ele.AddContent(0, new ContentData(ContentType.File, layer1.CurrentSource));
+                    ele.AddContent(0, new ContentData(ContentType.Input, layer1.CurrentSource));
                     ele.Name = layer1.CurrentSource;
                 }
                 ele.AddKeyFrame(0, layer1.KeyFrame);

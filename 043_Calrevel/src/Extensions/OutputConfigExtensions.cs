@@ -144,8 +144,8 @@ namespace Calrevel.Extensions
 
             // The first full-pixelspace program view and the first full-pixelspace preview view
             // pick the monitor's program and preview; either is null when no such view exists.
-            var opMonProgram = mvConfig.Views.OfType<MultiviewerViewViData>().Where(v => v.ViewType == ViewType.Pixelspace && v.SectionType == ViSectionType.FullPixelspace).Select(v => pixelSpaces[v.PixelSpaceId]).FirstOrDefault();
-            var opMonPreview = mvConfig.Views.OfType<MultiviewerViewViData>().Where(v => v.ViewType == ViewType.Preview && v.SectionType == ViSectionType.FullPixelspace).Select(v => pixelSpaces[v.PixelSpaceId]).FirstOrDefault();
+            var opMonProgram = mvConfig.Views.OfType<MultiviewerViewViData>().Where(v => v.ViewType == ViewType.Program && v.SectionType == ViSectionType.PixelSpace).Select(v => pixelSpaces[v.PixelSpaceId]).FirstOrDefault();
+            var opMonPreview = mvConfig.Views.OfType<MultiviewerViewViData>().Where(v => v.ViewType == ViewType.Preview && v.SectionType == ViSectionType.PixelSpace).Select(v => pixelSpaces[v.PixelSpaceId]).FirstOrDefault();
             opMonConfig.SetAsOpMon(opMonProgram, opMonPreview);
 
             // Tile sources are read by consecutive view IDs starting at the lowest input-view ID,
@@ -204,11 +204,11 @@ namespace Calrevel.Extensions
                 var opMonProgramOnProgram = OpMonConfig.ScaleSource(opMonProgramPixelSpace, opMonPreview == null ? OpMonConfig.MaxOpMonPgmSize : OpMonConfig.MaxOpMonPvwSize);
                 views.Add(new MultiviewerViewViData
                 {
-                    Id = id++, ViewType = ViewType.Pixelspace, PixelSpaceId = opMonConfig.OpMonProgramPixelSpaceId,
-                    Label = new MultiviewerLabelData { Position = MultiviewerLabelPosition.Top, BackgroundColor = 0xFF646464 },
+                    Id = id++, ViewType = ViewType.Program, PixelSpaceId = opMonConfig.OpMonProgramPixelSpaceId,
+                    Label = new MultiviewerLabelData { Position = MultiviewerLabelPosition.TopIn, BackgroundColor = 0xFF646464 },
                     ShowPixelSpaceName = true, BorderColor = 0xFF7F7F7F, BorderThickness = 5,
                     Left = opMonProgramOnProgram.X, Top = opMonProgramOnProgram.Y, Width = opMonProgramOnProgram.Width, Height = opMonProgramOnProgram.Height,
-                    SectionType = ViSectionType.FullPixelspace, SectionLeft = opMonProgramPixelSpace.X, SectionTop = opMonProgramPixelSpace.Y,
+                    SectionType = ViSectionType.PixelSpace, SectionLeft = opMonProgramPixelSpace.X, SectionTop = opMonProgramPixelSpace.Y,
                     SectionWidth = opMonProgramPixelSpace.Width, SectionHeight = opMonProgramPixelSpace.Height
                 });
             }
@@ -223,10 +223,10 @@ namespace Calrevel.Extensions
                 views.Add(new MultiviewerViewViData
                 {
                     Id = id++, ViewType = ViewType.Preview, PixelSpaceId = opMonConfig.OpMonPreviewPixelSpaceId, 
-                    Label = new MultiviewerLabelData { Position = MultiviewerLabelPosition.Top, BackgroundColor = 0xFF646464 },
+                    Label = new MultiviewerLabelData { Position = MultiviewerLabelPosition.TopIn, BackgroundColor = 0xFF646464 },
                     ShowPixelSpaceName = true, BorderColor = 0xFF7F7F7F, BorderThickness = 5,
                     Left = opMonPreviewOnProgram.X, Top = opMonPreviewOnProgram.Y, Width = opMonPreviewOnProgram.Width, Height = opMonPreviewOnProgram.Height,
-                    SectionType = ViSectionType.FullPixelspace, SectionLeft = opMonPreviewPixelSpace.X, SectionTop = opMonPreviewPixelSpace.Y,
+                    SectionType = ViSectionType.PixelSpace, SectionLeft = opMonPreviewPixelSpace.X, SectionTop = opMonPreviewPixelSpace.Y,
                     SectionWidth = opMonPreviewPixelSpace.Width, SectionHeight = opMonPreviewPixelSpace.Height
                 });
             }
@@ -252,7 +252,7 @@ namespace Calrevel.Extensions
         private static MultiviewerViewInputData MakeMultiviewerInput(int id, int input, RectangleI rect) =>
             new MultiviewerViewInputData
             {
-                Id = id, ViewType = ViewType.Input, InputNumber = input, Label = new MultiviewerLabelData { Position = MultiviewerLabelPosition.Top, BackgroundColor = 0xFF646464 }, ShowSourceName = true,
+                Id = id, ViewType = ViewType.Input, InputNumber = input, Label = new MultiviewerLabelData { Position = MultiviewerLabelPosition.TopIn, BackgroundColor = 0xFF646464 }, ShowSourceName = true,
                 BorderColor = 0xFF7F7F7F, BorderThickness = 5, Left = rect.X, Top = rect.Y, Width = rect.Width, Height = rect.Height
             };
 
@@ -296,13 +296,13 @@ namespace Calrevel.Extensions
         {
             switch (verticalRefreshRate)
             {
-                case FENVAVEL.Edid.VerticalRefreshRate.Hz23_976: return FENVAVEL.Edid.VerticalRefreshRate.Hz59_94;
-                case FENVAVEL.Edid.VerticalRefreshRate.Hz25: return FENVAVEL.Edid.VerticalRefreshRate.Hz50;
-                case FENVAVEL.Edid.VerticalRefreshRate.Hz29_97: return FENVAVEL.Edid.VerticalRefreshRate.Hz59_94;
-                case FENVAVEL.Edid.VerticalRefreshRate.Hz48: return FENVAVEL.Edid.VerticalRefreshRate.Hz96;
-                case FENVAVEL.Edid.VerticalRefreshRate.Hz50: return FENVAVEL.Edid.VerticalRefreshRate.Hz100;
-                case FENVAVEL.Edid.VerticalRefreshRate.Hz59_94: return FENVAVEL.Edid.VerticalRefreshRate.Hz119_88;
-                case FENVAVEL.Edid.VerticalRefreshRate.Hz60: return FENVAVEL.Edid.VerticalRefreshRate.Hz120;
+                case FENVAVEL.Edid.VerticalRefreshRate.FR_23_98: return FENVAVEL.Edid.VerticalRefreshRate.FR_59_94;
+                case FENVAVEL.Edid.VerticalRefreshRate.FR_25: return FENVAVEL.Edid.VerticalRefreshRate.FR_50;
+                case FENVAVEL.Edid.VerticalRefreshRate.FR_29_97: return FENVAVEL.Edid.VerticalRefreshRate.FR_59_94;
+                case FENVAVEL.Edid.VerticalRefreshRate.FR_48: return FENVAVEL.Edid.VerticalRefreshRate.FR_96;
+                case FENVAVEL.Edid.VerticalRefreshRate.FR_50: return FENVAVEL.Edid.VerticalRefreshRate.FR_100;
+                case FENVAVEL.Edid.VerticalRefreshRate.FR_59_94: return FENVAVEL.Edid.VerticalRefreshRate.FR_119_88;
+                case FENVAVEL.Edid.VerticalRefreshRate.FR_60: return FENVAVEL.Edid.VerticalRefreshRate.FR_120;
             }
 
             return verticalRefreshRate;

@@ -62,19 +62,19 @@ namespace Calrevel.Extensions
                     // consistent and should be changed together.
                     if (detailedTiming.HSyncPolarity == SyncPolarity.Positive && detailedTiming.VSyncPolarity == SyncPolarity.Positive)
                     {
-                        outputFormat.SyncType = OutputSyncType.NegPos;
+                        outputFormat.SyncType = OutputSyncType.negHposV;
                     }
                     else if (detailedTiming.HSyncPolarity == SyncPolarity.Negative && detailedTiming.VSyncPolarity == SyncPolarity.Positive)
                     {
-                        outputFormat.SyncType = OutputSyncType.PosPos;
+                        outputFormat.SyncType = OutputSyncType.posHV;
                     }
                     else if (detailedTiming.HSyncPolarity == SyncPolarity.Positive && detailedTiming.VSyncPolarity == SyncPolarity.Negative)
                     {
-                        outputFormat.SyncType = OutputSyncType.NegNeg;
+                        outputFormat.SyncType = OutputSyncType.negHV;
                     }
                     else if (detailedTiming.HSyncPolarity == SyncPolarity.Negative && detailedTiming.VSyncPolarity == SyncPolarity.Negative)
                     {
-                        outputFormat.SyncType = OutputSyncType.PosNeg;
+                        outputFormat.SyncType = OutputSyncType.posHnegV;
                     }
                     else
                     {
@@ -127,23 +127,23 @@ namespace Calrevel.Extensions
                 format.VSyncWidth = desc.VSyncWidth;
                 format.VTotal = desc.VTotal;
 
-                format.RefreshRate = refreshRate.ToFrameRate();
+                format.RefreshRate = (FrameRate)(int)refreshRate;
 
                 if (desc.HSyncPolType == SyncPolarity.Positive && desc.VSyncPolType == SyncPolarity.Positive)
                 {
-                    format.SyncType = OutputSyncType.NegPos;
+                    format.SyncType = OutputSyncType.negHposV;
                 }
                 else if (desc.HSyncPolType == SyncPolarity.Negative && desc.VSyncPolType == SyncPolarity.Positive)
                 {
-                    format.SyncType = OutputSyncType.PosPos;
+                    format.SyncType = OutputSyncType.posHV;
                 }
                 else if (desc.HSyncPolType == SyncPolarity.Positive && desc.VSyncPolType == SyncPolarity.Negative)
                 {
-                    format.SyncType = OutputSyncType.NegNeg;
+                    format.SyncType = OutputSyncType.negHV;
                 }
                 else if (desc.HSyncPolType == SyncPolarity.Negative && desc.VSyncPolType == SyncPolarity.Negative)
                 {
-                    format.SyncType = OutputSyncType.PosNeg;
+                    format.SyncType = OutputSyncType.posHnegV;
                 }
                 else
                 {
@@ -164,7 +164,7 @@ namespace Calrevel.Extensions
         private static bool TryParseRefreshRateFromClosedValue(float frameRate, float maxDifference, out VerticalRefreshRate refreshRate)
         {
             var difference = 100f;
-            refreshRate = VerticalRefreshRate.Hz24;
+            refreshRate = VerticalRefreshRate.FR_24;
             foreach (var rr in (VerticalRefreshRate[])Enum.GetValues(typeof(VerticalRefreshRate)))
             {
                 var newDifference = Math.Abs(rr.ToSingle() - frameRate);
@@ -197,13 +197,13 @@ namespace Calrevel.Extensions
                         // either RGB or YCC; the flags are negated "not supported" values.
                         if (!desc.IsNotSupportBT2020RGB || !desc.IsNotSupportBT2020YCC)
                         {
-                            return FENVAVEL.Data.ColorSpace.Rec2020;
+                            return FENVAVEL.Data.ColorSpace.BT2020;
                         }
 
-                        return FENVAVEL.Data.ColorSpace.Rec709;
+                        return FENVAVEL.Data.ColorSpace.BT709;
                     }
                 default:
-                    return FENVAVEL.Data.ColorSpace.Rec709;
+                    return FENVAVEL.Data.ColorSpace.BT709;
             }
         }
     }

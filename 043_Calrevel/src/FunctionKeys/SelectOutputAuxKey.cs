@@ -61,7 +61,7 @@ namespace Calrevel.FunctionKeys
             {
                 // Mode and source are both set before a single ApplyOutputConfig call, so the two
                 // changes go out together.
-                cfg.Mode = OutputMode.Auxiliary;
+                cfg.Mode = OutputMode.Aux;
                 aux.AuxSource = Source;
 
                 sys.ApplyOutputConfig(OutputId, cfg);

@@ -63,7 +63,7 @@ namespace Calrevel.Hardware
             var edids = new List<EdidData>();
             switch (HardwareType)
             {
-                case HardwareType.EVLEDEX:
+                case HardwareType.Echo_EVLEDEX:
 
                     edids.Add(DigitalEdidHDMI);
                     edids.Add(DigitalEdidDisplayPort);
@@ -82,7 +82,7 @@ namespace Calrevel.Hardware
             // A connector that is neither HDMI nor DisplayPort falls back to the HDMI EDID.
             switch (connector)
             {
-                case ConnectorType.Hdmi:
+                case ConnectorType.HDMI:
                     return DigitalEdidHDMI;
 
                 case ConnectorType.DisplayPort:
@@ -100,7 +100,7 @@ namespace Calrevel.Hardware
         {
             switch (connectorType)
             {
-                case ConnectorType.Hdmi:
+                case ConnectorType.HDMI:
                     return EdidNameDigitalHDMI;
                 case ConnectorType.DisplayPort:
                     return EdidNameDigitalDisplayPort;

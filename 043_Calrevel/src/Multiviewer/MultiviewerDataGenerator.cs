@@ -126,7 +126,7 @@ namespace Calrevel.Multiviewer
 				data.SectionWidth = pixelBounds.Width;
 				data.SectionHeight = pixelBounds.Height;
 			}
-			else if (data.SectionType == ViSectionType.FrameAOR)
+			else if (data.SectionType == ViSectionType.Frame)
 			{
 				var aor = _systemManager.GetFrameConfig(frameId)?.FrameAOR;
 				if (aor.HasValue)

@@ -38,7 +38,7 @@ namespace Calrevel.Multiviewer
 			// Only window sections with the pixel space flag set get a caption; everything else
 			// stays empty.
 			if (viewData is MultiviewerViewViData viViewData &&
-				viViewData.SectionType == ViSectionType.Window &&
+				viViewData.SectionType == ViSectionType.Section &&
 				viViewData.ShowPixelSpaceName)
 				return _nameProvider.GetPixelSpaceName(viViewData.PixelSpaceId);
 
@@ -48,7 +48,7 @@ namespace Calrevel.Multiviewer
 		private string GetPreviewLabel(MultiviewerViewData viewData)
 		{
 			if (viewData is MultiviewerViewViData viViewData &&
-				viViewData.SectionType == ViSectionType.Window &&
+				viViewData.SectionType == ViSectionType.Section &&
 				viViewData.ShowPixelSpaceName)
 				return _nameProvider.GetPixelSpaceName(viViewData.PixelSpaceId);
 

@@ -299,7 +299,7 @@ namespace Calrevel.Multiviewer
                     return LoadSourceMon(preset.ActiveMultiviewerId);
                 // A preset file is applied only with a real inactive id. Other preset types ignore
                 // InactiveMultiviewerId.
-                case MultiviewerPresetType.PresetFile when preset.InactiveMultiviewerId > -1:
+                case MultiviewerPresetType.Custom when preset.InactiveMultiviewerId > -1:
                     return LoadPreset(preset.ActiveMultiviewerId, preset.InactiveMultiviewerId);
             }
             return false;
@@ -379,7 +379,7 @@ namespace Calrevel.Multiviewer
             // grid gives thumbnails of 1280 x 720.
             var thumb = new Rectangle(0d, 0d, Math.Min(output.Config.HActive, 4092) / columns, output.Config.VActive / rows);
             var thumbs = inputs.Select(i => thumb).ToArray();
-            var layout = new LayoutOptions { Columns = columns, Rows = rows, Spacing = 0, WidthResizingMode = LayoutResizingMode.Grow, HeightResizingMode = LayoutResizingMode.Grow, Alignment = Orientation.Center };
+            var layout = new LayoutOptions { Columns = columns, Rows = rows, Spacing = 0, WidthResizingMode = FENVAVEL.Drawing.LayoutResizingMode.Largest, HeightResizingMode = FENVAVEL.Drawing.LayoutResizingMode.Largest, Alignment = FENVAVEL.Drawing.Orientation.Both };
             var tool = new LayoutTool();
 
             tool.Arrange(layout, thumbs);

@@ -328,7 +328,7 @@ namespace Calrevel.Net
 		public String ConfigSource = String.Empty;
 		public Int32 ConfigLayer = -1;
 		public MixerBus ConfigBus = MixerBus.None;
-		public FrameRate SystemFrameRate = FrameRate.Frame59_94;
+		public FrameRate SystemFrameRate = FrameRate.FR_59_94;
 		public SystemLayerMode SystemLayerMode = SystemLayerMode.Layers;
 		public SortedList<DiagnosticType, DiagnosticStatus> DiagnosticWarnings = new SortedList<DiagnosticType, DiagnosticStatus>();
 
@@ -705,7 +705,7 @@ namespace Calrevel.Net
 			var frame = this.GetFrame(0);
 
 			// none of these should be null, but if they are the default to the none model.
-			return frame?.Model.GetModelInfo() ?? HardwareModel.None.GetModelInfo();
+			return frame?.Model.GetModelInfo() ?? HardwareModel.Unknown.GetModelInfo();
 		}
 
 		#endregion

@@ -99,11 +99,11 @@ namespace Calrevel.Net
             return false;
         }
 
-        public HardwareModel FrameModel => FrameConfig?.Model ?? HardwareModel.Unset;
+        public HardwareModel FrameModel => FrameConfig?.Model ?? HardwareModel.Unknown;
         /// <summary>
         /// Without a frame config there is no model to look up, so the type is Unspecified.
         /// </summary>
-        public HardwareType HardwareType => FrameConfig == null ? HardwareType.Unspecified : ModelInfoFactory.GetHardwareType(FrameConfig.Model);
+        public HardwareType HardwareType => FrameConfig == null ? HardwareType.Unknown : ModelInfoFactory.GetHardwareType(FrameConfig.Model);
         public int FrameID => FrameConfig?.FrameID ?? -1;
         public int RenewMasterFrameID => FrameConfig?.RenewMasterFrameID ?? -1;
         public RectangleI FrameAOR => FrameConfig?.FrameAOR ?? RectangleI.Empty;
@@ -219,7 +219,7 @@ namespace Calrevel.Net
             AlwaysRelative = sys.AlwaysRelativeLayers?.Contains(LayerID) ?? false;
             IsLocked = sys.LockedLayers?.Contains(LayerID) ?? false;
             AutoSyncOnTimingChange = layer.InputConfig?.AutoSyncOnTimingChange ?? false;
-            StereoMode = layer.InputConfig?.StereoMode ?? InputStereoMode.Mono;
+            StereoMode = layer.InputConfig?.StereoMode ?? InputStereoMode.Off;
 
             FrameConfig.CopyFrom(layer.FrameConfig);
 

@@ -25,7 +25,7 @@ namespace Calrevel.Net
         public string Name;
         public ConnectorType Connector;
         public int HActive, VActive, HTotal, VTotal;
-        public RotationMode Rotation = RotationMode.None;
+        public RotationMode Rotation = RotationMode.Off;
         public bool Interlaced;
         public bool IsFrameLocked;
         public float RefreshRate;
@@ -33,7 +33,7 @@ namespace Calrevel.Net
         public MST MST;
         public List<RectangleI> Rectangles = new List<RectangleI>();
 
-        public OutputMode OutputMode = OutputMode.Spanning;
+        public OutputMode OutputMode = OutputMode.Normal;
         public string AuxSource = string.Empty;
         public int AuxInput;
         public UnscaledAuxSourceType UnscaledAuxSourceType;
@@ -131,7 +131,7 @@ namespace Calrevel.Net
             UnscaledAuxSourceType = config.UnscaledAuxSourceType;
             UnscaledAuxSourceId = config.UnscaledAuxSourceId;
             // Without a frame configuration, capabilities come from HardwareModel.None.
-            ModelInfoBase modelInfo = ModelInfoFactory.GetModelInfo(copyFrom.FrameConfig?.Model ?? HardwareModel.None);
+            ModelInfoBase modelInfo = ModelInfoFactory.GetModelInfo(copyFrom.FrameConfig?.Model ?? HardwareModel.Unknown);
             Capabilities = modelInfo.GetOutputCapabilities(copyFrom.PortID);
 
             // Cleared first because every branch below only adds to the list.
@@ -176,7 +176,7 @@ namespace Calrevel.Net
                     y += height;
                 }
             }
-            else if (config is IOutputConfigOpMon && config.Mode == OutputMode.OperatorMonitor)
+            else if (config is IOutputConfigOpMon && config.Mode == OutputMode.OpMon)
             {
                 // The program pixel space is preferred and the preview one is used as the
                 // fallback.

@@ -44,7 +44,7 @@ namespace Calrevel.Net
                     var authenticationInformation = new AuthenticationInformation(username, password);
 
                     // Remoted Server Logging
-                    var remoteServerLoglevel = LogLevel.Info;
+                    var remoteServerLoglevel = LogLevel.Information;
                     var loggerFactory = new ServerRemotingLogger(() => remoteServerLoglevel);
                     var connectionSettings = new ConnectionSettings { InstanceManagerLogger = loggerFactory };
 

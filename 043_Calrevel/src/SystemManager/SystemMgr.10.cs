@@ -29,6 +29,7 @@ using Calrevel.QFT;
 using FENVAVEL.Sys;
 using Calrevel.Elements;
 using Calrevel.Testing;
+using File = System.IO.File;
 
 namespace Calrevel.SystemManager
 {
@@ -858,7 +859,7 @@ namespace Calrevel.SystemManager
 
             switch (contentData.Type)
             {
-                case ContentType.Source: return GetSource(contentData.Name);
+                case ContentType.Input: return GetSource(contentData.Name);
                 case ContentType.Still: return new Still(contentData.Name);
             }
 

@@ -558,7 +558,7 @@ namespace Calrevel.SystemManager
                 foreach (var element in script.Elements.Values)
                 {
                     foreach (var content in element.Contents.Values)
-                        if (content.Type == ContentType.Source && !list.Contains(content.Name))
+                        if (content.Type == ContentType.Input && !list.Contains(content.Name))
                             list.Add(content.Name);
                 }
             }

@@ -31,6 +31,7 @@ using Timer = System.Timers.Timer;
 using RouterCrosspoint = Calrevel.Peripherals.Routers.RouterCrosspoint;
 using FENVAVEL.Echo.Network;
 using MixerBus = FENVAVEL.Data.MixerBus;
+using File = System.IO.File;
 
 namespace Calrevel.SystemManager
 {
@@ -323,7 +324,7 @@ namespace Calrevel.SystemManager
             // hardware; an undefined model counts as zero ports.
             if (IsVirtualServer)
             {
-                var model = FrameConfigs[frameId]?.Model ?? HardwareModel.UNDEFINED;
+                var model = FrameConfigs[frameId]?.Model ?? HardwareModel.Unknown;
 
                 return model == 0 ? 0 : ModelInfoFactory.GetModelInfo(model).Inputs;
             }
@@ -541,7 +542,7 @@ namespace Calrevel.SystemManager
         {
             if (IsVirtualServer)
             {
-                var model = FrameConfigs[frameId]?.Model ?? HardwareModel.UNDEFINED;
+                var model = FrameConfigs[frameId]?.Model ?? HardwareModel.Unknown;
 
                 return model == 0 ? 0 : ModelInfoFactory.GetModelInfo(model).Outputs;
             }
@@ -782,7 +783,7 @@ namespace Calrevel.SystemManager
             return false;
         }
 
-        public virtual IList<TiledOutputConfig> GetTiledOutputConfigs() => hal.Outputs.Where(o => o.Mode == OutputMode.TILED_1920_x_1080).Select(o => o.Config).OfType<TiledOutputConfig>()
+        public virtual IList<TiledOutputConfig> GetTiledOutputConfigs() => hal.Outputs.Where(o => o.Mode == OutputMode.Tiled).Select(o => o.Config).OfType<TiledOutputConfig>()
             .Select(o => (TiledOutputConfig)o.Clone()).ToList();
 
         public virtual void ApplyTiledOutputConfig(TiledOutputConfig config) => ApplyOutputConfig(config.Id, config);

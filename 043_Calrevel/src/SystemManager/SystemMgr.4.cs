@@ -25,6 +25,7 @@ using Calrevel.Testing;
 #if !DESIGN
 using System.ServiceModel;
 using Newtonsoft.Json;
+using TestPatternType = FENVAVEL.Data.TestPatternType;
 #endif
 
 
@@ -101,7 +102,7 @@ namespace Calrevel.SystemManager
 
                 var resolution = layer.GetContentResolution();
                 var tpg = testPattern.ToTestPattern();
-                if (testPattern.Type == TestPatternType.ActiveStereoPattern)
+                if (testPattern.Type == TestPatternType.Stereoscopic)
                 {
                     tpg.StereoEye = StereoEye.Left;
                     image = GenerateTestPattern(tpg, resolution);
@@ -162,7 +163,7 @@ namespace Calrevel.SystemManager
             {
                 foreach (var layer in layers)
                 {
-                    GenerateTestPatternForLayer(new TestPatternData { Type = TestPatternType.Identification, BackgroundColor = (uint)Color.Black, ForegroundColor = (uint)Color.White, Text = $"{layer.Id - 1}" }, layer.ActiveBus, layer.Id, load: true, persistImage: false);
+                    GenerateTestPatternForLayer(new TestPatternData { Type = TestPatternType.Text, BackgroundColor = (uint)Color.Black, ForegroundColor = (uint)Color.White, Text = $"{layer.Id - 1}" }, layer.ActiveBus, layer.Id, load: true, persistImage: false);
                 }
 
                 while (!Calrevel.Hardware.DataIO.DataIOProcessor.IsIdle)
@@ -218,7 +219,7 @@ namespace Calrevel.SystemManager
             {
                 if (outputConfig.Mode == OutputMode.ActiveStereo)
                 {
-                    if (testPattern.Type == TestPatternType.ActiveStereoPattern)
+                    if (testPattern.Type == TestPatternType.Stereoscopic)
                     {
                         tp.StereoEye = StereoEye.Left;
                         leftEyeImage = GenerateTestPattern(tp, r.Size);
@@ -230,12 +231,12 @@ namespace Calrevel.SystemManager
                     else leftEyeImage = rightEyeImage = GenerateTestPattern(tp, r.Size);
                     testPSImage = GetActiveStereoImage(leftEyeImage, rightEyeImage);
                 }
-                else if (outputConfig.Mode == OutputMode.ActiveStereoLeftEye && testPattern.Type == TestPatternType.ActiveStereoPattern)
+                else if (outputConfig.Mode == OutputMode.PassiveLeft && testPattern.Type == TestPatternType.Stereoscopic)
                 {
                     tp.StereoEye = StereoEye.Left;
                     testPSImage = GenerateTestPattern(tp, r.Size);
                 }
-                else if (outputConfig.Mode == OutputMode.ActiveStereoRightEye && testPattern.Type == TestPatternType.ActiveStereoPattern)
+                else if (outputConfig.Mode == OutputMode.PassiveRight && testPattern.Type == TestPatternType.Stereoscopic)
                 {
                     tp.StereoEye = StereoEye.Right;
                     testPSImage = GenerateTestPattern(tp, r.Size);
@@ -309,7 +310,7 @@ namespace Calrevel.SystemManager
             {
                 foreach (var id in ids)
                 {
-                    GenerateTestPatternForOutput(new TestPatternData { Type = TestPatternType.Identification, BackgroundColor = (uint)Color.Black, ForegroundColor = (uint)Color.White, Text = $"{id + 1}" }, id, load: true, persistImage: false);
+                    GenerateTestPatternForOutput(new TestPatternData { Type = TestPatternType.Text, BackgroundColor = (uint)Color.Black, ForegroundColor = (uint)Color.White, Text = $"{id + 1}" }, id, load: true, persistImage: false);
                 }
 
                 while (!Calrevel.Hardware.DataIO.DataIOProcessor.IsIdle)
@@ -344,7 +345,7 @@ namespace Calrevel.SystemManager
                 testPSImage = GenerateTestPattern(tp, ps.Rect.Size);
                 if (testPSImage == null) return false;
 
-                if (load && testPattern.Type == TestPatternType.ActiveStereoPattern)
+                if (load && testPattern.Type == TestPatternType.Stereoscopic)
                 {
                     tp.StereoEye = StereoEye.Left;
                     leftEyeImage = GenerateTestPattern(tp, ps.Rect.Size);
@@ -373,7 +374,7 @@ namespace Calrevel.SystemManager
                                 else return false;
                             }
                         }
-                        else if (oc.Mode == OutputMode.ActiveStereoLeftEye)
+                        else if (oc.Mode == OutputMode.PassiveLeft)
                         {
                             using (var left = (leftEyeImage ?? testPSImage).GetNewBitmap(r, Color.Black))
                             {
@@ -383,7 +384,7 @@ namespace Calrevel.SystemManager
                                 else return false;
                             }
                         }
-                        else if (oc.Mode == OutputMode.ActiveStereoRightEye)
+                        else if (oc.Mode == OutputMode.PassiveRight)
                         {
                             using (var right = (rightEyeImage ?? testPSImage).GetNewBitmap(r, Color.Black))
                             {
@@ -630,7 +631,7 @@ namespace Calrevel.SystemManager
                                      .OfType<MixEffectBase>().Select(me => me.Id);
             if (hal?.Outputs != null) {
                 usedMixEffects = usedMixEffects.Concat(hal.Outputs.Select(o => o.Config)
-                    .Where(oc => oc != null && oc.Mode == OutputMode.AuxSource
+                    .Where(oc => oc != null && oc.Mode == OutputMode.UnscaledAux
                                             && oc.UnscaledAuxSourceType == UnscaledAuxSourceType.Video)
                     .Select(oc => oc.UnscaledAuxSourceId));
             }

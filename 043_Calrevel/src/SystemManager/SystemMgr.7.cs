@@ -157,8 +157,8 @@ namespace Calrevel.SystemManager
                         // than DVI and SDI are left out of the map.
                         var lastEdidId = input.Edid?.Id ?? -1;
                         if (lastEdidId != -1 &&
-                            (input.Connector == ConnectorType.DIGITAL_DVI ||
-                             input.Connector == ConnectorType.DIGITAL_SDI))
+                            (input.Connector == ConnectorType.DVI ||
+                             input.Connector == ConnectorType.SDI))
                             d.LastEdidIdLoadedByInputId.Add(input.Id, lastEdidId);
                     }
                 }
@@ -344,8 +344,8 @@ namespace Calrevel.SystemManager
                     // The DVI and SDI factory EDIDs are added after the imported user EDIDs, since
                     // the export leaves them out.
                     _edids = config.Edids ?? new SortedCollection<EdidData>();
-                    _edids.Add(FactoryEdids.GetFactoryEdidForConnector(ConnectorType.DIGITAL_DVI));
-                    _edids.Add(FactoryEdids.GetFactoryEdidForConnector(ConnectorType.DIGITAL_SDI));
+                    _edids.Add(FactoryEdids.GetFactoryEdidForConnector(ConnectorType.DVI));
+                    _edids.Add(FactoryEdids.GetFactoryEdidForConnector(ConnectorType.SDI));
                     _inputIdToEdidIdMappings = config.LastEdidIdLoadedByInputId ?? new SortedList<int, int>();
                 }
 
@@ -582,7 +582,7 @@ namespace Calrevel.SystemManager
         /// <summary>
         /// Gets the alert level
         /// </summary>
-        public LogLevel GetAlertLevel() => remotingInterface?.UDPInterface?.AlertLevel ?? LogLevel.Notify;
+        public LogLevel GetAlertLevel() => remotingInterface?.UDPInterface?.AlertLevel ?? LogLevel.Information;
 
         // trace doesn't serialized! so, we have to force serialization on getting it
         public IList<LogEvent> GetAlertCache() => TraceQueue.GetLogCache().ToList();

@@ -70,13 +70,13 @@ namespace Calrevel.SystemManager
 
                     AddFrameConfig(fc);
 
-                    if (model.HasCapability(ModelCapability.Router))
+                    if (model.HasCapability(ModelCapability.InternalCrosspoint))
                     {
                         // Each router gets two sources per input, doubled again on models with
                         // program/preview, e.g. 8 inputs gives 16 sources, or 32 with
                         // program/preview.
                         var sources = model.Inputs * 2;
-                        if (model.HasCapability(ModelCapability.ProgramPreview)) sources *= 2;
+                        if (model.HasCapability(ModelCapability.Preview)) sources *= 2;
 
                         var router = new RouterData(routers.Count, model.Inputs, sources, "Internal_Crosspoint", $"Syrovio Internal (Frame {frame.Id})") { ControlLevel = frame.Id, ConnectorType = model.Connector };
 
@@ -200,7 +200,7 @@ namespace Calrevel.SystemManager
                 foreach (var frame in this.FrameConfigs)
                 {
                     var frameModel = ModelInfoFactory.GetModelInfo(frame.Model);
-                    var outputIDs = Enumerable.Range(0, frameModel.Outputs).Where(i => frameModel.GetOutputCapabilities(i).HasFlag(OutputCapability.MultiViewer));
+                    var outputIDs = Enumerable.Range(0, frameModel.Outputs).Where(i => frameModel.GetOutputCapabilities(i).HasFlag(OutputCapability.MultiviewerMode));
 
                     // A frame with multiviewer-capable outputs but no configuration output chosen
                     // gets one picked: the first active Quad, Dual3G or Single3G output, otherwise
@@ -220,7 +220,7 @@ namespace Calrevel.SystemManager
                 this.VIFieldRate = configuration.VIFieldRate;
                 this.VIBitDepth = configuration.VIBitDepth;
                 // Stereo mode is forced off when stereo is not licensed.
-                this.StereoMode = this.IsStereoLicensed ? configuration.StereoMode : StereoMode.None;
+                this.StereoMode = this.IsStereoLicensed ? configuration.StereoMode : StereoMode.Off;
 
                 this.SystemLayerMode = configuration.SystemLayerMode;
 
@@ -232,7 +232,7 @@ namespace Calrevel.SystemManager
                     // Input views on a multiviewer that showed a preview pixel space are pointed
                     // at the preview space now paired with the same program space, since preview
                     // IDs may change when pixel spaces are rebuilt.
-                    foreach (var v in mv.Views.OfType<vmv>().Where(v => v.SectionType == vn.Video && ((vm)v).ViewType == vt.Input && prePvwPSs.ContainsValue(v.PixelSpaceId)))
+                    foreach (var v in mv.Views.OfType<vmv>().Where(v => v.SectionType == vn.All && ((vm)v).ViewType == vt.Input && prePvwPSs.ContainsValue(v.PixelSpaceId)))
                     {
                         var prevId = prePvwPSs.GetKeyOf(v.PixelSpaceId);
 
@@ -365,7 +365,7 @@ namespace Calrevel.SystemManager
                     {
                         if (view is vmv pvv)
                         {
-                            if (pvv.SectionType == vn.Video)
+                            if (pvv.SectionType == vn.All)
                             {
                                 var px = GetPixelSpace(pvv.PixelSpaceId);
                                 if (px == null)
@@ -522,7 +522,7 @@ namespace Calrevel.SystemManager
                     {
                         // An output with no active raster takes the factory 2048x1556p30 format
                         // for its connector before being set as aux.
-                        if (this.SourceConfigurationReturn.HActive == 0 || this.SourceConfigurationReturn.VActive == 0) oca.CopyFrom(GetFactoryOutputFormats(this.SourceConfigurationReturn.Connector)?[VideoMode.Mode2048x1556p30]);
+                        if (this.SourceConfigurationReturn.HActive == 0 || this.SourceConfigurationReturn.VActive == 0) oca.CopyFrom(GetFactoryOutputFormats(this.SourceConfigurationReturn.Connector)?[VideoMode.VM_2048x1556_30_P]);
 
                         oca.SetAsAux(source, this.FrameConfiguration.ConfigModeRasterColor);
 

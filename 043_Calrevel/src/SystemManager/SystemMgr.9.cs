@@ -23,6 +23,7 @@ using Calrevel.IO;
 using FENVAVEL.Sys;
 using Calrevel.Drawing;
 using System.ServiceModel;
+using File = System.IO.File;
 
 namespace Calrevel.SystemManager
 {
@@ -471,14 +472,14 @@ namespace Calrevel.SystemManager
 
         protected InputConfig EnforceLicense(InputConfig config)
         {
-            if (config != null && config.StereoMode != InputStereoMode.Mono && !IsStereoLicensed)
-                config.StereoMode = InputStereoMode.Mono;
+            if (config != null && config.StereoMode != InputStereoMode.Off && !IsStereoLicensed)
+                config.StereoMode = InputStereoMode.Off;
             return config;
         }
         protected void EnforceLicense(OutputConfig oc)
         {
             if (oc != null && oc.Mode.IsStereoscopic() && !IsStereoLicensed)
-                oc.Mode = OutputMode.Mono;
+                oc.Mode = OutputMode.Normal;
         }
 
         protected PixelSpace EnforceLicense(PixelSpace ps)

@@ -1279,7 +1279,7 @@ namespace Calrevel.SystemManager
         public virtual TimeCode GetTimeToTrigger()
         {
             
-            return new TimeCode(FrameRate.FR59, 0);
+            return new TimeCode(FrameRate.FR_59_94, 0);
         }
         public virtual ulong GetFramesToTrigger()
         {

@@ -39,6 +39,8 @@ using Calrevel.QFT;
 using Calrevel.Hardware.Diagnostics;
 using Calrevel.Multiviewer;
 using Calrevel.Testing;
+using File = System.IO.File;
+using TestPatternType = FENVAVEL.Data.TestPatternType;
 
 namespace Calrevel.SystemManager
 {
@@ -371,9 +373,9 @@ namespace Calrevel.SystemManager
 
         public Calrevel.Common.Tiling.TilingConfig TilingConfig { get; } = new Calrevel.Common.Tiling.TilingConfig();
 
-        public virtual FENVAVEL.Data.FrameRate VIFieldRate { get; protected set; } = FENVAVEL.Data.FrameRate.Rate59_94;
+        public virtual FENVAVEL.Data.FrameRate VIFieldRate { get; protected set; } = FENVAVEL.Data.FrameRate.FR_59_94;
         public virtual FENVAVEL.Data.BitDepth VIBitDepth { get; protected set; } = FENVAVEL.Data.BitDepth.Bits10;
-        public virtual FENVAVEL.Data.StereoMode StereoMode { get; protected set; } = FENVAVEL.Data.StereoMode.Mono;
+        public virtual FENVAVEL.Data.StereoMode StereoMode { get; protected set; } = FENVAVEL.Data.StereoMode.Off;
 
         public int LastConfigurationLayer { get; protected set; } = -1;
 
@@ -616,19 +618,19 @@ namespace Calrevel.SystemManager
                         switch (testPattern.Value)
                         {
                             case "ColorBarsGray":
-                                testPattern.Value = TestPatternType.ColorBarsBT709.ToString();
+                                testPattern.Value = TestPatternType.ColorBarsGrayscaleLower.ToString();
                                 break;
                             case "ColorBarsPluge":
-                                testPattern.Value = TestPatternType.ColorBarsPLUGE.ToString();
+                                testPattern.Value = TestPatternType.ColorBarsPlugeLower.ToString();
                                 break;
                             case "ColorRamp8Bit":
-                                testPattern.Value = TestPatternType.ColorSweepRamp.ToString();
+                                testPattern.Value = TestPatternType.ColorRamps8Bit.ToString();
                                 break;
                             case "RGBColorGradient8Bit":
-                                testPattern.Value = TestPatternType.RGBColorSweep.ToString();
+                                testPattern.Value = TestPatternType.RGBCheckerboard8Bit.ToString();
                                 break;
                             case "GrayGamma":
-                                testPattern.Value = TestPatternType.GrayRamp.ToString();
+                                testPattern.Value = TestPatternType.GammaOnOff50.ToString();
                                 break;
                             case "GrillH":
                                 testPattern.Value = TestPatternType.GrillHorizontal.ToString();
@@ -680,10 +682,10 @@ namespace Calrevel.SystemManager
         {
             switch (config.HardwareType)
             {
-                case FENVAVEL.Data.HardwareType.EchoEVLEDEX:
+                case FENVAVEL.Data.HardwareType.Echo_EVLEDEX:
                     return new Calrevel.Hardware.Echo.HalEVLEDEX(this);
                 default:
-                    return new HALBase(this, FENVAVEL.Data.HardwareType.Cnv4kUhd);
+                    return new HALBase(this, FENVAVEL.Data.HardwareType.Virtual);
             }
         }
 
@@ -709,10 +711,10 @@ namespace Calrevel.SystemManager
         /// </summary>
         public virtual void ClearAll()
         {
-            VIFieldRate = FENVAVEL.Data.FrameRate.Rate59_94;
+            VIFieldRate = FENVAVEL.Data.FrameRate.FR_59_94;
             VIBitDepth = FENVAVEL.Data.BitDepth.Bits10;
 
-            StereoMode = FENVAVEL.Data.StereoMode.Mono;
+            StereoMode = FENVAVEL.Data.StereoMode.Off;
             LastConfigurationOutput = -1;
             OpMonOverlay = true;
             LiveUpdatesEnabled = true;

@@ -49,7 +49,7 @@ namespace Calrevel.Hardware.Diagnostics
 
         IHALDiagnostics CreateHALDiagnostics(HardwareType halType)
         {
-            if (halType == HardwareType.Echo)
+            if (halType == HardwareType.Echo_EVLEDEX)
                 return new EchoDiagnostics(sys);
 
             return null;

@@ -190,7 +190,7 @@ namespace Calrevel.Hardware.Echo
         #region Construction
 
         public HalEVLEDEX(SystemMgr sys)
-            : base(sys, HardwareType.FENVAVEL200)
+            : base(sys, HardwareType.Echo_EVLEDEX)
         {
             _onTarget = IsEmbeddedPlatform && File.Exists(TargetVerticalInterrupt.DeviceFile);
 

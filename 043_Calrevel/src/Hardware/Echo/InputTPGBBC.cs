@@ -49,16 +49,16 @@ namespace Calrevel.Hardware.Echo
             switch (hardwareValue)
             {
                 case 0:
-                    config.Type = TestPatternType.Color_Bars;
+                    config.Type = TestPatternType.ColorBarsHorizontal;
                     break;
                 case 1:
-                    config.Type = TestPatternType.Crosshatch;
+                    config.Type = TestPatternType.Grid32;
                     break;
                 case 2:
-                    config.Type = TestPatternType.Ramp_WhiteToBlack;
+                    config.Type = TestPatternType.SweepLR;
                     break;
                 case 3:
-                    config.Type = TestPatternType.Color_Ramp_WhiteToBlack;
+                    config.Type = TestPatternType.ColorRamps8Bit;
                     break;
             }
         }
@@ -83,10 +83,10 @@ namespace Calrevel.Hardware.Echo
                 // color bars.
                 ushort tpIndex =  Config.Type switch
                 {
-                    TestPatternType.Color_Bars => 0,
-                    TestPatternType.Crosshatch => 1,
-                    TestPatternType.Ramp_WhiteToBlack => 2,
-                    TestPatternType.Color_Ramp_WhiteToBlack => 3,
+                    TestPatternType.ColorBarsHorizontal => 0,
+                    TestPatternType.Grid32 => 1,
+                    TestPatternType.SweepLR => 2,
+                    TestPatternType.ColorRamps8Bit => 3,
                     _ => 0,
                 };
                 

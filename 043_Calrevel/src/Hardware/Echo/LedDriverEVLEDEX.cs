@@ -41,9 +41,9 @@ namespace Calrevel.Hardware.Echo
 			// A null output, or any mode not listed, maps to None, which is black.
 			if (output == null) return LedColorFunctional.None;
 
-			if (output.Mode == OutputMode.OpMonitor) return LedColorFunctional.OutputOpMonitor;
+			if (output.Mode == OutputMode.OpMon) return LedColorFunctional.OutputOpMonitor;
 			else if (output.Mode == OutputMode.Multiviewer) return LedColorFunctional.OutputMultiviewer;
-			else if (output.Mode == OutputMode.Canvas) return LedColorFunctional.OutputCanvas;
+			else if (output.Mode == OutputMode.Normal) return LedColorFunctional.OutputCanvas;
 			else if (output.Mode == OutputMode.Aux) return LedColorFunctional.OutputAux;
 
 			return LedColorFunctional.None;

@@ -39,10 +39,10 @@ namespace Calrevel.Hardware.Echo
         public override IEnumerable<BitDepth> GetSupportedOutputBitDepths(int hActive, int vActive, FrameRate frameRate)
         {
             // 12G SDI output is 10-bit for every format, ahead of the resolution checks below.
-            if (Connector == ConnectorType.HdSdi12G)
+            if (Connector == ConnectorType.SDI12G)
                 return new[] {BitDepth.Bits10};
 
-            if (hActive == 1280 && vActive == 720 && (frameRate == FrameRate._23dot97 || frameRate == FrameRate._24))
+            if (hActive == 1280 && vActive == 720 && (frameRate == FrameRate.FR_23_98 || frameRate == FrameRate.FR_24))
                 return new[] {BitDepth.Bits10};
 
             // Frame rates are compared by enum value, so this relies on the FrameRate numbering.
@@ -59,7 +59,7 @@ namespace Calrevel.Hardware.Echo
             caps |= OutputCapability.HasCropping;
             // Ultra black is only offered from port 2 upward.
             if (portId > 1) caps |= OutputCapability.HasUltraBlack;
-            if (Connector == ConnectorType.HdSdi12G) caps |= OutputCapability.HasHfr;
+            if (Connector == ConnectorType.SDI12G) caps |= OutputCapability.HasHfr;
 
             // When the device reports a mask generator, only the last output (portId equal to
             // Outputs minus one) gets the pattern generator, HDMI 2.0 and upscale flags.
@@ -86,17 +86,17 @@ namespace Calrevel.Hardware.Echo
                 case LogicalType.HDSDI12GSource:
                 case LogicalType.BlackmagicInput2Sample:
                 case LogicalType.BlackmagicOutput2Sample:
-                    return ConnectorType.HdSdi12G;
+                    return ConnectorType.SDI12G;
                 case LogicalType.HDSDISink:
                 case LogicalType.HDSDISource:
                 case LogicalType.BlackmagicInput:
                 case LogicalType.BlackmagicOutput:
-                    return ConnectorType.HdSdi;
+                    return ConnectorType.SDI;
                 case LogicalType.SDISink:
                 case LogicalType.SDISource:
                 case LogicalType.SingleLinkInput:
                 case LogicalType.SingleLinkOutput:
-                    return ConnectorType.Sdi;
+                    return ConnectorType.SDI;
                 case LogicalType.DVISink:
                 case LogicalType.HDMISink:
                 case LogicalType.DVISource:
@@ -106,7 +106,7 @@ namespace Calrevel.Hardware.Echo
                 case LogicalType.DigitalMicrowave:
                 case LogicalType.DynamicTpg:
                 case LogicalType.Network:
-                    return ConnectorType.AvOnly;
+                    return ConnectorType.HDMI;
                 default:
                     // Any discovered type not listed here throws rather than falling back to a
                     // connector type.

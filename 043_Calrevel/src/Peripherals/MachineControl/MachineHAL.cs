@@ -101,14 +101,14 @@ namespace Calrevel.Peripherals.MachineControl
 							{
 								ulong n = 0;
 
-								if (m.FrameRate == FrameRate.e29_97)
+								if (m.FrameRate == FrameRate.FR_29_97)
 								{
 									// Skips the machine when the timer has not advanced since the
 									// last pass, so the unsigned subtraction below never wraps.
 									if (lastVirtualElapsed60 >= e60) continue;
 									n = e60 - lastVirtualElapsed60;
 								}
-								else if (m.FrameRate == FrameRate.e25)
+								else if (m.FrameRate == FrameRate.FR_25)
 								{
 									if (lastVirtualElapsed50 >= e50) continue;
 									n = e50 - lastVirtualElapsed50;
@@ -489,7 +489,7 @@ namespace Calrevel.Peripherals.MachineControl
 				// The estimate is the last synced timecode plus the frames counted by the local
 				// timer since that sync, so the time advances between hardware polls. For example,
 				// last timecode frame 10 with 12 frames elapsed since syncFrame gives frame 22.
-				ulong elapsedFrames = (machines[Port].FrameRate == FrameRate.e29_97 ? timer.ElapsedFrames30hz : timer.ElapsedFrames25hz) - syncFrame[Port];
+				ulong elapsedFrames = (machines[Port].FrameRate == FrameRate.FR_29_97 ? timer.ElapsedFrames30hz : timer.ElapsedFrames25hz) - syncFrame[Port];
 				timecode.Frames += (int)elapsedFrames;
 
 				return timecode;
@@ -768,23 +768,23 @@ namespace Calrevel.Peripherals.MachineControl
 							}
 							else // both calls return data
 							{
-								if (machines[i].FrameRate != FrameRate.e29_97 && machines[i].FrameRate != FrameRate.e25)
+								if (machines[i].FrameRate != FrameRate.FR_29_97 && machines[i].FrameRate != FrameRate.FR_25)
 								{
 									string err = string.Format("Invalid frame rate set for machine port {0}: {1}.  Resetting...", i, machines[i].FrameRate);
 									TraceQueue.Warn(this, err);
 									// Any rate other than 29.97 or 25 is forced to 29.97 in both
 									// the machine and its data, because elapsed-frame counting
 									// only supports those two timers.
-									machines[i].FrameRate = FrameRate.e29_97;
-									machineDataList[i].FrameRate = FrameRate.e29_97;
+									machines[i].FrameRate = FrameRate.FR_29_97;
+									machineDataList[i].FrameRate = FrameRate.FR_29_97;
 								}
 
 								// set the frame count of the last successful sync
-								if (machines[i].FrameRate == FrameRate.e29_97)
+								if (machines[i].FrameRate == FrameRate.FR_29_97)
 								{
 									syncFrame[i] = timer.ElapsedFrames30hz;
 								}
-								else if (machines[i].FrameRate == FrameRate.e25)
+								else if (machines[i].FrameRate == FrameRate.FR_25)
 								{
 									syncFrame[i] = timer.ElapsedFrames25hz;
 								}
@@ -1602,7 +1602,7 @@ namespace Calrevel.Peripherals.MachineControl
 								machines[Port].LastStatus.Still = false;
 								// Resetting syncFrame makes the timecode estimate in
 								// GetMachineTime count from this moment.
-								syncFrame[Port] = machines[Port].FrameRate == FrameRate.e29_97 ? timer.ElapsedFrames30hz : timer.ElapsedFrames25hz;
+								syncFrame[Port] = machines[Port].FrameRate == FrameRate.FR_29_97 ? timer.ElapsedFrames30hz : timer.ElapsedFrames25hz;
 								break;
 							// Every state other than Paused and Playing, including Cueing and
 							// Unknown, is cached as Stopped.

@@ -272,14 +272,14 @@ namespace Calrevel.Peripherals.Routers
                 return result;
 
             var inputConfig = systemData.InputConfigs[source.InputConfigID];
-            var layerInputMode = inputConfig?.StereoMode ?? InputStereoMode.None;
+            var layerInputMode = inputConfig?.StereoMode ?? InputStereoMode.Off;
 
             var activePixelSpace = systemData.DrawingData.GetPixelSpace(dkf.PixelSpaceID);
             var activeLayerActiveBus = activePixelSpace?.Bus ?? MixerBus.Unassigned;
 
             // The extra crosspoint is added only for a left-eye source on a stereoscopic pixel
             // space.
-            var stereoscopic = layerInputMode == InputStereoMode.StereoscopicLeft && (data.GetPixelSpace(dkf.PixelSpaceID)?.Stereoscopic ?? false);
+            var stereoscopic = layerInputMode == InputStereoMode.PassiveLeft && (data.GetPixelSpace(dkf.PixelSpaceID)?.Stereoscopic ?? false);
             if (stereoscopic)
             {
                 // Pairs inputs 2n with 2n+1: an even left input adds +1 and an odd one adds -1.
@@ -298,7 +298,7 @@ namespace Calrevel.Peripherals.Routers
                 result.Add(additionalPatchForStereo);
                 
                 // We also need patching on the first row if a Stereo router/input is specified for this left stereo input config
-                if (layerInputMode == InputStereoMode.StereoscopicLeft && source.StereoRouterID != -1 && source.StereoRouterInput != -1)
+                if (layerInputMode == InputStereoMode.PassiveLeft && source.StereoRouterID != -1 && source.StereoRouterInput != -1)
                 {
                     var routerInUse = systemData.DrawingData.GetRouter(source.StereoRouterID);
                     if (routerInUse != null && !routerInUse.IsInternalCrosspoint())
@@ -580,8 +580,8 @@ namespace Calrevel.Peripherals.Routers
             if (!source.DirectToLayer)
             {
                 var inputConfig = systemData.InputConfigs[dkf.InputConfigID];
-                var layerInputMode = inputConfig?.StereoMode ?? InputStereoMode.None;
-                var stereoscopic = layerInputMode == InputStereoMode.StereoscopicLeft && (data.GetPixelSpace(dkf.PixelSpaceID)?.Stereoscopic ?? false);
+                var layerInputMode = inputConfig?.StereoMode ?? InputStereoMode.Off;
+                var stereoscopic = layerInputMode == InputStereoMode.PassiveLeft && (data.GetPixelSpace(dkf.PixelSpaceID)?.Stereoscopic ?? false);
                 if (stereoscopic)
                 {
                     // A stereo left layer is valid only if its route reaches the source router and
@@ -816,13 +816,13 @@ namespace Calrevel.Peripherals.Routers
                                 // A left-eye source may share a crosspoint with its right-eye
                                 // twin. The right config is compared as if it were left, so a
                                 // matching pair counts as the same source.
-                                if (inputConfig.StereoMode == InputStereoMode.StereoscopicLeft)
+                                if (inputConfig.StereoMode == InputStereoMode.PassiveLeft)
                                 {
                                     var testConfig = matchingOnRouter.Config;
-                                    if (testConfig?.StereoMode == InputStereoMode.StereoscopicRight)
+                                    if (testConfig?.StereoMode == InputStereoMode.PassiveRight)
                                     {
                                         var rightAsLeftConfig = new InputConfig(matchingOnRouter.Config)
-                                            { StereoMode = InputStereoMode.StereoscopicLeft };
+                                            { StereoMode = InputStereoMode.PassiveLeft };
                                         if (!inputConfig.Equals(rightAsLeftConfig))
                                             continue;
                                     }
@@ -928,7 +928,7 @@ namespace Calrevel.Peripherals.Routers
             {
                 // Clone outputs with an aux input hold that input on the frame, plus any upstream
                 // crosspoints feeding it.
-                if (output.OutputMode == OutputMode.Clone && output.AuxInput > -1)
+                if (output.OutputMode == OutputMode.Aux && output.AuxInput > -1)
                 {
                     Source source;
                     source = systemData.SourceList[output.AuxSource];
@@ -974,7 +974,7 @@ namespace Calrevel.Peripherals.Routers
             // left-eye layer. A layer whose stereo mode differs from its config holds none either.
             var validStereoModeConfig =
                 (inputConfig == null ||
-                     inputConfig.StereoMode != InputStereoMode.StereoscopicRight &&
+                     inputConfig.StereoMode != InputStereoMode.PassiveRight &&
                      inputConfig.StereoMode == dkf.StereoMode);
 
             if (!validStereoModeConfig)
@@ -987,7 +987,7 @@ namespace Calrevel.Peripherals.Routers
             {
                 var internalRouterInput = GetInternalCrosspointOutput(activeFramePixelSpace.Bus,
                     RouterPatchTargetType.Video, dkf.LayerID, data);
-                var stereoscopic = dkf.StereoMode == InputStereoMode.StereoscopicLeft &&
+                var stereoscopic = dkf.StereoMode == InputStereoMode.PassiveLeft &&
                                    (data.GetPixelSpace(dkf.PixelSpaceID)?.Stereoscopic ?? false);
                 if (stereoscopic)
                 {

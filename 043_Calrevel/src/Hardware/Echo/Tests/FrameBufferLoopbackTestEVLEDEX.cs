@@ -92,7 +92,7 @@ internal class FrameBufferLoopbackTestEVLEDEX : TestEVLEDEX
 
         _streamGenCfg = new ConfigPacket(Message, StreamGenerator.SizeInWords)
         {
-            Type = PacketType.Command,
+            Type = PacketType.Config,
             ConfigType = (ushort)FENVAVEL.Echo.Discovery.ConfigType.StreamGenerator,
             FrameID = 0x00,
             PortID = 0x02                       // Single instance of generator
@@ -100,7 +100,7 @@ internal class FrameBufferLoopbackTestEVLEDEX : TestEVLEDEX
 
         _outputCfg = new ConfigPacket(Message, FENVAVEL.Echo.Discovery.Offsets.Config.Output.SizeInWords)
         {
-			Type = PacketType.Command,
+			Type = PacketType.Config,
 			ConfigType = (ushort)FENVAVEL.Echo.Discovery.ConfigType.Output,
 			FrameID = 0x00,
 			PortID = 0x00
@@ -108,7 +108,7 @@ internal class FrameBufferLoopbackTestEVLEDEX : TestEVLEDEX
 
         _inputTpgCfg = new ConfigPacket(Message, InputTpg.SizeInWords)
         {
-            Type = PacketType.Command,
+            Type = PacketType.Config,
             ConfigType = (ushort)FENVAVEL.Echo.Discovery.ConfigType.InputTpg,
             FrameID = 0x01,
             PortID = 0x00
@@ -116,7 +116,7 @@ internal class FrameBufferLoopbackTestEVLEDEX : TestEVLEDEX
 
         _outputTpgCfg = new ConfigPacket(Message, FENVAVEL.Echo.Discovery.Offsets.Config.OutputTpg.SizeInWords)
         {
-            Type = PacketType.Command,
+            Type = PacketType.Config,
             ConfigType = (ushort)FENVAVEL.Echo.Discovery.ConfigType.OutputTpg,
             FrameID = 0x00,
             PortID = 0x00
@@ -124,7 +124,7 @@ internal class FrameBufferLoopbackTestEVLEDEX : TestEVLEDEX
 
         _xPointCfg = new RTDPacket(Message, FENVAVEL.Echo.Discovery.Offsets.Config.Crosspoint.SizeInWords)
         {
-			Type = PacketType.SetRtd,
+			Type = PacketType.RTD,
 			ConfigType = (ushort)FENVAVEL.Echo.Discovery.ConfigType.Crosspoint,
 			FrameID = 0x00,
 			PortID = 0x00
@@ -138,7 +138,7 @@ internal class FrameBufferLoopbackTestEVLEDEX : TestEVLEDEX
             {
                 _multiViewInputCfgs.Add(new RTDPacket(Message, FENVAVEL.Echo.Discovery.Offsets.Config.MultiViewInput.SizeInWords)
                 {
-                    Type = PacketType.SetRtd,
+                    Type = PacketType.RTD,
                     ConfigType = (ushort)FENVAVEL.Echo.Discovery.ConfigType.MultiViewInput,
                     FrameID = (byte)modelIdx,
                     PortID = port
@@ -148,7 +148,7 @@ internal class FrameBufferLoopbackTestEVLEDEX : TestEVLEDEX
 
         _layerCfg = new ConfigPacket(Message, FENVAVEL.Echo.Discovery.Offsets.Config.Layer.SizeInWords)
         {
-			Type = PacketType.Command,
+			Type = PacketType.Config,
 			ConfigType = (ushort)FENVAVEL.Echo.Discovery.ConfigType.Layer,
 			FrameID = 0x01,
 			PortID = 0x00
@@ -156,7 +156,7 @@ internal class FrameBufferLoopbackTestEVLEDEX : TestEVLEDEX
 
         _outputTilesCfg = new ConfigPacket(Message, FENVAVEL.Echo.Discovery.Offsets.Config.OutputTiles.SizeInWords)
         {
-            Type = PacketType.Command,
+            Type = PacketType.Config,
             ConfigType = (ushort)FENVAVEL.Echo.Discovery.ConfigType.OutputTiles,
             FrameID = 0,
             PortID = 0
@@ -176,17 +176,17 @@ internal class FrameBufferLoopbackTestEVLEDEX : TestEVLEDEX
                 var port = (byte)o;
 
                 AddStep(string.Format("Analyze Node {0} Output {1} through Layer", onesBasedNodeId, port),
-                        r => AnalyzeOutput(r, onesBasedNodeId, port, OutputMode.Layer), bucket, Subsystem, port);
+                        r => AnalyzeOutput(r, onesBasedNodeId, port, OutputMode.Normal), bucket, Subsystem, port);
 
                 // Only outputs that report multilayer capability get a second step through tiles;
                 // the rest are tested through the layer alone.
-                if (!mi.GetOutputCapabilities(port).HasFlag(OutputCapability.Multilayer))
+                if (!mi.GetOutputCapabilities(port).HasFlag(OutputCapability.FrameBuffer))
                 {
                     continue;
                 }
 
                 AddStep(string.Format("Analyze Node {0} Output {1} through Tiles", onesBasedNodeId, port),
-                        r => AnalyzeOutput(r, onesBasedNodeId, port, OutputMode.Tiles), bucket, Subsystem, port);
+                        r => AnalyzeOutput(r, onesBasedNodeId, port, OutputMode.Tiled), bucket, Subsystem, port);
             }
         }
     }
@@ -217,9 +217,9 @@ internal class FrameBufferLoopbackTestEVLEDEX : TestEVLEDEX
 
         // When UHD 2160p50 is unavailable only the defaults set above are used, and the run
         // continues with a warning rather than failing here.
-        if (_sys.GetFactoryOutputFormats(ConnectorType.Port3G)?[VideoMode.UHD2160p50] is not { } fmt)
+        if (_sys.GetFactoryOutputFormats(ConnectorType.SDI)?[VideoMode.VM_3840x2160_50_P] is not { } fmt)
         {
-            Log.Warn($"Failed to get format information for {VideoMode.UHD2160p50}");
+            Log.Warn($"Failed to get format information for {VideoMode.VM_3840x2160_50_P}");
         }
         else
         {
@@ -260,7 +260,7 @@ internal class FrameBufferLoopbackTestEVLEDEX : TestEVLEDEX
 
             _outputCfg[1] = refreshLo;
             _outputCfg[2] = refreshHi;
-            _outputCfg[0] = (ushort)OutputMode.Layer;
+            _outputCfg[0] = (ushort)OutputMode.Normal;
             _outputCfg[3] = (ushort)fmt.HTotal;
             _outputCfg[4] = (ushort)fmt.HActive;
             _outputCfg[5] = (ushort)fmt.HFrontPorch;

@@ -73,21 +73,21 @@ namespace Calrevel.Hardware.Echo.Tests
             // in what SendCfg later copies out.
             _cfgOutputTpg = new ConfigPacket(Message, 9)
             {
-                Type = PacketType.DiscoveryConfigUpdate,
+                Type = PacketType.Config,
                 ConfigType = (ushort) ConfigType.TpgOutput,
                 FrameID = _onesBasedNodeIdx,
                 PortID = (byte) PortId.Value
             };
             _cfgInputTpg = new ConfigPacket(Message, 9)
             {
-                Type = PacketType.DiscoveryConfigUpdate,
+                Type = PacketType.Config,
                 ConfigType = (ushort) ConfigType.TpgInput,
                 FrameID = _onesBasedNodeIdx,
                 PortID = (byte) PortId.Value
             };
             _cfgOutput = new ConfigPacket(Message, 30)
             {
-                Type = PacketType.DiscoveryConfigUpdate,
+                Type = PacketType.Config,
                 ConfigType = (ushort) ConfigType.Output,
                 FrameID = _onesBasedNodeIdx,
                 PortID = (byte) PortId.Value
@@ -115,26 +115,26 @@ namespace Calrevel.Hardware.Echo.Tests
             {
                 switch (_sys.VIFieldRate)
                 {
-                    case FrameRate.Hz23980:
-                        return VideoMode.Res1920x1080p_23_98;
-                    case FrameRate.Hz24:
-                        return VideoMode.Res1920x1080p_24;
-                    case FrameRate.Hz25:
-                        return VideoMode.Res1920x1080p_25;
-                    case FrameRate.Hz29970:
-                        return VideoMode.Res1920x1080p_29_97;
-                    case FrameRate.Hz30:
-                        return VideoMode.Res1920x1080p_30;
-                    case FrameRate.Hz47950:
-                        return VideoMode.Res1920x1080p_47_96;
-                    case FrameRate.Hz48:
-                        return VideoMode.Res1920x1080p_48;
-                    case FrameRate.Hz50:
-                        return VideoMode.Res1920x1080p_50;
-                    case FrameRate.Hz59940:
-                        return VideoMode.Res1920x1080p_59_94;
+                    case FrameRate.FR_23_98:
+                        return VideoMode.VM_1920x1080_23_P;
+                    case FrameRate.FR_24:
+                        return VideoMode.VM_1920x1080_24_P;
+                    case FrameRate.FR_25:
+                        return VideoMode.VM_1920x1080_25_P;
+                    case FrameRate.FR_29_97:
+                        return VideoMode.VM_1920x1080_29_P;
+                    case FrameRate.FR_30:
+                        return VideoMode.VM_1920x1080_30_P;
+                    case FrameRate.FR_47_95:
+                        return VideoMode.VM_1920x1080_47_P;
+                    case FrameRate.FR_48:
+                        return VideoMode.VM_1920x1080_48_P;
+                    case FrameRate.FR_50:
+                        return VideoMode.VM_1920x1080_50_P;
+                    case FrameRate.FR_59_94:
+                        return VideoMode.VM_1920x1080_59_P;
                     default:
-                        return VideoMode.Res1920x1080p_60;
+                        return VideoMode.VM_1920x1080_60_P;
                 }
             }
         }
@@ -143,7 +143,7 @@ namespace Calrevel.Hardware.Echo.Tests
         /// Lowest-clock factory HDMI format at the system rate whose pixel clock reaches
         /// MinPixelClockHz; First throws if no format qualifies.
         /// </summary>
-        private VideoMode DefaultLowResFormat => _sys.GetFactoryOutputFormats(ConnectorType.HdmiInput).Values
+        private VideoMode DefaultLowResFormat => _sys.GetFactoryOutputFormats(ConnectorType.HDMI).Values
             .Where(f => f.RefreshRate == _sys.VIFieldRate)
             .Select(f => (pixclk: f.GetPixelClockInMhz(), resid: (VideoMode) f.Id))
             .Where(r => r.pixclk >= MinPixelClockHz)
@@ -160,26 +160,26 @@ namespace Calrevel.Hardware.Echo.Tests
             {
                 switch (_sys.VIFieldRate)
                 {
-                    case FrameRate.Hz23980:
-                        return VideoMode.Res3840x2160p_23_98;
-                    case FrameRate.Hz24:
-                        return VideoMode.Res3840x2160p_24;
-                    case FrameRate.Hz25:
-                        return VideoMode.Res3840x2160p_25;
-                    case FrameRate.Hz29970:
-                        return VideoMode.Res3840x2160p_29_97;
-                    case FrameRate.Hz30:
-                        return VideoMode.Res3840x2160p_30;
-                    case FrameRate.Hz47950:
-                        return VideoMode.Res3840x2160p_47_96;
-                    case FrameRate.Hz48:
-                        return VideoMode.Res3840x2160p_48;
-                    case FrameRate.Hz50:
-                        return VideoMode.Res3840x2160p_50;
-                    case FrameRate.Hz59940:
-                        return VideoMode.Res3840x2160p_59_94;
+                    case FrameRate.FR_23_98:
+                        return VideoMode.VM_3840x2160_23_P;
+                    case FrameRate.FR_24:
+                        return VideoMode.VM_3840x2160_24_P;
+                    case FrameRate.FR_25:
+                        return VideoMode.VM_3840x2160_25_P;
+                    case FrameRate.FR_29_97:
+                        return VideoMode.VM_3840x2160_29_P;
+                    case FrameRate.FR_30:
+                        return VideoMode.VM_3840x2160_30_P;
+                    case FrameRate.FR_47_95:
+                        return VideoMode.VM_3840x2160_47_P;
+                    case FrameRate.FR_48:
+                        return VideoMode.VM_3840x2160_48_P;
+                    case FrameRate.FR_50:
+                        return VideoMode.VM_3840x2160_50_P;
+                    case FrameRate.FR_59_94:
+                        return VideoMode.VM_3840x2160_59_P;
                     default:
-                        return VideoMode.Res3840x2160p_60;
+                        return VideoMode.VM_3840x2160_60_P;
                 }
             }
         }
