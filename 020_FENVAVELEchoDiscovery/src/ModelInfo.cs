@@ -331,20 +331,20 @@ namespace FENVAVEL.Echo.Discovery
         /// The outer key is (model, revision). Each value is the ordered list of (logical type,
         /// instance index) pairs on that hardware.
         /// </summary>
-        public static IReadOnlyDictionary<(HardwareModel, ushort), IReadOnlyList<(LogicalType, byte)>> LogicalTypes => _modelToLogicalTypes;
+        public static IReadOnlyDictionary<(HardwareModel, ushort), IReadOnlyList<(LogicalType type, byte portId)>> LogicalTypes => _modelToLogicalTypes;
 
         private static IReadOnlyDictionary<LogicalType, IReadOnlyList<(ConfigType, byte)>> _logicalToConfigTypes;
         /// <summary>
         /// This maps a logical type to its (config type, message count) pairs. Each list may be
         /// empty.
         /// </summary>
-        public static IReadOnlyDictionary<LogicalType, IReadOnlyList<(ConfigType, byte)>> ConfigTypes => _logicalToConfigTypes;
+        public static IReadOnlyDictionary<LogicalType, IReadOnlyList<(ConfigType type, byte)>> ConfigTypes => _logicalToConfigTypes;
 
         private static IReadOnlyDictionary<LogicalType, IReadOnlyList<(StatusType, byte)>> _logicalToStatusTypes;
         /// <summary>
         /// This maps a logical type to its (status type, message count) pairs. Each list may be
         /// empty.
         /// </summary>
-        public static IReadOnlyDictionary<LogicalType, IReadOnlyList<(StatusType, byte)>> StatusTypes => _logicalToStatusTypes;
+        public static IReadOnlyDictionary<LogicalType, IReadOnlyList<(StatusType StatusType, byte Size)>> StatusTypes => _logicalToStatusTypes;
     }
 }

@@ -37,6 +37,12 @@ namespace Calrevel.Testing
             _parent = parent;
         }
 
+        public Step(TestBase parent, string name, Action<Result> func, string node, string subSystem, int? portId)
+            : this(parent, name, node, subSystem, portId)
+        {
+            doRun = func;
+        }
+
         /// <summary>
         /// Step Name
         /// </summary>

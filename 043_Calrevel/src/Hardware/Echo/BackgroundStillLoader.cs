@@ -306,7 +306,7 @@ namespace Calrevel.Hardware.Echo
 					if ((state = FromString(imageLoader.State)) == LoadState.Error)
 					{
 						LoadResult loadResult =
-							imageLoader.Error.StartsWith("File not found") ? LoadResult.FileNotFound : LoadResult.LoaderInternalError;
+							imageLoader.Error.StartsWith("File not found") ? LoadResult.FileNotFound : LoadResult.InternalError;
 						lock (_loadedLock)
 						{
 							_bgsToLoadedStills[(args.BgsId, args.StillId)] = (loadResult, Array.Empty<(int, byte)>());

@@ -250,7 +250,7 @@ namespace Calrevel.Hardware.Echo
             foreach (var (modelAndRevision, statusBlocks) in StatusDeclarations.Blocks)
             {
                 var model = modelAndRevision.Model;
-                var revision = modelAndRevision.ModelRevision;
+                var revision = modelAndRevision.Version;
                 foreach (var (type, scope, offset) in statusBlocks)
                 {
                     if (StatusTypeLookup.TryGetValue(type, out var indices))

@@ -10,6 +10,7 @@ using FENVAVEL.Logging;
 using Calrevel.Common;
 using Calrevel.Common.Tiling;
 using Calrevel.Edids;
+using Offsets = FENVAVEL.Echo.Discovery.Offsets;
 
 namespace Calrevel.Hardware.Echo
 {

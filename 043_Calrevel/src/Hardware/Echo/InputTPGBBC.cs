@@ -5,6 +5,7 @@ using FENVAVEL.Echo.Discovery;
 using FENVAVEL.Echo.Discovery.Protocol;
 using FENVAVEL.Logging;
 using Calrevel.Common;
+using Offsets = FENVAVEL.Echo.Discovery.Offsets;
 
 namespace Calrevel.Hardware.Echo
 {
@@ -68,10 +69,10 @@ namespace Calrevel.Hardware.Echo
             base.AppInit();
 
             _packet = _hal.ConfigFactory.GetConfigPacket(
-                nodeId: (byte)(FrameID + 1),
-                deviceType: LogicalType.TestPgs,
-                configType: ConfigType.InputTpg,
-                portIdx: PortID);
+                (byte)(FrameID + 1),
+                LogicalType.TestPgs,
+                ConfigType.InputTpg,
+                PortID);
 
             if (_packet == null)
             {

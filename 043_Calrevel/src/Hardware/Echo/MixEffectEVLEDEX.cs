@@ -8,6 +8,7 @@ using FENVAVEL.Echo.Discovery;
 using FENVAVEL.Echo.Discovery.Protocol;
 using FENVAVEL.Logging;
 using Calrevel.Common;
+using Calrevel.Common.Tiling;
 
 namespace Calrevel.Hardware.Echo
 {

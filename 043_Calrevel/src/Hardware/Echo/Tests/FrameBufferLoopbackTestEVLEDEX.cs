@@ -106,7 +106,7 @@ internal class FrameBufferLoopbackTestEVLEDEX : TestEVLEDEX
 			PortID = 0x00
 		};
 
-        _inputTpgCfg = new ConfigPacket(Message, InputTpg.SizeInWords)
+        _inputTpgCfg = new ConfigPacket(Message, FENVAVEL.Echo.Discovery.Offsets.Config.InputTpg.SizeInWords)
         {
             Type = PacketType.Config,
             ConfigType = (ushort)FENVAVEL.Echo.Discovery.ConfigType.InputTpg,
@@ -318,7 +318,7 @@ internal class FrameBufferLoopbackTestEVLEDEX : TestEVLEDEX
 
         // Any failure returns straight away after recording the step failure, leaving the
         // remaining checks unrun for this output.
-        if (!SendCfg())
+        if (!SendCfg(500))
         {
             StepFailed(result, "SendCfg failed");
             return;

@@ -8,6 +8,7 @@ using FENVAVEL.Logging;
 using Calrevel.Extensions;
 using Calrevel.Testing;
 using ConfigPacket = FENVAVEL.Echo.Discovery.Protocol.ConfigPacket;
+using Offsets = FENVAVEL.Echo.Discovery.Offsets;
 
 namespace Calrevel.Hardware.Echo.Tests
 {
