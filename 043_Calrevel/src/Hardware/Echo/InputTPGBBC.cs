@@ -45,7 +45,7 @@ namespace Calrevel.Hardware.Echo
         /// <summary>
         /// Maps the hardware pattern index to a type; unknown values leave the type as it is.
         /// </summary>
-        private static void UpdateTestPattern(TestPatternConfig config, ushort hardwareValue)
+        internal static void UpdateTestPattern(TestPatternConfig config, ushort hardwareValue)
         {
             switch (hardwareValue)
             {
