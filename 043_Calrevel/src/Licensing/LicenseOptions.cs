@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using FENVAVEL.Logging;
 using FENVAVEL.Serialization;
 using System.Security.Cryptography;

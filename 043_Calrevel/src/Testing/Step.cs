@@ -44,6 +44,24 @@ namespace Calrevel.Testing
         }
 
         /// <summary>
+        /// A step whose code reports success or failure with a reason; a failure counts as one
+        /// error.
+        /// </summary>
+        public Step(TestBase parent, string name, Func<(bool result, string message)> func, string node, string subSystem, int? portId)
+            : this(parent, name, node, subSystem, portId)
+        {
+            doRun = r =>
+            {
+                var (ok, message) = func();
+                if (!ok)
+                {
+                    r.ErrorCount++;
+                    r.ErrorMsg = message;
+                }
+            };
+        }
+
+        /// <summary>
         /// Step Name
         /// </summary>
         public string Name => _result.Name;

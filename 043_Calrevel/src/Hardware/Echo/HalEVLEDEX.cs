@@ -143,6 +143,12 @@ namespace Calrevel.Hardware.Echo
             public readonly Memory<byte> Data;
             public DateTime Timestamp;
             public StatusBlock(byte node, StatusType type, ushort index, BufferSpan slice, Memory<byte> buffer) { Node = node; Type = type; Index = index; Slice = slice; Data = buffer.Slice((int)slice.Offset, (int)slice.Length); Timestamp = DateTime.MinValue; }
+            /// <summary>Copies the block's 32-bit words, as many as both hold.</summary>
+            public void CopyTo(Span<uint> results)
+            {
+                var words = MemoryMarshal.Cast<byte, uint>(Data.Span);
+                words.Slice(0, Math.Min(words.Length, results.Length)).CopyTo(results);
+            }
         }
         class StatusPoll { public WeakReference Requestee; public TimeSpan Period; public DateTime NextRead; }
 
@@ -629,7 +635,7 @@ namespace Calrevel.Hardware.Echo
                 }
             }
 
-            if (_sys.FrameConfiguration.SyncSource == SyncSource.ExternalGenlockSync)
+            if (_sys.FrameConfiguration.SyncSource == SyncSource.Genlock)
                 Utils.SetGenlockRxMode();
             else
                 Utils.SetGenlockTxMode();

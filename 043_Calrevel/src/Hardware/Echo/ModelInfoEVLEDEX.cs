@@ -14,9 +14,26 @@ namespace Calrevel.Hardware.Echo
     {
         readonly Discovery _discovery;
 
-        private static readonly IEnumerable<BitDepth> _allBitDepths = EnumEx.GetValues<BitDepth>();
+        private static readonly IEnumerable<BitDepth> _allBitDepths = Enum.GetValues<BitDepth>();
         public override IEnumerable<BitDepth> SupportedCanvasBitDepths => _allBitDepths;
-        public override IEnumerable<FrameRate> SupportedCanvasFrameRates => EnumEx.GetValues<FrameRate>();
+        public override IEnumerable<FrameRate> SupportedCanvasFrameRates => Enum.GetValues<FrameRate>();
+
+        /// <summary>
+        /// Counts of inputs, outputs and layers are those of the discovered entries; the connector
+        /// is that of the first input or output entry.
+        /// </summary>
+        public ModelInfoEVLEDEX(Discovery discovery)
+        {
+            _discovery = discovery;
+            Model = discovery.Model;
+            Name = discovery.Model.ToString();
+            HardwareType = HardwareType.Echo_EVLEDEX;
+            Inputs = discovery.Count(e => e.Type.IsInput());
+            Outputs = discovery.Count(e => e.Type.IsOutput());
+            Layers = discovery.Count(e => e.Type == LogicalType.Layer);
+            foreach (var port in discovery.Where(e => e.Type.IsInput() || e.Type.IsOutput()).Take(1))
+                Connector = ToConnectorType(port);
+        }
 
         public override int GetLayerCloneCount(int layerIndex) => 4;
         /// <summary>

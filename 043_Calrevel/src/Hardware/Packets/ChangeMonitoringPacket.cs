@@ -28,27 +28,27 @@ namespace Calrevel.Hardware.Packets
         public override ushort this[int index]
         {
             // Each word is two little-endian payload bytes, e.g. index 3 reads bytes at
-            // PayloadOffset+6 and +7.
-            get => (ushort)(Raw[(index * 2) + PayloadOffset] | Raw[(index * 2) + PayloadOffset + 1] << 8);
+            // HEADERBYTES+6 and +7.
+            get => (ushort)(Raw[(index * 2) + HEADERBYTES] | Raw[(index * 2) + HEADERBYTES + 1] << 8);
             set
             {
                 // Before any change is seen, bytes are compared first so that writing the same
                 // value leaves dataChanged false.
                 if (!dataChanged)
                 {
-                    if (Raw[(index * 2) + PayloadOffset] != (byte)value
-                        || Raw[(index * 2) + PayloadOffset + 1] != (byte)(value >> 8))
+                    if (Raw[(index * 2) + HEADERBYTES] != (byte)value
+                        || Raw[(index * 2) + HEADERBYTES + 1] != (byte)(value >> 8))
                     {
-                        Raw[(index * 2) + PayloadOffset] = (byte)value;
-                        Raw[(index * 2) + PayloadOffset + 1] = (byte)(value >> 8);
+                        Raw[(index * 2) + HEADERBYTES] = (byte)value;
+                        Raw[(index * 2) + HEADERBYTES + 1] = (byte)(value >> 8);
 
                         dataChanged = true;
                     }
                 }
                 else
                 {
-                    Raw[(index * 2) + PayloadOffset] = (byte)value;
-                    Raw[(index * 2) + PayloadOffset + 1] = (byte)(value >> 8);
+                    Raw[(index * 2) + HEADERBYTES] = (byte)value;
+                    Raw[(index * 2) + HEADERBYTES + 1] = (byte)(value >> 8);
                 }
             }
         }

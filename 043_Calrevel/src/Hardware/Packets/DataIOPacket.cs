@@ -72,9 +72,9 @@ namespace Calrevel.Hardware.Packets
 
         public byte[] GetDataBytes()
         {
-            // HeaderSize plus 12 bytes for the six leading words; every byte after that up to the
+            // HEADERBYTES plus 12 bytes for the six leading words; every byte after that up to the
             // end of Raw is returned.
-            var headerSize = HeaderSize + (DATASTART << 1);
+            var headerSize = HEADERBYTES + (DATASTART << 1);
             var retVal = new byte[Raw.Length - headerSize];
             Raw.Slice(headerSize).CopyTo(retVal);
             return retVal;
@@ -82,9 +82,9 @@ namespace Calrevel.Hardware.Packets
 
         public byte[] GetDataBytes(int startIndex, int length)
         {
-            // Here the offset is based on PayloadOffset, whereas the other two byte methods use
-            // HeaderSize.
-            var byteOffset = PayloadOffset + (2 * (DATASTART + startIndex));
+            // Here the offset is based on HEADERBYTES, whereas the other two byte methods use
+            // HEADERBYTES.
+            var byteOffset = HEADERBYTES + (2 * (DATASTART + startIndex));
             var returnValue = new byte[length];
 
             Raw.Slice(byteOffset, length).CopyTo(returnValue);
@@ -97,7 +97,7 @@ namespace Calrevel.Hardware.Packets
         /// </summary>
         public void SetDataBytes(byte[] buffer, int startIndex, int length)
         {
-            var headerSize = HeaderSize + (DATASTART << 1);
+            var headerSize = HEADERBYTES + (DATASTART << 1);
             var source = buffer.AsSpan(startIndex, length);
             source.CopyTo(Raw.Slice(headerSize, length));
         }
