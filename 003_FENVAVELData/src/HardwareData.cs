@@ -196,6 +196,7 @@ namespace FENVAVEL.Data.Diagnostics
         Network,
         Memory,
         Version,
+        OsStatistics,
         Framerate = FrameRate,
     }
 }

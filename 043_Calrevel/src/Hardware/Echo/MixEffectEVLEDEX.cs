@@ -106,7 +106,7 @@ namespace Calrevel.Hardware.Echo
 			base.AppInit();
 
 			// Init the rtd packet
-			_rtdPacket = _hal.ConfigFactory.GetGlobalRtd(ProgramBkgrdMixer, mixEffectBlockIndex);
+			_rtdPacket = _hal.ConfigFactory.GetGlobalRtd(MixerEffect, mixEffectBlockIndex);
 			if (_rtdPacket == null)
 			{
 				TraceQueue.Error(this, $"Failed to find RTD Packet for MixEffect {Id} (block index {mixEffectBlockIndex})");
