@@ -219,9 +219,16 @@ namespace Calrevel.SystemManager
 		#endregion
 		#region User and Input EDIDs
 
+		// .NET 10 has no remoting leases (MarshalByRefObject.GetLifetimeService throws
+		// PlatformNotSupportedException): null is the lease that never expires.
 		object ISystemManager.GetLifetimeService()
 		{
-			return this.GetLifetimeService();
+			return null;
+		}
+
+		object ISystemManager.InitializeLifetimeService()
+		{
+			return null;
 		}
 
 		public event EventHandler UserEdidsChanged;
@@ -442,6 +449,12 @@ namespace Calrevel.SystemManager
 		/// <summary>
 		/// A negative port id means no output port is assigned.
 		/// </summary>
+		/// <summary>
+		/// The first layer of the frame a router's control level names (layer ids run on across frames).
+		/// </summary>
+		private int GetLayerIDFromControlLevel(int controlLevel)
+			=> hal.Layers.Where(l => l.FrameID == controlLevel).Select(l => l.Id).DefaultIfEmpty(0).Min();
+
 		internal static bool IsOutputPortAssigned(FENVAVEL.Data.Multiviewer.MultiviewerConfigData data) => data.OutputPortId > -1;
 
 		internal static bool HasMultiviewerOutput(FENVAVEL.Data.Multiviewer.MultiviewerConfigData config, IEnumerable<OutputBase> outputs)
