@@ -87,11 +87,6 @@ namespace FENVAVEL.Data
         {
             return mode == OutputMode.PassiveLeft || mode == OutputMode.PassiveRight;
         }
-        public static bool IsStereoAlternate(this InputStereoMode mode)
-        {
-            // The alternate (right) eye of a stereo pair runs as a second SDI stream on its own layer.
-            return mode == InputStereoMode.SdiDualStreamRightEye;
-        }
         public static bool IsPortrait(this RotationMode rotation)
         {
             // Only a quarter turn either way swaps width and height.

@@ -522,7 +522,7 @@ namespace Calrevel.SystemManager
                     {
                         // An output with no active raster takes the factory 2048x1556p30 format
                         // for its connector before being set as aux.
-                        if (this.SourceConfigurationReturn.HActive == 0 || this.SourceConfigurationReturn.VActive == 0) oca.CopyFrom(GetFactoryOutputFormats(this.SourceConfigurationReturn.Connector)?[VideoMode.VM_2048x1556_30_P]);
+                        if (this.SourceConfigurationReturn.HActive == 0 || this.SourceConfigurationReturn.VActive == 0) oca.CopyFrom(GetFactoryOutputFormats(this.SourceConfigurationReturn.Connector)?[(int)VideoMode.VM_2048x1556_30_P]);
 
                         oca.SetAsAux(source, this.FrameConfiguration.ConfigModeRasterColor);
 

@@ -79,15 +79,15 @@ namespace Calrevel.Hardware.Echo
 			_rtdDataIc = null; // Configure as dirty
 			// Node IDs are FrameID + 1. The re-entry packet is only looked up when the layer
 			// packet is found, so _reEntryPkt non-null implies _layerPkt non-null.
-			_layerPkt = hal.ConfigFactory.GetRtdPacket((byte)(FrameID + 1), Layer, Instance, PortID);
+			_layerPkt = hal.ConfigFactory.GetRtdPacket((byte)(FrameID + 1), LogicalType.Layer, ConfigType.Layer, PortID);
 			if (_layerPkt == null)
 			{
-				TraceQueue.Error(this, $"Failed to find rtd Packet, {Instance}, NodeId {FrameID + 1}, idx={PortID}");
+				TraceQueue.Error(this, $"Failed to find rtd Packet, {ConfigType.Layer}, NodeId {FrameID + 1}, idx={PortID}");
 			}
 			else
 			{
 				// Init the LAYERx RE_ENTRY rtd packet
-				_reEntryPkt = hal.ConfigFactory.GetRtdPacket((byte)(FrameID + 1), Layer, ReEntry, PortID);
+				_reEntryPkt = hal.ConfigFactory.GetRtdPacket((byte)(FrameID + 1), LogicalType.Layer, ReEntry, PortID);
 				if (_reEntryPkt == null)
 				{
 					TraceQueue.Error(this, $"Failed to find ReEntry Packet, {ReEntry}, NodeId {FrameID + 1}, idx={PortID}");

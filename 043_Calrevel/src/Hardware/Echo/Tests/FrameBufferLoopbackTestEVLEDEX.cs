@@ -217,7 +217,7 @@ internal class FrameBufferLoopbackTestEVLEDEX : TestEVLEDEX
 
         // When UHD 2160p50 is unavailable only the defaults set above are used, and the run
         // continues with a warning rather than failing here.
-        if (_sys.GetFactoryOutputFormats(ConnectorType.SDI)?[VideoMode.VM_3840x2160_50_P] is not { } fmt)
+        if (_sys.GetFactoryOutputFormats(ConnectorType.SDI)?[(int)VideoMode.VM_3840x2160_50_P] is not { } fmt)
         {
             Log.Warn($"Failed to get format information for {VideoMode.VM_3840x2160_50_P}");
         }

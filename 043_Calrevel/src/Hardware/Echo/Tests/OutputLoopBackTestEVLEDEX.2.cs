@@ -17,7 +17,7 @@ namespace Calrevel.Hardware.Echo.Tests
         /// </summary>
         private void AnalyzeOutput(Result result, VideoMode format, string name)
         {
-            if (_sys.GetFactoryOutputFormats(ConnectorType.HDMI)?[format] is not { } fmt)
+            if (_sys.GetFactoryOutputFormats(ConnectorType.HDMI)?[(int)format] is not { } fmt)
             {
                 StepFailed(result, $"{name}: no factory format {format}");
                 return;
