@@ -37,6 +37,30 @@ namespace Calrevel.Testing
             _parent = parent;
         }
 
+        public Step(TestBase parent, string name, Action<Result> func, string node, string subSystem, int? portId)
+            : this(parent, name, node, subSystem, portId)
+        {
+            doRun = func;
+        }
+
+        /// <summary>
+        /// A step whose code reports success or failure with a reason; a failure counts as one
+        /// error.
+        /// </summary>
+        public Step(TestBase parent, string name, Func<(bool result, string message)> func, string node, string subSystem, int? portId)
+            : this(parent, name, node, subSystem, portId)
+        {
+            doRun = r =>
+            {
+                var (ok, message) = func();
+                if (!ok)
+                {
+                    r.ErrorCount++;
+                    r.ErrorMsg = message;
+                }
+            };
+        }
+
         /// <summary>
         /// Step Name
         /// </summary>
