@@ -7,5 +7,8 @@ namespace FENVAVEL.Data
     {
         Program,     
         Preview,
+        Background,
+        ME,
+        Hardware,
     }
 }

@@ -25,5 +25,22 @@ namespace FENVAVEL.Data
         public bool IsAnimationEnabled { get; set; } // D9
         public string Text { get; set; } // D10
         #endregion
+
+        /// <summary>
+        /// The drawing form of this pattern: the type is matched by name and set last, so
+        /// its own settings (a grid type turns the grid on) stand; the colours are 0xAARRGGBB.
+        /// </summary>
+        public FENVAVEL.Drawing.TestPatterns.TestPattern ToTestPattern() => new FENVAVEL.Drawing.TestPatterns.TestPattern
+        {
+            BackgroundColor = new FENVAVEL.Drawing.Color(BackgroundColor),
+            ForegroundColor = new FENVAVEL.Drawing.Color(ForegroundColor),
+            IsXEnabled = IsXEnabled,
+            IsCirclesEnabled = IsCirclesEnabled,
+            IsCenterCircleEnabled = IsCenterCircleEnabled,
+            IsOutlineEnabled = IsOutlineEnabled,
+            IsGridEnabled = IsGridEnabled,
+            Text = Text,
+            Type = Enum.Parse<FENVAVEL.Drawing.TestPatterns.TestPatternType>(Type.ToString())
+        };
     }
 } // 4.11.2

@@ -40,6 +40,9 @@ public struct Rectangle : IEquatable<Rectangle>
 		return right <= left || bottom <= top ? Empty : new Rectangle(left, top, right - left, bottom - top);
 	}
 
+	public readonly bool IntersectsWith(Rectangle rect)
+		=> rect.X < Right && X < rect.Right && rect.Y < Bottom && Y < rect.Bottom;
+
 	public readonly bool Equals(Rectangle other) => X == other.X && Y == other.Y && Width == other.Width && Height == other.Height;
 	public override readonly bool Equals(object obj) => obj is Rectangle other && Equals(other);
 	public override readonly int GetHashCode() => HashCode.Combine(X, Y, Width, Height);

@@ -99,14 +99,20 @@ public struct RectangleI : IEquatable<RectangleI>
 	}
 
 	/// <summary>
-	/// Scales position and size in place; fractions are truncated.
+	/// Scales position and size in place; fractions are truncated. Returns the scaled rectangle.
 	/// </summary>
-	public static void Scale(ref RectangleI rectangle, double scaleFactor)
+	public static RectangleI Scale(ref RectangleI rectangle, double scaleFactor)
 	{
-		rectangle.X = (int)(rectangle.X * scaleFactor);
-		rectangle.Y = (int)(rectangle.Y * scaleFactor);
-		rectangle.Width = (int)(rectangle.Width * scaleFactor);
-		rectangle.Height = (int)(rectangle.Height * scaleFactor);
+		rectangle.Scale(scaleFactor);
+		return rectangle;
+	}
+
+	public void Scale(double scaleFactor)
+	{
+		X = (int)(X * scaleFactor);
+		Y = (int)(Y * scaleFactor);
+		Width = (int)(Width * scaleFactor);
+		Height = (int)(Height * scaleFactor);
 	}
 
 	public readonly bool IntersectsWith(RectangleI rect)

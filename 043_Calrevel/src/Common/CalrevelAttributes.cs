@@ -17,6 +17,7 @@ namespace Calrevel.Common
 	[Flags]
 	public enum HardwareConfigDataSource : byte
 	{
+		None = 0X00,
 		/// <summary>
 		/// Hardware Abstraction Layer (Internal Switcher)
 		/// </summary>

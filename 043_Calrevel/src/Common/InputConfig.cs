@@ -92,6 +92,12 @@ namespace Calrevel.Common
 
 		#region Public Methods
 
+		/// <summary>
+		/// The active area left once the crop offsets are taken off its four sides.
+		/// </summary>
+		public RectangleI GetAOIBounds()
+			=> new RectangleI(CropOffsetLeft, CropOffsetTop, HActive - CropOffsetLeft - CropOffsetRight, VActive - CropOffsetTop - CropOffsetBottom);
+
 		public bool IsAutoSyncEnabled()
 		{
 			// Sensor connectors always auto-sync, whatever the flag says.

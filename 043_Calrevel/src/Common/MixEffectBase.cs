@@ -161,7 +161,7 @@ namespace Calrevel.Common
         /// Toggles: a fade already heading off, or an InputB already fully opaque, is faded off;
         /// anything else is faded on, including reversing a fade off.
         /// </summary>
-        public void Mix(int duration)
+        public void Mix(int duration = 0)
         {
             // Reads two separately locked properties, so the mixer can change state between them.
             if (inputBMixer.IsMixingOff || inputBMixer.Transparency == 0)

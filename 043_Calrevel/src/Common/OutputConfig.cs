@@ -41,11 +41,11 @@ namespace Calrevel.Common
         public FrameRate RefreshRate = FrameRate.FR_59_94;
 
         public ColorSpace ColorSpace = ColorSpace.BT709;
-        public ChromaSampling Chroma = ChromaSampling.YUV422;
+        public ChromaSampling Chroma = ChromaSampling.YCbCr422;
        
-        public ColorRange ColorRange = ColorRange.FULL_RGB;
+        public ColorRange ColorRange = ColorRange.Full;
 
-        public HDR HDR = HDR.SDR_4KTV;
+        public HDR HDR = HDR.SDR;
         public BitDepth BitDepth = BitDepth.Bits10;
 
         public float Gamma = 1f;

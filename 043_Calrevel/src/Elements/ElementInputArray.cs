@@ -92,7 +92,7 @@ namespace Calrevel.Elements
                 if ( layerId >= numLayers )
                     break;
 
-                var layer = sys.GetLayer( ( isPreview ? MixerBus.PREVIEW_BUS : MixerBus.PROGRAM_BUS ), this.StartLayer + l );
+                var layer = sys.GetLayer( ( isPreview ? MixerBus.Preview : MixerBus.Program ), this.StartLayer + l );
                 if ( layer == null )
                     continue;
 
@@ -198,7 +198,7 @@ namespace Calrevel.Elements
                         var src = sys.GetSource( content.Name );
                         // Only the longest lock delay is kept. Delays of 500 and 1200 ms give a
                         // single 1200 ms wait rather than 1700.
-                        if ( !src.UseBackup || src.BackupType == SourceBackup.Loop )
+                        if ( !src.UseBackup || src.BackupType == SourceBackup.Source )
                             preManipulateLoadDelay = Math.Max( preManipulateLoadDelay, sys.GetInputConfig( src.InputConfigID ).GetDelayForInputLock() );
                     }
                 }
@@ -327,7 +327,7 @@ namespace Calrevel.Elements
 
             // Cue 0 and preview-only scripting use the preview bus patch, and later cues use
             // program.
-            var bus = ( cueOffset == 0 || sys.PreviewOnlyScriptingEnabled ? MixerBus.PREVIEW_BUS : MixerBus.PROGRAM_BUS );
+            var bus = ( cueOffset == 0 || sys.PreviewOnlyScriptingEnabled ? MixerBus.Preview : MixerBus.Program );
 
             //  Directly loaded inputs don't use patching
             if ( !source.DirectToLayer && !RouterPatchHelper.SourcePatchIsValid( sys, bus, layer.LayerID ) )

@@ -116,7 +116,7 @@ namespace Calrevel.Elements
                         if (source.Type == ContentType.Still)
                             previewLayer.LoadStill(source.Name);
                         else
-                            sys.SelectSource(source.Name, previewLayer, ignoreInputLockContetion: false);
+                            sys.SelectSource(source.Name, previewLayer);
 
                         contentChanged = true;
                     }
@@ -450,7 +450,7 @@ namespace Calrevel.Elements
                             botLayer.LoadStill(nextSource.Name, () => botLayer.IsVisible = true);
                         else
                         {
-                            sys.SelectSource(nextSource.Name, botLayer, ignoreInputLockContetion: false);
+                            sys.SelectSource(nextSource.Name, botLayer);
                             botLayer.IsVisible = true;
                         }
                     }
@@ -567,7 +567,7 @@ namespace Calrevel.Elements
                     if (source == null)
                         return false;
                 }
-                else if (source.BackupType == SourceBackup.Picture)
+                else if (source.BackupType == SourceBackup.Still)
                 {
                     return layer.IsStillNameLoaded(source.BackupSource);
                 }
@@ -589,8 +589,8 @@ namespace Calrevel.Elements
 
             // Is the current source disconnected from its input and needs to be reconnected?
             MixerBus expectedBus = (cueOffset != 0 && !sys.PreviewOnlyScriptingEnabled)
-                                   ? MixerBus.PGM
-                                   : MixerBus.PVW;
+                                   ? MixerBus.Program
+                                   : MixerBus.Preview;
 
             if (!RouterPatchHelper.SourcePatchIsValid(sys, expectedBus, layer.LayerID)) return false;
 
@@ -648,14 +648,14 @@ namespace Calrevel.Elements
             }
 
             if (result == SourceSelectionResult.RouterPatchFailed)
-                result = sys.SelectSource(content.Name, layer, ignoreInputLockContetion: false);
+                result = sys.SelectSource(content.Name, layer);
 
             // After a successful select, the method waits for the backup picture to finish loading
             // or for the input's lock delay before reporting success.
             if (result == SourceSelectionResult.Success)
             {
                 var src = sys.GetSource(content.Name);
-                if (src.UseBackup && src.BackupType == SourceBackup.Picture)
+                if (src.UseBackup && src.BackupType == SourceBackup.Still)
                 {
                     // Prevent backup picture from displaying restored source before it is loaded
                     while (!DataIOProcessor.IsIdle) Sleep(16);

@@ -213,7 +213,7 @@ namespace Calrevel.Elements
                     src = sys.Sources[src.BackupSource];
                     if (src == null) return false;
                 }
-                else if (src.BackupType == SourceBackup.SourceStillBackup)
+                else if (src.BackupType == SourceBackup.Still)
                 {
                     // A still backup is matched by the loaded still name alone, so the checks
                     // below are skipped.
@@ -271,7 +271,7 @@ namespace Calrevel.Elements
 
                     // A still backup is loaded through data I/O, so the code polls every 33 ms
                     // until that processor is idle instead of waiting for input lock.
-                    if (source.UseBackup && source.BackupType == SourceBackup.SourceStillBackup)
+                    if (source.UseBackup && source.BackupType == SourceBackup.Still)
                         while (!Hardware.DataIO.DataIOProcessor.IsIdle) Sleep(33);
                     else
                         Sleep(patchLockDelay);

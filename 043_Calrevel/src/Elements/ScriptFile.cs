@@ -1615,7 +1615,7 @@ namespace Calrevel.Elements
 				return newElement;
 
 			List<int> usedMixEffectIds = FindElementsIntersecting(script, newElement.StartCue, newElement.NumCues).OfType<ElementMixEffect>().Select(e => e.MixEffectID).ToList();
-			DrawingMixEffect foundMixEffect = data.MixEffects?.Values.Where(me => me.Type == MixEffectType.MotionEffect && !usedMixEffectIds.Contains(me.Id))?.FirstOrDefault();
+			DrawingMixEffect foundMixEffect = data.MixEffects?.Values.Where(me => me.Type == MixEffectType.Normal && !usedMixEffectIds.Contains(me.Id))?.FirstOrDefault();
 			if (foundMixEffect == null && !convertEvenIfNoFreeMixEffectIsFound)
 			{
 				TraceQueue.Trace(null, "No mix effects available to use for converted element");

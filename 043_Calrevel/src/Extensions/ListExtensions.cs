@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -35,6 +36,45 @@ namespace Calrevel.Extensions {
 				}
 				copy(pair.Value, value);
 			}
+		}
+
+		/// <summary>
+		/// Keys missing from the source are removed; the other values are set where they differ.
+		/// </summary>
+		public static void UpdateList<TKey, TValue>(this IDictionary<TKey, TValue> target, IDictionary<TKey, TValue> source) {
+			foreach (TKey key in target.Keys.Where(k => !source.ContainsKey(k)).ToList()) target.Remove(key);
+			foreach (KeyValuePair<TKey, TValue> pair in source) {
+				if (!target.TryGetValue(pair.Key, out TValue value) || !EqualityComparer<TValue>.Default.Equals(value, pair.Value)) target[pair.Key] = pair.Value;
+			}
+		}
+
+		/// <summary>
+		/// Items are matched by id: a kept item gets the source's values copied in, a new id gets a
+		/// new item. The list ends in the source's order, without the ids the source lacks.
+		/// </summary>
+		public static void UpdateList<T>(this IList<T> target, IEnumerable<T> source, ListItemIDHandler<T> id, ListItemCopyHandler<T> copy) where T : new() =>
+			target.UpdateList(source, id, id, (ListItemCopyHandler<T, T>)((s, t) => copy(s, t)));
+
+		public static void UpdateList<T, S>(this IList<T> target, IEnumerable<S> source, ListItemIDHandler<T> targetID, ListItemIDHandler<S> sourceID, ListItemCopyHandler<S, T> copy) where T : new() {
+			Dictionary<int, T> kept = new Dictionary<int, T>();
+			foreach (T item in target) kept.TryAdd(targetID(item), item);
+			target.Clear();
+			foreach (S item in source ?? []) {
+				if (!kept.TryGetValue(sourceID(item), out T value)) value = new T();
+				copy(item, value);
+				target.Add(value);
+			}
+		}
+
+		/// <summary>
+		/// A key above afterID: the lowest one not taken, or one past the highest key (and past afterID).
+		/// </summary>
+		public static int GetFreeID<T>(this SortedList<int, T> list, int afterID, FindFreeIDMode mode) {
+			if (mode == FindFreeIDMode.MaxPlusOne)
+				return Math.Max(afterID, list.Count == 0 ? afterID : list.Keys[list.Count - 1]) + 1;
+			int id = afterID + 1;
+			while (list.ContainsKey(id)) id++;
+			return id;
 		}
 	}
 }

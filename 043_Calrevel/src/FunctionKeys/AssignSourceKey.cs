@@ -44,7 +44,7 @@ namespace Calrevel.FunctionKeys
             if (destinations != null)
             {
                 for (int i = 0; i < destinations.Length; i++)
-                    sys.SelectSource(Source, MixerBus.A, destinations[i], false, false, false, true, null, null);
+                    sys.SelectSource(Source, MixerBus.Program, destinations[i], false, false, false, true, null, null);
             }
         }
 

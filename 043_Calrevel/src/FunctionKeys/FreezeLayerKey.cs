@@ -65,7 +65,7 @@ namespace Calrevel.FunctionKeys
 			// for all of them together. Set and clear are sent per layer.
 			if (Freeze == FreezeKeyAction.Toggle)
 			{
-				sys.LayerFreezeToggle(MixerBus.A, new List<int>(destinations));
+				sys.LayerFreezeToggle(MixerBus.Program, new List<int>(destinations));
 				return;
 			}
 
@@ -73,7 +73,7 @@ namespace Calrevel.FunctionKeys
             var value = Freeze == FreezeKeyAction.True;
 
 		    for (int i = 0; i < destinations.Length; i++)
-		        sys.LayerFreeze(MixerBus.A, destinations[i], value);
+		        sys.LayerFreeze(MixerBus.Program, destinations[i], value);
 		}
 	}
 }

@@ -63,7 +63,7 @@ namespace Calrevel.FunctionKeys
 					// The layer and its bus-A key frame must both exist. A layer missing either is
 					// skipped without notice.
 					var layer = sys.GetLayer(layerId);
-					var kf = sys.GetKeyFrameFromLayer(MixerBus.A, layerId);
+					var kf = sys.GetKeyFrameFromLayer(MixerBus.Program, layerId);
 
 					if (layer != null && kf != null)
 					{

@@ -43,7 +43,7 @@ namespace Calrevel.FunctionKeys
 			if (destinations != null)
 			{
 				for (int i = 0; i < destinations.Length; i++)
-					sys.LoadStillOnLayer(MixerBus.A, destinations[i], FileName, null);
+					sys.LoadStillOnLayer(MixerBus.Program, destinations[i], FileName, null);
 			}
 		}
 

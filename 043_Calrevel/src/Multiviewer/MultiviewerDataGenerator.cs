@@ -75,7 +75,7 @@ namespace Calrevel.Multiviewer
 				return;
 
 			data.Port = input.PortID;
-			data.AOIBounds = input.InputConfig.GetAOIBounds(BusType.Video).ToRectangleData();
+			data.AOIBounds = input.InputConfig.GetAOIBounds().ToRectangleData();
 
 			var inputAspectRatio = input.InputConfig.AspectRatio;
 			var viewAspectRatio = AspectRatioCalculator.GetAspectRatio(data.Width, data.Height);

@@ -327,7 +327,7 @@ namespace Calrevel.Net
 		public Boolean MachineHalEnabled = false;
 		public String ConfigSource = String.Empty;
 		public Int32 ConfigLayer = -1;
-		public MixerBus ConfigBus = MixerBus.None;
+		public MixerBus ConfigBus = MixerBus.Program;
 		public FrameRate SystemFrameRate = FrameRate.FR_59_94;
 		public SystemLayerMode SystemLayerMode = SystemLayerMode.Layers;
 		public SortedList<DiagnosticType, DiagnosticStatus> DiagnosticWarnings = new SortedList<DiagnosticType, DiagnosticStatus>();
@@ -732,7 +732,7 @@ namespace Calrevel.Net
 			if (!DrawingKeyFrames.TryGetValue(layerID, out DrawingKeyFrame pgmKeyframe))
 				return null;
 			// for program just return the layer.
-			if (bus == MixerBus.None)
+			if (bus == MixerBus.Program)
 				return pgmKeyframe;
 
 			// otherwise if the key frame is visible and pertains to a preview pixel space it supercedes the corresponding Program layer
@@ -825,13 +825,13 @@ namespace Calrevel.Net
 		public MixerBus GetMixerBus(DrawingKeyFrame? dkf)
 		{
 			if (dkf == null)
-				return MixerBus.None;
+				return MixerBus.Program;
 
 			if (DrawingKeyFrames.ContainsValue(dkf))
 			{
 				PixelSpace pixelSpace = GetPixelSpace(dkf.PixelSpaceID);
 				if (pixelSpace == null || pixelSpace.IsProgram)
-					return MixerBus.None;
+					return MixerBus.Program;
 				return MixerBus.Preview;
 			}
 

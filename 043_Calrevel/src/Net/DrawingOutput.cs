@@ -149,7 +149,7 @@ namespace Calrevel.Net
             if (config is IOutputConfigMST mc) MST = mc.MST;
             // Multi-stream DisplayPort tiling takes precedence over the operator-monitor and
             // rotation cases below.
-            if (Connector == ConnectorType.DisplayPort && MST != MST.SST)
+            if (Connector == ConnectorType.DisplayPort && MST != MST.Off)
             {
                 int width = HActive;
                 int height = VActive;

@@ -51,11 +51,11 @@ namespace Calrevel.QFT
         }
 
         public QFTServer(string RootPath)
-            : this(RootPath, IPAddress.Any, defaultPort, FENVAVEL.Echo.Common.Constants.ImageFolder)
+            : this(RootPath, IPAddress.Any, defaultPort, Calrevel.Constants.ImageFolder)
         { }
 
         public QFTServer()
-            : this(FENVAVEL.Echo.Common.Constants.GetRootPath())
+            : this(Calrevel.Constants.GetRootPath())
         { }
 
         public void Startup()
@@ -541,7 +541,7 @@ namespace Calrevel.QFT
                                              //3 = OSX
                                 case "CRES":
                                     {
-                                        var localOS = FENVAVEL.Echo.Common.Constants.GetOSPlatform();
+                                        var localOS = Calrevel.Constants.GetOSPlatform();
 
                                         byte response;
                                         if (localOS == OSPlatform.Windows)

@@ -815,7 +815,7 @@ namespace Calrevel.SystemManager
                     Log.Info($"Selecting {content.GetType().Name} \"{content.Name}\" on layer {layer} ({bus}).");
                     // A preview layer feeds the preview bus; every other layer feeds the program
                     // bus.
-                    mixEffectContent.ApplyContent(layer.IsPreviewLayer ? MixEffectBus.Preview : MixEffectBus.Program, content);
+                    mixEffectContent.ApplyContent(layer.IsPreviewLayer ? MixEffectBus.Bottom : MixEffectBus.Top, content);
                 }
             }
             else if (hal.MixEffects?.Count > 0)
@@ -829,7 +829,7 @@ namespace Calrevel.SystemManager
                 }
 
                 layer.ApplyContent(me, false, false);
-                var busEnum = (layer.IsPreviewLayer ? MixEffectBus.Preview : MixEffectBus.Program);
+                var busEnum = (layer.IsPreviewLayer ? MixEffectBus.Bottom : MixEffectBus.Top);
                 me.ApplyContent(busEnum, content);
 
                 //update preview

@@ -632,7 +632,7 @@ namespace Calrevel.SystemManager
             if (hal?.Outputs != null) {
                 usedMixEffects = usedMixEffects.Concat(hal.Outputs.Select(o => o.Config)
                     .Where(oc => oc != null && oc.Mode == OutputMode.UnscaledAux
-                                            && oc.UnscaledAuxSourceType == UnscaledAuxSourceType.Video)
+                                            && oc.UnscaledAuxSourceType == UnscaledAuxSourceType.MixEffect)
                     .Select(oc => oc.UnscaledAuxSourceId));
             }
             usedMixEffects = usedMixEffects.Distinct().ToList();

@@ -158,9 +158,9 @@ namespace Calrevel.SystemManager
 
             // In backup mode the layer's PrimarySource keeps the requested name. That is how
             // ExitBackupSource later finds the layers to restore.
-            if (source.UseBackup && source.BackupType != SourceBackup.NONE && source.BackupSource.IsNotNullOrEmpty())
+            if (source.UseBackup && source.BackupType != SourceBackup.None && source.BackupSource.IsNotNullOrEmpty())
             {
-                if (source.BackupType == SourceBackup.STILL)
+                if (source.BackupType == SourceBackup.Still)
                 {
                     layer.PrimarySource = name;
                     // The still path returns early. Border settings, the change event and the
@@ -469,7 +469,7 @@ namespace Calrevel.SystemManager
             Source source = Sources[name];
             // A source with no backup is logged and left unchanged. A source already in backup
             // mode is left alone silently, so calling this twice does nothing the second time.
-            if (source.BackupType == SourceBackup.NONE || source.BackupSource.IsNullOrEmpty())
+            if (source.BackupType == SourceBackup.None || source.BackupSource.IsNullOrEmpty())
             {
                 Log.Warn(name + " does not have backup source.");
                 return;
@@ -491,7 +491,7 @@ namespace Calrevel.SystemManager
                     {
                         // Each completion callback sets PrimarySource back to the original name
                         // after the backup loads, so ExitBackupSource can match the layer.
-                        if (source.BackupType == SourceBackup.STILL)
+                        if (source.BackupType == SourceBackup.Still)
                             LoadStillOnLayer(layer, source.BackupSource, () => layer.PrimarySource = name);
                         else
                             SelectSource(source.BackupSource, layer, applyBorderAndShadow: true,
@@ -499,7 +499,7 @@ namespace Calrevel.SystemManager
                     }
                     else
                     {
-                        SwapContent(layer, source.BackupSource, source.BackupType == SourceBackup.STILL,
+                        SwapContent(layer, source.BackupSource, source.BackupType == SourceBackup.Still,
                             () => layer.PrimarySource = name);
                     }
                 }
@@ -508,7 +508,7 @@ namespace Calrevel.SystemManager
                     (layer.PreviewLayer.IsVisible || layer.PreviewLayer.IsMixingOn)
                     && layer.PreviewLayer.CurrentSource == name)
                 {
-                    if (source.BackupType == SourceBackup.STILL)
+                    if (source.BackupType == SourceBackup.Still)
                         layer.PreviewLayer.LoadStill(source.BackupSource);
                     else
                     {
@@ -545,8 +545,8 @@ namespace Calrevel.SystemManager
                     // alone.
                     if ((layer.IsVisible || layer.IsMixingOn) &&
                         layer.PrimarySource == name &&
-                        ((source.BackupType == SourceBackup.SOURCE && layer.CurrentSource != layer.PrimarySource) || 
-                         (source.BackupType == SourceBackup.STILL && (layer.LoadedStill?.EndsWith(source.BackupSource) ?? false))))
+                        ((source.BackupType == SourceBackup.Source && layer.CurrentSource != layer.PrimarySource) || 
+                         (source.BackupType == SourceBackup.Still && (layer.LoadedStill?.EndsWith(source.BackupSource) ?? false))))
                     {
                         if (immediateSwitch)
                             SelectSource(name, layer);
@@ -556,8 +556,8 @@ namespace Calrevel.SystemManager
                     if (layer.PreviewLayer != null &&
                         (layer.PreviewLayer.IsVisible || layer.PreviewLayer.IsMixingOn) &&
                         layer.PreviewLayer.PrimarySource == name &&
-                        ((source.BackupType == SourceBackup.SOURCE && layer.PreviewLayer.CurrentSource != layer.PreviewLayer.PrimarySource) ||
-                         (source.BackupType == SourceBackup.STILL && (layer.PreviewLayer.LoadedStill?.EndsWith(source.BackupSource) ?? false))))
+                        ((source.BackupType == SourceBackup.Source && layer.PreviewLayer.CurrentSource != layer.PreviewLayer.PrimarySource) ||
+                         (source.BackupType == SourceBackup.Still && (layer.PreviewLayer.LoadedStill?.EndsWith(source.BackupSource) ?? false))))
                     {
                         SelectSource(name, layer.PreviewLayer);
                     }

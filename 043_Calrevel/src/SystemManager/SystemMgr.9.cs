@@ -62,7 +62,7 @@ namespace Calrevel.SystemManager
         {
             try
             {
-                var layer = GetLayer(MixerBus.PGM, layerID);
+                var layer = GetLayer(MixerBus.Program, layerID);
 
                 if (layer == null || layer.PixelSpace == null)
                     return;
@@ -72,13 +72,13 @@ namespace Calrevel.SystemManager
 
                 if (bus == LayerBus.OFF)
                 {
-                    LiveOff(MixerBus.PGM, dur, ids);
+                    LiveOff(MixerBus.Program, dur, ids);
                 }
                 else if (bus == LayerBus.PVW)
                 {
                     if (layer.IsVisible && layer.PixelSpace.IsProgram)
                     {
-                        LiveTrans(MixerTransType.Mix, MixerBus.PVW, dur, ids, false);
+                        LiveTrans(MixerTransType.Mix, MixerBus.Preview, dur, ids, false);
                     }
                     else if (!layer.IsVisible)
                     {
@@ -86,18 +86,18 @@ namespace Calrevel.SystemManager
                         if (layer.PixelSpace.IsProgram)
                             id = PreviewPixelSpaces[id];
 
-                        LiveShowLayer(MixerBus.PGM, layer.LayerID, id, layer.KeyFrame, false, false);
+                        LiveShowLayer(MixerBus.Program, layer.LayerID, id, layer.KeyFrame, false, false);
                     }
                 }
                 else if (bus == LayerBus.PGM)
                 {
                     if (layer.IsVisible && layer.PixelSpace.IsPreview)
                     {
-                        LiveTrans(MixerTransType.Mix, MixerBus.PGM, dur, ids, false);
+                        LiveTrans(MixerTransType.Mix, MixerBus.Program, dur, ids, false);
                     }
                     else if (!layer.IsVisible)
                     {
-                        LiveOn(MixerBus.PGM, dur, ids);
+                        LiveOn(MixerBus.Program, dur, ids);
                     }
                 }
             }
@@ -340,7 +340,7 @@ namespace Calrevel.SystemManager
             {
                 LayerBase previewLayer = null, programLayer = null;
 
-                if (bus == MixerBus.PGM)
+                if (bus == MixerBus.Program)
                 {
                     programLayer = this.hal.Layers[layerID];
                     if (programLayer != null)
@@ -356,7 +356,7 @@ namespace Calrevel.SystemManager
                 if (previewLayer != null && programLayer != null
                     && previewLayer.IsVisible && programLayer.IsVisible)
                 {
-                    if (previewLayer.Bus == MixerBus.PGM)
+                    if (previewLayer.Bus == MixerBus.Program)
                         previewLayer.MorphToKeyFrame(programLayer.KeyFrame, 60, updateElement);
                     else
                         previewLayer.ApplyKeyFrame(programLayer.KeyFrame, updateElement);
@@ -371,8 +371,8 @@ namespace Calrevel.SystemManager
         {
             try
             {
-                LayerBase fromLayer = GetLayer(MixerBus.PGM, layerID);
-                LayerBase toLayer = GetLayer(MixerBus.PGM, toLayerID);
+                LayerBase fromLayer = GetLayer(MixerBus.Program, layerID);
+                LayerBase toLayer = GetLayer(MixerBus.Program, toLayerID);
 
                 if (fromLayer != null && toLayer != null)
                 {
@@ -397,8 +397,8 @@ namespace Calrevel.SystemManager
         {
             try
             {
-                LayerBase toLayer = GetLayer(MixerBus.PGM, layerID);
-                LayerBase withLayer = GetLayer(MixerBus.PGM, withLayerID);
+                LayerBase toLayer = GetLayer(MixerBus.Program, layerID);
+                LayerBase withLayer = GetLayer(MixerBus.Program, withLayerID);
 
                 if (toLayer != null && withLayer != null)
                 {

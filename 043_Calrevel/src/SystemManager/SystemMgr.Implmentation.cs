@@ -581,7 +581,7 @@ namespace Calrevel.SystemManager
             {
                 foreach (MixEffectBase me in GetMixEffects())
                 {
-                    if (me.Type == MixEffectType.Program || me.Type == MixEffectType.Aux)
+                    if (me.Type == MixEffectType.Normal || me.Type == MixEffectType.Aux)
                     {
                         var (top, bottom) = me.GetTopAndBottomInputs();
                         if (top == null)

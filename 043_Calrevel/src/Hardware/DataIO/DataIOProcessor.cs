@@ -18,7 +18,7 @@ namespace Calrevel.Hardware.DataIO
 
         public static string ProgressString => string.Empty;
 
-        public static int PercentComplete => 0;
+        public static byte PercentComplete => 0;
 
         public static void LoadSettingsFile(string fileName) => Settings.LoadFromFile(fileName);
 

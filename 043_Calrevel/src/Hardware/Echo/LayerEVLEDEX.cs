@@ -228,7 +228,8 @@ namespace Calrevel.Hardware.Echo
 				if (!ps.HideLayers)
 				{
 					// Start with the PixelSpace rectangle, bound within the canvas
-					RectangleI pvwBorderPosition = RectangleI.Scale(ref ps.Rect, _pvwScaleFactor);
+					RectangleI pvwBorderPosition = ps.Rect;
+					RectangleI.Scale(ref pvwBorderPosition, _pvwScaleFactor);
 					pvwBorderPosition.Y += _pvwAOR.Y;
 					// Bound within the AOR
 					RectangleI frameAOR = FrameConfig.FrameAOR;
@@ -424,7 +425,7 @@ namespace Calrevel.Hardware.Echo
 
 			if (CurrentContent is MixEffectBase me)
 			{
-				MixEffectBus bus = IsPreviewLayer ? MixEffectBus.Preview : MixEffectBus.Program;
+				MixEffectBus bus = IsPreviewLayer ? MixEffectBus.Bottom : MixEffectBus.Top;
 				float newAspectRatio = me.GetEffectiveAspectRatio(bus);
 
 				// The 0.001 tolerance avoids redraws from float noise in the effective aspect

@@ -116,7 +116,7 @@ namespace Calrevel.Peripherals.Routers
                 router.Inputs = inputsOnFrame;
                 // An internal crosspoint gets two rows of outputs, one per layer for each row, so
                 // outputs are twice the inputs; GetInternalCrosspointOutput relies on this layout
-                // when it offsets Primary by the layer count.
+                // when it offsets Preview by the layer count.
                 router.Outputs = inputsOnFrame * 2;
 
                 // Both rows are patched to the outside world (router -1). Output i feeds layer
@@ -217,9 +217,9 @@ namespace Calrevel.Peripherals.Routers
         /// <param name="frameID">Frame ID</param>
         public static IList<RouterCrosspoint> FindAvailableCrosspointPath(RouterPatchCalculationData systemData, Source source, int frameID)
         {
-            // Targets the frame's first layer on the Unassigned bus, which answers whether the
+            // Targets the frame's first layer on the Program bus, which answers whether the
             // source can reach the frame at all.
-            var crosspoints = FindAvailableCrosspointPath(systemData, source, MixerBus.Unassigned, systemData.DrawingData.GetFirstLayerOnFrame(frameID));
+            var crosspoints = FindAvailableCrosspointPath(systemData, source, MixerBus.Program, systemData.DrawingData.GetFirstLayerOnFrame(frameID));
             if (crosspoints != null)
             {
                 foreach (var crosspoint in crosspoints)
@@ -275,7 +275,7 @@ namespace Calrevel.Peripherals.Routers
             var layerInputMode = inputConfig?.StereoMode ?? InputStereoMode.Off;
 
             var activePixelSpace = systemData.DrawingData.GetPixelSpace(dkf.PixelSpaceID);
-            var activeLayerActiveBus = activePixelSpace?.Bus ?? MixerBus.Unassigned;
+            var activeLayerActiveBus = activePixelSpace?.Bus ?? MixerBus.Program;
 
             // The extra crosspoint is added only for a left-eye source on a stereoscopic pixel
             // space.
@@ -504,9 +504,9 @@ namespace Calrevel.Peripherals.Routers
                     // overwriting whatever input the walk carried.
                     upstream.Input = upstreamRouterInput;
                     
-                    // Live Primary on an internal-crosspoint frame also patches the same input to
-                    // the non-Primary row, so both rows carry the source.
-                    if (dkf.FrameConfig.HasCapability(ModelCapability.InternalCrosspoint) && bus == MixerBus.Primary && !dkf.IsHardwarePreview)
+                    // Live Preview on an internal-crosspoint frame also patches the same input to
+                    // the Program row, so both rows carry the source.
+                    if (dkf.FrameConfig.HasCapability(ModelCapability.InternalCrosspoint) && bus == MixerBus.Preview && !dkf.IsHardwarePreview)
                     {
                         var internalRouter = data.Routers.FirstOrDefault(r => r.IsInternalCrosspoint() && r.ControlLevel == dkf.FrameConfig.FrameID);
                         if (internalRouter != null)
@@ -518,7 +518,7 @@ namespace Calrevel.Peripherals.Routers
                                 {
                                     RouterID = returnPath.RouterID,
                                     Input = returnPath.Input,
-                                    Output = GetInternalCrosspointOutput(MixerBus.Unassigned, patchType, dkf.LayerID, data)
+                                    Output = GetInternalCrosspointOutput(MixerBus.Program, patchType, dkf.LayerID, data)
                                 };
                                 path.Add(cp);
                             }
@@ -912,14 +912,14 @@ namespace Calrevel.Peripherals.Routers
             // we can use and what we cannot use.
             var data = systemData.DrawingData;
             var response = new List<RouterPatchHelperCrosspoint>();
-            // Key frames on the Unassigned and Primary buses are both scanned. The same object
+            // Key frames on the Program and Preview buses are both scanned. The same object
             // returned for both is counted only once.
             for (int keyframeID = 0, keyframeCount = data.DrawingKeyFrames.Count; keyframeID < keyframeCount; keyframeID++)
             {
-                var playbackKeyframe = data.GetDrawingKeyFrame(MixerBus.Unassigned, keyframeID, false);
+                var playbackKeyframe = data.GetDrawingKeyFrame(MixerBus.Program, keyframeID, false);
                 FindCrosspointsInUse(systemData, playbackKeyframe, response);
 
-                var prevKeyframe = data.GetDrawingKeyFrame(MixerBus.Primary, keyframeID, false);
+                var prevKeyframe = data.GetDrawingKeyFrame(MixerBus.Preview, keyframeID, false);
                 if (prevKeyframe != null && !ReferenceEquals(prevKeyframe, playbackKeyframe))
                     FindCrosspointsInUse(systemData, prevKeyframe, response);
             }
@@ -1096,14 +1096,14 @@ namespace Calrevel.Peripherals.Routers
         }
 
         /// <summary>
-        /// Maps a layer's position on a frame to an internal crosspoint row: the Primary bus uses
+        /// Maps a layer's position on a frame to an internal crosspoint row: the Preview bus uses
         /// the second row, so its value is offset by the layer count. For example, layer index 2 on
-        /// a 4-layer frame gives 2 for a non-Primary bus and 6 for Primary.
+        /// a 4-layer frame gives 2 for the Program bus and 6 for Preview.
         /// </summary>
         public static int GetInternalCrosspointOutput(MixerBus hardwareBus, RouterPatchTargetType targetType, int layerIndexOnFrame, int layerCountOnFrame)
         {
             var returnValue = layerIndexOnFrame;
-            if (hardwareBus == MixerBus.Primary)
+            if (hardwareBus == MixerBus.Preview)
                 returnValue += layerCountOnFrame;
             return returnValue;
         }
