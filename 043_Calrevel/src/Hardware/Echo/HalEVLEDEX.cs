@@ -143,6 +143,12 @@ namespace Calrevel.Hardware.Echo
             public readonly Memory<byte> Data;
             public DateTime Timestamp;
             public StatusBlock(byte node, StatusType type, ushort index, BufferSpan slice, Memory<byte> buffer) { Node = node; Type = type; Index = index; Slice = slice; Data = buffer.Slice((int)slice.Offset, (int)slice.Length); Timestamp = DateTime.MinValue; }
+            /// <summary>Copies the block's 32-bit words, as many as both hold.</summary>
+            public void CopyTo(Span<uint> results)
+            {
+                var words = MemoryMarshal.Cast<byte, uint>(Data.Span);
+                words.Slice(0, Math.Min(words.Length, results.Length)).CopyTo(results);
+            }
         }
         class StatusPoll { public WeakReference Requestee; public TimeSpan Period; public DateTime NextRead; }
 
@@ -190,7 +196,7 @@ namespace Calrevel.Hardware.Echo
         #region Construction
 
         public HalEVLEDEX(SystemMgr sys)
-            : base(sys, HardwareType.FENVAVEL200)
+            : base(sys, HardwareType.Echo_EVLEDEX)
         {
             _onTarget = IsEmbeddedPlatform && File.Exists(TargetVerticalInterrupt.DeviceFile);
 
@@ -250,7 +256,7 @@ namespace Calrevel.Hardware.Echo
             foreach (var (modelAndRevision, statusBlocks) in StatusDeclarations.Blocks)
             {
                 var model = modelAndRevision.Model;
-                var revision = modelAndRevision.ModelRevision;
+                var revision = modelAndRevision.Version;
                 foreach (var (type, scope, offset) in statusBlocks)
                 {
                     if (StatusTypeLookup.TryGetValue(type, out var indices))
@@ -629,7 +635,7 @@ namespace Calrevel.Hardware.Echo
                 }
             }
 
-            if (_sys.FrameConfiguration.SyncSource == SyncSource.ExternalGenlockSync)
+            if (_sys.FrameConfiguration.SyncSource == SyncSource.Genlock)
                 Utils.SetGenlockRxMode();
             else
                 Utils.SetGenlockTxMode();

@@ -5,6 +5,7 @@ using FENVAVEL.Echo.Discovery;
 using FENVAVEL.Echo.Discovery.Protocol;
 using FENVAVEL.Logging;
 using Calrevel.Common;
+using Offsets = FENVAVEL.Echo.Discovery.Offsets;
 
 namespace Calrevel.Hardware.Echo
 {
@@ -44,21 +45,21 @@ namespace Calrevel.Hardware.Echo
         /// <summary>
         /// Maps the hardware pattern index to a type; unknown values leave the type as it is.
         /// </summary>
-        private static void UpdateTestPattern(TestPatternConfig config, ushort hardwareValue)
+        internal static void UpdateTestPattern(TestPatternConfig config, ushort hardwareValue)
         {
             switch (hardwareValue)
             {
                 case 0:
-                    config.Type = TestPatternType.Color_Bars;
+                    config.Type = TestPatternType.ColorBarsHorizontal;
                     break;
                 case 1:
-                    config.Type = TestPatternType.Crosshatch;
+                    config.Type = TestPatternType.Grid32;
                     break;
                 case 2:
-                    config.Type = TestPatternType.Ramp_WhiteToBlack;
+                    config.Type = TestPatternType.SweepLR;
                     break;
                 case 3:
-                    config.Type = TestPatternType.Color_Ramp_WhiteToBlack;
+                    config.Type = TestPatternType.ColorRamps8Bit;
                     break;
             }
         }
@@ -68,10 +69,10 @@ namespace Calrevel.Hardware.Echo
             base.AppInit();
 
             _packet = _hal.ConfigFactory.GetConfigPacket(
-                nodeId: (byte)(FrameID + 1),
-                deviceType: LogicalType.TestPgs,
-                configType: ConfigType.InputTpg,
-                portIdx: PortID);
+                (byte)(FrameID + 1),
+                LogicalType.TestPgs,
+                ConfigType.InputTpg,
+                PortID);
 
             if (_packet == null)
             {
@@ -83,10 +84,10 @@ namespace Calrevel.Hardware.Echo
                 // color bars.
                 ushort tpIndex =  Config.Type switch
                 {
-                    TestPatternType.Color_Bars => 0,
-                    TestPatternType.Crosshatch => 1,
-                    TestPatternType.Ramp_WhiteToBlack => 2,
-                    TestPatternType.Color_Ramp_WhiteToBlack => 3,
+                    TestPatternType.ColorBarsHorizontal => 0,
+                    TestPatternType.Grid32 => 1,
+                    TestPatternType.SweepLR => 2,
+                    TestPatternType.ColorRamps8Bit => 3,
                     _ => 0,
                 };
                 

@@ -14,9 +14,26 @@ namespace Calrevel.Hardware.Echo
     {
         readonly Discovery _discovery;
 
-        private static readonly IEnumerable<BitDepth> _allBitDepths = EnumEx.GetValues<BitDepth>();
+        private static readonly IEnumerable<BitDepth> _allBitDepths = Enum.GetValues<BitDepth>();
         public override IEnumerable<BitDepth> SupportedCanvasBitDepths => _allBitDepths;
-        public override IEnumerable<FrameRate> SupportedCanvasFrameRates => EnumEx.GetValues<FrameRate>();
+        public override IEnumerable<FrameRate> SupportedCanvasFrameRates => Enum.GetValues<FrameRate>();
+
+        /// <summary>
+        /// Counts of inputs, outputs and layers are those of the discovered entries; the connector
+        /// is that of the first input or output entry.
+        /// </summary>
+        public ModelInfoEVLEDEX(Discovery discovery)
+        {
+            _discovery = discovery;
+            Model = discovery.Model;
+            Name = discovery.Model.ToString();
+            HardwareType = HardwareType.Echo_EVLEDEX;
+            Inputs = discovery.Count(e => e.Type.IsInput());
+            Outputs = discovery.Count(e => e.Type.IsOutput());
+            Layers = discovery.Count(e => e.Type == LogicalType.Layer);
+            foreach (var port in discovery.Where(e => e.Type.IsInput() || e.Type.IsOutput()).Take(1))
+                Connector = ToConnectorType(port);
+        }
 
         public override int GetLayerCloneCount(int layerIndex) => 4;
         /// <summary>
@@ -39,10 +56,10 @@ namespace Calrevel.Hardware.Echo
         public override IEnumerable<BitDepth> GetSupportedOutputBitDepths(int hActive, int vActive, FrameRate frameRate)
         {
             // 12G SDI output is 10-bit for every format, ahead of the resolution checks below.
-            if (Connector == ConnectorType.HdSdi12G)
+            if (Connector == ConnectorType.SDI12G)
                 return new[] {BitDepth.Bits10};
 
-            if (hActive == 1280 && vActive == 720 && (frameRate == FrameRate._23dot97 || frameRate == FrameRate._24))
+            if (hActive == 1280 && vActive == 720 && (frameRate == FrameRate.FR_23_98 || frameRate == FrameRate.FR_24))
                 return new[] {BitDepth.Bits10};
 
             // Frame rates are compared by enum value, so this relies on the FrameRate numbering.
@@ -59,7 +76,7 @@ namespace Calrevel.Hardware.Echo
             caps |= OutputCapability.HasCropping;
             // Ultra black is only offered from port 2 upward.
             if (portId > 1) caps |= OutputCapability.HasUltraBlack;
-            if (Connector == ConnectorType.HdSdi12G) caps |= OutputCapability.HasHfr;
+            if (Connector == ConnectorType.SDI12G) caps |= OutputCapability.HasHfr;
 
             // When the device reports a mask generator, only the last output (portId equal to
             // Outputs minus one) gets the pattern generator, HDMI 2.0 and upscale flags.
@@ -86,17 +103,17 @@ namespace Calrevel.Hardware.Echo
                 case LogicalType.HDSDI12GSource:
                 case LogicalType.BlackmagicInput2Sample:
                 case LogicalType.BlackmagicOutput2Sample:
-                    return ConnectorType.HdSdi12G;
+                    return ConnectorType.SDI12G;
                 case LogicalType.HDSDISink:
                 case LogicalType.HDSDISource:
                 case LogicalType.BlackmagicInput:
                 case LogicalType.BlackmagicOutput:
-                    return ConnectorType.HdSdi;
+                    return ConnectorType.SDI;
                 case LogicalType.SDISink:
                 case LogicalType.SDISource:
                 case LogicalType.SingleLinkInput:
                 case LogicalType.SingleLinkOutput:
-                    return ConnectorType.Sdi;
+                    return ConnectorType.SDI;
                 case LogicalType.DVISink:
                 case LogicalType.HDMISink:
                 case LogicalType.DVISource:
@@ -106,7 +123,7 @@ namespace Calrevel.Hardware.Echo
                 case LogicalType.DigitalMicrowave:
                 case LogicalType.DynamicTpg:
                 case LogicalType.Network:
-                    return ConnectorType.AvOnly;
+                    return ConnectorType.HDMI;
                 default:
                     // Any discovered type not listed here throws rather than falling back to a
                     // connector type.
