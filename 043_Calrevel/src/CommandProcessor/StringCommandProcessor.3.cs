@@ -345,7 +345,7 @@ namespace Calrevel.CommandProcessor
                         if (byte.TryParse(parts[partIdx++], out byte cr) &&
                             byte.TryParse(parts[partIdx++], out byte cg) &&
                             byte.TryParse(parts[partIdx++], out byte cb))
-                            newView.BorderColor = new Color(cr, cg, cb);
+                            newView.BorderColor = (uint)new Color(cr, cg, cb);
                         else
                             return StringCommandError.ArgValue;
                     }
@@ -471,7 +471,7 @@ namespace Calrevel.CommandProcessor
                         if (byte.TryParse(parts[partIdx++], out byte cr) &&
                             byte.TryParse(parts[partIdx++], out byte cg) &&
                             byte.TryParse(parts[partIdx++], out byte cb))
-                            temp.BorderColor = new Color(cr, cg, cb);
+                            temp.BorderColor = (uint)new Color(cr, cg, cb);
                         else
                             return StringCommandError.ArgValue;
                     }

@@ -227,7 +227,7 @@ namespace Calrevel.CommandProcessor
                                 && byte.TryParse(args[viArg++], out green)
                                 && byte.TryParse(args[viArg++], out blue))
                             {
-                                changes.Label.ForegroundColor = new Color(red, green, blue);
+                                changes.Label.ForegroundColor = (uint)new Color(red, green, blue);
                             }
                             else
                             {
@@ -242,7 +242,7 @@ namespace Calrevel.CommandProcessor
                                 && byte.TryParse(args[viArg++], out green)
                                 && byte.TryParse(args[viArg++], out blue))
                             {
-                                changes.Label.BackgroundColor = new Color(red, green, blue);
+                                changes.Label.BackgroundColor = (uint)new Color(red, green, blue);
                             }
                             else
                             {
@@ -319,7 +319,7 @@ namespace Calrevel.CommandProcessor
                     // The reply reuses the command delimiter, so it splits the same way the
                     // commands do.
                     char delimiter = cmdDelimiter[0];
-                    FENVAVEL.Drawing.Color backgroundColor = config.BackgroundColor;
+                    FENVAVEL.Drawing.Color backgroundColor = new FENVAVEL.Drawing.Color(config.BackgroundColor);
                     string data = $"{backgroundColor.R}{delimiter}{backgroundColor.G}{delimiter}{backgroundColor.B}{delimiter}";
 
                     int viewCount = config.Views?.Count() ?? 0;
@@ -336,7 +336,7 @@ namespace Calrevel.CommandProcessor
                             data += $"{view.Width}{delimiter}";
                             data += $"{view.Height}{delimiter}";
                             data += $"{view.BorderThickness}{delimiter}";
-                            backgroundColor = view.BorderColor;
+                            backgroundColor = new FENVAVEL.Drawing.Color(view.BorderColor);
                             data += $"{backgroundColor.R}{delimiter}{backgroundColor.G}{delimiter}{backgroundColor.B}{delimiter}";
                         }
                     }
