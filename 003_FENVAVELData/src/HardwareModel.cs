@@ -42,5 +42,12 @@ namespace FENVAVEL.Data
         PowderBIJOU,
         PortableRaman,
         IR_Microscope,
+        // Models named by the Echo server's LED control (039).
+        HDMI = 0x400,
+        SDI4x4,
+        SDI4x4v2,
+        SDI2x2,
+        FOS,
+        none,
     }
 }

@@ -209,7 +209,7 @@ namespace FENVAVEL.Echo.Compositor
       {
         if (!_enableOsd.HasValue)
         {
-          _enableOsd = GetValue<Channels>("osd", "enable_osd", Channels.W1 | Channels.W2 | Channels.G1 | Channels.G2); //Default all enabled
+          _enableOsd = GetValue<Channels>("osd", "enable_osd", Channels.All); //Default all enabled
         }
 
         return _enableOsd.Value;

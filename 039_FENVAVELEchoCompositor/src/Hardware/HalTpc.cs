@@ -1,3 +1,4 @@
+using FENVAVEL.Concurrency;
 using FENVAVEL.Logging;
 using FENVAVEL.Data;
 using FENVAVEL.Echo.DataModels;
@@ -217,7 +218,7 @@ namespace FENVAVEL.Echo.Compositor.Hardware
 
                 _ledController.UpdateLeds();
 
-                var inputStates = systemStatus.EdgeInputs.Select(i => i.Flags.HasFlag(EdgeInStatusFlags.Detect)).ToArray();
+                var inputStates = systemStatus.EdgeInputs.Select(i => i.Flags.HasFlag(EdgeInStatusFlags.VidConnected)).ToArray();
                 for (int i = 0; i < inputStates.Length; i++)
                     OldLedController.SetHidOutputGreenLed(i, inputStates[i]);
                 }
@@ -355,7 +356,7 @@ namespace FENVAVEL.Echo.Compositor.Hardware
         /// <summary>
         /// Only the low byte of register index 4 is the node ID; the upper bits are masked off.
         /// </summary>
-        private int GetCurrentNodeId() => _streamGeneratorCore[4] & 0xFF; // NODE_ID_IDX
+        private int GetCurrentNodeId() => (int)(_streamGeneratorCore[4] & 0xFF); // NODE_ID_IDX
 
         const int NODE_ID_IDX = 4;
 

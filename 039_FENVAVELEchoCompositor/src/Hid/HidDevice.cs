@@ -47,7 +47,7 @@ namespace FENVAVEL.Echo.Compositor.Hid
         /// <summary>
         /// Whether this is a mouse or a keyboard.
         /// </summary>
-        public HidDeviceType DeviceType { get; private set; } = HidDeviceType.Unknown;
+        public HidDeviceType DeviceType { get; private set; } = HidDeviceType.Other;
 
         public HidDevice(int hidIndex)
         {
@@ -129,7 +129,7 @@ namespace FENVAVEL.Echo.Compositor.Hid
                     var info = GetHidInfo(input);
                     // A device is listed only if it has a physical path on a known port and is
                     // typed as a mouse or keyboard.
-                    if (info?.ContainsKey("HID_PHYS") == true && GetUsbPort(info["HID_PHYS"], includeUsbCPort) > -1 && GetHidDeviceType(input) != HidDeviceType.Unknown)
+                    if (info?.ContainsKey("HID_PHYS") == true && GetUsbPort(info["HID_PHYS"], includeUsbCPort) > -1 && GetHidDeviceType(input) != HidDeviceType.Other)
                     {
                         devInputs.Add(input);
                     }
@@ -268,7 +268,7 @@ namespace FENVAVEL.Echo.Compositor.Hid
                     return GetHidDeviceType(results.First());
                 }
             }
-            return HidDeviceType.Unknown;
+            return HidDeviceType.Other;
         }
 
         private static HidDeviceType GetHidDeviceType(string sysfsInputLocation)
@@ -302,7 +302,7 @@ namespace FENVAVEL.Echo.Compositor.Hid
                     return HidDeviceType.Keyboard;
                 }
             }
-            return HidDeviceType.Unknown;
+            return HidDeviceType.Other;
         }
 
         private static bool TestBit(ulong[] wordArray, int bit)

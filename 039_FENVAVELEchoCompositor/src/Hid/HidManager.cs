@@ -12,7 +12,6 @@ using FENVAVEL.Echo.DataModels;
 using FENVAVEL.Echo.Discovery;
 using FENVAVEL.Echo.Discovery.Protocol;
 using FENVAVEL.Echo.Hardware;
-using FENVAVEL.Echo.Hardware.ContentBus;
 using FENVAVEL.Logging;
 using Mono.Unix.Native;
 

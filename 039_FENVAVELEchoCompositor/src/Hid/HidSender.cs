@@ -107,7 +107,7 @@ namespace FENVAVEL.Echo.Compositor.Hid
 
             // Reads the current OSD state straight from the node data so the first packets after a
             // change go to the right target, even before the next status update.
-            _isOsdActive = _nodeManager.GetNodeDataById(_osdDestination.NodeId)?.SystemData.EdgeOutputs.FirstOrDefault(o => o.EOsdPort == _osdDestination.Port)?.Flags.HasFlag(EdgeOutFlags.OdActive) == true;
+            _isOsdActive = _nodeManager.GetNodeDataById(_osdDestination.NodeId)?.SystemData.EdgeOutputs.FirstOrDefault(o => o.EOsdPort == _osdDestination.Port)?.Flags.HasFlag(EdgeOutFlags.OsdIsActive) == true;
             UpdateEndPoints();
         }
 
@@ -194,7 +194,7 @@ namespace FENVAVEL.Echo.Compositor.Hid
                 {
                     // The OSD node's OdActive flag decides whether input goes to the OSD or the
                     // KVM.
-                    SetHidDestination(edgeOut.Flags.HasFlag(EdgeOutFlags.OdActive));
+                    SetHidDestination(edgeOut.Flags.HasFlag(EdgeOutFlags.OsdIsActive));
 
                     if (_isRemoteOsd)
                     {
@@ -348,17 +348,17 @@ namespace FENVAVEL.Echo.Compositor.Hid
 
             var edgeOut = systemData.EdgeOutputs.FirstOrDefault(o => o.EOsdPort == _osdDestination.Port);
             // Nothing is sent when the flag already matches the requested state.
-            if (edgeOut == null || edgeOut.Flags.HasFlag(EdgeOutFlags.OdActive) == isActive) return;
+            if (edgeOut == null || edgeOut.Flags.HasFlag(EdgeOutFlags.OsdIsActive) == isActive) return;
 
             try
             {
                 if (isActive)
                 {
-                    edgeOut.Flags |= EdgeOutFlags.OdActive;
+                    edgeOut.Flags |= EdgeOutFlags.OsdIsActive;
                 }
                 else
                 {
-                    edgeOut.Flags &= ~EdgeOutFlags.OdActive;
+                    edgeOut.Flags &= ~EdgeOutFlags.OsdIsActive;
                 }
 
                 var buffer = new byte[SystemData.Serializer.GetMaxSize(systemData)];
