@@ -41,7 +41,7 @@ namespace FENVAVEL.Echo.Compositor
     {
       bool anyNew = false;
       // Only 100G links carry media multicast; slower interfaces never get a socket.
-      var srcInterfaces = interfaces.Where(i => i.NetSpeed == FENVAVEL.Echo.Network.NetSpeed.Gbps100).ToList();
+      var srcInterfaces = interfaces.Where(i => i.NetSpeed == NetSpeed.Gbps100).ToList();
       lock (_lock)
       {
         foreach (var ni in srcInterfaces)

@@ -662,7 +662,7 @@ namespace FENVAVEL.Echo.Compositor
         {
             ni.Name = new StringFixed16(info.Name);
             ni.IsConnected = info.IsConnected;
-            ni.NetSpeed = (FENVAVEL.Echo.DataModels.NetSpeed)info.NetSpeed;
+            ni.NetSpeed = info.NetSpeed;
 
             ni.MacAddress = info.MACAddress.ToUInt64();
             ni.IpAddress = info.IPAddress.ToUInt32();
