@@ -1,6 +1,5 @@
 using System.Net;
 using FENVAVEL.Echo.Compositor;
-using FENVAVEL.Echo.Compositor.Network;
 using FENVAVEL.Echo.DataModels;
 using FlatSharp;
 using Xunit;
@@ -39,22 +38,12 @@ public class ServerTests : IClassFixture<ServerFixture>
     private void SendToControlPort(byte[] data) => Listener.Send(IPAddress.Loopback, _server.Settings.ServerControlPort, data);
 
     [Fact]
-    public void UdpClientOnControlPortReceivesSystemDataBroadcast()
+    public void ClientOnControlPortReceivesSystemDataBroadcast()
     {
-        var nodeManager = new NodeManager(_server.Settings);
-        var client = new EchoUdpClient(_server.Settings.ServerControlPort, nodeManager);
-        SystemData data = null;
-        client.SystemDataReceived += d => data ??= d;
-        try
-        {
-            client.Connect("127.0.0.1", false);
-            Assert.True(SpinWait.SpinUntil(() => data != null, 5000));
-        }
-        finally
-        {
-            client.Close();
-            nodeManager.Close();
-        }
+        using var listener = new Listener(_server.Settings.SystemDataBroadcastPort);
+        SendToControlPort([]); // request only
+
+        var data = listener.WaitFor(SystemData.Serializer.Parse, d => true);
 
         Assert.Equal(_server.Settings.NodeId, (Guid)data.NodeId);
         Assert.Equal(4, data.EdgeInputs.Count);
