@@ -83,19 +83,24 @@ public class MemFiddlerTests : IClassFixture<MemFiddlerFixture>
         entry.Count = 1;
         mapMsg.Map.TotalSize = 68;
 
-        // Calrevel tags an update with a VI it heard on 55555; it is applied on the VI after that one.
+        // Calrevel tags an update with a VI it heard on 55555; it is applied on the VI after that one,
+        // and dropped once it is older than the previous VI, so a late send (a loaded machine) is sent again.
         using var vi = new UdpClient(new IPEndPoint(IPAddress.Any, 55555));
-        var viCount = BinaryPrimitives.ReadUInt64LittleEndian((await vi.ReceiveAsync().WaitAsync(Wait)).Buffer);
-        var cfgBytes = new byte[ConfigUpdateMessage.SizeInBytes + 8 + 4];
-        var cfg = new ConfigUpdateMessage(cfgBytes, true) { ViCount = viCount + 2, FirstUpdateForFrame = true };
-        var packet = new Packet(cfg.AllocatePacketSpace(4)) { FrameID = 1, PortID = 0, Type = PacketType.RP, Write = true, Size = 2, ConfigType = (ushort)ConfigType.Layer };
-        new byte[] { 0xDE, 0xAD, 0xBE, 0xEF }.CopyTo(packet.Raw.Slice(8));
-
         using var calrevel = new UdpClient();
-        calrevel.Send(mapBytes, mapBytes.Length, "127.0.0.1", 55565);
-        calrevel.Send(cfgBytes, cfgBytes.Length, "127.0.0.1", 55565);
-
-        await Until(() => configBuffers.Any(b => b.Length >= 68 && b.AsSpan(64, 4).SequenceEqual(new byte[] { 0xDE, 0xAD, 0xBE, 0xEF })));
+        var deadline = DateTime.UtcNow + Wait;
+        bool Landed() => configBuffers.Any(b => b.Length >= 68 && b.AsSpan(64, 4).SequenceEqual(new byte[] { 0xDE, 0xAD, 0xBE, 0xEF }));
+        while (!Landed())
+        {
+            Assert.True(DateTime.UtcNow < deadline, "timed out");
+            var viCount = BinaryPrimitives.ReadUInt64LittleEndian((await vi.ReceiveAsync().WaitAsync(Wait)).Buffer);
+            var cfgBytes = new byte[ConfigUpdateMessage.SizeInBytes + 8 + 4];
+            var cfg = new ConfigUpdateMessage(cfgBytes, true) { ViCount = viCount + 2, FirstUpdateForFrame = true };
+            var packet = new Packet(cfg.AllocatePacketSpace(4)) { FrameID = 1, PortID = 0, Type = PacketType.RP, Write = true, Size = 2, ConfigType = (ushort)ConfigType.Layer };
+            new byte[] { 0xDE, 0xAD, 0xBE, 0xEF }.CopyTo(packet.Raw.Slice(8));
+            calrevel.Send(mapBytes, mapBytes.Length, "127.0.0.1", 55565);
+            calrevel.Send(cfgBytes, cfgBytes.Length, "127.0.0.1", 55565);
+            await Task.Delay(200);
+        }
         client.Publish("compositor/config/refresh_rate", BitConverter.GetBytes(0));
         client.Disconnect();
     }
