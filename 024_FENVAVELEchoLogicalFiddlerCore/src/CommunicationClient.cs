@@ -147,7 +147,7 @@ public class CommunicationClient : ISubject<MsgHolder<ConfigUpdateMessage>, Bloc
                         // Slice length is props.Count × 2 bytes × entry.Count; 3 properties and 2
                         // entries take 12 bytes. Entries with an unknown type or an out-of-range
                         // slice are skipped.
-                        if (ConfigMap.TrySlice(entry.Offset, props.Count * 2 * entry.Count, out block.Data))
+                        if (ConfigMap.TrySlice((int)entry.Offset, props.Count * 2 * entry.Count, out block.Data))
                             _configPacketSubject.OnNext(block);
                     }
                 }
@@ -163,7 +163,7 @@ public class CommunicationClient : ISubject<MsgHolder<ConfigUpdateMessage>, Bloc
                 // Needs a status topic, a node id that parses as a byte (0–255), and at least 4
                 // bytes for the two 16-bit header fields.
                 if ((m = MQTT.StatusBufferPattern.Match(e.Topic)).Success
-                    && byte.TryParse(m.Groups[1].ValueSpan, out byte nodeId)
+                    && byte.TryParse(m.Groups[1].Value, out byte nodeId)
                     && e.Message != null
                     && e.Message.Length >= 4)
                 {

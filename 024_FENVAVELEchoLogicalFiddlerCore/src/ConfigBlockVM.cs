@@ -4,6 +4,7 @@ using FENVAVEL.Echo.Hardware;
 using System.Collections.ObjectModel;
 using System.Reactive.Concurrency;
 using System.Reactive.Linq;
+using ReactiveUI;
 
 namespace FENVAVEL.Echo.LogicalFiddler.Core
 {

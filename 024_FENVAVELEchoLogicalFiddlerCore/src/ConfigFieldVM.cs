@@ -132,7 +132,7 @@ namespace FENVAVEL.Echo.LogicalFiddler.Core
 
         private ushort _currentValue;
         private PrimitiveToPacketAdapter? _primitiveToPacket;
-        private OffsetPacketAccess? _currentPacket;
+        private OffsetPacketAccess _currentPacket;
 
         public ushort CurrentValue
         {
