@@ -133,7 +133,6 @@ namespace FENVAVEL.Echo.LogicalFiddler.GUI.Migrations
                         .HasForeignKey("ParentId")
                         .OnDelete(DeleteBehavior.Cascade);
 
-                    b.Navigation("Parent");
                 });
 
             modelBuilder.Entity("FENVAVEL.Echo.LogicalFiddler.GUI.DataModels.ConfigField", b =>
@@ -144,17 +143,14 @@ namespace FENVAVEL.Echo.LogicalFiddler.GUI.Migrations
                         .HasForeignKey("BlockId")
                         .OnDelete(DeleteBehavior.Cascade);
 
-                    b.Navigation("Block");
                 });
 
             modelBuilder.Entity("FENVAVEL.Echo.LogicalFiddler.GUI.DataModels.ConfigBlock", b =>
                 {
-                    b.Navigation("Fields");
                 });
 
             modelBuilder.Entity("FENVAVEL.Echo.LogicalFiddler.GUI.DataModels.Configuration", b =>
                 {
-                    b.Navigation("Blocks");
                 });
 #pragma warning restore 612, 618
         }
