@@ -94,8 +94,8 @@ namespace uPLibrary.Networking.M2Mqtt
 
         public void Disconnect()
         {
+            // The broker closes the connection on DISCONNECT, which ends the receive loop.
             Send(0xE0, new byte[0]);
-            _tcp.Client.Shutdown(SocketShutdown.Send);
         }
 
         public ushort Subscribe(string[] topics, byte[] qosLevels)

@@ -1,4 +1,6 @@
+using System.Reactive.Concurrency;
 using System.Reactive.Linq;
+using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using FENVAVEL.Data;
 using FENVAVEL.Echo.Discovery;
@@ -63,7 +65,7 @@ internal static class Feed
     /// <summary>
     /// The first message on <paramref name="topic"/>, within five seconds.
     /// </summary>
-    public static Task<byte[]> Next(MqttClient mqtt, string topic)
+    public static Task<byte[]> Next(MqttClient mqtt, string topic, [CallerLineNumber] int line = 0)
     {
         var result = new TaskCompletionSource<byte[]>();
         mqtt.MqttMsgPublishReceived += (s, e) =>
@@ -71,13 +73,34 @@ internal static class Feed
             if (e.Topic == topic)
                 result.TrySetResult(e.Message);
         };
-        return Within(result.Task);
+        return Within(result.Task, line);
     }
 
-    public static async Task<T> Within<T>(Task<T> task)
+    public static async Task<T> Within<T>(Task<T> task, [CallerLineNumber] int line = 0)
     {
         if (await Task.WhenAny(task, Task.Delay(5000)) != task)
-            throw new TimeoutException();
+            throw new TimeoutException($"awaited on line {line}");
         return await task;
+    }
+
+    /// <summary>
+    /// Runs <paramref name="action"/> on <paramref name="loop"/> and waits for it, as the main form
+    /// runs everything touching the view models on its one UI thread.
+    /// </summary>
+    public static T On<T>(EventLoopScheduler loop, Func<T> action)
+    {
+        var result = new TaskCompletionSource<T>();
+        loop.Schedule(() =>
+        {
+            try
+            {
+                result.SetResult(action());
+            }
+            catch (Exception ex)
+            {
+                result.SetException(ex);
+            }
+        });
+        return result.Task.GetAwaiter().GetResult();
     }
 }
