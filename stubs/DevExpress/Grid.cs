@@ -334,6 +334,12 @@ namespace DevExpress.XtraGrid.Views.Grid
                 });
             }
 
+            if (dgv.Columns.Count == 0)
+            {
+                _filling = false;
+                return;
+            }
+
             IEnumerable<int> rows = Enumerable.Range(0, list.Count).Where(i =>
             {
                 var args = new RowFilterEventArgs(i);

@@ -41,14 +41,19 @@ public class CommunicationTests
         using var loop = new EventLoopScheduler();
         using var client = new CommunicationClient(Feed.Broker);
         IReadOnlyList<ConfigBlockVM> blocks = [];
-        // As the main form does: blocks are made from the map before its block updates arrive.
-        client.ConfigMapChanges.Subscribe(map => blocks = Feed.On(loop, () => ConfigBlockVM.CreateBlocks(loop, map, client, client)));
-        var busControl = ((IObservable<Block<ConfigType>>)client).FirstAsync(b => b.Type == ConfigType.BusControl).ToTask();
+        var blocksSeen = new TaskCompletionSource<bool>();
+        // As the main form does: blocks are made from the map before its block updates arrive; the
+        // wait is subscribed after them, so it ends once they have taken the block in.
+        client.ConfigMapChanges.Subscribe(map =>
+        {
+            blocks = Feed.On(loop, () => ConfigBlockVM.CreateBlocks(loop, map, client, client));
+            ((IObservable<Block<ConfigType>>)client).Take(1).Subscribe(_ => blocksSeen.TrySetResult(true));
+        });
         Assert.True(client.Connect());
         var feeder = Feed.Connect("compositor/config/updateMsg");
         var update = Feed.Next(feeder, "compositor/config/updateMsg");
         feeder.Publish("compositor/config/buffer", Feed.ConfigBuffer((ConfigType.BusControl, 1, 4, 2)), 1, false);
-        await Feed.Within(busControl);
+        await Feed.Within(blocksSeen.Task);
 
         // Third field of the second entry: word 11 + 2 of the block.
         Feed.On(loop, () => blocks.Single().Fields[11 + 2].ValueToWrite = 77);

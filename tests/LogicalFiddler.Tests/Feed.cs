@@ -6,6 +6,10 @@ using FENVAVEL.Data;
 using FENVAVEL.Echo.Discovery;
 using FENVAVEL.Echo.Hardware;
 using uPLibrary.Networking.M2Mqtt;
+using Xunit;
+
+// The tests share one broker and the program's statics (data file path, formats).
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace LogicalFiddler.Tests;
 

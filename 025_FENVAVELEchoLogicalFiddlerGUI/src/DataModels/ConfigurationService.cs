@@ -20,7 +20,7 @@ namespace FENVAVEL.Echo.LogicalFiddler.GUI.DataModels
 
         public bool Apply { get; set; }
 
-        public virtual ObservableCollectionListSource<ConfigField> Fields { get; } = [];
+        public virtual ObservableCollectionListSource<ConfigField> Fields { get; private set; } = [];
         public virtual Configuration? Parent { get; set; }
     }
 
@@ -43,7 +43,7 @@ namespace FENVAVEL.Echo.LogicalFiddler.GUI.DataModels
         public string? Name { get; set; }
         public DateTime LastApplied { get; set; }
 
-        public virtual ObservableCollectionListSource<ConfigBlock> Blocks { get; } = [];
+        public virtual ObservableCollectionListSource<ConfigBlock> Blocks { get; private set; } = [];
 
         /// <summary>
         /// Packs only the blocks marked Apply into one update message, sends it, and stamps
