@@ -14,15 +14,17 @@ namespace FENVAVEL.Reflection
             return fromType != toType && IsPrimitive(fromType) && IsPrimitive(toType);
         }
 
-        public object Convert(object value, Type toType)
+        public object Convert(object value, Type toType) => Convert(value, toType, CultureInfo.InvariantCulture);
+
+        public static object Convert(object value, Type toType, CultureInfo culture)
         {
             if (value == null)
                 return null;
             if (toType.IsEnum)
                 return value is string text ? Enum.Parse(toType, text, true) : Enum.ToObject(toType, value);
             if (value is Enum && toType != typeof(string))
-                value = System.Convert.ChangeType(value, Enum.GetUnderlyingType(value.GetType()), CultureInfo.InvariantCulture);
-            return System.Convert.ChangeType(value, toType, CultureInfo.InvariantCulture);
+                value = System.Convert.ChangeType(value, Enum.GetUnderlyingType(value.GetType()), culture);
+            return System.Convert.ChangeType(value, toType, culture);
         }
 
         static bool IsPrimitive(Type type) => type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal);

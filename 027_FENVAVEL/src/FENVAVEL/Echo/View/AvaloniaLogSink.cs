@@ -282,9 +282,9 @@ public class AvaloniaLogSink : ILogSink
             case LogEventLevel.Debug:
                 return LogLevel.Debug;
             case LogEventLevel.Information:
-                return LogLevel.Info;
+                return LogLevel.Information;
             case LogEventLevel.Warning:
-                return LogLevel.Warn;
+                return LogLevel.Warning;
             case LogEventLevel.Error:
                 return LogLevel.Error;
             case LogEventLevel.Fatal:

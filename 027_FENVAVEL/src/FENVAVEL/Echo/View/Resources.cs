@@ -38,37 +38,37 @@ public class Resources
 	/// </summary>
 	static Resources()
 	{
-        Application.Current.Resources.TryGetResource("AccentBrush", out var value);
+        Application.Current.Resources.TryGetResource("AccentBrush", null, out var value);
         AccentBrush = (IBrush)value;
 
-        Application.Current.Resources.TryGetResource("HighlightAccentBrush", out value);
+        Application.Current.Resources.TryGetResource("HighlightAccentBrush", null, out value);
         HighlightAccentBrush = (IBrush)value;
 
-        Application.Current.Resources.TryGetResource("InactiveBrush", out value);
+        Application.Current.Resources.TryGetResource("InactiveBrush", null, out value);
         InactiveBrush = (IBrush)value;
 
-        Application.Current.Resources.TryGetResource("ActiveBrush", out value);
+        Application.Current.Resources.TryGetResource("ActiveBrush", null, out value);
         ActiveBrush = (IBrush)value;
 
-        Application.Current.Resources.TryGetResource("WarningBrush", out value);
+        Application.Current.Resources.TryGetResource("WarningBrush", null, out value);
         WarningBrush = (IBrush)value;
 
-        Application.Current.Resources.TryGetResource("ErrorBrush", out value);
+        Application.Current.Resources.TryGetResource("ErrorBrush", null, out value);
         ErrorBrush = (IBrush)value;
 
-        Application.Current.Resources.TryGetResource("LeadingBrush", out value);
+        Application.Current.Resources.TryGetResource("LeadingBrush", null, out value);
         LeadingBrush = (IBrush)value;
 
-        Application.Current.Resources.TryGetResource("ValueBrush", out value);
+        Application.Current.Resources.TryGetResource("ValueBrush", null, out value);
         ValueBrush = (IBrush)value;
 
-        Application.Current.Resources.TryGetResource("SourceAccentBrush", out value);
+        Application.Current.Resources.TryGetResource("SourceAccentBrush", null, out value);
         SourceAccentBrush = (IBrush)value;
 
-        Application.Current.Resources.TryGetResource("ControlBorderBrush", out value);
+        Application.Current.Resources.TryGetResource("ControlBorderBrush", null, out value);
         ControlBorderBrush = (IBrush)value;
 
-        Application.Current.Resources.TryGetResource("ButtonBackgroundBrush", out value);
+        Application.Current.Resources.TryGetResource("ButtonBackgroundBrush", null, out value);
         ButtonBackgroundBrush = (IBrush)value;
     }
 }

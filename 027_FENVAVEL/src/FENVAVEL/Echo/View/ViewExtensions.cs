@@ -1,4 +1,5 @@
 using Avalonia;
+using Avalonia.Controls;
 using Avalonia.Input;
 using Avalonia.VisualTree;
 using System;
@@ -13,26 +14,27 @@ public static class ViewExtensions
 	/// True when the visual itself or any of its visual descendants holds keyboard focus; false
 	/// when there is no focus manager or nothing is focused.
 	/// </summary>
-	public static bool ContainsFocus(this IVisual visual)
+	public static bool ContainsFocus(this Visual visual)
 	{
-		if (visual == null || FocusManager.Instance?.Current == null)
+		var focused = TopLevel.GetTopLevel(visual)?.FocusManager?.GetFocusedElement() as Visual;
+		if (visual == null || focused == null)
             return false;
 
-		if (FocusManager.Instance.Current == visual)
+		if (focused == visual)
             return true;
 
-        return visual.GetVisualDescendants().Contains((IVisual)FocusManager.Instance.Current);
+        return visual.GetVisualDescendants().Contains(focused);
     }
 
     public static Rect GetBoundsToClip(this Visual visual)
     {
-        if (visual.TransformedBounds.HasValue)
+        if (visual.GetTransformedBounds() is { } transformedBounds)
         {
             // Offsets the bounds by the clip origin but keeps the untransformed size.
-            return new Rect(visual.TransformedBounds.Value.Clip.X + visual.TransformedBounds.Value.Bounds.X,
-                visual.TransformedBounds.Value.Clip.Y + visual.TransformedBounds.Value.Bounds.Y,
-                visual.TransformedBounds.Value.Bounds.Width,
-                visual.TransformedBounds.Value.Bounds.Height);
+            return new Rect(transformedBounds.Clip.X + transformedBounds.Bounds.X,
+                transformedBounds.Clip.Y + transformedBounds.Bounds.Y,
+                transformedBounds.Bounds.Width,
+                transformedBounds.Bounds.Height);
         }
 
         // Falls back to layout bounds when no transformed bounds are available yet.

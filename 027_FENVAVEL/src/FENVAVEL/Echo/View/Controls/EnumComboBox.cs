@@ -30,7 +30,7 @@ public class EnumComboBox : ComboBox, IStyleable
     private Type _enumType;
     private object _value;
 
-    Type IStyleable.StyleKey => typeof(ComboBox);
+    protected override Type StyleKeyOverride => typeof(ComboBox);
 
     public EnumComboBox()
 	{
@@ -94,7 +94,7 @@ public class EnumComboBox : ComboBox, IStyleable
         {
             // A click inside the popup selects an item. Flags mode keeps the popup open so several
             // flags can be toggled; single mode closes it.
-            if (_popup?.IsInsidePopup(e.Source as IVisual) == true)
+            if (_popup?.IsInsidePopup(e.Source as Visual) == true)
             {
                 if(UpdateSelectionFromEventSource(e.Source))
                 {
@@ -127,8 +127,8 @@ public class EnumComboBox : ComboBox, IStyleable
             return;
         }
 
-        if ((e.Key == Key.F4 && !e.KeyModifiers.HasAllFlags(KeyModifiers.Alt)) ||
-            ((e.Key == Key.Up || e.Key == Key.Down) && e.KeyModifiers.HasAllFlags(KeyModifiers.Alt)))
+        if ((e.Key == Key.F4 && !e.KeyModifiers.HasFlag(KeyModifiers.Alt)) ||
+            ((e.Key == Key.Up || e.Key == Key.Down) && e.KeyModifiers.HasFlag(KeyModifiers.Alt)))
         {
             IsDropDownOpen = !IsDropDownOpen;
             e.Handled = true;
@@ -156,11 +156,11 @@ public class EnumComboBox : ComboBox, IStyleable
 
     private void ToggleFocusedItem()
     {
-        foreach (var item in ItemContainerGenerator.Containers)
+        foreach (var item in GetRealizedContainers())
         {
-            if (item.ContainerControl.IsFocused)
+            if (item.IsFocused)
             {
-                if (item.ContainerControl is not ComboBoxItem cbItem)
+                if (item is not ComboBoxItem cbItem)
                     break;
 
                 cbItem.IsSelected = !cbItem.IsSelected;
@@ -174,7 +174,7 @@ public class EnumComboBox : ComboBox, IStyleable
     {
         if (EnumType == null)
         {
-            Items = null;
+            ItemsSource = null;
             SelectionMode = SelectionMode.Single;
         }
         else if(_isFlags)
@@ -182,12 +182,12 @@ public class EnumComboBox : ComboBox, IStyleable
             SelectionMode = SelectionMode.Multiple | SelectionMode.Toggle;
             // Keeps nonzero values that are 1 or even, which drops 0 and odd composites such as 3.
             // Even composites like 6 still pass. Convert.ToUInt32 throws on negative members.
-            Selection.Source = Items = Enum.GetValues(EnumType).Cast<object>().Where(i => { var v = Convert.ToUInt32(i); return v > 0 && (v == 1 || v % 2 == 0); }).ToList();
+            ItemsSource = Enum.GetValues(EnumType).Cast<object>().Where(i => { var v = Convert.ToUInt32(i); return v > 0 && (v == 1 || v % 2 == 0); }).ToList();
         }
         else
         {
             SelectionMode = SelectionMode.Single;
-            Items = Enum.GetValues(EnumType);
+            ItemsSource = Enum.GetValues(EnumType);
         }
 
         UpdateSelectedItemsFromValue();

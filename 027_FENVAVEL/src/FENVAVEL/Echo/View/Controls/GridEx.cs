@@ -189,6 +189,23 @@ public class GridEx : Grid
 			}
 		};
 		Children.CollectionChanged += Children_CollectionChanged;
+		// Panel.Render is sealed in Avalonia 11: the row fills are drawn by a layer below the children.
+		VisualChildren.Add( _rowFillLayer = new RowFillLayer( this ) { ZIndex = int.MinValue } );
+	}
+
+	private readonly RowFillLayer _rowFillLayer;
+
+	private sealed class RowFillLayer( GridEx grid ) : Control
+	{
+		public override void Render( DrawingContext context ) => grid.RenderRows( context );
+	}
+
+	protected override Size ArrangeOverride( Size arrangeSize )
+	{
+		var size = base.ArrangeOverride( arrangeSize );
+		_rowFillLayer.Arrange( new Rect( size ) );
+		_rowFillLayer.InvalidateVisual();
+		return size;
 	}
 
 	protected override void OnInitialized()
@@ -205,7 +222,7 @@ public class GridEx : Grid
 		UpdateChildren( Children );
 	}
 
-	protected override void OnPropertyChanged<T>( AvaloniaPropertyChangedEventArgs<T> change )
+	protected override void OnPropertyChanged( AvaloniaPropertyChangedEventArgs change )
 	{
 		base.OnPropertyChanged( change );
 
@@ -582,11 +599,9 @@ public class GridEx : Grid
 		}
 	}
 
-	public override void Render(DrawingContext context)
+	private void RenderRows(DrawingContext context)
 	{
 		Rendering?.Invoke( context ); 
-
-		base.Render(context);
 
 		var rows = UserRowDefinitions.ToList();
 

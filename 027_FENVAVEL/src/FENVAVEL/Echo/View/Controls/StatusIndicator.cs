@@ -11,7 +11,7 @@ namespace FENVAVEL.Echo.View.Controls
         {
             Width = 12;
             Height = 12;
-            Fill = Controls.Resources.InactiveBrush;
+            Fill = View.Resources.InactiveBrush;
         }
     }
 }

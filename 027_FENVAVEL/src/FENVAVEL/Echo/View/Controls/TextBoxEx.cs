@@ -14,7 +14,7 @@ namespace FENVAVEL.Echo.View.Controls
         /// <summary>
         /// Reuses the stock TextBox styles and template.
         /// </summary>
-        Type IStyleable.StyleKey => typeof(TextBox);
+        protected override Type StyleKeyOverride => typeof(TextBox);
         
         public static readonly DirectProperty<TextBoxEx, string?> ValidatedTextProperty;
         public static readonly DirectProperty<TextBoxEx, string?> ValidationRegexProperty;

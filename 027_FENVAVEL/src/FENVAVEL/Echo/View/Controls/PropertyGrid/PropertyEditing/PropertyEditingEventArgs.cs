@@ -5,3 +5,7 @@ namespace FENVAVEL.Echo.View.Controls.PropertyGrid.PropertyEditing;
 /// event.
 /// </summary>
 public delegate void PropertyEditingEventHandler(object sender, PropertyEditingEventArgs e);
+
+public class PropertyEditingEventArgs : System.EventArgs
+{
+}
