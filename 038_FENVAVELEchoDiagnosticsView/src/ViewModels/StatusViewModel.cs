@@ -202,6 +202,6 @@ internal class StatusViewModel : ViewModelBase
 	public void CopyStatus()
 	{
 		// Sends an empty clipboard text when no status is available.
-		Application.Current.Clipboard.SetTextAsync(_systemStatus?.MemberwiseToString(true));
+		(Application.Current.ApplicationLifetime as Avalonia.Controls.ApplicationLifetimes.IClassicDesktopStyleApplicationLifetime)?.MainWindow?.Clipboard?.SetTextAsync(_systemStatus?.MemberwiseToString(true));
 	}
 }

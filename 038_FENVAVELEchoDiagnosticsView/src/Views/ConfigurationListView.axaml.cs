@@ -26,7 +26,7 @@ namespace FENVAVEL.Echo.DiagnosticsView.Views
         private void ListBox_DoubleTapped(object sender, RoutedEventArgs e)
         {
             // Only double-taps on an item's text or a list item load a configuration.
-            if (e.Source is TextBlock || (e.Source as IInteractive).InteractiveParent is ListBoxItem)
+            if (e.Source is TextBlock || Avalonia.VisualTree.VisualExtensions.GetVisualParent(e.Source as Visual) is ListBoxItem)
                 _vm?.Load();
         }
     }

@@ -1,4 +1,4 @@
-namespace FENVAVEL.Echo.Avalonia.LinuxFramebuffer.Input
+namespace FENVAVEL.Echo.LinuxFramebuffer.Input
 {
     /// <summary>
     /// Bit layout matches the HID keyboard modifier byte, so byte 0 of a packet can be cast

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FENVAVEL.Echo.Avalonia.LinuxFramebuffer.Input.LibInput;
+using FENVAVEL.Echo.LinuxFramebuffer.Input.LibInput;
 using FENVAVEL.Echo.Compositor.Hid;
 using FENVAVEL.Echo.DataModels;
 using FENVAVEL.Echo.Network;
@@ -11,7 +11,7 @@ using Avalonia;
 using Avalonia.Input;
 using Avalonia.Input.Raw;
 
-namespace FENVAVEL.Echo.Avalonia.LinuxFramebuffer.Input
+namespace FENVAVEL.Echo.LinuxFramebuffer.Input
 {
     /// <summary>
     /// Turns keyboard and pointer reports from a HidReceiver into Avalonia raw input, reusing the
