@@ -134,7 +134,7 @@ namespace FENVAVEL.Echo.View
 
         private void SystemData_PropertyChanged(object? sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            if (TraceQueue.Level >= TraceLevel.Verbose)
+            if (TraceQueue.Level >= LogLevel.Trace)
             {
                 Log.Trace("SystemData_PropertyChanged");
             }

@@ -44,9 +44,8 @@ namespace FENVAVEL.Echo.ViewModels
             {
                 return false;
             }
-            // StereoDownMix is compared with != against the model's value, so this relies on
-            // whatever equality that type defines rather than on a field-by-field check here.
-            if (StereoDownMix != model.StereoDownMix)
+            // StereoDownMix is compared by numeric value with the model's enum.
+            if (StereoDownMix != (StereoChannelsViewModel)model.StereoDownMix)
             {
                 return false;
             }
@@ -69,7 +68,7 @@ namespace FENVAVEL.Echo.ViewModels
             }
             InputChNr = model.InputChNr;
             Gain = model.Gain;
-            StereoDownMix = model.StereoDownMix;
+            StereoDownMix = (StereoChannelsViewModel)model.StereoDownMix;
             MixingWeight = model.MixingWeight;
         }
 
@@ -84,7 +83,7 @@ namespace FENVAVEL.Echo.ViewModels
             }
             model.InputChNr = InputChNr;
             model.Gain = Gain;
-            model.StereoDownMix = StereoDownMix;
+            model.StereoDownMix = (DataModels.StereoChannels)StereoDownMix;
             model.MixingWeight = MixingWeight;
         }
     }

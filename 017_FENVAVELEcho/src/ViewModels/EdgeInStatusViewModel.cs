@@ -526,32 +526,30 @@ namespace FENVAVEL.Echo.ViewModels
             // field, not as one batch. Observers can see a mix of old and new values until the
             // last line runs.
             ChId = model.ChId;
-            // The data-model enums are assigned to the view-model properties without an explicit
-            // cast here, unlike CopyTo. That depends on the conversion between the two types that
-            // those types define.
-            EVideoMode = model.EVideoMode;
+            // The data-model enums are cast to the view-model enums by numeric value, as in CopyTo.
+            EVideoMode = (VideoModeViewModel)model.EVideoMode;
             EWidth = model.EWidth;
             EHeight = model.EHeight;
-            EDepth = model.EDepth;
+            EDepth = (BitDepthViewModel)model.EDepth;
             EExactFrameRate = model.EExactFrameRate;
-            EColorspace = model.EColorspace;
-            EChroma = model.EChroma;
-            EInterlaceMode = model.EInterlaceMode;
-            EaSampleRate = model.EaSampleRate;
-            EaPacketTime = model.EaPacketTime;
-            EaSampleMode = model.EaSampleMode;
+            EColorspace = (ColorspaceViewModel)model.EColorspace;
+            EChroma = (ChromaViewModel)model.EChroma;
+            EInterlaceMode = (InterlaceModeViewModel)model.EInterlaceMode;
+            EaSampleRate = (SampleRateViewModel)model.EaSampleRate;
+            EaPacketTime = (PacketTimeViewModel)model.EaPacketTime;
+            EaSampleMode = (SampleModeViewModel)model.EaSampleMode;
             EaNumChannels = model.EaNumChannels;
-            VVideoMode = model.VVideoMode;
+            VVideoMode = (VideoModeViewModel)model.VVideoMode;
             VWidth = model.VWidth;
             VHeight = model.VHeight;
-            VDepth = model.VDepth;
+            VDepth = (BitDepthViewModel)model.VDepth;
             VExactFrameRate = model.VExactFrameRate;
-            VColorspace = model.VColorspace;
-            VChroma = model.VChroma;
-            VInterlaceMode = model.VInterlaceMode;
-            ASampleRate = model.ASampleRate;
-            APacketTime = model.APacketTime;
-            ASampleMode = model.ASampleMode;
+            VColorspace = (ColorspaceViewModel)model.VColorspace;
+            VChroma = (ChromaViewModel)model.VChroma;
+            VInterlaceMode = (InterlaceModeViewModel)model.VInterlaceMode;
+            ASampleRate = (SampleRateViewModel)model.ASampleRate;
+            APacketTime = (PacketTimeViewModel)model.APacketTime;
+            ASampleMode = (SampleModeViewModel)model.ASampleMode;
             ANumChannels = model.ANumChannels;
             TWidth = model.TWidth;
             THeight = model.THeight;
@@ -574,31 +572,31 @@ namespace FENVAVEL.Echo.ViewModels
 
             // Each view-model enum is cast back to its data-model enum by numeric value, the
             // reverse of CopyFrom. The two sets of values must stay aligned.
-            model.Flags = (Echo.EdgeInStatusFlags)Flags;
+            model.Flags = (DataModels.EdgeInStatusFlags)Flags;
             model.ChId = ChId;
-            model.EVideoMode = (Echo.VideoMode)EVideoMode;
+            model.EVideoMode = (DataModels.VideoMode)EVideoMode;
             model.EWidth = EWidth;
             model.EHeight = EHeight;
-            model.EDepth = (Echo.BitDepth)EDepth;
+            model.EDepth = (DataModels.BitDepth)EDepth;
             model.EExactFrameRate = EExactFrameRate;
-            model.EColorspace = (Echo.Colorspace)EColorspace;
-            model.EChroma = (Echo.Chroma)EChroma;
-            model.EInterlaceMode = (Echo.InterlaceMode)EInterlaceMode;
-            model.EaSampleRate = (Echo.SampleRate)EaSampleRate;
-            model.EaPacketTime = (Echo.PacketTime)EaPacketTime;
-            model.EaSampleMode = (Echo.SampleMode)EaSampleMode;
+            model.EColorspace = (DataModels.Colorspace)EColorspace;
+            model.EChroma = (DataModels.Chroma)EChroma;
+            model.EInterlaceMode = (DataModels.InterlaceMode)EInterlaceMode;
+            model.EaSampleRate = (DataModels.SampleRate)EaSampleRate;
+            model.EaPacketTime = (DataModels.PacketTime)EaPacketTime;
+            model.EaSampleMode = (DataModels.SampleMode)EaSampleMode;
             model.EaNumChannels = EaNumChannels;
-            model.VVideoMode = (Echo.VideoMode)VVideoMode;
+            model.VVideoMode = (DataModels.VideoMode)VVideoMode;
             model.VWidth = VWidth;
             model.VHeight = VHeight;
-            model.VDepth = (Echo.BitDepth)VDepth;
+            model.VDepth = (DataModels.BitDepth)VDepth;
             model.VExactFrameRate = VExactFrameRate;
-            model.VColorspace = (Echo.Colorspace)VColorspace;
-            model.VChroma = (Echo.Chroma)VChroma;
-            model.VInterlaceMode = (Echo.InterlaceMode)VInterlaceMode;
-            model.ASampleRate = (Echo.SampleRate)ASampleRate;
-            model.APacketTime = (Echo.PacketTime)APacketTime;
-            model.ASampleMode = (Echo.SampleMode)ASampleMode;
+            model.VColorspace = (DataModels.Colorspace)VColorspace;
+            model.VChroma = (DataModels.Chroma)VChroma;
+            model.VInterlaceMode = (DataModels.InterlaceMode)VInterlaceMode;
+            model.ASampleRate = (DataModels.SampleRate)ASampleRate;
+            model.APacketTime = (DataModels.PacketTime)APacketTime;
+            model.ASampleMode = (DataModels.SampleMode)ASampleMode;
             model.ANumChannels = ANumChannels;
             model.TWidth = TWidth;
             model.THeight = THeight;

@@ -934,11 +934,11 @@ namespace FENVAVEL.Echo.ViewModels
             this.Id = model.Id?.Value ?? default(Guid);
             this.ChId = model.ChId;
             this.Name = model.Name?.Value;
-            this.EConfigMode = model.EConfigMode;
-            this.EVideoMode = model.EVideoMode;
-            this.EDepth = model.EDepth;
-            this.EColorspace = model.EColorspace;
-            this.EChroma = model.EChroma;
+            this.EConfigMode = (ConfigModeViewModel)model.EConfigMode;
+            this.EVideoMode = (VideoModeViewModel)model.EVideoMode;
+            this.EDepth = (BitDepthViewModel)model.EDepth;
+            this.EColorspace = (ColorspaceViewModel)model.EColorspace;
+            this.EChroma = (ChromaViewModel)model.EChroma;
             this.EaVolume = model.EaVolume;
             this.EaNumChannels = model.EaNumChannels;
             // A null list on the model keeps the current view model list as it is; the list is not
@@ -962,7 +962,7 @@ namespace FENVAVEL.Echo.ViewModels
                     this.EaChannels = model.EaChannels.Select(x => x is null ? null : new AudioChannelViewModel(x!)).ToArray();
                 }
             }
-            this.EVideoTestPattern = model.EVideoTestPattern;
+            this.EVideoTestPattern = (VideoTestPatternViewModel)model.EVideoTestPattern;
             this.EVideoTestPatternColor = model.EVideoTestPatternColor;
             this.EVideoAllowFrozenTime = model.EVideoAllowFrozenTime;
             this.MLoopInputOpacity = model.MLoopInputOpacity;
@@ -984,15 +984,15 @@ namespace FENVAVEL.Echo.ViewModels
             }
             this.VChId = model.VChId;
             this.VMulticastIp = model.VMulticastIp;
-            this.VVideoMode = model.VVideoMode;
-            this.VDepth = model.VDepth;
-            this.VColorspace = model.VColorspace;
-            this.VChroma = model.VChroma;
+            this.VVideoMode = (VideoModeViewModel)model.VVideoMode;
+            this.VDepth = (BitDepthViewModel)model.VDepth;
+            this.VColorspace = (ColorspaceViewModel)model.VColorspace;
+            this.VChroma = (ChromaViewModel)model.VChroma;
             this.AChId = model.AChId;
             this.AMulticastIp = model.AMulticastIp;
-            this.ASampleRate = model.ASampleRate;
-            this.APacketTime = model.APacketTime;
-            this.ASampleMode = model.ASampleMode;
+            this.ASampleRate = (SampleRateViewModel)model.ASampleRate;
+            this.APacketTime = (PacketTimeViewModel)model.APacketTime;
+            this.ASampleMode = (SampleModeViewModel)model.ASampleMode;
             this.ANumChannels = model.ANumChannels;
             this.DChId = model.DChId;
             this.DMulticastIp = model.DMulticastIp;
@@ -1041,11 +1041,11 @@ namespace FENVAVEL.Echo.ViewModels
             {
                 model.Name = new(this.Name);
             }
-            model.EConfigMode = this.EConfigMode;
-            model.EVideoMode = this.EVideoMode;
-            model.EDepth = this.EDepth;
-            model.EColorspace = this.EColorspace;
-            model.EChroma = this.EChroma;
+            model.EConfigMode = (DataModels.ConfigMode)this.EConfigMode;
+            model.EVideoMode = (DataModels.VideoMode)this.EVideoMode;
+            model.EDepth = (DataModels.BitDepth)this.EDepth;
+            model.EColorspace = (DataModels.Colorspace)this.EColorspace;
+            model.EChroma = (DataModels.Chroma)this.EChroma;
             model.EaVolume = this.EaVolume;
             model.EaNumChannels = this.EaNumChannels;
             // A null list here leaves the model's list untouched, so CopyTo never clears a model
@@ -1069,7 +1069,7 @@ namespace FENVAVEL.Echo.ViewModels
                     model.EaChannels = this._eaChannels!.Select(x => x is null ? null : ((Func<DataModels.AudioChannel>)(() => { DataModels.AudioChannel model = new(); x!.CopyTo(model); return model; }))()).ToArray();
                 }
             }
-            model.EVideoTestPattern = this.EVideoTestPattern;
+            model.EVideoTestPattern = (DataModels.VideoTestPattern)this.EVideoTestPattern;
             model.EVideoTestPatternColor = this.EVideoTestPatternColor;
             model.EVideoAllowFrozenTime = this.EVideoAllowFrozenTime;
             model.MLoopInputOpacity = this.MLoopInputOpacity;
@@ -1090,15 +1090,15 @@ namespace FENVAVEL.Echo.ViewModels
             }
             model.VChId = this.VChId;
             model.VMulticastIp = this.VMulticastIp;
-            model.VVideoMode = this.VVideoMode;
-            model.VDepth = this.VDepth;
-            model.VColorspace = this.VColorspace;
-            model.VChroma = this.VChroma;
+            model.VVideoMode = (DataModels.VideoMode)this.VVideoMode;
+            model.VDepth = (DataModels.BitDepth)this.VDepth;
+            model.VColorspace = (DataModels.Colorspace)this.VColorspace;
+            model.VChroma = (DataModels.Chroma)this.VChroma;
             model.AChId = this.AChId;
             model.AMulticastIp = this.AMulticastIp;
-            model.ASampleRate = this.ASampleRate;
-            model.APacketTime = this.APacketTime;
-            model.ASampleMode = this.ASampleMode;
+            model.ASampleRate = (DataModels.SampleRate)this.ASampleRate;
+            model.APacketTime = (DataModels.PacketTime)this.APacketTime;
+            model.ASampleMode = (DataModels.SampleMode)this.ASampleMode;
             model.ANumChannels = this.ANumChannels;
             model.DChId = this.DChId;
             model.DMulticastIp = this.DMulticastIp;

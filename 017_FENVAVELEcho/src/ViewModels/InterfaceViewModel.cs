@@ -82,9 +82,8 @@ namespace FENVAVEL.Echo.ViewModels
             {
                 return false;
             }
-            // NetSpeed is compared with != against the model's value, so the result depends on the
-            // equality that type defines.
-            if (NetSpeed != model.NetSpeed)
+            // NetSpeed is compared by numeric value with the model's enum.
+            if (NetSpeed != (NetSpeedViewModel)model.NetSpeed)
             {
                 return false;
             }
@@ -114,7 +113,7 @@ namespace FENVAVEL.Echo.ViewModels
             DhcpServer = model.DhcpServer;
             DnsServer = model.DnsServer;
             Dns2Server = model.Dns2Server;
-            NetSpeed = model.NetSpeed;
+            NetSpeed = (NetSpeedViewModel)model.NetSpeed;
             IsConnected = model.IsConnected;
         }
 
@@ -144,7 +143,7 @@ namespace FENVAVEL.Echo.ViewModels
             model.DhcpServer = DhcpServer;
             model.DnsServer = DnsServer;
             model.Dns2Server = Dns2Server;
-            model.NetSpeed = NetSpeed;
+            model.NetSpeed = (DataModels.NetSpeed)NetSpeed;
             model.IsConnected = IsConnected;
         }
     }

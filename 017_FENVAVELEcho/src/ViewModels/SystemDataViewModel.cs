@@ -5,6 +5,7 @@ using System.Linq;
 using FENVAVEL;
 using FENVAVEL.Echo.DataModels;
 using FENVAVEL.Extensions;
+using ReactiveUI;
 
 namespace FENVAVEL.Echo.ViewModels;
 

@@ -183,7 +183,7 @@ namespace FENVAVEL.Echo.LinuxFramebuffer.Input
 
         private void HidReceiver_DataReceived(HidPacket hidPacket)
         {
-            if (hidPacket.Type == HidDeviceType.Pointer)
+            if (hidPacket.Type == HidDeviceType.Mouse)
             {
                 HandlePointer(hidPacket);
             }
