@@ -1,5 +1,6 @@
 namespace FENVAVEL.Echo.DiagnosticsView.Views;
 
+using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.Primitives;
 using Avalonia.Markup.Xaml;
