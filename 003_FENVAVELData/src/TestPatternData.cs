@@ -40,7 +40,7 @@ namespace FENVAVEL.Data
             IsOutlineEnabled = IsOutlineEnabled,
             IsGridEnabled = IsGridEnabled,
             Text = Text,
-            Type = Enum.Parse<FENVAVEL.Drawing.TestPatterns.TestPatternType>(Type.ToString())
+            Type = (FENVAVEL.Drawing.TestPatterns.TestPatternType)Enum.Parse(typeof(FENVAVEL.Drawing.TestPatterns.TestPatternType), Type.ToString())
         };
     }
 } // 4.11.2

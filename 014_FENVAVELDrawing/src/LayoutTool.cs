@@ -53,7 +53,7 @@ public class LayoutTool : ILayoutTool
 	{
 		if (rectangles == null || rectangles.Length < 3) return;
 		int[] order = Enumerable.Range(0, rectangles.Length).OrderBy(i => start(rectangles[i])).ToArray();
-		Rectangle last = rectangles[order[^1]];
+		Rectangle last = rectangles[order[order.Length - 1]];
 		double first = start(rectangles[order[0]]);
 		double gap = (start(last) + size(last) - first - rectangles.Sum(size)) / (rectangles.Length - 1);
 		double position = first;
