@@ -15,6 +15,7 @@ namespace FENVAVEL.Echo.Discovery
     {
         private static readonly Dictionary<ConfigType, IReadOnlyDictionary<string, ushort>> _lookup;
         private static readonly Dictionary<ConfigType, Action<IPacketAccess, int>> _defaultsLookup;
+        private static readonly Dictionary<ConfigType, int> _countLookup = new Dictionary<ConfigType, int>();
 
         static ConfigTypeLookup()
         {
@@ -43,6 +44,8 @@ namespace FENVAVEL.Echo.Discovery
                     .Where(fi => fi.Name != "COUNT" && fi.Name != "Type" && fi.FieldType == typeof(ushort)) //ignore constants
                     .ToDictionary(fi => fi.Name, fi => (ushort)fi.GetValue(null))
                     );
+                // COUNT is the words one entry of the type takes in the config buffer (ConfigFactory's dim).
+                _countLookup.Add(configType, (int)lookupType.GetField("COUNT").GetValue(null));
 
                 // CreateDelegate throws if SetDefaults exists but its signature does not match
                 // Action<IPacketAccess, int>.
@@ -57,6 +60,7 @@ namespace FENVAVEL.Echo.Discovery
         {
             return _lookup.TryGetValue(type, out result);
         }
+        public static int WordCount(ConfigType type) => _countLookup[type];
         public static bool TryGetDefaultsInitializer(ConfigType type, out Action<IPacketAccess, int> action)
         {
             return _defaultsLookup.TryGetValue(type, out action);

@@ -144,10 +144,10 @@ public class CommunicationClient : ISubject<MsgHolder<ConfigUpdateMessage>, Bloc
                     if (ConfigTypeLookup.TryGetValue(entry.Type, out IReadOnlyDictionary<string, ushort>? props))
                     {
                         Block<ConfigType> block = new() { NodeId = entry.NodeId, Index = entry.Index, Type = entry.Type };
-                        // Slice length is props.Count × 2 bytes × entry.Count; 3 properties and 2
-                        // entries take 12 bytes. Entries with an unknown type or an out-of-range
-                        // slice are skipped.
-                        if (ConfigMap.TrySlice((int)entry.Offset, props.Count * 2 * entry.Count, out block.Data))
+                        // Slice length is the type's words per entry × 2 bytes × entry.Count; 10
+                        // words and 2 entries take 40 bytes. Entries with an unknown type or an
+                        // out-of-range slice are skipped.
+                        if (ConfigMap.TrySlice((int)entry.Offset, ConfigTypeLookup.WordCount(entry.Type) * 2 * entry.Count, out block.Data))
                             _configPacketSubject.OnNext(block);
                     }
                 }

@@ -35,16 +35,16 @@ namespace FENVAVEL.Echo.LogicalFiddler.Core
             Index = entry.Index;
             Offset = entry.Offset;
             Fields = new ObservableCollection<ConfigFieldVM>();
-            DistinctFields = fields.Count;
+            DistinctFields = ConfigTypeLookup.WordCount(entry.Type);
             _requests = requests;
-            // Buffer sized as eight header bytes plus two bytes per word; for 3 fields and 2
+            // Buffer sized as eight header bytes plus two bytes per word; for 3 words and 2
             // entries that is 8 + 12 = 20 bytes.
-            _updateMessage = ConfigUpdateMessage.CreateHolder(8 + fields.Count * entry.Count * 2);
+            _updateMessage = ConfigUpdateMessage.CreateHolder(8 + DistinctFields * entry.Count * 2);
             // A single message carries the whole block, so it is both the first and last update of
             // its frame.
             _updateMessage.Message.FirstUpdateForFrame = true;
             _updateMessage.Message.LastUpdateForFrame = true;
-            var count = entry.Count * fields.Count;
+            var count = entry.Count * DistinctFields;
             _updatePacket = new ConfigPacket(_updateMessage.Message, count)
             {
                 ConfigType = (ushort)entry.Type,
@@ -58,9 +58,9 @@ namespace FENVAVEL.Echo.LogicalFiddler.Core
 
             for (byte i = 0; i < entry.Count; ++i)
             {
-                // Fields of entry i start at i times the field count; with 3 fields, entry 2
+                // Fields of entry i start at i times the words per entry; with 3 words, entry 2
                 // starts at word 6.
-                var subOffset = i * fields.Count;
+                var subOffset = i * DistinctFields;
                 var pktUpdates = updates.Where(u => u.NodeId == NodeId && u.Index == Index && u.Type == BlockType).AsObservable();
                 foreach (var field in fields)
                 {
@@ -97,9 +97,8 @@ namespace FENVAVEL.Echo.LogicalFiddler.Core
                 {
                     var blockVM = new ConfigBlockVM(scheduler, entry, keysAndIndices, updateEvents, requests);
 
-                    // Slice length in bytes is fields times entries times two, matching one 16-bit
-                    // word per field.
-                    if (configBuffer.TrySlice((int)entry.Offset, (int)keysAndIndices.Count * entry.Count * 2, out var block))
+                    // Slice length in bytes is words per entry times entries times two.
+                    if (configBuffer.TrySlice((int)entry.Offset, blockVM.DistinctFields * entry.Count * 2, out var block))
                     {
                         result.Add(blockVM);
                         // Initialization runs after construction so the field values loaded here
@@ -123,7 +122,7 @@ namespace FENVAVEL.Echo.LogicalFiddler.Core
         }
 
         /// <summary>
-        /// The number of distinct fields in one entry of this type
+        /// The number of words in one entry of this type (its COUNT), named fields or not
         /// </summary>
         internal int DistinctFields { get; private set; }
 
@@ -136,9 +135,9 @@ namespace FENVAVEL.Echo.LogicalFiddler.Core
             if (ConfigTypeLookup.TryGetDefaultsInitializer(BlockType, out var initialize))
             {
                 _updatePacket.DataChanged = false;
-                // Entry count is recovered from the field total; 6 fields with 3 distinct gives 2
+                // Entry count is recovered from the packet; 6 words with 3 per entry gives 2
                 // entries.
-                for (var i = 0; i < Fields.Count / DistinctFields; ++i)
+                for (var i = 0; i < _updatePacket.DataWords / DistinctFields; ++i)
                 {
                     var packet = new OffsetPacketAccess(_updatePacket, i * DistinctFields);
                     initialize(packet, -1);

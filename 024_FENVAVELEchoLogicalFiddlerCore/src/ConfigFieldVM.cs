@@ -150,8 +150,8 @@ namespace FENVAVEL.Echo.LogicalFiddler.Core
 
         internal void Initialize(IPacketAccess pkt)
         {
-            CurrentValue = pkt[_fieldIdx];
-            ValueToWrite = pkt[_fieldIdx];
+            CurrentValue = pkt[IndexInBlock];
+            ValueToWrite = pkt[IndexInBlock];
         }
 
         /// <summary>

@@ -26,7 +26,7 @@ internal static class Feed
     public static byte[] ConfigBuffer(params (ConfigType type, byte node, ushort index, byte count)[] entries)
     {
         var mapSize = 12 + 12 * entries.Length;
-        var words = entries.Select(e => (ConfigTypeLookup.TryGetValue(e.type, out var f) ? f.Count : 1) * e.count).ToArray();
+        var words = entries.Select(e => (ConfigTypeLookup.TryGetValue(e.type, out _) ? ConfigTypeLookup.WordCount(e.type) : 1) * e.count).ToArray();
         var buffer = new byte[mapSize + 2 * words.Sum()];
         var acc = new MemoryBuffer(buffer);
         var map = new ConfigMap((ushort)entries.Length, acc) { TotalSize = (uint)buffer.Length };

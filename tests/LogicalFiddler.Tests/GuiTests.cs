@@ -51,6 +51,23 @@ public class GuiTests
     }
 
     [Fact]
+    public void Entries_take_their_type_s_word_count_and_each_entry_shows_its_own_words()
+    {
+        using var loop = new EventLoopScheduler();
+        var sent = new List<byte[]>();
+        // Layer: 45 fields at offsets up to 52, 53 words per entry; Global: 5 fields, 10 words.
+        var blocks = Blocks(loop, sent.Add, (ConfigType.Layer, 1, 0, 2), (ConfigType.Global, 0, 0, 1));
+
+        var layer = blocks.Single(b => b.BlockType == ConfigType.Layer).Fields;
+        Assert.Equal(53 + Layer.InputSource + 1, layer.Single(f => f.SubBlockOffset == 1 && f.Name == "InputSource").CurrentValue);
+        Assert.Equal(53 + 1, layer.Single(f => f.SubBlockOffset == 1 && f.Name == "AoiX").CurrentValue);
+
+        Feed.On(loop, () => { blocks.Single(b => b.BlockType == ConfigType.Global).ApplyDefaults(); return 0; });
+        foreach (var packet in new ConfigUpdateMessage(sent.Single()).Packets)
+            Assert.Equal(10, packet.DataWords);
+    }
+
+    [Fact]
     public void Comparing_a_saved_configuration_lists_only_the_fields_that_differ()
     {
         Program.DataFilePath = Path.Combine(Path.GetTempPath(), $"lf-{Guid.NewGuid()}.db");
