@@ -71,6 +71,16 @@ namespace FENVAVEL.Echo.Configuration
             return bw;
         }
 
+        /// <summary>
+        /// One canvas output channel per tile of the HCount x VCount grid.
+        /// </summary>
+        public int GetChannelCount(Configurator sys) => HCount * VCount;
+
+        /// <summary>
+        /// The frame buffers are read out at the pixel rate of every tile.
+        /// </summary>
+        public double FrameBufferBandwidth(Configurator sys) => GetRequiredBandwidth(sys);
+
         public override string ToString() => this.GetLogicalName();
 
         /// <summary>

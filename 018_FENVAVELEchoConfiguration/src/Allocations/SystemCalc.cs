@@ -12,10 +12,6 @@ using FENVAVEL.Extensions;
 using Calrevel.Common;
 using Calrevel.Extensions;
 using Calrevel;
-using Calrevel.Entities.Logic;
-using Calrevel.Entities.Services;
-using Calrevel.Entities.Core;
-using Calrevel.Entities.Hardware;
 
 namespace FENVAVEL.Echo.Configuration.Allocations
 {
