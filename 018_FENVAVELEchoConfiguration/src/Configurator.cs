@@ -17,7 +17,7 @@ public class Configurator
     public int FrameRate { get; set; } = 60;
     public bool IsFractional { get; set; } = true;
 
-    public SystemLayerMode SystemLayerMode { get; set; } = SystemLayerMode.Pixel;    
+    public SystemLayerMode SystemLayerMode { get; set; } = SystemLayerMode.Layers;    
 
     public int MixEffectUhdCount { get; set; } = 0;
 

@@ -316,7 +316,7 @@ namespace FENVAVEL.Echo.Configuration.Allocations
 			foreach( var mv in sys.Multiviewers )
 			{
 				// Multiviewers also take channels from the end of the port order.
-				var ch = mv.GetNextHardwareChannel( sys, ChannelCapFlags.Out_Multiviewer, ChannelCapFlags.Out_Multiviewer, fromEnd: true, mv.Connector );
+				var ch = mv.GetNextHardwareChannel( sys, ChannelCapFlags.Out_Multiviewer, ChannelCapFlags.Out_Multiviewer, backToFront: true, mv.Connector );
 
 				if( ch != null )
 				{
@@ -422,7 +422,7 @@ namespace FENVAVEL.Echo.Configuration.Allocations
 			var id = 0;
 			// All mix effects share one type decided by the layer mode. Ids run across UHD first
 			// and then HD. For example, 3 UHD plus 4 HD gives ids 0 to 6.
-			var type = sys.SystemLayerMode == SystemLayerMode.UsKeyOnMixEffect ? MixEffectType.Key : MixEffectType.Background;
+			var type = sys.SystemLayerMode == SystemLayerMode.MixEffects ? MixEffectType.Normal : MixEffectType.Background;
 			for( int i = 0; i < sys.MixEffectUhdCount; i++ )
 				sys.MixEffects.Add( new MixEffectConfig { Id = id++, Name = $"UHD-{i + 1}", Resolution = MixEffectResolution.UHD, Type = type } );
 			for( int i = 0; i < sys.MixEffectHdCount; i++ )

@@ -51,7 +51,7 @@ namespace FENVAVEL.Echo.Configuration.Converters
             }
 
             // Convert Output Configurations
-            bool hasMixEffects = configurator.MixEffects.Any(me => me.Type == MixEffectType.Discrete || me.Type == MixEffectType.Hybrid);
+            bool hasMixEffects = configurator.MixEffects.Any(me => me.Type == MixEffectType.Normal || me.Type == MixEffectType.Aux);
             syrovioConfig.OutputConfigurations.AddRange(configurator.Outputs.Select(o =>
             {
                 OutputConfig oc = o.ToOutputConfig();
@@ -62,7 +62,7 @@ namespace FENVAVEL.Echo.Configuration.Converters
                 {
                     if (hasMixEffects)
                     {
-                        oc.UnscaledAuxSourceType = UnscaledAuxSourceType.Background;
+                        oc.UnscaledAuxSourceType = UnscaledAuxSourceType.MixEffect;
                         oc.UnscaledAuxSourceId = 0;
                     }
                     else
@@ -195,8 +195,8 @@ namespace FENVAVEL.Echo.Configuration.Converters
             configurator.IsFractional = isFractional;
             configurator.SystemLayerMode = syrovioConfig.SystemLayerMode;
             // Only discrete and hybrid mix effects are counted toward the UHD and HD totals.
-            configurator.MixEffectUhdCount = syrovioConfig.MixEffects.Count(m => m.Resolution == MixEffectResolution.UHD && (m.Type == MixEffectType.Discrete || m.Type == MixEffectType.Hybrid));
-            configurator.MixEffectHdCount = syrovioConfig.MixEffects.Count(m => m.Resolution == MixEffectResolution.HD && (m.Type == MixEffectType.Discrete || m.Type == MixEffectType.Hybrid));
+            configurator.MixEffectUhdCount = syrovioConfig.MixEffects.Count(m => m.Resolution == MixEffectResolution.UHD && (m.Type == MixEffectType.Normal || m.Type == MixEffectType.Aux));
+            configurator.MixEffectHdCount = syrovioConfig.MixEffects.Count(m => m.Resolution == MixEffectResolution.HD && (m.Type == MixEffectType.Normal || m.Type == MixEffectType.Aux));
             // Convert Frame Properties
             if (syrovioConfig.FrameConfigs != null)
             {
@@ -395,17 +395,17 @@ namespace FENVAVEL.Echo.Configuration.Converters
         /// </summary>
         private static FrameRate ConvertToFrameRate(int frameRate, bool isFractional)
         {
-            if (frameRate == 24 && isFractional) return FrameRate.FPS23_98;
-            if (frameRate == 24 && !isFractional) return FrameRate.FPS24;
-            if (frameRate == 25) return FrameRate.FPS25;
-            if (frameRate == 30 && isFractional) return FrameRate.FPS29_97;
-            if (frameRate == 30 && !isFractional) return FrameRate.FPS30;
-            if (frameRate == 48 && isFractional) return FrameRate.FPS47_95;
-            if (frameRate == 48 && !isFractional) return FrameRate.FPS48;
-            if (frameRate == 50) return FrameRate.FPS50;
-            if (frameRate == 60 && isFractional) return FrameRate.FPS59_94;
-            if (frameRate == 60 && !isFractional) return FrameRate.FPS60;
-            return FrameRate.FPS59_94; // default/fallback
+            if (frameRate == 24 && isFractional) return FrameRate.FR_23_98;
+            if (frameRate == 24 && !isFractional) return FrameRate.FR_24;
+            if (frameRate == 25) return FrameRate.FR_25;
+            if (frameRate == 30 && isFractional) return FrameRate.FR_29_97;
+            if (frameRate == 30 && !isFractional) return FrameRate.FR_30;
+            if (frameRate == 48 && isFractional) return FrameRate.FR_47_95;
+            if (frameRate == 48 && !isFractional) return FrameRate.FR_48;
+            if (frameRate == 50) return FrameRate.FR_50;
+            if (frameRate == 60 && isFractional) return FrameRate.FR_59_94;
+            if (frameRate == 60 && !isFractional) return FrameRate.FR_60;
+            return FrameRate.FR_59_94; // default/fallback
         }
         /// <summary>
         /// Unknown enum values map to 60 fractional, which matches the fallback of
@@ -415,31 +415,31 @@ namespace FENVAVEL.Echo.Configuration.Converters
         {
             switch (frameRate)
             {
-                case FrameRate.FPS23_98: return (24, true);
-                case FrameRate.FPS24: return (24, false);
-                case FrameRate.FPS25: return (25, false);
-                case FrameRate.FPS29_97: return (30, true);
-                case FrameRate.FPS30: return (30, false);
-                case FrameRate.FPS47_95: return (48, true);
-                case FrameRate.FPS48: return (48, false);
-                case FrameRate.FPS50: return (50, false);
-                case FrameRate.FPS59_94: return (60, true);
-                case FrameRate.FPS60: return (60, false);
+                case FrameRate.FR_23_98: return (24, true);
+                case FrameRate.FR_24: return (24, false);
+                case FrameRate.FR_25: return (25, false);
+                case FrameRate.FR_29_97: return (30, true);
+                case FrameRate.FR_30: return (30, false);
+                case FrameRate.FR_47_95: return (48, true);
+                case FrameRate.FR_48: return (48, false);
+                case FrameRate.FR_50: return (50, false);
+                case FrameRate.FR_59_94: return (60, true);
+                case FrameRate.FR_60: return (60, false);
                 default: return (60, true); // fallback
             }
         }
         /// <summary>
         /// Several models collapse to 1, and anything unlisted becomes 3.
-        /// GetHardwareModelFromUnique maps 1 back only to Spd200_4K200 and maps 3 to Unknown, so
+        /// GetHardwareModelFromUnique maps 1 back only to E4K_EVLEDEX_SDI_4x4 and maps 3 to Unknown, so
         /// the exact model is not kept on a round trip.
         /// </summary>
         private static int GetUniqueFromHardwareModel(HardwareModel hardwareModel)
         {
             return hardwareModel switch
             {
-                HardwareModel.S100 => 0,
-                HardwareModel.Spd100_4K100 or HardwareModel.Spd200_4K200 or HardwareModel.Spd200_4KQ100 or HardwareModel.Spd200_8K200 => 1,
-                HardwareModel.Vsm100_8KAdvance => 2,
+                HardwareModel.E4K_EVLEDEX_HDMI_4x4 => 0,
+                HardwareModel.E4K_EVLEDEX_SDI_8x0 or HardwareModel.E4K_EVLEDEX_SDI_16x0 or HardwareModel.E4K_EVLEDEX_SDI_4x4 or HardwareModel.E4K_EVLEDEX_SDI_0x8 => 1,
+                HardwareModel.E4K_EVLEDEX_DP_4x4 => 2,
                 _ => 3,
             };
         }
@@ -451,11 +451,11 @@ namespace FENVAVEL.Echo.Configuration.Converters
             switch (unique)
             {
                 case 0:
-                    return HardwareModel.S100;
+                    return HardwareModel.E4K_EVLEDEX_HDMI_4x4;
                 case 1:
-                    return HardwareModel.Spd200_4K200;
+                    return HardwareModel.E4K_EVLEDEX_SDI_4x4;
                 case 2:
-                    return HardwareModel.Vsm100_8KAdvance;
+                    return HardwareModel.E4K_EVLEDEX_DP_4x4;
                 default:
                     return HardwareModel.Unknown;
             }
@@ -485,9 +485,9 @@ namespace FENVAVEL.Echo.Configuration.Converters
         {
             return connector switch
             {
-                ConnectorType.Hdmi21 => IoConnector.HDMI20,
-                ConnectorType.Sdi12G => IoConnector.SDI12G,
-                ConnectorType.DisplayPort14 => IoConnector.DP14,
+                ConnectorType.HDMI => IoConnector.HDMI20,
+                ConnectorType.SDI12G => IoConnector.SDI12G,
+                ConnectorType.DisplayPort => IoConnector.DP14,
                 _ => IoConnector.UNK,
             };
         }

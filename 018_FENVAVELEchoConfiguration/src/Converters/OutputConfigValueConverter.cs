@@ -10,14 +10,14 @@ namespace FENVAVEL.Echo.Configuration.Converters
     /// <summary>
     /// Converts between OutputConfig and ChannelProperties objects.
     /// </summary>
-    public class OutputConfigValueConverter
+    public static class OutputConfigValueConverter
     {
         /// <summary>
         /// Converts an OutputConfig to ChannelProperties.
         /// </summary>
         /// <param name="outputConfig">The output configuration to convert.</param>
         /// <returns>The equivalent ChannelProperties.</returns>
-        public static ChannelProperties ToChannelProperties(OutputConfig outputConfig)
+        public static ChannelProperties ToChannelProperties(this OutputConfig outputConfig)
         {
             if (outputConfig == null)
                 throw new ArgumentNullException(nameof(outputConfig));
@@ -53,7 +53,7 @@ namespace FENVAVEL.Echo.Configuration.Converters
         /// </summary>
         /// <param name="channelProperties">The channel properties to convert.</param>
         /// <returns>The equivalent OutputConfig.</returns>
-        public static OutputConfig ToOutputConfig(ChannelProperties channelProperties)
+        public static OutputConfig ToOutputConfig(this ChannelProperties channelProperties)
         {
             if (channelProperties == null)
                 throw new ArgumentNullException(nameof(channelProperties));
@@ -122,19 +122,17 @@ namespace FENVAVEL.Echo.Configuration.Converters
             // SDI uses different settings than the other connectors
             if (outputConfig.Connector == ConnectorType.SDI)
             {
-                // SDI above 2048 active pixels wide uses 4:2:0, so 3840 gets YUV420 while 1920
-                // gets YUV422.
-                outputConfig.ColorSpace = outputConfig.HActive > 2048 ? ColorSpace.YUV420 : ColorSpace.YUV422;
-                outputConfig.Chroma = ChromaSampling.Off;
+                outputConfig.ColorSpace = ColorSpace.BT709;
+                outputConfig.Chroma = ChromaSampling.YCbCr422;
                 outputConfig.ColorRange = ColorRange.Video;
-                outputConfig.BitDepth = BitDepth._10bit;
+                outputConfig.BitDepth = BitDepth.Bits10;
             }
             else
             {
-                outputConfig.ColorSpace = ColorSpace.RGB444;
-                outputConfig.Chroma = ChromaSampling.Full;
+                outputConfig.ColorSpace = ColorSpace.RGB;
+                outputConfig.Chroma = ChromaSampling.RGB;
                 outputConfig.ColorRange = ColorRange.Full;
-                outputConfig.BitDepth = BitDepth._8bit;
+                outputConfig.BitDepth = BitDepth.Bits8;
             }
             // These values are fixed for every converted output regardless of the source channel.
             outputConfig.HDR = HDR.SDR;
@@ -211,31 +209,31 @@ namespace FENVAVEL.Echo.Configuration.Converters
         {
             switch (frameRate)
             {
-                case FrameRate._23_976:
+                case FrameRate.FR_23_98:
                     return 24;
-                case FrameRate._24:
+                case FrameRate.FR_24:
                     return 24;
-                case FrameRate._25:
+                case FrameRate.FR_25:
                     return 25;
-                case FrameRate._29_97:
+                case FrameRate.FR_29_97:
                     return 30;
-                case FrameRate._30:
+                case FrameRate.FR_30:
                     return 30;
-                case FrameRate._47_952:
+                case FrameRate.FR_47_95:
                     return 48;
-                case FrameRate._48:
+                case FrameRate.FR_48:
                     return 48;
-                case FrameRate._50:
+                case FrameRate.FR_50:
                     return 50;
-                case FrameRate._59_94:
+                case FrameRate.FR_59_94:
                     return 60;
-                case FrameRate._60:
+                case FrameRate.FR_60:
                     return 60;
-                case FrameRate._100:
+                case FrameRate.FR_100:
                     return 100;
-                case FrameRate._119_88:
+                case FrameRate.FR_119_88:
                     return 120;
-                case FrameRate._120:
+                case FrameRate.FR_120:
                     return 120;
                 default:
                     return 60;
@@ -250,11 +248,11 @@ namespace FENVAVEL.Echo.Configuration.Converters
         {
             switch (frameRate)
             {
-                case FrameRate._23_976:
-                case FrameRate._29_97:
-                case FrameRate._47_952:
-                case FrameRate._59_94:
-                case FrameRate._119_88:
+                case FrameRate.FR_23_98:
+                case FrameRate.FR_29_97:
+                case FrameRate.FR_47_95:
+                case FrameRate.FR_59_94:
+                case FrameRate.FR_119_88:
                     return true;
                 default:
                     return false;
@@ -268,17 +266,17 @@ namespace FENVAVEL.Echo.Configuration.Converters
         private static FrameRate ConvertIntToFrameRate(int frameRate, bool isFractional)
         {
             // Map integer and fractional combination to FrameRate enum
-            if (frameRate == 24 && isFractional) return FrameRate._23_976;
-            if (frameRate == 24 && !isFractional) return FrameRate._24;
-            if (frameRate == 25) return FrameRate._25;
-            if (frameRate == 30 && isFractional) return FrameRate._29_97;
-            if (frameRate == 30 && !isFractional) return FrameRate._30;
-            if (frameRate == 48 && isFractional) return FrameRate._47_952;
-            if (frameRate == 48 && !isFractional) return FrameRate._48;
-            if (frameRate == 50) return FrameRate._50;
-            if (frameRate == 60 && isFractional) return FrameRate._59_94;
-            if (frameRate == 60 && !isFractional) return FrameRate._60;
-            return FrameRate._59_94; // Default
+            if (frameRate == 24 && isFractional) return FrameRate.FR_23_98;
+            if (frameRate == 24 && !isFractional) return FrameRate.FR_24;
+            if (frameRate == 25) return FrameRate.FR_25;
+            if (frameRate == 30 && isFractional) return FrameRate.FR_29_97;
+            if (frameRate == 30 && !isFractional) return FrameRate.FR_30;
+            if (frameRate == 48 && isFractional) return FrameRate.FR_47_95;
+            if (frameRate == 48 && !isFractional) return FrameRate.FR_48;
+            if (frameRate == 50) return FrameRate.FR_50;
+            if (frameRate == 60 && isFractional) return FrameRate.FR_59_94;
+            if (frameRate == 60 && !isFractional) return FrameRate.FR_60;
+            return FrameRate.FR_59_94; // Default
         }
 
         /// <summary>
@@ -291,7 +289,7 @@ namespace FENVAVEL.Echo.Configuration.Converters
             {
                 case ConnectorType.HDMI:
                     return IoConnector.HDMI20;
-                case ConnectorType.DP:
+                case ConnectorType.DisplayPort:
                     return IoConnector.DP14;
                 case ConnectorType.SDI:
                     return IoConnector.SDI12G;
@@ -307,7 +305,7 @@ namespace FENVAVEL.Echo.Configuration.Converters
                 case IoConnector.HDMI20:
                     return ConnectorType.HDMI;
                 case IoConnector.DP14:
-                    return ConnectorType.DP;
+                    return ConnectorType.DisplayPort;
                 case IoConnector.SDI12G:
                     return ConnectorType.SDI;
                 default:
@@ -322,14 +320,14 @@ namespace FENVAVEL.Echo.Configuration.Converters
         {
             // Determine mode based on capability flags
             if (capFlags == ChannelCapFlags.None || capFlags == ChannelCapFlags.Out_Canvas)
-                return OutputMode.Canvas;
+                return OutputMode.Normal;
             if (capFlags == ChannelCapFlags.Out_Aux)
-                return OutputMode.Led;
+                return OutputMode.UnscaledAux;
             if (capFlags == ChannelCapFlags.Out_OpMonitor)
                 return OutputMode.OpMon;
             if (capFlags == ChannelCapFlags.Out_Multiviewer)
                 return OutputMode.Tiled;
-            return OutputMode.Canvas;
+            return OutputMode.Normal;
         }
 
         private static OutputCapability ConvertToOutputCapabilities(ChannelCapFlags flags)
@@ -342,25 +340,24 @@ namespace FENVAVEL.Echo.Configuration.Converters
             if (flags.HasFlag(ChannelCapFlags.Out_Canvas))
             {
                 // Canvas outputs always gain HDR capability as well.
-                caps |= OutputCapability.CanvasOutput;
+                caps |= OutputCapability.NormalMode;
                 caps |= OutputCapability.HDR;
             }
             
             if (flags.HasFlag(ChannelCapFlags.Out_Aux))
             {
-                caps |= OutputCapability.LedAux;
+                caps |= OutputCapability.UnscaledAuxMode;
             }
             
             if (flags.HasFlag(ChannelCapFlags.Out_OpMonitor))
             {
-                caps |= OutputCapability.OpMon;
-                caps |= OutputCapability.InternalAndOpMon;
-                caps |= OutputCapability.OpmThumbnails;
+                caps |= OutputCapability.OpMonMode;
+                caps |= OutputCapability.HasThumbnail;
             }
             
             if (flags.HasFlag(ChannelCapFlags.Out_Multiviewer))
             {
-                caps |= OutputCapability.Mv;
+                caps |= OutputCapability.MultiviewerMode;
             }
             
             return caps;
@@ -423,12 +420,12 @@ namespace FENVAVEL.Echo.Configuration.Converters
             {
                 switch (refreshRate)
                 {
-                    case FrameRate._60:
-                    case FrameRate._59_94:
-                    case FrameRate._29_97:
+                    case FrameRate.FR_60:
+                    case FrameRate.FR_59_94:
+                    case FrameRate.FR_29_97:
                     // 30 Hz rates share the 60 Hz totals here; HTotal 4400 x VTotal 2250 is the
                     // same raster for both.
-                    case FrameRate._30:
+                    case FrameRate.FR_30:
                         // 4K30p / 4K60p standard timing (CTA-861-H)
                         timing = new TimingValues
                         {
@@ -442,7 +439,7 @@ namespace FENVAVEL.Echo.Configuration.Converters
                         return true;
                     // 25 Hz keeps the 2250-line total and widens the horizontal total to 5280 via
                     // a longer front porch.
-                    case FrameRate._25:
+                    case FrameRate.FR_25:
                         timing = new TimingValues
                         {
                             HTotal = 5280,
@@ -453,8 +450,8 @@ namespace FENVAVEL.Echo.Configuration.Converters
                             VSyncWidth = 10
                         };
                         return true;
-                    case FrameRate._23_976:
-                    case FrameRate._24:
+                    case FrameRate.FR_23_98:
+                    case FrameRate.FR_24:
                         timing = new TimingValues
                         {
                             HTotal = 5500,
@@ -472,11 +469,11 @@ namespace FENVAVEL.Echo.Configuration.Converters
             {
                 switch (refreshRate)
                 {
-                    case FrameRate._60:
-                    case FrameRate._59_94:
-                    case FrameRate._29_97:
+                    case FrameRate.FR_60:
+                    case FrameRate.FR_59_94:
+                    case FrameRate.FR_29_97:
                     // As with 4K, 30 Hz shares the 60 Hz raster of 2200 x 1125.
-                    case FrameRate._30:
+                    case FrameRate.FR_30:
                         // 1080p60 standard timing (CEA-861-D)
                         timing = new TimingValues
                         {
@@ -488,9 +485,9 @@ namespace FENVAVEL.Echo.Configuration.Converters
                             VSyncWidth = 5
                         };
                         return true;
-                    case FrameRate._25:
+                    case FrameRate.FR_25:
                     // 25 and 50 Hz share HTotal 2640, front porch 528 wider than the 60 Hz 88.
-                    case FrameRate._50:
+                    case FrameRate.FR_50:
                         timing = new TimingValues
                         {
                             HTotal = 2640,
@@ -501,8 +498,8 @@ namespace FENVAVEL.Echo.Configuration.Converters
                             VSyncWidth = 5
                         };
                         return true;
-                    case FrameRate._23_976:
-                    case FrameRate._24:
+                    case FrameRate.FR_23_98:
+                    case FrameRate.FR_24:
                         timing = new TimingValues
                         {
                             HTotal = 2750,
@@ -522,8 +519,8 @@ namespace FENVAVEL.Echo.Configuration.Converters
                 // estimate.
                 switch (refreshRate)
                 {
-                    case FrameRate._59_94:
-                    case FrameRate._60:
+                    case FrameRate.FR_59_94:
+                    case FrameRate.FR_60:
                         // 720p60 standard timing (CEA-861-D)
                         timing = new TimingValues
                         {
@@ -535,7 +532,7 @@ namespace FENVAVEL.Echo.Configuration.Converters
                             VSyncWidth = 5
                         };
                         return true;
-                    case FrameRate._50:
+                    case FrameRate.FR_50:
                         timing = new TimingValues
                         {
                             HTotal = 1980,
