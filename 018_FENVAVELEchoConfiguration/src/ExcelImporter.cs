@@ -219,8 +219,8 @@ namespace FENVAVEL.Echo.Configuration
                     : headerValue;
 
                 var property = GetPropertyByPath(type, propertyName);
-                // Headers that match no property are skipped without error.
-                if (property != null)
+                // Headers that match no settable property are skipped without error.
+                if (property != null && property.CanWrite)
                 {
                     propertyMap[colIndex] = property;
                 }
@@ -297,7 +297,7 @@ namespace FENVAVEL.Echo.Configuration
                     : headerValue;
 
                 var property = GetPropertyByPath(type, propertyName);
-                if (property != null)
+                if (property != null && property.CanWrite)
                 {
                     propertyMap[rowIndex] = property;
                 }

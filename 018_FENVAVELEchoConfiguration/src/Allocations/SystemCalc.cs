@@ -456,7 +456,7 @@ namespace FENVAVEL.Echo.Configuration.Allocations
 					// Consecutive masters with identical AORs are shifted one default canvas width
 					// (15360) to the right.
 					if (frame.AOR.Relative == lastAor)
-						frame.AOR.Relative.Offset( new PointI( 15360, 0 ) );
+						frame.AOR.Relative = new RectangleI( frame.AOR.Relative.X + 15360, frame.AOR.Relative.Y, frame.AOR.Relative.Width, frame.AOR.Relative.Height );
 					lastAor = frame.AOR.Relative;
 				}
 				else
