@@ -1,0 +1,50 @@
+using Calrevel;
+using FENVAVEL.Data;
+using FENVAVEL.Echo.Configuration;
+using FENVAVEL.Echo.Configuration.Converters;
+using Xunit;
+
+namespace Configuration.Tests;
+
+public class AllocationRuleTests
+{
+	[Theory]
+	[InlineData(IoConnector.SDI12G, 3840, 4, "connector type (SDI12G)")]
+	[InlineData(IoConnector.HDMI20, 3840, 5, "Area of Responsibility")]
+	[InlineData(IoConnector.HDMI20, 1920, 8, "Not enough channels")]
+	public void PixelSpacesTheHardwareCannotServeAreRefused(IoConnector connector, int hActive, int hCount, string reason)
+	{
+		var sys = ConfiguratorTests.SmallSystem();
+		sys.BackgroundSources.Clear();
+		var ps = sys.PixelSpaces[0];
+		(ps.Connector, ps.HActive, ps.HCount) = (connector, hActive, hCount);
+
+		var ex = Assert.Throws<InvalidConfigurationException>(sys.AllocateAll);
+		Assert.Contains(reason, ex.Message);
+	}
+
+	[Theory]
+	[InlineData(5, 8)]
+	[InlineData(6, 4)]
+	[InlineData(7, 4)]
+	[InlineData(8, 8)]
+	public void HdMixEffectCountSnapsToAMultipleOfFour(int asked, int kept)
+	{
+		Assert.Equal(kept, new Configurator { MixEffectHdCount = asked }.MixEffectHdCount);
+	}
+
+	[Theory]
+	[InlineData(SystemLayerMode.MixEffects, OutputMode.UnscaledAux)]
+	[InlineData(SystemLayerMode.Layers, OutputMode.Normal)]
+	public void AnUnscaledAuxNeedsAMixEffectToFeedIt(SystemLayerMode mode, OutputMode expected)
+	{
+		var sys = ConfiguratorTests.SmallSystem();
+		sys.SystemLayerMode = mode;
+		sys.AuxOutputs.Add(new AuxOutputProperties(0) { Connector = IoConnector.HDMI20 });
+		sys.AllocateAll();
+
+		var aux = Assert.Single(sys.Outputs, o => o.UsedAs == ChannelCapFlags.Out_Aux);
+		var config = sys.ToSyrovioConfiguration().OutputConfigurations.Single(o => o.Id == aux.Id);
+		Assert.Equal(expected, config.Mode);
+	}
+}

@@ -1,0 +1,36 @@
+using Calrevel.Common;
+using FENVAVEL.Data;
+using FENVAVEL.Echo.Configuration;
+using FENVAVEL.Echo.Configuration.Converters;
+using Xunit;
+
+namespace Configuration.Tests;
+
+public class ConverterTests
+{
+	[Fact]
+	public void SyrovioConfigurationAndBackKeepsTheValues()
+	{
+		var sys = ConfiguratorTests.SmallSystem();
+		sys.Frames[1].Unique = 2;
+		sys.AllocateAll();
+
+		var syrovio = sys.ToSyrovioConfiguration();
+		Assert.Equal(FrameRate.FR_59_94, syrovio.VIFieldRate);
+		Assert.Equal(HardwareModel.E4K_EVLEDEX_DP_4x4, syrovio.FrameConfigs[1].Model);
+		// the UHD mix effect plus one background mix effect for the pixel space
+		Assert.Equal(2, syrovio.MixEffects.Count);
+		var back = syrovio.ToConfigurator();
+
+		Assert.Equal((60, true, sys.SystemLayerMode, 1), (back.FrameRate, back.IsFractional, back.SystemLayerMode, back.MixEffectUhdCount));
+		Assert.Equal(sys.Frames.Select(f => (f.Id, f.RenewalMasterId, f.Unique, f.AOR.Relative)),
+			back.Frames.Select(f => (f.Id, f.RenewalMasterId, f.Unique, f.AOR.Relative)));
+		var ps = Assert.Single(back.PixelSpaces);
+		var orig = sys.PixelSpaces[0];
+		Assert.Equal((orig.Id, orig.Name, orig.Position.Absolute, orig.HCount, orig.VCount, orig.HActive, orig.VActive, orig.Connector, orig.WithPreview),
+			(ps.Id, ps.Name, ps.Position.Relative, ps.HCount, ps.VCount, ps.HActive, ps.VActive, ps.Connector, ps.WithPreview));
+		var bg = Assert.Single(back.BackgroundSources);
+		Assert.Equal((0, 4, 1), (bg.PixelSpaceId, bg.HCount, bg.VCount));
+		Assert.Equal(4, back.Channels.Count(c => c.IsBackground && c.Parent == bg));
+	}
+}
