@@ -12,10 +12,6 @@ using FENVAVEL.Extensions;
 using Calrevel.Common;
 using Calrevel.Extensions;
 using Calrevel;
-using Calrevel.Entities.Logic;
-using Calrevel.Entities.Services;
-using Calrevel.Entities.Core;
-using Calrevel.Entities.Hardware;
 
 namespace FENVAVEL.Echo.Configuration.Allocations
 {
@@ -320,7 +316,7 @@ namespace FENVAVEL.Echo.Configuration.Allocations
 			foreach( var mv in sys.Multiviewers )
 			{
 				// Multiviewers also take channels from the end of the port order.
-				var ch = mv.GetNextHardwareChannel( sys, ChannelCapFlags.Out_Multiviewer, ChannelCapFlags.Out_Multiviewer, fromEnd: true, mv.Connector );
+				var ch = mv.GetNextHardwareChannel( sys, ChannelCapFlags.Out_Multiviewer, ChannelCapFlags.Out_Multiviewer, backToFront: true, mv.Connector );
 
 				if( ch != null )
 				{
@@ -426,7 +422,7 @@ namespace FENVAVEL.Echo.Configuration.Allocations
 			var id = 0;
 			// All mix effects share one type decided by the layer mode. Ids run across UHD first
 			// and then HD. For example, 3 UHD plus 4 HD gives ids 0 to 6.
-			var type = sys.SystemLayerMode == SystemLayerMode.UsKeyOnMixEffect ? MixEffectType.Key : MixEffectType.Background;
+			var type = sys.SystemLayerMode == SystemLayerMode.MixEffects ? MixEffectType.Normal : MixEffectType.Background;
 			for( int i = 0; i < sys.MixEffectUhdCount; i++ )
 				sys.MixEffects.Add( new MixEffectConfig { Id = id++, Name = $"UHD-{i + 1}", Resolution = MixEffectResolution.UHD, Type = type } );
 			for( int i = 0; i < sys.MixEffectHdCount; i++ )
@@ -460,7 +456,7 @@ namespace FENVAVEL.Echo.Configuration.Allocations
 					// Consecutive masters with identical AORs are shifted one default canvas width
 					// (15360) to the right.
 					if (frame.AOR.Relative == lastAor)
-						frame.AOR.Relative.Offset( new PointI( 15360, 0 ) );
+						frame.AOR.Relative = new RectangleI( frame.AOR.Relative.X + 15360, frame.AOR.Relative.Y, frame.AOR.Relative.Width, frame.AOR.Relative.Height );
 					lastAor = frame.AOR.Relative;
 				}
 				else
