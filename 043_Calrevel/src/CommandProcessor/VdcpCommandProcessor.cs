@@ -202,7 +202,7 @@ namespace Calrevel.CommandProcessor
 			{
 				TraceQueue.Warn(this, "Checksum was invalid.");
 				result = StringCommandError.Checksum;
-				return GenerateResponse(vcmd, VdcpResponse.ChecksumError);
+				return GenerateResponse(VdcpCommand.AckNakOnly, VdcpResponse.ChecksumError);
 			}
 
 			resp = new byte[1];

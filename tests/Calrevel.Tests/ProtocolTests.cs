@@ -1,0 +1,111 @@
+using Calrevel.CommandProcessor;
+using Calrevel.SystemManager;
+using Xunit;
+
+namespace Calrevel.Tests;
+
+public class StringReplyTests
+{
+	[Fact]
+	public void LongReplyIsSplitAndFetchedWithRcm()
+	{
+		Assert.Equal(StringCommandError.Success, new SlaveStringCommandProcessor().ProcessCommand("RHI", out string whole));
+		var processor = new SlaveStringCommandProcessor { MaxResponseLength = 16 };
+
+		var error = processor.ProcessCommand("RHI", out string reply);
+		var parts = new List<string>();
+		while (error == StringCommandError.SuccessWithContinuation)
+		{
+			Assert.True(reply.Length <= 16);
+			var fields = reply.Split(' ', 3);
+			Assert.Equal("7", fields[0]);
+			parts.Add(fields[2]);
+			error = processor.ProcessCommand("RCM " + fields[1], out reply);
+		}
+		Assert.Equal(StringCommandError.Success, error);
+		parts.Add(reply[2..]);
+		Assert.True(parts.Count > 1);
+		Assert.Equal(whole[2..], string.Concat(parts));
+	}
+
+	[Fact]
+	public void RcmAndUnknownCommandsAnswerTheirErrorCodes()
+	{
+		var processor = new SlaveStringCommandProcessor { MaxResponseLength = 16 };
+		processor.ProcessCommand("RHI", out string reply);
+		string id = reply.Split(' ')[1];
+		Assert.Equal(StringCommandError.SuccessWithContinuation, processor.ProcessCommand("RCM " + id, out _));
+
+		// A continuation is handed out once.
+		Assert.Equal(StringCommandError.ArgValue, processor.ProcessCommand("RCM 99", out reply));
+		Assert.Equal("4", reply);
+		Assert.Equal(StringCommandError.ArgValue, processor.ProcessCommand("RCM x", out reply));
+		Assert.Equal(StringCommandError.ArgCount, processor.ProcessCommand("RCM", out reply));
+		Assert.Equal("3", reply);
+		Assert.Equal(StringCommandError.Header, processor.ProcessCommand("XYZ 1", out reply));
+		Assert.Equal("2", reply);
+	}
+}
+
+// SystemMgr listens for discovery packets: run inside netns-run.
+public class MachineProtocolTests
+{
+	static readonly Lazy<SystemMgr> Sys = new(() =>
+		new SystemMgr(Path.Combine(Directory.CreateTempSubdirectory("ctb-proto").FullName, "SystemSettings.xml")));
+
+	static byte[] Odetics(params byte[] cmd) => [.. cmd, (byte)cmd.Sum(b => b)];
+
+	static byte[] Vdcp(params byte[] cmd) => [0x02, (byte)cmd.Length, .. cmd, (byte)-cmd.Sum(b => b)];
+
+	[Fact]
+	public void OdeticsCueIsAnsweredAndReadBackAsTimecode()
+	{
+		var odetics = new OdeticsCommandProcessor(Sys.Value);
+		// Cue to 01:02:03:04 (script 61, cue 91), sent in two pieces as a serial line delivers it.
+		var cue = Odetics(0x24, 0x31, 0x04, 0x03, 0x02, 0x01);
+		Assert.Empty(odetics.ProcessChars(cue, 0, 3, null, out _, out int used));
+		Assert.Equal(3, used);
+		Assert.Equal(new byte[] { 0x10, 0x01, 0x11 }, odetics.ProcessChars(cue, 3, cue.Length - 3, null, out var result, out _));
+		Assert.Equal(StringCommandError.Success, result);
+		Assert.Equal((61, 91), (odetics.CurrentScriptID, odetics.CurrentScriptCue));
+
+		var time = odetics.ProcessCommand(Odetics(0x61, 0x0C, 0x01), null, out _);
+		Assert.Equal(Odetics(0x74, 0x04, 0x04, 0x03, 0x02, 0x01), time);
+	}
+
+	[Fact]
+	public void OdeticsRefusesABadChecksumAndAnUnknownCommand()
+	{
+		var odetics = new OdeticsCommandProcessor(Sys.Value);
+		var bad = Odetics(0x61, 0x0C, 0x01);
+		bad[^1]++;
+		Assert.Equal(Odetics(0x11, 0x12, 0x04), odetics.ProcessCommand(bad, null, out var result));
+		Assert.Equal(StringCommandError.Checksum, result);
+		Assert.Equal(Odetics(0x11, 0x12, 0x01), odetics.ProcessCommand(Odetics(0x00, 0x7F), null, out _));
+	}
+
+	[Fact]
+	public void VdcpPortStatusIsAnswered()
+	{
+		var vdcp = new VdcpCommandProcessor(Sys.Value);
+		var status = Vdcp(0x30, 0x05, 0x01);
+		Assert.Empty(vdcp.ProcessChars(status, 0, 2, null, out _, out _));
+		var reply = vdcp.ProcessChars(status, 2, status.Length - 2, null, out var result, out _);
+		Assert.Equal(StringCommandError.Success, result);
+		// Long form reply: the command's high bit set, the request type, then state "stopped".
+		Assert.Equal(Vdcp(0x30, 0x85, 0x01, 0x01, 0x01), reply);
+	}
+
+	[Fact]
+	public void VdcpNaksABadChecksumAndFlagsAnUnsupportedCommand()
+	{
+		var vdcp = new VdcpCommandProcessor(Sys.Value);
+		var bad = Vdcp(0x30, 0x08);
+		bad[^1]++;
+		Assert.Equal(new byte[] { 0x15, 0x04 }, vdcp.ProcessCommand(bad, null, out var result));
+		Assert.Equal(StringCommandError.Checksum, result);
+		// An unknown command is acknowledged, and the next port status reports it as not supported.
+		Assert.Equal(new byte[] { 0x04 }, vdcp.ProcessCommand(Vdcp(0x20, 0x7E), null, out _));
+		Assert.Equal(Vdcp(0x30, 0x85, 0x04, 0x80, 0x00, 0x00), vdcp.ProcessCommand(Vdcp(0x30, 0x05, 0x04), null, out _));
+	}
+}
