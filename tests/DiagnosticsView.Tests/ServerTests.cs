@@ -82,6 +82,22 @@ public class ServerTests
     }
 
     [AvaloniaFact]
+    public void ThumbnailsViewShowsASubscriptionTheServerGets()
+    {
+        var (window, _) = OpenAndConnect();
+        var data = WaitForServerData(d => true);
+        data.ThumbnailSubscriptions = [new ThumbnailSubscription { MulticastIp = data.EdgeInputs[1].TMulticastIp }];
+        var buffer = new byte[16384];
+        using (var udp = new UdpClient(AddressFamily.InterNetwork))
+            udp.Send(buffer, SystemData.Serializer.Write(buffer, data), new IPEndPoint(IPAddress.Loopback, Program.SystemSettings.ServerControlPort));
+        WaitForServerData(d => d.ThumbnailSubscriptions.Count == 1);
+
+        window.GetVisualDescendants().OfType<ToggleButton>().Single(b => (string)b.Content! == "Thumbnails").IsChecked = true;
+        WaitUntil(() => window.GetVisualDescendants().OfType<ThumbnailSubscriptionView>().Count() == 1);
+        window.Close();
+    }
+
+    [AvaloniaFact]
     public void StatusViewShowsTheBroadcastStatus()
     {
         var (window, _) = OpenAndConnect();
