@@ -534,12 +534,14 @@ namespace Calrevel.QFT
 
                                     await receiveFile(client, stream, newpath, filesize, fileCompressionEnabled);
                                     break;
-                                case "CREJ": //Server should return a byte representing current OS
+                                case "CREJ": // QFTClient (026) reads a 16-byte server id on connect; this server has none (Guid.Empty)
+                                    await stream.WriteAsync(new byte[16], 0, 16);
+                                    break;
+                                case "CRES": //Server should return a byte representing current OS
                                              //0 = unknown
                                              //1 = Windows
                                              //2 = Linux
                                              //3 = OSX
-                                case "CRES":
                                     {
                                         var localOS = Calrevel.Constants.GetOSPlatform();
 

@@ -27,8 +27,10 @@ namespace Calrevel.Peripherals.MachineControl
             set
             {
                 base.FrameRate = value;
-                lock (stateLock)
-                    lastTimecode = new TimeCode(value, lastTimecode.GetFrames());
+                // An unknown rate (machine data not yet set) has no frame length: the timecode keeps its own.
+                if (value != FENVAVEL.Data.FrameRate.Unknown)
+                    lock (stateLock)
+                        lastTimecode = new TimeCode(value, lastTimecode.GetFrames());
             }
         }
 

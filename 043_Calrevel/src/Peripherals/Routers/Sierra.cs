@@ -111,9 +111,9 @@ namespace Calrevel.Peripherals.Routers
         }
    
         /// <summary>
-        /// Scans the status text for pairs starting with X, Y or V followed by another of those
-        /// letters, reading the numbers after the first letter; X entries whose third field is not
-        /// 1 are ignored.
+        /// Scans the status text for entries starting with X, Y or V followed by a number (not by
+        /// another of those letters), reading the numbers after the letter; X entries whose third
+        /// field is not 1 are ignored.
         /// </summary>
         private bool ParseSierraStatus (byte[] RxData)
         {   
@@ -143,7 +143,7 @@ namespace Calrevel.Peripherals.Routers
 
                 char q = s[n+1]; 
 
-                if (q != 'X' && q != 'Y' && q != 'V') 
+                if (q == 'X' || q == 'Y' || q == 'V') 
                     continue; 
 
                 int x = -1; 
