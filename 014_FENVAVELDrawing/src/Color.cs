@@ -68,6 +68,11 @@ public readonly struct Color : IEquatable<Color>
 		};
 	}
 
+	/// <summary>
+	/// "#AARRGGBB", the form Parse reads (and the serializer writes and reads back).
+	/// </summary>
+	public override string ToString() => $"#{Value:X8}";
+
 	public static implicit operator SKColor(Color color) => new(color.R, color.G, color.B, color.A);
 
 	public static explicit operator uint(Color color) => color.Value;

@@ -251,7 +251,7 @@ namespace Calrevel.BasicPresets
             Int32 numLayers = sys.HAL.Layers.Count;
             for (Int32 i = 0; i < numLayers; ++i)
             {
-                if ((mask & (UInt64)(1 << i)) == 0)
+                if ((mask & ((UInt64)1 << i)) == 0)
                     continue;
 
                 Common.LayerBase layer = sys.HAL.Layers[i];

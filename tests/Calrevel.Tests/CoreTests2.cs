@@ -1,0 +1,109 @@
+using Calrevel.CommandKeys;
+using Calrevel.Common;
+using Calrevel.Elements;
+using Calrevel.SystemManager;
+using FENVAVEL.Drawing;
+using Xunit;
+
+namespace Calrevel.Tests;
+
+/// <summary>
+/// The smallest SystemMgr the code allows: settings in a temp folder, the virtual HAL (no
+/// hardware type set), one program pixel space and <c>layers</c> layers on it. The manager
+/// makes its data folders under the server's data root.
+/// </summary>
+static class VirtualSystem
+{
+	public static SystemMgr Create(int layers)
+	{
+		var dir = Directory.CreateTempSubdirectory("cta-sys").FullName;
+		var sys = new SystemMgr(Path.Combine(dir, "SystemSettings.xml"));
+		sys.PixelSpaces.Add(new PixelSpace(1, "Wall", new RectangleI(0, 0, 1920, 1080)));
+		for (int i = 0; i < layers; i++)
+			sys.HAL.Layers.Add(new LayerBase(sys, i, 0) { AspectRatio = 16f / 9f });
+		return sys;
+	}
+
+	/// <summary>The layer on the wall, visible, at the key frame.</summary>
+	public static LayerBase Show(SystemMgr sys, int layerID, KeyFrame kf)
+	{
+		var layer = sys.HAL.Layers[layerID];
+		layer.ApplyPixelSpace(sys.GetPixelSpace(1));
+		layer.ApplyKeyFrame(kf);
+		layer.IsVisible = true;
+		return layer;
+	}
+}
+
+public class CoreTests2
+{
+	[Fact]
+	public void PresetLearnsTheWallAndCutsBackToIt()
+	{
+		var sys = VirtualSystem.Create(2);
+		var layer = VirtualSystem.Show(sys, 0, new KeyFrame { HPos = 0.5f, HSize = 960 });
+
+		var preset = sys.LearnBasicPreset(5);
+		// Layer 1 has no pixel space: it is not part of the preset.
+		Assert.Equal(0, Assert.Single(preset.Elements).LayerID);
+
+		layer.ApplyKeyFrame(new KeyFrame { HSize = 200 });
+		layer.IsVisible = false;
+		sys.ApplyBasicPreset(5, 0);
+
+		Assert.True(layer.IsVisible);
+		Assert.Equal((0.5f, 960), (layer.KeyFrame.HPos, layer.KeyFrame.HSize));
+	}
+
+	[Fact]
+	public void PresetMasksSelectLayersAndUnknownPresetsDoNothing()
+	{
+		var sys = VirtualSystem.Create(33);
+		for (int i = 0; i < 33; i++)
+			VirtualSystem.Show(sys, i, new KeyFrame { HSize = 960 });
+
+		// The default learn mask holds layers 0 to 31 only.
+		var preset = sys.LearnBasicPreset(1);
+		Assert.Equal(Enumerable.Range(0, 32), preset.Elements.Select(e => e.LayerID));
+
+		var (l0, l1) = (sys.HAL.Layers[0], sys.HAL.Layers[1]);
+		l0.ApplyKeyFrame(new KeyFrame { HSize = 200 });
+		l1.ApplyKeyFrame(new KeyFrame { HSize = 200 });
+		sys.ApplyBasicPreset(7, 0);
+		Assert.Equal(200, l0.KeyFrame.HSize);
+
+		// A mix to the preset with mask 0b10 moves layer 1 only.
+		sys.ApplyBasicPreset(1, 4, 0b10);
+		for (ulong vi = 0; vi < 8; vi++) l1.VerticalInterruptProcessing(vi);
+		Assert.Equal((200, 960), (l0.KeyFrame.HSize, l1.KeyFrame.HSize));
+	}
+
+	[Fact]
+	public void CommandKeyScriptIsStoredAndRecalled()
+	{
+		var sys = VirtualSystem.Create(1);
+		var script = new ScriptFile();
+		var element = script.AddElement(ElementType.Source, 1, 0);
+		element.PixelSpaceID = 1;
+		element.AddKeyFrame(0, new KeyFrame { HPos = -0.5f, HSize = 640 });
+		sys.ScriptManager.SetScript(3, script);
+		sys.ScriptManager.SetCommandKey(new CommandKey(2, 0, "Left", 3) { ScriptType = FENVAVEL.Data.ScriptType.AbsoluteSingle });
+
+		// Stored to a file and read back into the manager.
+		var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+		Assert.True(sys.ScriptManager.GetScriptsData().Save(file));
+		var stored = new ScriptsData();
+		Assert.True(stored.Load(file));
+		sys.ScriptManager.Load(stored);
+		File.Delete(file);
+
+		var key = sys.ScriptManager.GetCommandKey(2);
+		Assert.Equal(("Left", 3, true), (key.DisplayText, key.ScriptID, key.Absolute));
+
+		sys.ScriptManager.RunScript(key.ScriptID, 1);
+		var layer = sys.HAL.Layers[0];
+		Assert.True(SpinWait.SpinUntil(() => layer.IsVisible, 2000));
+		Assert.Equal((-0.5f, 640), (layer.KeyFrame.HPos, layer.KeyFrame.HSize));
+		Assert.Equal(3, layer.LastScript);
+	}
+}
