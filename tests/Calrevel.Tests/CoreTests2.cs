@@ -5,6 +5,9 @@ using Calrevel.SystemManager;
 using FENVAVEL.Drawing;
 using Xunit;
 
+// SystemMgr, its HAL and the trace queue keep process-wide state: the test classes run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Calrevel.Tests;
 
 /// <summary>

@@ -7,10 +7,6 @@ namespace Calrevel.Tests;
 
 public class MultiviewerTests
 {
-	// OutputBase reads its factory EDID from Properties/Resources, whose .resx is absent: every
-	// output construction throws MissingManifestResourceException, so no multiviewer output exists.
-	const string Blocked = "No OutputBase can be built: the factory EDID resource (Properties/Resources.resx) is absent";
-
 	// A virtual system with frame 0 over the wall and a 1920x1080 output (port 0) holding multiviewer 1.
 	static (SystemManager.SystemMgr sys, int mvID) OpMonSystem()
 	{
@@ -23,7 +19,7 @@ public class MultiviewerTests
 		return (sys, config.Id);
 	}
 
-	[Fact(Skip = Blocked)]
+	[Fact]
 	public void OpMonSplitsTheOutputIntoProgramAndPreview()
 	{
 		var (sys, mvID) = OpMonSystem();
@@ -38,7 +34,7 @@ public class MultiviewerTests
 			views.Select(v => (v.ViewType, v.PixelSpaceId, v.Left, v.Top, v.Width, v.Height)));
 	}
 
-	[Fact(Skip = Blocked)]
+	[Fact]
 	public void OpMonRefusesUnknownViewersAndCanvasesOutsideTheFrame()
 	{
 		var (sys, mvID) = OpMonSystem();
