@@ -1,0 +1,128 @@
+// Stand-in for Telerik UI for WPF (not served): each Rad control is the nearest WPF control, with the members the client uses.
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Markup;
+
+[assembly: XmlnsDefinition("http://schemas.telerik.com/2008/xaml/presentation", "Telerik.Windows.Controls")]
+[assembly: XmlnsDefinition("http://schemas.telerik.com/2008/xaml/presentation", "Telerik.Windows.Controls.Docking")]
+[assembly: XmlnsDefinition("http://schemas.telerik.com/2008/xaml/presentation", "Telerik.Windows.Controls.GridView")]
+[assembly: XmlnsDefinition("http://schemas.telerik.com/2008/xaml/presentation", "Telerik.Windows.Controls.Navigation")]
+[assembly: XmlnsDefinition("http://schemas.telerik.com/2008/xaml/presentation", "Telerik.Windows.DragDrop")]
+
+namespace Telerik.Windows.Controls
+{
+    public class RadButton : Button { }
+
+    public class RadToggleButton : ToggleButton { }
+
+    public class RadMenu : Menu { }
+
+    public class RadMenuItem : MenuItem { }
+
+    public class RadContextMenu : ContextMenu
+    {
+        public static readonly DependencyProperty ContextMenuProperty =
+            DependencyProperty.RegisterAttached("ContextMenu", typeof(RadContextMenu), typeof(RadContextMenu),
+                new PropertyMetadata(null, (d, e) => { if (d is FrameworkElement f) f.ContextMenu = e.NewValue as ContextMenu; }));
+
+        public static RadContextMenu GetContextMenu(DependencyObject element) => (RadContextMenu)element.GetValue(ContextMenuProperty);
+
+        public static void SetContextMenu(DependencyObject element, RadContextMenu value) => element.SetValue(ContextMenuProperty, value);
+    }
+
+    public class RadComboBox : ComboBox { }
+
+    public class RadTabControl : TabControl { }
+
+    public class RadTabItem : TabItem { }
+
+    public class RadExpander : Expander { }
+
+    public class RadSlider : Slider { }
+
+    public class RadProgressBar : ProgressBar { }
+
+    public class RadPasswordBox : Control
+    {
+        public static readonly DependencyProperty PasswordProperty =
+            DependencyProperty.Register(nameof(Password), typeof(string), typeof(RadPasswordBox), new FrameworkPropertyMetadata(string.Empty, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+
+        public string Password
+        {
+            get => (string)GetValue(PasswordProperty);
+            set => SetValue(PasswordProperty, value);
+        }
+    }
+
+    public class RadTileView : ListBox { }
+
+    public class RadTileViewItem : ListBoxItem { }
+
+    public class RadRoutedEventArgs : RoutedEventArgs
+    {
+        public RadRoutedEventArgs() { }
+
+        public RadRoutedEventArgs(RoutedEvent routedEvent, object source) : base(routedEvent, source) { }
+    }
+
+    public class RadWindow : Window
+    {
+        public static readonly DependencyProperty HeaderProperty =
+            DependencyProperty.Register(nameof(Header), typeof(object), typeof(RadWindow), new PropertyMetadata(null, (d, e) => ((Window)d).Title = e.NewValue?.ToString()));
+
+        public object Header
+        {
+            get => GetValue(HeaderProperty);
+            set => SetValue(HeaderProperty, value);
+        }
+
+        public static void Alert(object content) => Alert(new DialogParameters { Content = content });
+
+        public static void Alert(DialogParameters parameters)
+        {
+            MessageBox.Show(parameters.Owner, parameters.Content?.ToString(), parameters.Header?.ToString(), MessageBoxButton.OK);
+            parameters.Closed?.Invoke(null, new WindowClosedEventArgs { DialogResult = true });
+        }
+
+        public static void Confirm(DialogParameters parameters)
+        {
+            var result = MessageBox.Show(parameters.Owner, parameters.Content?.ToString(), parameters.Header?.ToString(), MessageBoxButton.OKCancel);
+            parameters.Closed?.Invoke(null, new WindowClosedEventArgs { DialogResult = result == MessageBoxResult.OK });
+        }
+
+        public static void Prompt(DialogParameters parameters)
+        {
+            var result = MessageBox.Show(parameters.Owner, parameters.Content?.ToString(), parameters.Header?.ToString(), MessageBoxButton.OKCancel);
+            parameters.Closed?.Invoke(null, new WindowClosedEventArgs { DialogResult = result == MessageBoxResult.OK, PromptResult = parameters.DefaultPromptResultValue });
+        }
+    }
+
+    public class WindowClosedEventArgs : EventArgs
+    {
+        public bool? DialogResult { get; set; }
+
+        public string PromptResult { get; set; }
+    }
+
+    public class DialogParameters
+    {
+        public object Header { get; set; }
+
+        public object Content { get; set; }
+
+        public Style ContentStyle { get; set; }
+
+        public object OkButtonContent { get; set; }
+
+        public object CancelButtonContent { get; set; }
+
+        public string DefaultPromptResultValue { get; set; }
+
+        public WindowStartupLocation DialogStartupLocation { get; set; }
+
+        public Window Owner { get; set; }
+
+        public EventHandler<WindowClosedEventArgs> Closed { get; set; }
+    }
+}
