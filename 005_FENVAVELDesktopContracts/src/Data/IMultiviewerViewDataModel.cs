@@ -3,6 +3,7 @@ using FENVAVEL.Drawing;
 
 using System.ComponentModel;
 using System.Windows.Controls;
+using Orientation = System.Windows.Controls.Orientation;
 
 namespace FENVAVEL.Desktop.Contracts.Data
 {

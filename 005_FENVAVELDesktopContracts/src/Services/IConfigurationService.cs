@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Windows.Controls;
+using Orientation = System.Windows.Controls.Orientation;
 using FENVAVEL.Desktop.Contracts.Data;
 using FENVAVEL.Desktop.Contracts.Data.Configuration;
 using FENVAVEL.Desktop.Contracts.Services.VideoProcessing;

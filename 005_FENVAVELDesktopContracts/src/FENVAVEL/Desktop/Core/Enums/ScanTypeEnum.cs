@@ -1,0 +1,8 @@
+namespace FENVAVEL.Desktop.Core.Enums
+{
+    public enum ScanTypeEnum
+    {
+        Progressive,
+        Interlaced
+    }
+}

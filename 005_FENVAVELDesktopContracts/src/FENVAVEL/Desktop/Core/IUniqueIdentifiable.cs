@@ -1,0 +1,7 @@
+namespace FENVAVEL.Desktop.Core
+{
+    // shell: members are added as callers need them
+    public interface IUniqueIdentifiable
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace FENVAVEL.Desktop.Core
+{
+    // shell: members are added as callers need them
+    public class LocalUserOptionsToEvaluate : EventArgs
+    {
+    }
+}
