@@ -1,0 +1,47 @@
+namespace Calrevel.Controls
+{
+    // shells: the info objects the property panels show (members are added as callers need them)
+    public class BackgroundContentInfo : InfoBase { }
+
+    public class BasicPresetInfo : InfoBase { }
+
+    public class CommandKeyInfo : InfoBase { }
+
+    public class CueDataInfo : InfoBase { }
+
+    public class DeviceInfo : InfoBase { }
+
+    public class EffectEditInfo : InfoBase { }
+
+    public class EffectInfo : InfoBase { }
+
+    public class FrameConfigInfo : InfoBase { }
+
+    public class FrameSettingsInfo : InfoBase { }
+
+    public class FunctionKeyInfo : InfoBase { }
+
+    public class LayerSelectionInfo : InfoBase { }
+
+    public class NewSourceInfo : InfoBase { }
+
+    public class PixelSpaceInfo : InfoBase { }
+
+    public class PlayItemInfo : InfoBase { }
+
+    public class RouterInfo : InfoBase { }
+
+    public class ServerConnectionInfo : InfoBase { }
+
+    public class SourceInfo : InfoBase { }
+
+    public class StillInfo : InfoBase { }
+
+    public class SyrovioInputConfigInfo : InfoBase { }
+
+    public class TreatmentInfo : InfoBase { }
+
+    public class UdpProtocolInfo : InfoBase { }
+
+    public class UserOptionsInfo : InfoBase { }
+}
