@@ -53,9 +53,37 @@ namespace Telerik.Windows.Controls
             get => (string)GetValue(PasswordProperty);
             set => SetValue(PasswordProperty, value);
         }
+
+        public static readonly RoutedEvent PasswordChangedEvent =
+            EventManager.RegisterRoutedEvent(nameof(PasswordChanged), RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(RadPasswordBox));
+
+        public event RoutedEventHandler PasswordChanged
+        {
+            add => AddHandler(PasswordChangedEvent, value);
+            remove => RemoveHandler(PasswordChangedEvent, value);
+        }
     }
 
     public class RadTileView : ListBox { }
+
+    public class RadSelectionChangedEventArgs : SelectionChangedEventArgs
+    {
+        public RadSelectionChangedEventArgs(RoutedEvent routedEvent, System.Collections.IList removedItems, System.Collections.IList addedItems)
+            : base(routedEvent, removedItems, addedItems) { }
+    }
+
+    public class SelectionChangeEventArgs : EventArgs
+    {
+        public SelectionChangeEventArgs(IList<object> removedItems, IList<object> addedItems)
+        {
+            RemovedItems = removedItems;
+            AddedItems = addedItems;
+        }
+
+        public IList<object> AddedItems { get; }
+
+        public IList<object> RemovedItems { get; }
+    }
 
     public class RadTileViewItem : ListBoxItem { }
 
@@ -75,6 +103,15 @@ namespace Telerik.Windows.Controls
         {
             get => GetValue(HeaderProperty);
             set => SetValue(HeaderProperty, value);
+        }
+
+        /// <summary>Called before the window closes; true cancels the closing.</summary>
+        protected virtual bool OnClosing() => false;
+
+        protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
+        {
+            base.OnClosing(e);
+            if (OnClosing()) e.Cancel = true;
         }
 
         public static void Alert(object content) => Alert(new DialogParameters { Content = content });

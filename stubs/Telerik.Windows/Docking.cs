@@ -1,0 +1,122 @@
+// Stand-in for Telerik UI for WPF (not served): RadDocking as a panel of split containers, pane groups and panes.
+using System.Windows;
+using System.Windows.Controls;
+using Telerik.Windows.Controls.Docking;
+
+namespace Telerik.Windows.Controls
+{
+    public class RadPane : HeaderedContentControl
+    {
+        public static readonly DependencyProperty TitleProperty =
+            DependencyProperty.Register(nameof(Title), typeof(object), typeof(RadPane));
+
+        public static readonly DependencyProperty IsHiddenProperty =
+            DependencyProperty.Register(nameof(IsHidden), typeof(bool), typeof(RadPane),
+                new PropertyMetadata(false, (d, e) => ((UIElement)d).Visibility = (bool)e.NewValue ? Visibility.Collapsed : Visibility.Visible));
+
+        public object Title
+        {
+            get => GetValue(TitleProperty);
+            set => SetValue(TitleProperty, value);
+        }
+
+        public bool IsHidden
+        {
+            get => (bool)GetValue(IsHiddenProperty);
+            set => SetValue(IsHiddenProperty, value);
+        }
+
+        public bool IsPinned { get; set; } = true;
+
+        public bool CanUserClose { get; set; } = true;
+
+        public bool CanFloat { get; set; } = true;
+
+        public bool IsFloating => PaneGroup?.Parent is ToolWindow;
+
+        public RadPaneGroup PaneGroup => ItemsControl.ItemsControlFromItemContainer(this) as RadPaneGroup ?? Parent as RadPaneGroup;
+
+        public void RemoveFromParent()
+        {
+            if (PaneGroup is { } group) group.Items.Remove(this);
+        }
+    }
+
+    public class RadPaneGroup : TabControl
+    {
+        public void AddItem(RadPane pane, DockPosition dockPosition) => Items.Add(pane);
+    }
+
+    public class RadSplitContainer : ItemsControl
+    {
+        public static readonly DependencyProperty InitialPositionProperty =
+            DependencyProperty.Register(nameof(InitialPosition), typeof(DockState), typeof(RadSplitContainer));
+
+        public DockState InitialPosition
+        {
+            get => (DockState)GetValue(InitialPositionProperty);
+            set => SetValue(InitialPositionProperty, value);
+        }
+
+        public Orientation Orientation { get; set; }
+    }
+
+    public class RadDocking : DockPanel
+    {
+        public static readonly RoutedEvent PreviewShowCompassEvent =
+            EventManager.RegisterRoutedEvent(nameof(PreviewShowCompass), RoutingStrategy.Bubble, typeof(EventHandler<PreviewShowCompassEventArgs>), typeof(RadDocking));
+
+        public event EventHandler<PreviewShowCompassEventArgs> PreviewShowCompass
+        {
+            add => AddHandler(PreviewShowCompassEvent, value);
+            remove => RemoveHandler(PreviewShowCompassEvent, value);
+        }
+
+        public object DocumentHost { get; set; }
+
+        public IGeneratedItemsFactory GeneratedItemsFactory { get; set; }
+
+        public IEnumerable<RadPane> Panes => LogicalTreeHelperPanes(this);
+
+        private static IEnumerable<RadPane> LogicalTreeHelperPanes(DependencyObject parent)
+        {
+            foreach (var child in LogicalTreeHelper.GetChildren(parent).OfType<DependencyObject>())
+            {
+                if (child is RadPane pane) yield return pane;
+                foreach (var p in LogicalTreeHelperPanes(child)) yield return p;
+            }
+        }
+    }
+
+    public class ToolWindow : Window { }
+
+    public interface IGeneratedItemsFactory
+    {
+        ToolWindow CreateToolWindow();
+
+        RadPaneGroup CreatePaneGroup();
+
+        RadSplitContainer CreateSplitContainer();
+    }
+
+    public class DefaultGeneratedItemsFactory : IGeneratedItemsFactory
+    {
+        public virtual ToolWindow CreateToolWindow() => new ToolWindow();
+
+        public virtual RadPaneGroup CreatePaneGroup() => new RadPaneGroup();
+
+        public virtual RadSplitContainer CreateSplitContainer() => new RadSplitContainer();
+    }
+
+    public enum DockPosition { Center, Left, Top, Right, Bottom }
+}
+
+namespace Telerik.Windows.Controls.Docking
+{
+    public enum DockState { DockedLeft, DockedBottom, DockedRight, DockedTop, FloatingDockable, FloatingOnly }
+
+    public class PreviewShowCompassEventArgs : RoutedEventArgs
+    {
+        public bool Canceled { get; set; }
+    }
+}
