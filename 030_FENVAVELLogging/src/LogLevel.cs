@@ -10,5 +10,6 @@ public enum LogLevel
     Warning,
     Information,
     Debug,
-    Trace    
+    Trace,
+    Verbose
 }
