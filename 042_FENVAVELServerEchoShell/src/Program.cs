@@ -1,4 +1,4 @@
-using System.Runtime.Loader;
+using System.Runtime.InteropServices;
 using FENVAVEL.Logging;
 
 namespace FENVAVEL.Server.Echo.Shell;
@@ -22,6 +22,7 @@ internal class Program
     /// </summary>
     private static byte _onesBaseFrameId = 1;
     private static bool _isShuttingDown = false;
+    private static PosixSignalRegistration? _sigTermRegistration;
     private static FENVAVEL.Echo.Hardware.FpgaCore? _streamGeneratorCore = null;
 
     /// <summary>
@@ -147,11 +148,13 @@ internal class Program
             Shutdown(0);
         };
 
-        AssemblyLoadContext.Default.Unloading += (context) =>
+        // .NET 10 gives SIGTERM no handler of its own (no Unloading or ProcessExit is raised), so it is registered here.
+        _sigTermRegistration = PosixSignalRegistration.Create(PosixSignal.SIGTERM, (context) =>
         {
             Log.Info("SIGTERM received. Initiating graceful shutdown...");
+            context.Cancel = true;
             Shutdown(0);
-        };
+        });
 
 
         System.AppDomain.CurrentDomain.ProcessExit += (object? sender, EventArgs e) =>

@@ -1,0 +1,94 @@
+using System.Diagnostics;
+using Calrevel;
+using Calrevel.Common;
+using Calrevel.Net;
+using Xunit;
+
+namespace SyrovioServer.Tests;
+
+[CollectionDefinition("server", DisableParallelization = true)]
+public class ServerCollection
+{
+}
+
+[Collection("server")]
+public class MasterTests
+{
+    [Fact]
+    public void Master_answers_string_commands_over_udp_and_stops_on_sigterm()
+    {
+        using var server = new ServerProcess();
+        Assert.True(ServerProcess.WaitForTcp(11112, 30000), "remoting port 11112 not open");
+        var udp = new ClientUdpInterface();
+        Assert.True(udp.Startup(ServerProcess.LocalAddress));
+
+        Assert.Equal(UdpCommandResponse.Success, udp.GenericStringRetrieve(out _, "BPL", "7"));
+        Assert.Equal(UdpCommandResponse.Success, udp.GenericStringRetrieve(out string list, "RBL"));
+        Assert.StartsWith("1 7 ", list);
+        Assert.Equal(UdpCommandResponse.Header, udp.GenericStringRetrieve(out _, "XYZ"));
+        udp.Shutdown();
+
+        var sw = Stopwatch.StartNew();
+        Assert.True(server.Stop(30000), "server did not stop on SIGTERM");
+        Assert.Equal(0, server.Process.ExitCode);
+    }
+
+    [Fact]
+    public void SystemManagerClient_reads_and_changes_the_server_state_gets_its_event_and_stores_a_file()
+    {
+        using var server = new ServerProcess();
+        Assert.True(ServerProcess.WaitForTcp(11112, 30000), "remoting port 11112 not open");
+        SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+        var client = new SystemManagerClient();
+        string localSettings = Path.Combine(Path.GetTempPath(), "syr-client-settings.xml");
+        client.Startup(localSettings);
+        try
+        {
+            Assert.True(client.ConnectToServer(ServerProcess.LocalAddress.ToString()));
+            Assert.Empty(client.GetBasicPresets(AccessType.Remote));
+
+            var changed = new ManualResetEventSlim();
+            client.RemoteDataObjectChanged += (_, e) => { if (e.ChangeTypes.HasFlag(DataTypes.BasicPresets)) changed.Set(); };
+            Assert.NotNull(client.LearnBasicPreset(AccessType.Remote, 9));
+            Assert.True(changed.Wait(10000), "no DataObjectChanged event from the server");
+
+            // the same state, read back over the string command port
+            var udp = new ClientUdpInterface();
+            udp.Startup(ServerProcess.LocalAddress);
+            Assert.Equal(UdpCommandResponse.Success, udp.GenericStringRetrieve(out string list, "RBL"));
+            Assert.StartsWith("1 9 ", list);
+            udp.Shutdown();
+
+            // QFT on 7280
+            string local = Path.Combine(Path.GetTempPath(), "syr-qft.txt");
+            File.WriteAllText(local, "quick file transfer");
+            string remote = Path.Combine(Constants.ImageFolder, "syr-qft.txt");
+            File.Delete(remote);
+            Assert.True(client.SendFile(local, remote, null));
+            Assert.Equal("quick file transfer", File.ReadAllText(remote));
+            File.Delete(remote);
+        }
+        finally
+        {
+            client.Shutdown();
+            File.Delete(localSettings);
+        }
+    }
+
+    [Fact]
+    public void Slave_starts_and_answers_RHI()
+    {
+        using var server = new ServerProcess(frameId: 1);
+        var udp = new ClientUdpInterface();
+        Calrevel.Licensing.LicenseHardwareInformation? info = null;
+        var sw = Stopwatch.StartNew();
+        while (info == null && sw.ElapsedMilliseconds < 30000)
+        {
+            Assert.True(udp.Startup(ServerProcess.LocalAddress));
+            info = udp.RequestHardwareInformation();
+        }
+        udp.Shutdown();
+        Assert.NotNull(info);
+        Assert.True(server.Stop(30000));
+    }
+}
