@@ -131,6 +131,8 @@ public class PeripheralsTests
 			var pi = new PlayItem("Clip") { Id = 1, MachineFlags = 1, PrerollFrames = 0, InTime = new TimeCode(0, 0, 10, 0), OutTime = new TimeCode(0, 1, 0, 0) };
 
 			hal.Cue(pi);
+			// Status and timecode are taken from the machine separately: wait until both show the cue.
+			SpinWait.SpinUntil(() => hal.GetPlayItemStatus(pi) == PlayItemStatus.Cued, 1000);
 			Assert.True(hal.GetMachineStatus(0).Cued);
 			Assert.Equal(PlayItemStatus.Cued, hal.GetPlayItemStatus(pi));
 
