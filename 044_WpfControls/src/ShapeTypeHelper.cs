@@ -21,7 +21,7 @@ namespace WpfControls
         {
             if (kf != null)
             {
-                if (kf.BorderShapeSource == Calrevel.Common.ShapeSource.Library)
+                if (kf.BorderShapeSource == Calrevel.Common.ShapeSource.ShapeType)
                 {
                     return GetShape(kf.BorderShape);
                 }

@@ -28,15 +28,15 @@ namespace WpfControls
                     System.Windows.Media.Color c = System.Windows.Media.Color.FromRgb(kf.BorderRed, kf.BorderGreen, kf.BorderBlue);
                     return new System.Windows.Media.SolidColorBrush(c);
                 }
-                else if (kf.BorderFillSource == Calrevel.Common.TextureFillSource.Library)
+                else if (kf.BorderFillSource == Calrevel.Common.TextureFillSource.TextureType)
                 {
                     ImageSource imageSource = GetTextureImageSource(kf.BorderTextureType, DefaultTargetImageWidth);
                     if (imageSource != null)
                     {
                         ImageBrush ib = new ImageBrush(imageSource);
-                        // Only TileWithActualSize tiles. Otherwise the ImageBrush keeps its
+                        // Only Tile mode tiles. Otherwise the ImageBrush keeps its
                         // default stretch over the whole area.
-                        if (kf.BorderTileMode == Calrevel.Common.TextureTileMode.TileWithActualSize)
+                        if (kf.BorderTileMode == Calrevel.Common.TextureTileMode.Tile)
                         {
                             // One tile is the size of the decoded image, so the tile follows
                             // DefaultTargetImageWidth rather than the file's own size.
@@ -57,7 +57,7 @@ namespace WpfControls
                         if (imageSource != null)
                         {
                             ImageBrush ib = new ImageBrush(imageSource);
-                            if (kf.BorderTileMode == Calrevel.Common.TextureTileMode.TileWithActualSize)
+                            if (kf.BorderTileMode == Calrevel.Common.TextureTileMode.Tile)
                             {
                                 ib.Viewport = new System.Windows.Rect(0, 0, imageSource.Width, imageSource.Height);
                                 ib.ViewportUnits = System.Windows.Media.BrushMappingMode.Absolute;

@@ -16,5 +16,20 @@ namespace Telerik.WinControls.UI
 
     public class RadColorDialogForm : System.Windows.Forms.Form
     {
+        public System.Drawing.Color SelectedColor { get; set; }
+
+        public string ThemeName { get; set; }
+
+        public bool ShowSystemColors { get; set; }
+
+        // the choice is made in a WinForms ColorDialog that starts at SelectedColor and keeps the colour chosen
+        public new System.Windows.Forms.DialogResult ShowDialog()
+        {
+            using var dialog = new System.Windows.Forms.ColorDialog { Color = SelectedColor, FullOpen = true };
+            System.Windows.Forms.DialogResult result = dialog.ShowDialog();
+            if (result == System.Windows.Forms.DialogResult.OK)
+                SelectedColor = dialog.Color;
+            return result;
+        }
     }
 }

@@ -33,7 +33,18 @@ namespace Telerik.Windows.Controls
 
     public class RadComboBox : ComboBox { }
 
-    public class RadTabControl : TabControl { }
+    public delegate void RadSelectionChangedEventHandler(object sender, RadSelectionChangedEventArgs e);
+
+    public class RadTabControl : TabControl
+    {
+        public new event RadSelectionChangedEventHandler SelectionChanged;
+
+        protected override void OnSelectionChanged(SelectionChangedEventArgs e)
+        {
+            base.OnSelectionChanged(e);
+            SelectionChanged?.Invoke(this, new RadSelectionChangedEventArgs(e.RoutedEvent, e.RemovedItems, e.AddedItems));
+        }
+    }
 
     public class RadTabItem : TabItem { }
 

@@ -183,7 +183,8 @@ namespace Calrevel.Common
 		/// <summary>
 		/// Reference a 1bpp bitmap from disk.
 		/// </summary>
-		CustomFile = 2
+		CustomFile = 2,
+		NONE = 255		// no shape: what the desktop client shows while the border's outside softness is set
 	}
 
 	public enum ShapeType

@@ -9,6 +9,8 @@ namespace Calrevel.Net
 	{
 		public string CurrentBackground = string.Empty;
 		public string NextBackground = string.Empty;
+		public byte Layer0Transparency, Layer1Transparency;
+		public bool NextBackgroundStillIsOnLayer1;
 
 		public DrawingPixelSpace() { }
 		public DrawingPixelSpace(PixelSpace pixelSpace, DrawingData data) { CopyFrom(pixelSpace, data); }

@@ -191,11 +191,11 @@ namespace WpfControls.Diagnostics
                 return System.Windows.DependencyProperty.UnsetValue;
 
             LogLevel l = (LogLevel)value;
-            // Trace and Verbose share one icon; any level not named here, including undefined
+            // Trace gets the check icon; any level not named here, including undefined
             // values, gets the error icon.
             if (l == LogLevel.Information)
                 return "/WpfControls;component/Images/16x16/information.png";
-            else if (l == LogLevel.Trace || l == LogLevel.Verbose)
+            else if (l == LogLevel.Trace)
                 return "/WpfControls;component/Images/16x16/check.png";
             else if (l == LogLevel.Warning)
                 return "/WpfControls;component/Images/16x16/warning.png";

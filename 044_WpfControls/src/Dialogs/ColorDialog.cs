@@ -44,7 +44,7 @@ namespace WpfControls.Dialogs
 				_instance = new ColorDialog();
 
 			// An empty initial colour keeps whatever the previous call selected.
-			if (!initialColor.IsEmpty)
+			if (initialColor != FENVAVEL.Drawing.Color.Empty)
 				_instance.SelectedColor = initialColor.ToDrawingColor();
 			
 			// Any result other than OK, including closing the window, returns null.

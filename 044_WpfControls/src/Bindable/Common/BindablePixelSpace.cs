@@ -75,7 +75,7 @@ namespace WpfControls.Bindable.Common
                 if (BaseObject.Stereoscopic != value)
                 {
                     BaseObject.Stereoscopic = value;
-                    OnPropertyChanged(stereoCategory);
+                    OnPropertyChanged(nameof(Stereoscopic));
                 }
             }
         }

@@ -43,7 +43,7 @@ namespace WpfControls.Bindable.Common
         #region Methods
         public override void CopyFrom(BindingWrapper<RegisterDataMap> origonal)
         {
-            CopyFrom(origonal.SourceObject);
+            CopyFrom(origonal.BaseObject);
         }
         /// <summary>
         /// Syncs every RegTypes value in turn; a type with no list here or in the source is skipped
@@ -65,17 +65,17 @@ namespace WpfControls.Bindable.Common
         /// </summary>
         public ObservableCollection<BindableRegister> GetRegisterList(RegTypes type)
         {
-            if (type == RegTypes.CommandKey)
+            if (type == RegTypes.CmdKey)
                 return CommandKeyRegisters;
-            else if (type == RegTypes.PlayItem)
+            else if (type == RegTypes.DDR)
                 return PlayItemRegisters;
-            else if (type == RegTypes.FunctionKey)
+            else if (type == RegTypes.FuncKey)
                 return FunctionKeyRegisters;
             else if (type == RegTypes.Source)
                 return sourceRegisters;
             else if (type == RegTypes.Still)
                 return StillRegisters;
-            else if (type == RegTypes.Treatment)
+            else if (type == RegTypes.Treat)
                 return TreatmentRegisters;
             else
                 return null;

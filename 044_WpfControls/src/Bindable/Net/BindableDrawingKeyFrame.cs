@@ -51,8 +51,8 @@ public class BindableDrawingKeyFrame : BindingWrapper<DrawingKeyFrame> {
 			if (data.IsValid) {
 				var pixelSpace = data.DrawingData.GetPixelSpace(PixelSpaceID);
 				// An unknown pixel space is treated like a program one, so its layer is checked on
-				// the Key bus. Only a known non-program pixel space is checked on Fill.
-				MixerBus mixerBus = (pixelSpace?.IsProgram ?? true) ? MixerBus.Key : MixerBus.Fill;
+				// the Program bus. Only a known non-program pixel space is checked on Preview.
+				MixerBus mixerBus = (pixelSpace?.IsProgram ?? true) ? MixerBus.Program : MixerBus.Preview;
 				IsPatchValid = RouterPatchHelper.SourcePatchIsValid(data, mixerBus, LayerID);
 			}
 		} catch (Exception ex) {

@@ -1,7 +1,10 @@
+using Calrevel.Common;
+
 namespace WpfControls.Bindable.Routers
 {
     // shell: members are added as callers need them
-    public class BindableRouterPatch
+    public class BindableRouterPatch : BindingWrapper<RouterPatch>
     {
+        public override void CopyFrom(RouterPatch copyFrom) => BaseObject.CopyFrom(copyFrom);
     }
 }
