@@ -1,6 +1,7 @@
 using System.Diagnostics;
 using Calrevel;
 using Calrevel.Common;
+using Calrevel.SystemManager;
 using Calrevel.Net;
 using Xunit;
 
@@ -30,6 +31,39 @@ public class MasterTests
 
         Assert.True(server.Stop(30000), "server did not stop on SIGTERM");
         Assert.Equal(0, server.Process.ExitCode);
+    }
+
+    // The virtual HAL builds no layers of its own (its default frame's model is Unknown, which has no ports),
+    // so two are added after Post, as the Calrevel tests' VirtualSystem does, before AppInit sets them up.
+    [Fact]
+    public void Virtual_master_changes_a_layer_by_string_command_and_reads_it_back()
+    {
+        var dir = Directory.CreateTempSubdirectory("syr-vhal").FullName;
+        var sys = new SystemMgr(Path.Combine(dir, "SystemSettings.xml"));
+        try
+        {
+            sys.Post();
+            for (int i = 0; i < 2; i++)
+                sys.HAL.Layers.Add(new LayerBase(sys, i, 0) { AspectRatio = 16f / 9f });
+            sys.AppInit();
+            Assert.True(sys.StartupRemotingInterface());
+
+            var udp = new ClientUdpInterface();
+            Assert.True(udp.Startup(ServerProcess.LocalAddress));
+            Assert.Equal(UdpCommandResponse.Success, udp.GenericStringRetrieve(out string count, "RLC"));
+            Assert.Equal("2", count);
+            // The default frame configuration keeps the legacy numbering: layer 3 on the wire is layer 1.
+            Assert.Equal(UdpCommandResponse.Success, udp.GenericStringRetrieve(out _, "KSZ", "640", "3"));
+            Assert.Equal(UdpCommandResponse.Success, udp.GenericStringRetrieve(out string props, "KGP", "3"));
+            Assert.Contains("HSize 640 ", props + " ");
+            udp.Shutdown();
+            Assert.Equal(1024, sys.HAL.Layers[0].KeyFrame.HSize);
+        }
+        finally
+        {
+            sys.Shutdown();
+            Directory.Delete(dir, true);
+        }
     }
 
     // Connects and reads over 11112, but a changing call (RemoveBasicPreset, LearnBasicPreset) never returns: not yet traced.
