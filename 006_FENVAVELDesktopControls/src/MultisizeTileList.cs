@@ -8,7 +8,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 
-using FENVAVEL.Desktop.Controls.ValueConverters;
 
 using Telerik.Windows;
 using Telerik.Windows.Controls;

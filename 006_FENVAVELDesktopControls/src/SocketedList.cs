@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using FENVAVEL.Desktop.Extensions;
 using Telerik.Windows.DragDrop;
-using Telerik.Windows.DragDrop.Behaviors;
 
 namespace FENVAVEL.Desktop.Controls
 {

@@ -1,5 +1,4 @@
 using FENVAVEL.Desktop.Controls.Annotations;
-using FENVAVEL.Desktop.Resources;
 using System;
 using System.Threading.Tasks;
 using System.Windows;

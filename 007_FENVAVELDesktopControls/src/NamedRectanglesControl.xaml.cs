@@ -1,5 +1,4 @@
 using FENVAVEL.Desktop.Contracts.Data;
-using FENVAVEL.Desktop.Data;
 using FENVAVEL.Drawing;
 using FENVAVEL.Drawing.Extensions;
 using System;

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using FENVAVEL.Desktop.Controls.Objects;
-using FENVAVEL.Desktop.Helpers;
 using System.Diagnostics.CodeAnalysis;
 
 namespace FENVAVEL.Desktop.Controls

@@ -64,7 +64,7 @@ namespace Telerik.Windows.Controls
         }
     }
 
-    public class RadTileView : ListBox { }
+    public partial class RadTileView : ListBox { }
 
     public class RadSelectionChangedEventArgs : SelectionChangedEventArgs
     {
@@ -85,7 +85,7 @@ namespace Telerik.Windows.Controls
         public IList<object> RemovedItems { get; }
     }
 
-    public class RadTileViewItem : ListBoxItem { }
+    public partial class RadTileViewItem : ListBoxItem { }
 
     public class RadRoutedEventArgs : RoutedEventArgs
     {

@@ -2,7 +2,6 @@ using FENVAVEL.Data;
 using FENVAVEL.Desktop.Contracts;
 using FENVAVEL.Desktop.Contracts.Data;
 using FENVAVEL.Desktop.Contracts.Data.Configuration;
-using ErrorHandling;
 using Prism.Mvvm;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

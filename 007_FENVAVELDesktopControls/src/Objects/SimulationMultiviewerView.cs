@@ -3,11 +3,10 @@ using System.Runtime.Serialization;
 using System.Windows;
 using System.Windows.Controls;
 using FENVAVEL.Data.Multiviewer;
-using FENVAVEL.Util.Syrovio;
 using FENVAVEL.Desktop.Contracts;
-using FENVAVEL.Desktop.Core.Syrovio;
 using FENVAVEL.Desktop.Extensions;
 using FENVAVEL.Drawing;
+using Orientation = System.Windows.Controls.Orientation;
 
 namespace FENVAVEL.Desktop.Controls.Objects
 {

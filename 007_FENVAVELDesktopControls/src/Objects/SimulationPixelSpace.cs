@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.Windows;
 using FENVAVEL.Desktop.Contracts;
-using FENVAVEL.Desktop.Core.Syrovio;
 using FENVAVEL.Desktop.Extensions;
 
 namespace FENVAVEL.Desktop.Controls.Objects

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using FENVAVEL.Desktop.Contracts;
 using FENVAVEL.Desktop.Contracts.Data.Configuration;
-using FENVAVEL.Desktop.Contracts.Objects;
 using FENVAVEL.Desktop.Controls.Objects;
 using Prism.Mvvm;
 

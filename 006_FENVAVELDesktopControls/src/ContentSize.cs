@@ -1,0 +1,12 @@
+namespace FENVAVEL.Desktop.Controls
+{
+    /// <summary>
+    /// Tile size of a MultisizeTileList.
+    /// </summary>
+    public enum ContentSize
+    {
+        Small,
+        Medium,
+        Large
+    }
+}
