@@ -29,6 +29,16 @@ namespace FENVAVEL.Data
         VesaUltraBlack,
         Quad,
         Dual3G,
-        Single3G
+        Single3G,
+        StereoLeftEye,
+        StereoLeftEyeInverted,
+        StereoRightEye,
+        StereoRightEyeInverted,
+        StereoEyesLinked,
+        Bonded,
+        Dual,
+        Overlay,
+        OverlayStaggered,
+        DualStaggered
     }
 }

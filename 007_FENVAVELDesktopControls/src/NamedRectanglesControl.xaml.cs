@@ -1,4 +1,5 @@
 using FENVAVEL.Desktop.Contracts.Data;
+using FENVAVEL.Desktop.Data;
 using FENVAVEL.Drawing;
 using FENVAVEL.Drawing.Extensions;
 using System;
@@ -8,6 +9,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using FENVAVEL.Desktop.Collections;
+using Color = System.Windows.Media.Color;
 
 namespace FENVAVEL.Desktop.Controls;
 

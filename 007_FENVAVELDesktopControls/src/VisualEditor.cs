@@ -18,6 +18,7 @@ using System.Windows.Shapes;
 using FENVAVEL.Desktop.Controls.Syrovio.Resources;
 using FENVAVEL.Desktop.Controls.Objects;
 using FENVAVEL.Desktop.Extensions;
+using FENVAVEL.Desktop.Helpers;
 using Brushes = System.Windows.Media.Brushes;
 using Cursor = System.Windows.Input.Cursor;
 using Image = System.Windows.Controls.Image;

@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using FENVAVEL.Desktop.Controls.Objects;
+using FENVAVEL.Desktop.Helpers;
 using System.Diagnostics.CodeAnalysis;
 
 namespace FENVAVEL.Desktop.Controls

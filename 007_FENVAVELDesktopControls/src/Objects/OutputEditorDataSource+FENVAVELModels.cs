@@ -9,6 +9,9 @@ using System.Windows;
 
 namespace FENVAVEL.Desktop.Controls.Objects
 {
+    // FENVAVEL.Desktop.Data (NamedRectangleModel) is built into this assembly and would capture Data.OutputMode
+    using Data = FENVAVEL.Data;
+
     public partial class OutputEditorDataSource
     {
         /// <summary>
@@ -212,14 +215,14 @@ namespace FENVAVEL.Desktop.Controls.Objects
             // because they depend on the frame bounds.
             UpdateListInPlaceArgs<IIdentifiable<int>> args = UpdateListInPlaceArgs.Create(_canvases.Cast<EditorCanvas>(), frameModels, _identityComparer);
             UpdateListInPlaceHelper.RemoveItemsNotInNewList(args,
-                removeItem: (itemToRemove, items) =>
+                (itemToRemove, items) =>
                 {
                     EditorCanvas canvas = _canvases.Cast<EditorCanvas>().FirstOrDefault(c => c.Id == itemToRemove.Id);
                     if (canvas != null)
                         _canvases.Remove(canvas);
                 } );
             UpdateListInPlaceHelper.UpdateOldItemsIfInBothLists(args,
-                updateItem: (updatedItem, items) =>
+                (updatedItem, items) =>
                 {
                     if (_canvases.Cast<EditorCanvas>().FirstOrDefault(p => p.Id == updatedItem.Id) is EditorCanvas canvasToUpdate
                         && updatedItem is IFrameModel updatedCanvas)
@@ -227,7 +230,7 @@ namespace FENVAVEL.Desktop.Controls.Objects
                 });
 
             UpdateListInPlaceHelper.AddItemsNotInOldList(args, 
-                addItem: (itemToAdd, items) =>
+                (itemToAdd, items) =>
                 {
                     if (itemToAdd is IFrameModel frameModel)
                         _canvases.Add(new EditorCanvas(frameModel));

@@ -8,6 +8,9 @@ using System.Linq;
 using System.Windows;
 
 namespace FENVAVEL.Desktop.Controls.Objects {
+    // FENVAVEL.Desktop.Data (NamedRectangleModel) is built into this assembly and would capture Data.OutputMode
+    using Data = FENVAVEL.Data;
+
     /// <summary>
     /// Mirrors outputs, pixel spaces and canvas frames as editor rectangles, matched by id. It
     /// pushes one LocationOffset and Scale onto all of them so they draw in a shared space.

@@ -8,6 +8,9 @@ namespace FENVAVEL.Desktop.Contracts.Services.VideoProcessing
         Selection,
         ForegroundItem,
         AllPixelSpaces,
-        BackgroundItem
+        BackgroundItem,
+        None,
+        Layer,
+        PixelSpace
     }
 }

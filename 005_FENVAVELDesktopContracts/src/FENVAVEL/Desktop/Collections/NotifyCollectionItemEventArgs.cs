@@ -2,8 +2,19 @@ using System;
 
 namespace FENVAVEL.Desktop.Collections
 {
-    // shell: members are added as callers need them
+    /// <summary>
+    /// A property of an item in a NotifyingObservableCollection changed.
+    /// </summary>
     public class NotifyCollectionItemEventArgs<T> : EventArgs
     {
+        public NotifyCollectionItemEventArgs(T item, string propertyName)
+        {
+            Item = item;
+            PropertyName = propertyName;
+        }
+
+        public T Item { get; }
+
+        public string PropertyName { get; }
     }
 }
