@@ -1,5 +1,3 @@
-using System;
-
 namespace FENVAVEL.Extensions
 {
     public static class DesktopHashExtensions
@@ -9,10 +7,13 @@ namespace FENVAVEL.Extensions
         /// </summary>
         public static int GenerateHashCode(this object instance, params object[] values)
         {
-            var hashCode = new HashCode();
-            foreach (var value in values)
-                hashCode.Add(value);
-            return hashCode.ToHashCode();
+            unchecked
+            {
+                int hashCode = 17;
+                foreach (var value in values)
+                    hashCode = hashCode * 31 + (value?.GetHashCode() ?? 0);
+                return hashCode;
+            }
         }
     }
 }
