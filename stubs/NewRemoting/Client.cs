@@ -140,6 +140,8 @@ namespace NewRemoting
                 _logger?.LogDebug(ex, "NewRemoting client connection ended: {0}", ex.Message);
             }
 
+            // Closed first, so that a call sent after this fails at once instead of waiting for an answer nobody reads.
+            _tcp.Dispose();
             foreach (var tcs in _pending.Values)
                 tcs.TrySetException(new RemotingException("Connection to the server was lost"));
         }

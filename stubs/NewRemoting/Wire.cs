@@ -1,8 +1,10 @@
 // Stand-in for the NewRemoting RPC library (not served): one message per frame, a 4-byte length then JSON with type names.
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Text;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Newtonsoft.Json.Serialization;
 
 namespace NewRemoting
 {
@@ -29,7 +31,23 @@ namespace NewRemoting
             TypeNameHandling = TypeNameHandling.All,
             PreserveReferencesHandling = PreserveReferencesHandling.Objects,
             ReferenceLoopHandling = ReferenceLoopHandling.Serialize,
+            ContractResolver = new Resolver(),
         };
+
+        /// <summary>
+        /// Objects with no constructor Json.NET can pick (e.g. DataObjectChangedEventArgs, two constructors with arguments)
+        /// are made without one and filled from their members, as a binary formatter does.
+        /// </summary>
+        private class Resolver : DefaultContractResolver
+        {
+            protected override JsonObjectContract CreateObjectContract(Type objectType)
+            {
+                var contract = base.CreateObjectContract(objectType);
+                if (contract.DefaultCreator == null && contract.OverrideCreator == null && contract.CreatorParameters.Count == 0 && !objectType.IsAbstract)
+                    contract.DefaultCreator = () => RuntimeHelpers.GetUninitializedObject(objectType);
+                return contract;
+            }
+        }
 
         private readonly Stream _stream;
         private readonly object _sendLock = new object();

@@ -32,8 +32,7 @@ public class MasterTests
         Assert.Equal(0, server.Process.ExitCode);
     }
 
-    // Connects and reads over 11112, but a changing call (RemoveBasicPreset, LearnBasicPreset) never returns: not yet traced.
-    [Fact(Skip = "a changing call over the remoting port (11112) does not return yet")]
+    [Fact]
     public void SystemManagerClient_reads_and_changes_the_server_state_gets_its_event_and_stores_a_file()
     {
         using var server = new ServerProcess();
