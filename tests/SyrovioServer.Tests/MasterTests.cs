@@ -74,6 +74,43 @@ public class MasterTests
     }
 
     [Fact]
+    public void Remoting_refuses_a_bad_password_with_security_on_and_serves_a_second_client_alongside()
+    {
+        using var server = new ServerProcess();
+        Assert.True(ServerProcess.WaitForTcp(11112, 30000), "remoting port 11112 not open");
+        SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+        var first = new SystemManagerClient();
+        var second = new SystemManagerClient();
+        string firstSettings = Path.Combine(Path.GetTempPath(), "syr-client1-settings.xml"), secondSettings = Path.Combine(Path.GetTempPath(), "syr-client2-settings.xml");
+        first.Startup(firstSettings);
+        second.Startup(secondSettings);
+        try
+        {
+            Assert.True(first.ConnectToServer(ServerProcess.LocalAddress.ToString()));
+            Assert.True(second.ConnectToServer(ServerProcess.LocalAddress.ToString()));
+
+            Assert.True(first.SetSecuritySettings(AccessType.Remote, "", true, "open sesame"));
+            Assert.False(second.Authenticate(AccessType.Remote, "wrong"));
+            Assert.False(second.SetSecuritySettings(AccessType.Remote, "wrong", false, null));
+            Assert.True(second.Authenticate(AccessType.Remote, "open sesame"));
+
+            // A change made by one client reaches the other as the server's event.
+            var changed = new ManualResetEventSlim();
+            second.RemoteDataObjectChanged += (_, e) => { if (e.ChangeTypes.HasFlag(DataTypes.BasicPresets)) changed.Set(); };
+            Assert.NotNull(first.LearnBasicPreset(AccessType.Remote, 5));
+            Assert.True(changed.Wait(10000), "the second client got no event");
+            Assert.Contains(second.GetBasicPresets(AccessType.Remote), p => p.Id == 5);
+        }
+        finally
+        {
+            first.Shutdown();
+            second.Shutdown();
+            File.Delete(firstSettings);
+            File.Delete(secondSettings);
+        }
+    }
+
+    [Fact]
     public void Slave_starts_and_answers_RHI()
     {
         using var server = new ServerProcess(frameId: 1);

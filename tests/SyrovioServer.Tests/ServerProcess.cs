@@ -11,7 +11,7 @@ namespace SyrovioServer.Tests;
 /// </summary>
 public sealed class ServerProcess : IDisposable
 {
-    private static readonly string[] Files = { Constants.SystemSettingsFileName, Constants.SystemConfigurationFileName };
+    private static readonly string[] Files = { Constants.SystemSettingsFileName, Constants.SystemConfigurationFileName, Constants.SecuritySettingsFileName };
     private readonly Dictionary<string, byte[]?> _saved = new();
     public Process Process { get; }
     public List<string> Output { get; } = new();
