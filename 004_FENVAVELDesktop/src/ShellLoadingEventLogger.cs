@@ -1,6 +1,5 @@
 using Prism.Events;
 using FENVAVEL.Desktop.Events;
-using FENVAVEL.Desktop.Data.HelperClasses;
 
 namespace FENVAVEL.Desktop
 {

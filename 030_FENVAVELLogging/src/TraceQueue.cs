@@ -20,7 +20,7 @@ namespace FENVAVEL.Logging;
 /// Events from the static and instance methods go into one process-wide queue drained by a single
 /// background thread. An instance only supplies its Name as the sender.
 /// </summary>
-public class TraceQueue
+public class TraceQueue : ILogger
 {
     private static readonly AutoResetEvent _processEvent = new(false);
     private static ConcurrentQueue<LogEvent> _eventQueue = new();
