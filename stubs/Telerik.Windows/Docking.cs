@@ -5,14 +5,14 @@ using Telerik.Windows.Controls.Docking;
 
 namespace Telerik.Windows.Controls
 {
-    public class RadPane : HeaderedContentControl
+    public partial class RadPane : HeaderedContentControl
     {
         public static readonly DependencyProperty TitleProperty =
             DependencyProperty.Register(nameof(Title), typeof(object), typeof(RadPane));
 
         public static readonly DependencyProperty IsHiddenProperty =
             DependencyProperty.Register(nameof(IsHidden), typeof(bool), typeof(RadPane),
-                new PropertyMetadata(false, (d, e) => ((UIElement)d).Visibility = (bool)e.NewValue ? Visibility.Collapsed : Visibility.Visible));
+                new PropertyMetadata(false, (d, e) => OnIsHiddenChanged((RadPane)d, (bool)e.NewValue)));
 
         public object Title
         {
@@ -42,7 +42,7 @@ namespace Telerik.Windows.Controls
         }
     }
 
-    public class RadPaneGroup : TabControl
+    public partial class RadPaneGroup : TabControl
     {
         public void AddItem(RadPane pane, DockPosition dockPosition) => Items.Add(pane);
     }
@@ -61,7 +61,7 @@ namespace Telerik.Windows.Controls
         public Orientation Orientation { get; set; }
     }
 
-    public class RadDocking : DockPanel
+    public partial class RadDocking : DockPanel
     {
         public static readonly RoutedEvent PreviewShowCompassEvent =
             EventManager.RegisterRoutedEvent(nameof(PreviewShowCompass), RoutingStrategy.Bubble, typeof(EventHandler<PreviewShowCompassEventArgs>), typeof(RadDocking));
@@ -115,7 +115,7 @@ namespace Telerik.Windows.Controls.Docking
 {
     public enum DockState { DockedLeft, DockedBottom, DockedRight, DockedTop, FloatingDockable, FloatingOnly }
 
-    public class PreviewShowCompassEventArgs : RoutedEventArgs
+    public partial class PreviewShowCompassEventArgs : RoutedEventArgs
     {
         public bool Canceled { get; set; }
     }
