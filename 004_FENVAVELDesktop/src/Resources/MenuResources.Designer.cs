@@ -32,9 +32,9 @@ namespace FENVAVEL.Desktop.Resources {
             }
         }
         
-        public static string Licensing {
+        public static byte[] Licensing {
             get {
-                return ResourceManager.GetString("Licensing", resourceCulture);
+                return (byte[])ResourceManager.GetObject("Licensing", resourceCulture);
             }
         }
         

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using System.Windows.Controls;
-using FENVAVEL.Common.Interfaces;
 using FENVAVEL.Desktop.Core;
 using Telerik.Windows.Controls;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
-using FENVAVEL.Common.Interfaces;
 using FENVAVEL.Desktop.Core;
 using FENVAVEL.Desktop.Models;
 using FENVAVEL.Desktop.ViewModels;

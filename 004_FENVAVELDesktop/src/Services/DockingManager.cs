@@ -1,4 +1,3 @@
-using FENVAVEL.Desktop.Contracts.Events;
 using FENVAVEL.Desktop.Core;
 using FENVAVEL.Desktop.Events;
 using FENVAVEL.Logging;

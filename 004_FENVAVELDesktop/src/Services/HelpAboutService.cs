@@ -1,13 +1,10 @@
 using System.Threading.Tasks;
-using FENVAVEL.Common.Interfaces;
-using FENVAVEL.Common.Methods;
 using FENVAVEL.Desktop.Resources;
 using Microsoft.Win32;
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
 using FENVAVEL.Desktop.Core;
 using FENVAVEL.Serialization;
-using FENVAVEL.Serialization.Models;
 
 namespace FENVAVEL.Desktop.Services
 {

@@ -12,7 +12,6 @@ using FENVAVEL.Extensions;
 using FENVAVEL.Logging;
 
 using Calrevel.Controls;
-using Calrevel.Controls.Diagnostics;
 using Calrevel.Net;
 using Calrevel.Testing;
 

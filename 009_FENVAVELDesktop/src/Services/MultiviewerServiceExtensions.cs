@@ -1,6 +1,5 @@
 using FENVAVEL.Data;
 using FENVAVEL.Data.Multiviewer;
-using FENVAVEL.Desktop.Contracts.Controls.ViewModels;
 using FENVAVEL.Desktop.Contracts.Data;
 using FENVAVEL.Desktop.Contracts.Data.Configuration;
 using FENVAVEL.Desktop.Data;

@@ -6,7 +6,6 @@ using FENVAVEL.Desktop.Contracts.Services;
 using FENVAVEL.Desktop.Events;
 using FENVAVEL.Desktop.Resources;
 using FENVAVEL.Logging;
-using FENVAVEL.Util.Syrovio;
 
 using Prism.Events;
 

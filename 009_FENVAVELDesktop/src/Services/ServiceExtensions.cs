@@ -9,7 +9,6 @@ using FENVAVEL.Desktop.Contracts.Services.VideoProcessing;
 using FENVAVEL.Drawing;
 using FENVAVEL.Drawing.TestPatterns;
 using FENVAVEL.Logging;
-using FENVAVEL.Util.Syrovio;
 
 using Color = FENVAVEL.Drawing.Color;
 using Point = Calrevel.Common.Point;

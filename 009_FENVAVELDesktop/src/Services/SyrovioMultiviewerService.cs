@@ -1,4 +1,3 @@
-using FENVAVEL.Data.OutputResolution;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -9,7 +8,6 @@ using System.Threading.Tasks;
 using FENVAVEL.Desktop.Contracts;
 using FENVAVEL.Desktop.Contracts.Data;
 using FENVAVEL.Desktop.Contracts.Data.Configuration;
-using FENVAVEL.Desktop.Contracts.Factories;
 using FENVAVEL.Desktop.Contracts.Services;
 using FENVAVEL.Data;
 using FENVAVEL.Data.Multiviewer;
@@ -25,7 +23,6 @@ using Calrevel.Multiviewer;
 using Calrevel.Net;
 using PropertyInfoHandler = Calrevel.Controls.PropertyInfoHandler;
 using System.Windows;
-using FENVAVEL.Logging.Helpers;
 using FENVAVEL.Extensions;
 
 namespace FENVAVEL.Desktop.Services;

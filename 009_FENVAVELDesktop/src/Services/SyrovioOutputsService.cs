@@ -1,14 +1,11 @@
 using FENVAVEL.Data;
 using FENVAVEL.Desktop.Contracts;
 using FENVAVEL.Desktop.Contracts.Data;
-using FENVAVEL.Desktop.Contracts.Extensions;
 using FENVAVEL.Desktop.Contracts.Services;
 using FENVAVEL.Desktop.Contracts.Services.VideoProcessing;
-using FENVAVEL.Desktop.Core.Syrovio.Event;
 using FENVAVEL.Desktop.Data;
 using FENVAVEL.Drawing;
 using FENVAVEL.Edid;
-using FENVAVEL.Util.Syrovio.Extensions;
 using Prism.Events;
 using System;
 using System.Collections.Generic;

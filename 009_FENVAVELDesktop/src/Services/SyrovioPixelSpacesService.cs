@@ -1,7 +1,6 @@
 using FENVAVEL.Data;
 using FENVAVEL.Desktop.Contracts.Data;
 using FENVAVEL.Desktop.Contracts.Services;
-using FENVAVEL.Util.Syrovio.Extensions;
 using Prism.Events;
 using System;
 using System.Collections.Generic;

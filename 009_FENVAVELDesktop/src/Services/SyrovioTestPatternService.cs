@@ -8,7 +8,6 @@ using Prism.Events;
 
 using SkiaSharp;
 
-using Calrevel.Controls.Extensions;
 using Calrevel.Net;
 
 using System;

@@ -15,8 +15,6 @@ using System.Reactive.Subjects;
 
 using Calrevel.Common;
 using Calrevel.Controls;
-using Calrevel.Controls.Generic;
-using Calrevel.Logging;
 using Calrevel.Net;
 
 namespace FENVAVEL.Desktop.Services

@@ -3,6 +3,7 @@ using Microsoft.Extensions.Logging;
 using FENVAVEL.Logging;
 using MsLogLevel = Microsoft.Extensions.Logging.LogLevel;
 using LogLevel = FENVAVEL.Logging.LogLevel;
+using ILogger = Microsoft.Extensions.Logging.ILogger;
 
 namespace Calrevel.Net
 {

@@ -2,7 +2,6 @@ using FENVAVEL.Data;
 using FENVAVEL.Desktop.Contracts.Data.EdidManager;
 using FENVAVEL.Extensions;
 using Prism.Mvvm;
-using Calrevel.ControlExtensions;
 
 namespace FENVAVEL.Desktop.Data.EdidManager
 {

@@ -10,7 +10,6 @@ using System.Linq;
 using Calrevel.Common;
 using Calrevel.Controls;
 using Calrevel.Elements;
-using Calrevel.Logging;
 using Calrevel.Net;
 
 namespace FENVAVEL.Desktop.Services.UIProperties
