@@ -9,6 +9,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using FENVAVEL.Desktop.Collections;
+using Color = System.Windows.Media.Color;
 
 namespace FENVAVEL.Desktop.Controls;
 
