@@ -108,6 +108,32 @@ namespace Telerik.Windows.Controls
     public partial class RadWindow
     {
         public bool IsActiveWindow => IsActive;
+
+        public bool HideMaximizeButton { get; set; }
+
+        public bool HideMinimizeButton { get; set; }
+
+        public bool CanClose { get; set; } = true;
+
+        /// <summary>True sizes the window to its content in both directions.</summary>
+        public new bool SizeToContent
+        {
+            get => base.SizeToContent == System.Windows.SizeToContent.WidthAndHeight;
+            set => base.SizeToContent = value ? System.Windows.SizeToContent.WidthAndHeight : System.Windows.SizeToContent.Manual;
+        }
+
+        public new event EventHandler<WindowClosedEventArgs> Closed;
+
+        protected override void OnClosed(EventArgs e)
+        {
+            base.OnClosed(e);
+            Closed?.Invoke(this, new WindowClosedEventArgs { DialogResult = DialogResult });
+        }
+
+        public void BringToFront()
+        {
+            if (IsVisible) Activate();
+        }
     }
 
     /// <summary>Keeps the open RadWindows.</summary>

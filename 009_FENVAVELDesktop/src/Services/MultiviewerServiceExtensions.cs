@@ -12,6 +12,7 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
+using Orientation = System.Windows.Controls.Orientation;
 
 namespace FENVAVEL.Desktop.Services
 {

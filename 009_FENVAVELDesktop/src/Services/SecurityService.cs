@@ -33,7 +33,7 @@ namespace FENVAVEL.Desktop.Services
         /// <summary>
         /// Returns whether protection is enabled and whether a password has been set.
         /// </summary>
-        public (bool isEnabled, bool isSet) GetSecuritySettings() => CallSystemManager((s, t) => s.GetSecuritySettings(t));
+        public (bool lockEnabled, bool success) GetSecuritySettings() => CallSystemManager((s, t) => s.GetSecuritySettings(t));
 
         public bool SetSecuritySettings(string currentPassword, bool isEnabled, string newPassword) =>
             CallSystemManager((s, t) => s.SetSecuritySettings(t, currentPassword, isEnabled, newPassword));

@@ -26,6 +26,7 @@ using Calrevel.Net;
 using Calrevel.Peripherals.Routers;
 using static System.Windows.Controls.Canvas;
 using Rectangle = FENVAVEL.Drawing.Rectangle;
+using Orientation = System.Windows.Controls.Orientation;
 
 namespace FENVAVEL.Desktop.Services
 {

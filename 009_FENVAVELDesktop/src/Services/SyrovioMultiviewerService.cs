@@ -22,6 +22,7 @@ using Calrevel.Controls;
 using Calrevel.Multiviewer;
 using Calrevel.Net;
 using PropertyInfoHandler = Calrevel.Controls.PropertyInfoHandler;
+using DrawingData = Calrevel.Net.DrawingData;
 using System.Windows;
 using FENVAVEL.Extensions;
 

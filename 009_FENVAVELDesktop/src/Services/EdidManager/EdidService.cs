@@ -72,7 +72,7 @@ namespace FENVAVEL.Desktop.Services.EdidManager
         }
 
         /// <inheritdoc/>
-        public async Task<(int NewEdidId, SetEdidResult Action)> GetAndAddNewUserEdidAsync(ConnectorType connector, int maxId)
+        public async Task<(int Id, SetEdidResult Result)> GetAndAddNewUserEdidAsync(ConnectorType connector, int maxId)
         {
             // A new user EDID is copied from the factory EDID for the connector type; maxId is not
             // used.
@@ -97,7 +97,7 @@ namespace FENVAVEL.Desktop.Services.EdidManager
         });
 
         /// <inheritdoc/>
-        public async Task<(bool WasCanceled, EdidData Edid)> ImportEdidFromFileLocationAsync()
+        public async Task<(bool Success, EdidData newEdid)> ImportEdidFromFileLocationAsync()
         {
             // An empty path means the dialog was cancelled; a path to a missing file counts as a
             // failure rather than a cancel.
@@ -162,7 +162,7 @@ namespace FENVAVEL.Desktop.Services.EdidManager
         }
 
         /// <inheritdoc/>
-        public async Task<(int EdidId, SetEdidResult Action)> AddUserEdidAsync(EdidData edid)
+        public async Task<(int Id, SetEdidResult Result)> AddUserEdidAsync(EdidData edid)
         {
             if (edid is null)
             {
