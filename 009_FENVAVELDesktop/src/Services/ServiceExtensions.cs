@@ -11,7 +11,6 @@ using FENVAVEL.Drawing.TestPatterns;
 using FENVAVEL.Logging;
 
 using Color = FENVAVEL.Drawing.Color;
-using Point = Calrevel.Common.Point;
 using Rectangle = FENVAVEL.Drawing.Rectangle;
 using RectangleI = FENVAVEL.Drawing.RectangleI;
 using ILogger = FENVAVEL.Logging.ILogger;
