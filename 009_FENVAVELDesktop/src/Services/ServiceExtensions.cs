@@ -14,6 +14,7 @@ using Color = FENVAVEL.Drawing.Color;
 using Rectangle = FENVAVEL.Drawing.Rectangle;
 using RectangleI = FENVAVEL.Drawing.RectangleI;
 using ILogger = FENVAVEL.Logging.ILogger;
+using LayoutResizingMode = FENVAVEL.Drawing.LayoutResizingMode;
 
 namespace FENVAVEL.Desktop.Services;
 
@@ -58,13 +59,13 @@ public static class ServiceExtensions
 	/// </summary>
 	public static LayoutResizingMode MapToLayoutResizingMode(this global::Calrevel.Common.LayerAlignmentHResizing hResizing)
 	{
-		LayoutResizingMode layoutResizingMode = LayoutResizingMode.none;
+		LayoutResizingMode layoutResizingMode = LayoutResizingMode.None;
 		switch (hResizing)
 		{
-			case global::Calrevel.Common.LayerAlignmentHResizing.Pixel1X: layoutResizingMode = LayoutResizingMode.pixel1x; break;
-			case global::Calrevel.Common.LayerAlignmentHResizing.Fit: layoutResizingMode = LayoutResizingMode.fit; break;
-			case global::Calrevel.Common.LayerAlignmentHResizing.Fill: layoutResizingMode = LayoutResizingMode.fill; break;
-			case global::Calrevel.Common.LayerAlignmentHResizing.FitHorizontally: layoutResizingMode = LayoutResizingMode.fitH; break;
+			case global::Calrevel.Common.LayerAlignmentHResizing.FirstLayer: layoutResizingMode = LayoutResizingMode.First; break;
+			case global::Calrevel.Common.LayerAlignmentHResizing.SmallestLayer: layoutResizingMode = LayoutResizingMode.Smallest; break;
+			case global::Calrevel.Common.LayerAlignmentHResizing.LargestLayer: layoutResizingMode = LayoutResizingMode.Largest; break;
+			case global::Calrevel.Common.LayerAlignmentHResizing.FitToPixelSpace: layoutResizingMode = LayoutResizingMode.FitToClipArea; break;
 			default: _logger.Warn($"Unable to map {nameof(global::Calrevel.Common.LayerAlignmentHResizing)} value ({hResizing}) to a value of {nameof(LayoutResizingMode)}"); break;
 		}
 
@@ -75,15 +76,13 @@ public static class ServiceExtensions
 	/// </summary>
 	public static LayoutResizingMode MapToLayoutResizingMode(this global::Calrevel.Common.LayerAlignmentVResizing vResizing)
 	{
-		LayoutResizingMode layoutResizingMode = LayoutResizingMode.none;
+		LayoutResizingMode layoutResizingMode = LayoutResizingMode.None;
 		switch (vResizing)
 		{
-			// Pixel1X maps to none here, while the horizontal mapping maps it to pixel1x.
-			case global::Calrevel.Common.LayerAlignmentVResizing.Pixel1X: layoutResizingMode = LayoutResizingMode.none; break;
-			case global::Calrevel.Common.LayerAlignmentVResizing.Fit: layoutResizingMode = LayoutResizingMode.fit; break;
-			case global::Calrevel.Common.LayerAlignmentVResizing.Fill: layoutResizingMode = LayoutResizingMode.fill; break;
-			// FitVertically maps to fitH.
-			case global::Calrevel.Common.LayerAlignmentVResizing.FitVertically: layoutResizingMode = LayoutResizingMode.fitH; break;
+			case global::Calrevel.Common.LayerAlignmentVResizing.None: layoutResizingMode = LayoutResizingMode.None; break;
+			case global::Calrevel.Common.LayerAlignmentVResizing.SmallestAR: layoutResizingMode = LayoutResizingMode.Smallest; break;
+			case global::Calrevel.Common.LayerAlignmentVResizing.LargestAR: layoutResizingMode = LayoutResizingMode.Largest; break;
+			case global::Calrevel.Common.LayerAlignmentVResizing.FitToPixelSpace: layoutResizingMode = LayoutResizingMode.FitToClipArea; break;
 			default: _logger.Warn($"Unable to map {nameof(global::Calrevel.Common.LayerAlignmentVResizing)} value ({vResizing}) to a value of {nameof(LayoutResizingMode)}"); break;
 		}
 
@@ -95,15 +94,15 @@ public static class ServiceExtensions
 	/// </summary>
 	public static AlignmentType MapToAlignmentType(this AlignAction action)
 	{
-		AlignmentType alignmentType = AlignmentType.top;
+		AlignmentType alignmentType = AlignmentType.Top;
 		switch (action)
 		{
-			case AlignAction.Left: alignmentType = AlignmentType.left; break;
-			case AlignAction.Center: alignmentType = AlignmentType.center; break;
-			case AlignAction.Right: alignmentType = AlignmentType.right; break;
-			case AlignAction.Top: alignmentType = AlignmentType.top; break;
-			case AlignAction.Middle: alignmentType = AlignmentType.middle; break;
-			case AlignAction.Bottom: alignmentType = AlignmentType.bottom; break;
+			case AlignAction.Left: alignmentType = AlignmentType.Left; break;
+			case AlignAction.Center: alignmentType = AlignmentType.HorizontalCenter; break;
+			case AlignAction.Right: alignmentType = AlignmentType.Right; break;
+			case AlignAction.Top: alignmentType = AlignmentType.Top; break;
+			case AlignAction.Middle: alignmentType = AlignmentType.VerticalCenter; break;
+			case AlignAction.Bottom: alignmentType = AlignmentType.Bottom; break;
 			default: WarnNoMapFound(typeof(AlignAction), action, typeof(AlignmentType)); break;
 		}
 

@@ -74,6 +74,7 @@ namespace FENVAVEL.Desktop.Services
         {
             _layoutTool = layoutTool;
             _alignmentTool = alignmentTool;
+            _configurationModel.StereoLicense = () => IsStereoLicensed;
             _configuratorUpdated = new BehaviorSubject<Configurator>(null);
             ConfiguratorUpdated = _configuratorUpdated.AsObservable();
             _configurationUpdated = new BehaviorSubject<IConfigurationModel>(null);
