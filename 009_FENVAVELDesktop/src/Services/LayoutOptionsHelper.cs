@@ -23,15 +23,15 @@ public static class LayoutOptionsHelper
     public static LayoutOptions GetRemoveVerticalSpacingOptions()
     {
         // Columns = 1 with Rows = 0 fixes a single column and leaves the row count open, so every
-        // window stacks in it. Spacing = 0 closes the gaps, and Distribute on both axes shares the
+        // window stacks in it. Spacing = 0 closes the gaps, and FitToClipArea on both axes shares the
         // area among the windows.
         return new LayoutOptions
         {
             Columns = 1,
             Rows = 0,
             Spacing = 0,
-            WidthResizingMode = LayoutResizingMode.Distribute,
-            HeightResizingMode = LayoutResizingMode.Distribute,
+            WidthResizingMode = LayoutResizingMode.FitToClipArea,
+            HeightResizingMode = LayoutResizingMode.FitToClipArea,
             Alignment = Orientation.Horizontal
         };
     }
@@ -61,8 +61,8 @@ public static class LayoutOptionsHelper
             Columns = 0,
             Rows = 1,
             Spacing = 0,
-            WidthResizingMode = LayoutResizingMode.Distribute,
-            HeightResizingMode = LayoutResizingMode.Distribute,
+            WidthResizingMode = LayoutResizingMode.FitToClipArea,
+            HeightResizingMode = LayoutResizingMode.FitToClipArea,
             Alignment = Orientation.Horizontal
         };
     }
@@ -85,7 +85,7 @@ public static class LayoutOptionsHelper
     /// <returns>Layout options configured for grid arrangement.</returns>
     public static LayoutOptions GetArrangeInGridOptions( int rows, int columns )
     {
-        // Unlike the spacing removals, KeepLarge on both axes and an Unspecified alignment are
+        // Unlike the spacing removals, Largest on both axes and a None alignment are
         // used here. Rows and columns pass through unchecked, so zero or negative values reach the
         // layout as given.
         return new LayoutOptions
@@ -93,9 +93,9 @@ public static class LayoutOptionsHelper
             Columns = columns,
             Rows = rows,
             Spacing = 0,
-            WidthResizingMode = LayoutResizingMode.KeepLarge,
-            HeightResizingMode = LayoutResizingMode.KeepLarge,
-            Alignment = Orientation.Unspecified
+            WidthResizingMode = LayoutResizingMode.Largest,
+            HeightResizingMode = LayoutResizingMode.Largest,
+            Alignment = Orientation.None
         };
     }
 
@@ -120,14 +120,14 @@ public static class LayoutOptionsHelper
     public static LayoutOptions GetDistributeOptions( int rows, int columns, int spacing )
     {
         // Spacing passes through unchecked. For example, a value of 10 asks for 10 pixels between
-        // windows while Distribute shares the rest of the area.
+        // windows while FitToClipArea shares the rest of the area.
         return new LayoutOptions
         {
             Columns = columns,
             Rows = rows,
             Spacing = spacing,
-            WidthResizingMode = LayoutResizingMode.Distribute,
-            HeightResizingMode = LayoutResizingMode.Distribute,
+            WidthResizingMode = LayoutResizingMode.FitToClipArea,
+            HeightResizingMode = LayoutResizingMode.FitToClipArea,
             Alignment = Orientation.Horizontal
         };
     }
@@ -171,31 +171,25 @@ public static class LayoutOptionsHelper
     /// <returns>The converted layout resizing mode.</returns>
     public static DataLayoutResizingMode ToData( this LayoutResizingMode mode )
     {
-        // This starts at Distribute, so any member without a case falls back to Distribute instead
-        // of failing.
-        DataLayoutResizingMode dataMode = DataLayoutResizingMode.Distribute;
+        // This starts at FitToClipArea, so any member without a case falls back to FitToClipArea.
+        DataLayoutResizingMode dataMode = DataLayoutResizingMode.FitToClipArea;
 
-        // Each known member maps to the Data member of the same name. A value added to the Drawing
-        // enum but not listed here turns silently into Distribute.
         switch ( mode )
         {
-            case LayoutResizingMode.Distribute:
-                dataMode = DataLayoutResizingMode.Distribute;
+            case LayoutResizingMode.None:
+                dataMode = DataLayoutResizingMode.None;
                 break;
-            case LayoutResizingMode.KeepLarge:
-                dataMode = DataLayoutResizingMode.KeepLarge;
+            case LayoutResizingMode.First:
+                dataMode = DataLayoutResizingMode.First;
                 break;
-            case LayoutResizingMode.KeepSmall:
-                dataMode = DataLayoutResizingMode.KeepSmall;
+            case LayoutResizingMode.Smallest:
+                dataMode = DataLayoutResizingMode.Smallest;
                 break;
-            case LayoutResizingMode.KeepCustom:
-                dataMode = DataLayoutResizingMode.KeepCustom;
-                break;
-            case LayoutResizingMode.KeepTogether:
-                dataMode = DataLayoutResizingMode.KeepTogether;
+            case LayoutResizingMode.Largest:
+                dataMode = DataLayoutResizingMode.Largest;
                 break;
             default:
-                dataMode = DataLayoutResizingMode.Distribute;
+                dataMode = DataLayoutResizingMode.FitToClipArea;
                 break;
         }
 
@@ -212,8 +206,8 @@ public static class LayoutOptionsHelper
         // Unknown values fall back to Horizontal, which is also the initial value.
         DataOrientation dataAlignment = DataOrientation.Horizontal;
 
-        // Unspecified has its own case, so grid options keep Unspecified in the Data form instead
-        // of dropping to the Horizontal default.
+        // None has its own case, so grid options keep None in the Data form instead of dropping
+        // to the Horizontal default.
         switch ( alignment )
         {
             case Orientation.Horizontal:
@@ -225,8 +219,8 @@ public static class LayoutOptionsHelper
             case Orientation.Both:
                 dataAlignment = DataOrientation.Both;
                 break;
-            case Orientation.Unspecified:
-                dataAlignment = DataOrientation.Unspecified;
+            case Orientation.None:
+                dataAlignment = DataOrientation.None;
                 break;
             default:
                 dataAlignment = DataOrientation.Horizontal;

@@ -98,10 +98,10 @@ public static class ServiceExtensions
 		switch (action)
 		{
 			case AlignAction.Left: alignmentType = AlignmentType.Left; break;
-			case AlignAction.Center: alignmentType = AlignmentType.HorizontalCenter; break;
+			case AlignAction.HorizontalCenter: alignmentType = AlignmentType.HorizontalCenter; break;
 			case AlignAction.Right: alignmentType = AlignmentType.Right; break;
 			case AlignAction.Top: alignmentType = AlignmentType.Top; break;
-			case AlignAction.Middle: alignmentType = AlignmentType.VerticalCenter; break;
+			case AlignAction.VerticalCenter: alignmentType = AlignmentType.VerticalCenter; break;
 			case AlignAction.Bottom: alignmentType = AlignmentType.Bottom; break;
 			default: WarnNoMapFound(typeof(AlignAction), action, typeof(AlignmentType)); break;
 		}
@@ -125,40 +125,16 @@ public static class ServiceExtensions
 		IsAnimationEnabled = testPatternModel.IsAnimationEnabled
 	};
 	/// <summary>
-	/// Unmapped types log a warning and fall back to Solid, so callers cannot tell a fallback from
-	/// a real Solid.
+	/// Unmapped types log a warning and fall back to SingleColor, so callers cannot tell a fallback from
+	/// a real SingleColor.
 	/// </summary>
 	public static FENVAVEL.Drawing.TestPatterns.TestPatternType MapToDrawingTestPatternType(this FENVAVEL.Data.TestPatternType type)
 	{
-		switch (type)
-		{
-			case FENVAVEL.Data.TestPatternType.Solid: return FENVAVEL.Drawing.TestPatterns.TestPatternType.Solid;
-			case FENVAVEL.Data.TestPatternType.Screen: return FENVAVEL.Drawing.TestPatterns.TestPatternType.Screen;
-			case FENVAVEL.Data.TestPatternType.ScreenPlus1: return FENVAVEL.Drawing.TestPatterns.TestPatternType.ScreenPlus1;
-			case FENVAVEL.Data.TestPatternType.None: return FENVAVEL.Drawing.TestPatterns.TestPatternType.None;
-			case FENVAVEL.Data.TestPatternType.Random: return FENVAVEL.Drawing.TestPatterns.TestPatternType.Random;
-			case FENVAVEL.Data.TestPatternType.Numbers: return FENVAVEL.Drawing.TestPatterns.TestPatternType.Numbers;
-			case FENVAVEL.Data.TestPatternType.ColorBars: return FENVAVEL.Drawing.TestPatterns.TestPatternType.ColorBars;
-			case FENVAVEL.Data.TestPatternType.StandardColorBars: return FENVAVEL.Drawing.TestPatterns.TestPatternType.StandardColorBars;
-			case FENVAVEL.Data.TestPatternType.ColorCorners: return FENVAVEL.Drawing.TestPatterns.TestPatternType.ColorCorners;
-			case FENVAVEL.Data.TestPatternType.StandardGrayBars: return FENVAVEL.Drawing.TestPatterns.TestPatternType.StandardGrayBars;
-			case FENVAVEL.Data.TestPatternType.GrayBars: return FENVAVEL.Drawing.TestPatterns.TestPatternType.GrayBars;
-			case FENVAVEL.Data.TestPatternType.BlackBars: return FENVAVEL.Drawing.TestPatterns.TestPatternType.BlackBars;
-			case FENVAVEL.Data.TestPatternType.RedBars: return FENVAVEL.Drawing.TestPatterns.TestPatternType.RedBars;
-			case FENVAVEL.Data.TestPatternType.RedCorners: return FENVAVEL.Drawing.TestPatterns.TestPatternType.RedCorners;
-			case FENVAVEL.Data.TestPatternType.CircularWindmill: return FENVAVEL.Drawing.TestPatterns.TestPatternType.CircularWindmill;
-			case FENVAVEL.Data.TestPatternType.CheckerBoard: return FENVAVEL.Drawing.TestPatterns.TestPatternType.CheckerBoard;
-			case FENVAVEL.Data.TestPatternType.MovingCheckers: return FENVAVEL.Drawing.TestPatterns.TestPatternType.MovingCheckers;
-			case FENVAVEL.Data.TestPatternType.ResolutionCheckers: return FENVAVEL.Drawing.TestPatterns.TestPatternType.ResolutionCheckers;
-			case FENVAVEL.Data.TestPatternType.ResolutionCheckersChecked: return FENVAVEL.Drawing.TestPatterns.TestPatternType.ResolutionCheckersChecked;
-			case FENVAVEL.Data.TestPatternType.ResolutionConvergenceChecked: return FENVAVEL.Drawing.TestPatterns.TestPatternType.ResolutionConvergenceChecked;
-			case FENVAVEL.Data.TestPatternType.ColorLinesChecked: return FENVAVEL.Drawing.TestPatterns.TestPatternType.ColorLinesChecked;
-			case FENVAVEL.Data.TestPatternType.ColorLines: return FENVAVEL.Drawing.TestPatterns.TestPatternType.ColorLines;
-			case FENVAVEL.Data.TestPatternType.SaturationHues: return FENVAVEL.Drawing.TestPatterns.TestPatternType.SaturationHues;
-			case FENVAVEL.Data.TestPatternType.Intensity: return FENVAVEL.Drawing.TestPatterns.TestPatternType.Intensity;
-			// The warning names the source enum type as its target type.
-			default: WarnNoMapFound(typeof(FENVAVEL.Data.TestPatternType), type, typeof(FENVAVEL.Data.TestPatternType)); return FENVAVEL.Drawing.TestPatterns.TestPatternType.Solid;
-		}
+		// The two enums name the same patterns (the Drawing one adds Disabled), so each maps by name.
+		if (Enum.TryParse(type.ToString(), out FENVAVEL.Drawing.TestPatterns.TestPatternType drawingType)) return drawingType;
+		// The warning names the source enum type as its target type.
+		WarnNoMapFound(typeof(FENVAVEL.Data.TestPatternType), type, typeof(FENVAVEL.Data.TestPatternType));
+		return FENVAVEL.Drawing.TestPatterns.TestPatternType.SingleColor;
 	}
 
 	/// <summary>

@@ -763,7 +763,7 @@ namespace FENVAVEL.Desktop.Services
             var layoutOptions = LayoutOptionsHelper.GetArrangeInGridOptions(1, 0);
             layoutOptions.HeightResizingMode =
                 layoutOptions.WidthResizingMode =
-                    LayoutResizingMode.Keep;
+                    FENVAVEL.Drawing.LayoutResizingMode.None;
             layoutOptions.Spacing = outputSpacing;
             _layoutTool.Arrange(layoutOptions, rectanglesArray);
             // Aligning right and then left leaves the row flush with the left edge of the bounds.
