@@ -9,7 +9,7 @@ namespace FENVAVEL.Desktop.Collections
     /// Observable collection of the desktop models that also reports property changes of the items
     /// it holds through CollectionItemChanged.
     /// </summary>
-    public class NotifyingObservableCollection<T> : ObservableCollection<T>
+    public partial class NotifyingObservableCollection<T> : ObservableCollection<T>
     {
         public event CollectionItemChangedEventHandler<T> CollectionItemChanged;
 
