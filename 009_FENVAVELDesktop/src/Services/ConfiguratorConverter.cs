@@ -21,15 +21,15 @@ namespace FENVAVEL.Desktop.Services
 	{
 		/// <summary>
 		/// Only the three listed models have ids 0 to 2; anything else gives -1, which
-		/// GetHardwareModelFromModelId maps back to NONE.
+		/// GetHardwareModelFromModelId maps back to Unknown.
 		/// </summary>
 		public static int ToHardwareModelId(this FENVAVEL.Data.HardwareModel model)
 		{
 			switch (model)
 			{
-				case FENVAVEL.Data.HardwareModel.KAPTIVE: return 0;
-				case FENVAVEL.Data.HardwareModel.KBPSYLON: return 1;
-				case FENVAVEL.Data.HardwareModel.KUEUE: return 2;
+				case FENVAVEL.Data.HardwareModel.E4K_EVLEDEX_HDMI_4x4: return 0;
+				case FENVAVEL.Data.HardwareModel.E4K_EVLEDEX_SDI_4x4: return 1;
+				case FENVAVEL.Data.HardwareModel.E4K_EVLEDEX_DP_4x4: return 2;
 				default:  return -1;
 			}
 		}
@@ -38,10 +38,10 @@ namespace FENVAVEL.Desktop.Services
 		{
 			switch (hardwareModelId)
 			{
-				case 0: return FENVAVEL.Data.HardwareModel.KAPTIVE;
-				case 1: return FENVAVEL.Data.HardwareModel.KBPSYLON;
-				case 2: return FENVAVEL.Data.HardwareModel.KUEUE;
-				default: return FENVAVEL.Data.HardwareModel.NONE;
+				case 0: return FENVAVEL.Data.HardwareModel.E4K_EVLEDEX_HDMI_4x4;
+				case 1: return FENVAVEL.Data.HardwareModel.E4K_EVLEDEX_SDI_4x4;
+				case 2: return FENVAVEL.Data.HardwareModel.E4K_EVLEDEX_DP_4x4;
+				default: return FENVAVEL.Data.HardwareModel.Unknown;
 			}
 		}
 
@@ -49,10 +49,10 @@ namespace FENVAVEL.Desktop.Services
 		{
 			switch (ioConnector)
 			{
-				case FENVAVEL.Echo.Configuration.IoConnector.ConnectorSDI: return FENVAVEL.Data.ConnectorType.SDI;
-				case FENVAVEL.Echo.Configuration.IoConnector.ConnectorFiber: return FENVAVEL.Data.ConnectorType.OPTICAL;
-				case FENVAVEL.Echo.Configuration.IoConnector.ConnectorIP: return FENVAVEL.Data.ConnectorType.AES67;
-				default: return FENVAVEL.Data.ConnectorType.NONE;
+				case FENVAVEL.Echo.Configuration.IoConnector.SDI12G: return FENVAVEL.Data.ConnectorType.SDI;
+				case FENVAVEL.Echo.Configuration.IoConnector.HDMI20: return FENVAVEL.Data.ConnectorType.HDMI;
+				case FENVAVEL.Echo.Configuration.IoConnector.DP14: return FENVAVEL.Data.ConnectorType.DisplayPort;
+				default: return FENVAVEL.Data.ConnectorType.Unknown;
 			}
 		}
 
@@ -60,10 +60,10 @@ namespace FENVAVEL.Desktop.Services
 		{
 			switch (connector)
 			{
-				case FENVAVEL.Data.ConnectorType.SDI: return FENVAVEL.Echo.Configuration.IoConnector.ConnectorSDI;
-				case FENVAVEL.Data.ConnectorType.OPTICAL: return FENVAVEL.Echo.Configuration.IoConnector.ConnectorFiber;
-				case FENVAVEL.Data.ConnectorType.AES67: return FENVAVEL.Echo.Configuration.IoConnector.ConnectorIP;
-				default: return FENVAVEL.Echo.Configuration.IoConnector.ConnectorNone;
+				case FENVAVEL.Data.ConnectorType.SDI: return FENVAVEL.Echo.Configuration.IoConnector.SDI12G;
+				case FENVAVEL.Data.ConnectorType.HDMI: return FENVAVEL.Echo.Configuration.IoConnector.HDMI20;
+				case FENVAVEL.Data.ConnectorType.DisplayPort: return FENVAVEL.Echo.Configuration.IoConnector.DP14;
+				default: return FENVAVEL.Echo.Configuration.IoConnector.UNK;
 			}
 		}
 
@@ -84,22 +84,22 @@ namespace FENVAVEL.Desktop.Services
 		{
 			switch (resolution)
 			{
-				case MixEffectResolution.Resolution_HD: return FixedResolution.Resolution_HD;
-				case MixEffectResolution.Resolution_UHD: return FixedResolution.Resolution_UHD;
+				case MixEffectResolution.HD: return FixedResolution.HD;
+				case MixEffectResolution.UHD: return FixedResolution.UHD;
 			}
 			// Any value other than HD or UHD falls back to Auto.
-			return FixedResolution.Resolution_Auto;
+			return FixedResolution.UNK;
 		}
 
 		public static MixEffectResolution ToMixEffectResolution(this FixedResolution resolution)
 		{
 			switch (resolution)
 			{
-				case FixedResolution.Resolution_UHD: return MixEffectResolution.Resolution_UHD;
+				case FixedResolution.UHD: return MixEffectResolution.UHD;
 			}
 			// Every value except UHD, including Auto, becomes HD, so Auto does not survive a round
 			// trip.
-			return MixEffectResolution.Resolution_HD;
+			return MixEffectResolution.HD;
 		}
 
 		public static void CopyFrom(this IConfigurationModel configurationModel, Configurator configurator)
@@ -111,7 +111,7 @@ namespace FENVAVEL.Desktop.Services
 			configurationModel.MixEffectFrameRate = GetFrameRate(configurator.MixEffectFrameRate, configurator.IsFractional);
 			// True means the M1987 layer mode; any other mode reads as false and is written back
 			// as M2016.
-			configurationModel.LayerMode = configurator.SystemLayerMode == SystemLayerMode.M1987;
+			configurationModel.LayerMode = configurator.SystemLayerMode == SystemLayerMode.Layers;
 			configurationModel.UHDMixEffectCount = configurator.MixEffectUhdCount;
 			configurationModel.HDMixEffectCount = configurator.MixEffectHdCount;
 
@@ -130,17 +130,17 @@ namespace FENVAVEL.Desktop.Services
 			// the order follows first appearance in the list.
 			var mvGroups = configurator.Multiviewers.GroupBy(c => c.Connector).ToList();
 			foreach (var mvGroup in mvGroups)
-				configurationModel.Monitors.Add(new MonitorModel { Mode = OutputMode.MULTIVIEWER, Connector = ToConnectorType(mvGroup.Key), Count = mvGroup.Count() });
+				configurationModel.Monitors.Add(new MonitorModel { Mode = OutputMode.Multiviewer, Connector = ToConnectorType(mvGroup.Key), Count = mvGroup.Count() });
 
 			var auxGroups = configurator.AuxOutputs.GroupBy(c => c.Connector).ToList();
 			foreach (var auxGroup in auxGroups)
-				configurationModel.Monitors.Add(new MonitorModel { Mode = OutputMode.AUXILIARY, Connector = ToConnectorType(auxGroup.Key), Count = auxGroup.Count() });
+				configurationModel.Monitors.Add(new MonitorModel { Mode = OutputMode.Aux, Connector = ToConnectorType(auxGroup.Key), Count = auxGroup.Count() });
 		}
 
 		public static void CopyTo(this IConfigurationModel model, Configurator configurator)
 		{
 			// Configuration
-			configurator.SystemLayerMode = model.LayerMode ? SystemLayerMode.M1987 : SystemLayerMode.M2016;
+			configurator.SystemLayerMode = model.LayerMode ? SystemLayerMode.Layers : SystemLayerMode.MixEffects;
 			configurator.MixEffectUhdCount = model.UHDMixEffectCount;
 			configurator.MixEffectHdCount = model.HDMixEffectCount;
 			configurator.FrameRate = model.FrameRate.Round();
@@ -173,12 +173,12 @@ namespace FENVAVEL.Desktop.Services
 
 				switch (monitor.Mode)
 				{
-					case OutputMode.MULTIVIEWER:
+					case OutputMode.Multiviewer:
 						// A Count of zero or less adds nothing.
 						for (int i = 0; i < monitor.Count; i++)
 							configurator.Multiviewers.Add(new MultiviewerProperties(configurator.Multiviewers.Count) { Connector = ToIoConnector(monitor.Connector) } );
 						break;
-					case OutputMode.AUXILIARY:
+					case OutputMode.Aux:
 						for (int i = 0; i < monitor.Count; i++)
 							configurator.AuxOutputs.Add(new AuxOutputProperties(configurator.AuxOutputs.Count) { Connector = ToIoConnector(monitor.Connector) });
 							break;
@@ -268,7 +268,7 @@ namespace FENVAVEL.Desktop.Services
 
 		public static IFrameModel ToFrameModel(this FrameProperties frameProp)
 		{
-			// An unknown Unique id maps to NONE, and ToHardwareModelId turns NONE back into -1.
+			// An unknown Unique id maps to Unknown, and ToHardwareModelId turns Unknown back into -1.
 			var frame = GetHardwareModelFromModelId(frameProp.Unique).ToFrameModel(-1, 0);
 			frame.Id = frameProp.Id;
 			frame.RenewalMasterId = frameProp.RenewalMasterId;

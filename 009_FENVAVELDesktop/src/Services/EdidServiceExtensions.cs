@@ -66,7 +66,7 @@ public static class EdidServiceExtensions
             WarningList = [],
             ConnectorType = edidInstance.EdidData.HasDIDExtension
                                             ? ConnectorType.DisplayPort
-                                            : ConnectorType.Hdmi,
+                                            : ConnectorType.HDMI,
             HasEdidExtension = edidInstance.EdidData.HasDIDExtension
                                             || edidInstance.HasCeaExtension,
             HasTrue4K = edidInstance.HasTrue4K,

@@ -39,8 +39,8 @@ namespace FENVAVEL.Desktop.Services
         {
             return new ViMultiviewerViewDataModel
             {
-                ViewType = isPreview ? ViewType.ViewPreview : ViewType.ViewProgram,
-                ViSectionType = ViSectionType.FullView,
+                ViewType = isPreview ? ViewType.Preview : ViewType.Program,
+                ViSectionType = ViSectionType.All,
                 Left = pixelSpace.X,
                 Top = pixelSpace.Y,
                 Width = pixelSpace.Width,
@@ -59,12 +59,12 @@ namespace FENVAVEL.Desktop.Services
         {
             // At 90 or 270 degrees the output is shown on its side, so width and height are
             // swapped. For example, a 1920x1080 output rotated 90 degrees gives a 1080x1920 tile.
-            var rotWidthHeightSwapped = output.Rotation == RotationMode.rot90 || output.Rotation == RotationMode.rot270;
+            var rotWidthHeightSwapped = output.Rotation == RotationMode.Rotate90 || output.Rotation == RotationMode.Rotate270;
             // No Left or Top is set, so the tile keeps the model's default position. Ids are
             // zero-based and labels show id + 1, so output 0 named "Main" reads "1 - Main".
             return new OutputMultiviewerViewDataModel
             {
-                ViewType = ViewType.ViewOutput,
+                ViewType = ViewType.Output,
                 Id = output.Id,
                 OutputNumber = output.Id,
                 FrameId = output.PortId.FrameId,
@@ -106,7 +106,7 @@ namespace FENVAVEL.Desktop.Services
             // is the zero-based id plus one.
             return new InputMultiviewerViewDataModel
             {
-                ViewType = ViewType.ViewInput,
+                ViewType = ViewType.Input,
                 Id = input.Id,
                 InputNumber = input.Id,
                 FrameId = input.FrameId,

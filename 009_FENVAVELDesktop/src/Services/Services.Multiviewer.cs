@@ -72,10 +72,10 @@ public class SyrovioFrameService : SyrovioServiceBase, IFramesService
     /// it is Admin.
     /// </summary>
     private void Smc_RemoteDataObjectChanged(object sender, DataObjectChangedEventArgs args) =>
-    ExecuteIfFramesOrAllChanged(args, () => ExecuteIfAccessTypeMatches(AccessType.Operator, OnFramesChanged));
+    ExecuteIfFramesOrAllChanged(args, () => ExecuteIfAccessTypeMatches(AccessType.Remote, OnFramesChanged));
 
     private void Smc_DataObjectChanged(object sender, DataObjectChangedEventArgs args) =>
-        ExecuteIfFramesOrAllChanged(args, () => ExecuteIfAccessTypeMatches(AccessType.Admin, OnFramesChanged));
+        ExecuteIfFramesOrAllChanged(args, () => ExecuteIfAccessTypeMatches(AccessType.Local, OnFramesChanged));
 
     private void OnFramesChanged()
     {
@@ -131,13 +131,13 @@ public class SyrovioSourcesService : SyrovioServiceBase, ISourcesService
         // Unlike the frame service, this checks only the Sources flag, so a change of All
         // refreshes sources only if that value carries the Sources bit.
         if (e.ChangeTypes.HasFlag(DataTypes.Sources))
-            ExecuteIfAccessTypeMatches(AccessType.Operator, OnSourcesChanged);
+            ExecuteIfAccessTypeMatches(AccessType.Remote, OnSourcesChanged);
     }
 
     private void LocalDataObjectChanged(object sender, DataObjectChangedEventArgs e)
     {
         if (e.ChangeTypes.HasFlag(DataTypes.Sources))
-            ExecuteIfAccessTypeMatches(AccessType.Admin, OnSourcesChanged);
+            ExecuteIfAccessTypeMatches(AccessType.Local, OnSourcesChanged);
     }
 
     public override void Shutdown()
@@ -206,10 +206,10 @@ public class SyrovioInputsService : SyrovioServiceBase, IInputsService
     }
 
     private void Smc_RemoteFrameConfigsChanged() =>
-    ExecuteIfAccessTypeMatches(AccessType.Operator, OnFrameConfigsChanged);
+    ExecuteIfAccessTypeMatches(AccessType.Remote, OnFrameConfigsChanged);
 
     private void Smc_FrameConfigsChanged() =>
-    ExecuteIfAccessTypeMatches(AccessType.Admin, OnFrameConfigsChanged);
+    ExecuteIfAccessTypeMatches(AccessType.Local, OnFrameConfigsChanged);
 
     private void OnFrameConfigsChanged()
     {

@@ -107,7 +107,7 @@ namespace FENVAVEL.Desktop.Services
 
                 //If we don't get any frame info from the SYROVIO, create 1 virtual frame
                 if (frameInfos.Count == 0)
-                    frameInfos.Add((0, HardwareModel.CDSF1, "< Virtual Frame >"));
+                    frameInfos.Add((0, HardwareModel.E4K_EVLEDEX_HDMI_4x4, "< Virtual Frame >"));
 
                 foreach (var frameInfo in frameInfos)
                 {
@@ -127,7 +127,7 @@ namespace FENVAVEL.Desktop.Services
                     {
                         Id = _configurator.MixEffects.Count,
                         Resolution = MixEffectResolution.UHD,
-                        Type = MixEffectType.Standard,
+                        Type = MixEffectType.Normal,
                     });
                 }
                 for (int i = 0; i < _configurator.MixEffectHdCount; i++)
@@ -136,7 +136,7 @@ namespace FENVAVEL.Desktop.Services
                     {
                         Id = _configurator.MixEffects.Count,
                         Resolution = MixEffectResolution.HD,
-                        Type = MixEffectType.Standard,
+                        Type = MixEffectType.Normal,
                     });
                 }
                 // Clears every ShouldClear flag, so a freshly reset setup asks the device to clear
@@ -605,7 +605,7 @@ namespace FENVAVEL.Desktop.Services
             output.VActive = 0;
             // -1 means no stereo link; UpdateStereoLinkedOutputs checks for greater than -1.
             output.StereoLinkedOutputId = -1;
-            output.Mode = OutputMode.Off;
+            output.Mode = OutputMode.Inactive;
         }
         public async Task AlignOutputs(IOutputModel referenceOutput, IEnumerable<IOutputModel> outputsToAlign, AlignAction alignAction) => await UpdateOutputs(() =>
         {
@@ -898,7 +898,7 @@ namespace FENVAVEL.Desktop.Services
                             _configurator.Multiviewers.Add(new MultiviewerProperties(_configurator.Multiviewers.Count)
                             {
                                 Connector = monitor.Connector.ToIoConnector(),
-                                UsedAs = ChannelCapFlags.OutputMv
+                                UsedAs = ChannelCapFlags.Out_Multiviewer
                             });
                         }
                         break;
@@ -908,7 +908,7 @@ namespace FENVAVEL.Desktop.Services
                             _configurator.AuxOutputs.Add(new AuxOutputProperties(_configurator.AuxOutputs.Count)
                             {
                                 Connector = monitor.Connector.ToIoConnector(),
-                                UsedAs = ChannelCapFlags.OutputAux
+                                UsedAs = ChannelCapFlags.Out_Aux
                             });
                         }
                         break;

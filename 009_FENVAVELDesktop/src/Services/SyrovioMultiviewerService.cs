@@ -78,8 +78,8 @@ public class SyrovioMultiviewerService : SyrovioServiceBase, IMultiviewerService
 
         GetMultiviewersUpdate();
 
-        var programPixelSpacesUpdated = _pixelSpacesService.ProgramPixelSpacesUpdated.Do(x => HandlePixelSpacesUpdated(x, ViewType.VIProgram));
-        var previewPixelSpacesUpdated = _pixelSpacesService.PreviewPixelSpacesUpdated.Do(x => HandlePixelSpacesUpdated(x, ViewType.VIPreview));
+        var programPixelSpacesUpdated = _pixelSpacesService.ProgramPixelSpacesUpdated.Do(x => HandlePixelSpacesUpdated(x, ViewType.Program));
+        var previewPixelSpacesUpdated = _pixelSpacesService.PreviewPixelSpacesUpdated.Do(x => HandlePixelSpacesUpdated(x, ViewType.Preview));
         var framesUpdated = _framesService.FramesUpdated.Do(x => HandleFramesUpdated(x));
         var outputsUpdated = _outputsService.OutputsUpdated.Do(HandleOutputsUpdated);
         var inputsUpdated = _inputsService.InputsUpdated.Do(HandleInputsUpdated);
@@ -406,7 +406,7 @@ public class SyrovioMultiviewerService : SyrovioServiceBase, IMultiviewerService
     #endregion
 
     private void Smc_MultiviewerConfigurationsChanged() =>
-        ExecuteIfAccessTypeMatches(AccessType.Normal, GetMultiviewersUpdate);
+        ExecuteIfAccessTypeMatches(AccessType.Local, GetMultiviewersUpdate);
 
     private void Smc_RemoteMultiviewerConfigurationsChanged() =>
         ExecuteIfAccessTypeMatches(AccessType.Remote, GetMultiviewersUpdate);
@@ -444,7 +444,7 @@ public class SyrovioMultiviewerService : SyrovioServiceBase, IMultiviewerService
     {
         lock (_lock)
         {
-            var isPreview = viewType == ViewType.VIPreview;
+            var isPreview = viewType == ViewType.Preview;
 
             // Remove program/preview pixel space VIs
             var pixelSpaceVIsToRemove = _views
@@ -497,7 +497,7 @@ public class SyrovioMultiviewerService : SyrovioServiceBase, IMultiviewerService
                     customBounds = frameAOR;
                 var customModel = new ViMultiviewerViewDataModel
                 {
-                    ViewType = isPreview ? ViewType.VIPreview : ViewType.VIProgram,
+                    ViewType = isPreview ? ViewType.Preview : ViewType.Program,
                     ViSectionType = ViSectionType.CustomROI,
 
                     Id = frame.Id * -1 - 1,

@@ -11,7 +11,7 @@ public class MixEffectModel : BindableBase, IMixEffectModel, ICloneable<IMixEffe
 
     private int _id = -1;
     private string _name;
-    private MixEffectResolution _resolution = MixEffectResolution.Unknown;
+    private MixEffectResolution _resolution = MixEffectResolution.HD;
 
     #endregion
 

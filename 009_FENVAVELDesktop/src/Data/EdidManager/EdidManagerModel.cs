@@ -214,10 +214,10 @@ namespace FENVAVEL.Desktop.Data.EdidManager
             // unchanged.
             switch (chroma)
             {
-                case ChromaSampling.Ycc422:
+                case ChromaSampling.YCbCr422:
                     MyMainEdidDisplaySpecsModel.MyEdidHelper.IsYCC422Supported = isAvailable;
                     break;
-                case ChromaSampling.Ycc444:
+                case ChromaSampling.YCbCr444:
                     MyMainEdidDisplaySpecsModel.MyEdidHelper.IsYCC444Supported = isAvailable;
                     break;
             }

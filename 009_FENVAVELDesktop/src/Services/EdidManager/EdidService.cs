@@ -80,7 +80,7 @@ namespace FENVAVEL.Desktop.Services.EdidManager
 
             if (temp is null)
             {
-                return (-1, SetEdidResult.InvalidEdid);
+                return (-1, SetEdidResult.InvalidEdidData);
             }
 
             // An id of -1 marks a new entry; the system manager assigns the real id on add.
@@ -153,7 +153,7 @@ namespace FENVAVEL.Desktop.Services.EdidManager
         {
             if (edid is null)
             {
-                return SetEdidResult.Failure;
+                return SetEdidResult.ExecutionError;
             }
 
             // Usage is forced to User because only user EDIDs are edited through this service.
@@ -166,7 +166,7 @@ namespace FENVAVEL.Desktop.Services.EdidManager
         {
             if (edid is null)
             {
-                return (-1, SetEdidResult.Failure);
+                return (-1, SetEdidResult.ExecutionError);
             }
 
             // Usage is forced to User before adding; the caller's object is changed in place.
@@ -227,7 +227,7 @@ namespace FENVAVEL.Desktop.Services.EdidManager
             // -1 is the unassigned id, so it is rejected before any call to the system manager.
             if (edidId == -1)
             {
-                return SetEdidResult.Failure;
+                return SetEdidResult.ExecutionError;
             }
 
             return await _smc.ApplyEdidAsync(_smc.CurrentAccessType, edidId, CancellationToken.None, inputs).ConfigureAwait(false);

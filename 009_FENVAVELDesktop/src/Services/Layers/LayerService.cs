@@ -71,9 +71,9 @@ namespace FENVAVEL.Desktop.Services.Layers
 
             // Which change events exist depends on the access type; LOCAL_AND_REMOTE subscribes to
             // both, so one change may broadcast twice.
-            if (smc.CurrentAccessType is AccessType.REMOTE_CACHE or AccessType.LOCAL_AND_REMOTE)
+            if (smc.CurrentAccessType is AccessType.Local or AccessType.Both)
                 smc.LocalSourceOnLayerChanged += SmcOnLayersUpdated;
-            if (smc.CurrentAccessType is AccessType.REMOTE_SERVER or AccessType.LOCAL_AND_REMOTE)
+            if (smc.CurrentAccessType is AccessType.Remote or AccessType.Both)
                 smc.RemoteSourceOnLayerChanged += SmcOnLayersUpdated;
         }
 
