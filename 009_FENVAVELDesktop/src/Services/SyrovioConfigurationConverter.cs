@@ -10,6 +10,7 @@ namespace FENVAVEL.Desktop.Services
 	using FENVAVEL.Desktop.Data.Configuration;
 	using FENVAVEL.Drawing;
 	using FENVAVEL.Extensions;
+	using Calrevel;
 	using Calrevel.Common;
 
 	/// <summary>
@@ -26,7 +27,7 @@ namespace FENVAVEL.Desktop.Services
 			configurationModel.BitDepth = syrovioConfiguration.VIBitDepth;
 			configurationModel.StereoMode = syrovioConfiguration.StereoMode;
 			// The layer mode flag is true only for Layers, and any other value loads as false. On
-			// save, false becomes Framebuffers, and the same flag sets each mix effect's type.
+			// save, false becomes MixEffects.
 			configurationModel.LayerMode = syrovioConfiguration.SystemLayerMode == SystemLayerMode.Layers;
 			configurationModel.EnableAllPGM = syrovioConfiguration.EnableAllPGM;
 			configurationModel.EnableAllPVW = syrovioConfiguration.EnableAllPVW;
@@ -38,13 +39,13 @@ namespace FENVAVEL.Desktop.Services
 			configurationModel.Elements.CopyFrom(syrovioConfiguration.DataTypesToClear.ToConfigurationElementModels());
 
 			// Monitors are rebuilt from scratch on each load. There is one entry per mode and
-			// connector pair among the Multiviewer, Component and DVI_3G outputs, and Count holds
+			// connector pair among the Multiviewer, Aux and OpMon outputs, and Count holds
 			// how many outputs share it.
 			configurationModel.Monitors.Clear();
 			foreach (var output in configurationModel.Outputs)
 			{
 				if (!((output.Mode == OutputMode.Multiviewer) ||
-									(output.Mode == OutputMode.Component) || (output.Mode == OutputMode.DVI_3G)))
+									(output.Mode == OutputMode.Aux) || (output.Mode == OutputMode.OpMon)))
 					continue;
 
 				var monitor = configurationModel.Monitors.FirstOrDefault(m => (m.Mode == output.Mode) && (m.Connector == output.Connector));
@@ -74,7 +75,7 @@ namespace FENVAVEL.Desktop.Services
 				VIFieldRate = configurationModel.FrameRate,
 				VIBitDepth = configurationModel.BitDepth,
 				StereoMode = configurationModel.StereoMode,
-				SystemLayerMode = configurationModel.LayerMode ? SystemLayerMode.Layers : SystemLayerMode.Framebuffers,
+				SystemLayerMode = configurationModel.LayerMode ? SystemLayerMode.Layers : SystemLayerMode.MixEffects,
 				EnableAllPGM = configurationModel.EnableAllPGM,
 				EnableAllPVW = configurationModel.EnableAllPVW,
 				FrameConfigs = configurationModel.Frames.Select(f => f.ToFrameConfig()).ToList(),
@@ -193,7 +194,7 @@ namespace FENVAVEL.Desktop.Services
 			meConfig.Id = model.Id;
 			meConfig.Name = model.Name;
 			meConfig.Resolution = model.Resolution;
-			meConfig.Type = layerMode ? MixEffectType.LayerBased : MixEffectType.Standard;
+			meConfig.Type = MixEffectType.Normal;
 		}
 
 		#endregion
@@ -214,9 +215,9 @@ namespace FENVAVEL.Desktop.Services
 				Preview = enablePreview,
 			};
 
-			// Only Desktop outputs with a non-zero active size that lie wholly inside the pixel
+			// Only Normal outputs with a non-zero active size that lie wholly inside the pixel
 			// space count. The size check also keeps the divisions below from dividing by zero.
-			var outputs = outputConfigs.Where(o => (o.Mode == OutputMode.Desktop) && (o.HActive > 0) && (o.VActive > 0) && ps.Rect.Contains(new RectangleI(o.HStart, o.VStart, o.HActive, o.VActive)));
+			var outputs = outputConfigs.Where(o => (o.Mode == OutputMode.Normal) && (o.HActive > 0) && (o.VActive > 0) && ps.Rect.Contains(new RectangleI(o.HStart, o.VStart, o.HActive, o.VActive)));
 			var output = outputs.FirstOrDefault();
 			if (output != null)
 			{

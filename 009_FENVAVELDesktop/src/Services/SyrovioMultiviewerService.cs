@@ -421,7 +421,7 @@ public class SyrovioMultiviewerService : SyrovioServiceBase, IMultiviewerService
     {
         lock (_lock)
         {
-            foreach (var viewToRemove in _views.Where(x => x.Value.ViewType == ViewType.Frame).ToList())
+            foreach (var viewToRemove in _views.Where(x => x.Value.ViewType == MultiviewerServiceExtensions.FrameViewType).ToList())
                 _views.TryRemove(viewToRemove.Key, out _);
 
             var framesToRemove = _frames.Values.Except(updatedFrames, _identityComparer).Cast<IFrameModel>().ToList();
@@ -431,7 +431,7 @@ public class SyrovioMultiviewerService : SyrovioServiceBase, IMultiviewerService
             foreach (var frame in updatedFrames)
             {
                 var updatedMultiviewerView = frame.MapToMultiviewerView();
-                var frameId = _views.FirstOrDefault(x => x.Value.ViewType == ViewType.Frame && x.Value.Id == frame.Id).Key;
+                var frameId = _views.FirstOrDefault(x => x.Value.ViewType == MultiviewerServiceExtensions.FrameViewType && x.Value.Id == frame.Id).Key;
                 frameId = frameId == default ? Guid.NewGuid() : frameId;
 
                 _views.AddOrUpdate(frameId, updatedMultiviewerView, (id, oldModel) => updatedMultiviewerView);
@@ -451,7 +451,7 @@ public class SyrovioMultiviewerService : SyrovioServiceBase, IMultiviewerService
                 .Where(x =>
                 {
                     if (x.Value.ViewType == viewType && x.Value is ViMultiviewerViewDataModel viVM)
-                        return viVM.ViSectionType is ViSectionType.AutomatedROI or ViSectionType.CustomROI;
+                        return viVM.ViSectionType is ViSectionType.PixelSpace or ViSectionType.FrameAOR;
 
                     return false;
                 })
@@ -498,7 +498,7 @@ public class SyrovioMultiviewerService : SyrovioServiceBase, IMultiviewerService
                 var customModel = new ViMultiviewerViewDataModel
                 {
                     ViewType = isPreview ? ViewType.Preview : ViewType.Program,
-                    ViSectionType = ViSectionType.CustomROI,
+                    ViSectionType = ViSectionType.FrameAOR,
 
                     Id = frame.Id * -1 - 1,
                     PixelSpaceId = -1,
@@ -554,11 +554,8 @@ public class SyrovioMultiviewerService : SyrovioServiceBase, IMultiviewerService
     {
         switch (mode)
         {
-            case OutputMode.VIProgram:
-            case OutputMode.VIMix:
-            case OutputMode.VIProgramROI:
-            case OutputMode.VIPreview:
-            case OutputMode.VIPreviewROI:
+            case OutputMode.OpMon:
+            case OutputMode.SourceMon:
                 return true;
             default:
                 return false;

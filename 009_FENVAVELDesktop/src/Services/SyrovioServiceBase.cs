@@ -31,7 +31,7 @@ namespace FENVAVEL.Desktop.Services
 
         #region Members
         
-        private readonly BehaviorSubject<HardwareType> _hardwareTypeUpdated = new BehaviorSubject<HardwareType>(HardwareType.None);
+        private readonly BehaviorSubject<HardwareType> _hardwareTypeUpdated = new BehaviorSubject<HardwareType>(HardwareType.Unknown);
 
         #endregion
 
@@ -96,14 +96,14 @@ namespace FENVAVEL.Desktop.Services
         #region Properties
 
         public bool IsStarted { get; protected set; }
-        public HardwareType HardwareType => _smc?.GetHardwareType(_smc.CurrentAccessType) ?? HardwareType.None;
+        public HardwareType HardwareType => _smc?.GetHardwareType(_smc.CurrentAccessType) ?? HardwareType.Unknown;
         public virtual bool IsVirtual
         {
             get
             {
                 HardwareType type = this.HardwareType;
                 // No hardware type, as with no client attached, counts as virtual.
-                return type == HardwareType.Virtual || type == HardwareType.None;
+                return type == HardwareType.Virtual || type == HardwareType.Unknown;
             }
         }
         /// <summary>
@@ -111,7 +111,7 @@ namespace FENVAVEL.Desktop.Services
         /// </summary>
         public bool IsConnected => _smc?.CurrentAccessType == AccessType.Remote;
         public bool IsHDCPEnabled => _smc?.IsHDCPEnabled(_smc.CurrentAccessType) ?? false;
-        public StereoMode StereoMode => _smc?.GetStereoMode(_smc.CurrentAccessType) ?? StereoMode.Mono;
+        public StereoMode StereoMode => _smc?.GetStereoMode(_smc.CurrentAccessType) ?? StereoMode.Off;
         public bool IsStereoLicensed => _smc?.GetLicense(_smc.CurrentAccessType).StereoScopic ?? false;
         public IObservable<HardwareType> HardwareTypeUpdated { get; }
         /// <summary>

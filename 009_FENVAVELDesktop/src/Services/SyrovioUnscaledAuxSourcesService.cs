@@ -107,9 +107,9 @@ namespace FENVAVEL.Desktop.Services
             // The result may be null, for example when no client is available; the
             // null-conditional below carries that through.
             SortedCollection<MixEffectBase> collection = CallSystemManager((SystemManagerClient s, AccessType t) => s.GetMixEffects(t));
-            // Only Core and LinearKey mix effects qualify. Resolution is fixed by mode: UHD gives
+            // Only Normal and Aux mix effects qualify. Resolution is fixed by mode: UHD gives
             // 3840 by 2160, anything else 1920 by 1080.
-            IEnumerable<UnscaledAuxSourceModel> updated = collection?.Where(me => me is not null && (me.Type == MixEffectType.Core || me.Type == MixEffectType.LinearKey)).Select(me => new UnscaledAuxSourceModel
+            IEnumerable<UnscaledAuxSourceModel> updated = collection?.Where(me => me is not null && (me.Type == MixEffectType.Normal || me.Type == MixEffectType.Aux)).Select(me => new UnscaledAuxSourceModel
             {
                 Name = me.Name,
                 SourceType = UnscaledAuxSourceType.MixEffect,

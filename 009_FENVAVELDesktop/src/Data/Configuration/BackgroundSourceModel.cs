@@ -12,7 +12,7 @@ public class BackgroundSourceModel : BindableBase, IBackgroundSourceModel
 
     private int _id = -1;
     private string _name;
-    private FrameRate _frameRate = FrameRate.Fps60;
+    private FrameRate _frameRate = FrameRate.FR_60;
     private int _hActive = 3840;
     private int _vActive = 2160;
     private int _hCount = 1;

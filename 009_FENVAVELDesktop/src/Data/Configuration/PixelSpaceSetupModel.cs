@@ -18,8 +18,8 @@ namespace FENVAVEL.Desktop.Data.Configuration
         private int _y;
         private int _width;
         private int _height;
-        private FrameRate _frameRate = FrameRate.Default;
-        private ConnectorType _connector = ConnectorType.Default;
+        private FrameRate _frameRate = FrameRate.FR_60;
+        private ConnectorType _connector = ConnectorType.Unknown;
 
         private int _hActive = 3840, _vActive = 2160;
         private int _hCount = 1, _vCount = 1;
