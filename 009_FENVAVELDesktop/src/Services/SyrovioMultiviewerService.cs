@@ -413,7 +413,7 @@ public class SyrovioMultiviewerService : SyrovioServiceBase, IMultiviewerService
 
     private void Smc_DataObjectChanged(object? sender, DataObjectChangedEventArgs e)
     {
-        if (e.ChangeTypes == DataChangeTypes.Object)
+        if (e.ChangeTypes == DataTypes.Multiviewers)
             GetMultiviewersUpdate();
     }
 

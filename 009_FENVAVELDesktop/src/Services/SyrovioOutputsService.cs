@@ -183,7 +183,7 @@ namespace FENVAVEL.Desktop.Services
 
                 // Only valid EDID data is parsed; a missing or invalid EDID gives an empty list
                 // rather than an error.
-                return outputEdid?.IsValidEdidData == true ? outputEdid.ToByteArray().ParseMonitorEdid().ToVideoFormatModels() : Enumerable.Empty<IVideoFormatModel>();
+                return outputEdid?.IsValidEdidData == true ? OutputFormatExtensions.ParseMonitorEdid(outputEdid.ToByteArray()).ToVideoFormatModels() : Enumerable.Empty<IVideoFormatModel>();
             });
 
         public Task SaveOutputConfigs(IEnumerable<int> ids) => Task.Run(() =>

@@ -90,7 +90,7 @@ namespace FENVAVEL.Desktop.Services.EdidManager
             return await _smc.AddEdidAsync(_smc.CurrentAccessType, temp, CancellationToken.None);
         }
 
-        private Task<EdidData> GetNewUserEdidFromDefaultAsync(ConnectorType connector) => Task.FromResult(new EdidData(FactoryEdids.GetFactoryEdidForConnector(connector))
+        private Task<EdidData> GetNewUserEdidFromDefaultAsync(ConnectorType connector) => Task.FromResult(new EdidData(FactoryEdids.GetFactoryEdidForConnector(connector).ToByteArray())
         {
             Id = -1,
             Usage = EdidUsage.User,
