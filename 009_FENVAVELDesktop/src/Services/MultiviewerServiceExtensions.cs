@@ -128,7 +128,7 @@ namespace FENVAVEL.Desktop.Services
                 Name = multiviewerData.Name,
                 FrameId = multiviewerData.FrameId,
                 OutputPortId = multiviewerData.OutputPortId,
-                BackgroundColor = multiviewerData.BackgroundColor
+                BackgroundColor = new Color(multiviewerData.BackgroundColor)
             };
         }
 
@@ -188,7 +188,7 @@ namespace FENVAVEL.Desktop.Services
                 Top = data.Top,
                 Width = data.Width,
                 Height = data.Height,
-                BorderColor = data.BorderColor,
+                BorderColor = new Color(data.BorderColor),
                 BorderThickness = data.BorderThickness,
                 LabelStacking = data.LabelStacking.MapToOrientation(),
                 ShowCustomLabel = data.ShowCustomLabel,
@@ -215,7 +215,7 @@ namespace FENVAVEL.Desktop.Services
                 Top = data.Top,
                 Width = data.Width,
                 Height = data.Height,
-                BorderColor = data.BorderColor,
+                BorderColor = new Color(data.BorderColor),
                 BorderThickness = data.BorderThickness,
                 LabelStacking = data.LabelStacking.MapToOrientation(),
                 ShowCustomLabel = data.ShowCustomLabel,
@@ -236,7 +236,7 @@ namespace FENVAVEL.Desktop.Services
                 Top = data.Top,
                 Width = data.Width,
                 Height = data.Height,
-                BorderColor = data.BorderColor,
+                BorderColor = new Color(data.BorderColor),
                 BorderThickness = data.BorderThickness,
                 LabelStacking = data.LabelStacking.MapToOrientation(),
                 ShowCustomLabel = data.ShowCustomLabel,
@@ -264,8 +264,8 @@ namespace FENVAVEL.Desktop.Services
             {
                 Position = data.Position,
                 CustomText = data.CustomText,
-                BackgroundColor = data.BackgroundColor,
-                ForegroundColor = data.ForegroundColor,
+                BackgroundColor = new Color(data.BackgroundColor),
+                ForegroundColor = new Color(data.ForegroundColor),
                 FontSize = data.FontSize,
                 IsBold = data.Bold,
                 IsItalic = data.Italic,
@@ -307,7 +307,7 @@ namespace FENVAVEL.Desktop.Services
                 FrameId = multiviewerModel.FrameId,
                 OutputPortId = multiviewerModel.OutputPortId,
                 Name = multiviewerModel.Name,
-                BackgroundColor = multiviewerModel.BackgroundColor,
+                BackgroundColor = (uint)multiviewerModel.BackgroundColor,
                 Views = viewModels.MapToMultiviewerViewDatas().ToList()
             };
         }
@@ -352,8 +352,8 @@ namespace FENVAVEL.Desktop.Services
             return new MultiviewerViewOutputData
             {
                 Id = model.Id,
-                BorderColor = model.BorderColor,
-                BorderThickness = model.BorderThickness,
+                BorderColor = (uint)model.BorderColor,
+                BorderThickness = (int)model.BorderThickness,
                 Label = model.Label.MapToMultiviewerLabelData(),
                 LabelStacking = model.LabelStacking.MapToMultiviewerLabelStacking(),
                 ShowCustomLabel = model.ShowCustomLabel,
@@ -372,8 +372,8 @@ namespace FENVAVEL.Desktop.Services
             return new MultiviewerViewInputData
             {
                 Id = model.Id,
-                BorderColor = model.BorderColor,
-                BorderThickness = model.BorderThickness,
+                BorderColor = (uint)model.BorderColor,
+                BorderThickness = (int)model.BorderThickness,
                 Label = model.Label.MapToMultiviewerLabelData(),
                 LabelStacking = model.LabelStacking.MapToMultiviewerLabelStacking(),
                 ShowCustomLabel = model.ShowCustomLabel,
@@ -393,8 +393,8 @@ namespace FENVAVEL.Desktop.Services
             {
                 Id = model.Id,
                 ViewType = model.ViewType,
-                BorderColor = model.BorderColor,
-                BorderThickness = model.BorderThickness,
+                BorderColor = (uint)model.BorderColor,
+                BorderThickness = (int)model.BorderThickness,
                 Label = model.Label.MapToMultiviewerLabelData(),
                 LabelStacking = model.LabelStacking.MapToMultiviewerLabelStacking(),
                 ShowCustomLabel = model.ShowCustomLabel,
@@ -418,8 +418,8 @@ namespace FENVAVEL.Desktop.Services
             {
                 Position = model.Position,
                 CustomText = model.CustomText,
-                BackgroundColor = model.BackgroundColor,
-                ForegroundColor = model.ForegroundColor,
+                BackgroundColor = (uint)model.BackgroundColor,
+                ForegroundColor = (uint)model.ForegroundColor,
                 FontSize = model.FontSize,
                 Bold = model.IsBold,
                 Italic = model.IsItalic,

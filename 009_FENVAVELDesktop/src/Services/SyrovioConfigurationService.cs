@@ -513,9 +513,9 @@ namespace FENVAVEL.Desktop.Services
                 var targetsRectangles = CreateRectanglesFromPixelSpaceBounds(models);
 
                 var horizontalSpacing = Global.UserPixelSpaceHorizontalSpacing;
-                // Grid arrangement snaps to the user's horizontal spacing and starts at x = 0, not
+                // Grid arrangement snaps to the user's horizontal spacing and starts at the clip area's x, not
                 // at the current position of the items.
-                _layoutTool.ArrangeSnappedToHorizontalSpacing(layoutOptions: layoutOptions, rectangles: targetsRectangles, horizontalSpacing: horizontalSpacing, startX: 0);
+                _layoutTool.ArrangeSnappedToHorizontalSpacing(options: layoutOptions, rectangles: targetsRectangles, horizontalSpacing: horizontalSpacing, verticalSpacing: layoutOptions.Spacing);
 
                 return UpdatePixelSpacesSizeAndPosition(pixelSpaces: models, rectanglesArray: targetsRectangles);
             });

@@ -224,12 +224,12 @@ public class SyrovioMultiviewerService : SyrovioServiceBase, IMultiviewerService
     public Task StackGrid(int multiviewerId, IEnumerable<int> viewsToAlign, LayoutOptions layoutOptions) => ArrangeWithCachedMultiviewer(layoutOptions, multiviewerId, viewsToAlign);
     public Task StackVertical(int multiviewerId, IEnumerable<int> viewsToAlign)
     {
-        var layoutOptions = LayoutOptionsHelper.GetArrangeInGridOptions(rowsCount: 0, columnsCount: 1);
+        var layoutOptions = LayoutOptionsHelper.GetArrangeInGridOptions(rows: 0, columns: 1);
         return ArrangeWithCachedMultiviewer(layoutOptions, multiviewerId, viewsToAlign);
     }
     public Task StackHorizontal(int multiviewerId, IEnumerable<int> viewsToAlign)
     {
-        var layoutOptions = LayoutOptionsHelper.GetArrangeInGridOptions(rowsCount: 1, columnsCount: 0);
+        var layoutOptions = LayoutOptionsHelper.GetArrangeInGridOptions(rows: 1, columns: 0);
         return ArrangeWithCachedMultiviewer(layoutOptions, multiviewerId, viewsToAlign);
     }
 
@@ -368,7 +368,7 @@ public class SyrovioMultiviewerService : SyrovioServiceBase, IMultiviewerService
     public async Task AddPreset(int multiviewerId, string newPresetName)
     {
         await ExecuteWithCachedMultiviewer(multiviewerId, multiviewer =>
-            Task.Run(() => CallSystemManager((s, t) => s.AddInactiveMultiviewerConfig(t, multiviewer.MapToMultiviewerConfigData(views: null), newPresetName))), Task.CompletedTask);
+            Task.Run(() => CallSystemManager((s, t) => s.AddInactiveMultiviewerConfig(t, multiviewer.MapToMultiviewerConfigData(viewDataModels: null), newPresetName))), Task.CompletedTask);
     }
 
     public Task DeletePreset(int multiviewerId) =>
