@@ -216,8 +216,8 @@ namespace FENVAVEL.Desktop.Services
                 f.Y = 0;
                 // Integer division: the width is rounded down, so the area never exceeds the pixel
                 // budget.
-                f.Width = Constants.CanvasMaxPixels / Constants.CanvasMaxHeight;
-                f.Height = Constants.CanvasMaxHeight;
+                f.Width = FENVAVEL.Data.Constants.CanvasMaxPixels / FENVAVEL.Data.Constants.CanvasMaxHeight;
+                f.Height = FENVAVEL.Data.Constants.CanvasMaxHeight;
             }
         });
 

@@ -393,7 +393,7 @@ public class SyrovioMultiviewerService : SyrovioServiceBase, IMultiviewerService
                 var updatedPreset = preset.Copy();
                 updatedPreset.BackgroundColor = multiviewer.BackgroundColor;
 
-                return Task.Run(() => CallSystemManager((s, t) => s.UpdateMultiviewerConfig(t, updatedPreset.MapToMultiviewerConfigData(views: multiviewer.MultiviewerViews))));
+                return Task.Run(() => CallSystemManager((s, t) => s.UpdateMultiviewerConfig(t, updatedPreset.MapToMultiviewerConfigData(viewDataModels: multiviewer.MultiviewerViews))));
             }, Task.CompletedTask), Task.CompletedTask);
     }
 

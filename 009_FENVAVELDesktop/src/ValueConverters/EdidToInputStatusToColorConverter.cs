@@ -16,14 +16,14 @@ public class EdidToInputStatusToColorConverter : IValueConverter
 
         switch (status)
         {
-            case EdidToInputStatus.Failed:
+            case EdidToInputStatus.FailedValidation:
                 return new SolidColorBrush(Color.FromRgb(255, 0, 0));
-            case EdidToInputStatus.Changed:
-                // Changed shares the yellow of the default case, so only Failed and Success stand
+            case EdidToInputStatus.EdidChanged:
+                // EdidChanged shares the yellow of the default case, so only FailedValidation and Success stand
                 // out.
                 return new SolidColorBrush(Color.FromRgb(255, 255, 0));
             case EdidToInputStatus.Success:
-                // Success is green and Failed is red.
+                // Success is green and FailedValidation is red.
                 return new SolidColorBrush(Color.FromRgb(0, 255, 25));
             default:
                 return new SolidColorBrush(Color.FromRgb(255, 255, 0));
