@@ -7,23 +7,50 @@ namespace Calrevel.Controls
 
     public interface IControlPropertyInfoConsumer { }
 
-    public interface IControlDrawingDataUpdateConsumer { }
+    public interface IControlDrawingDataUpdateConsumer
+    {
+        void OnDrawingDataUpdate(Calrevel.Net.DrawingData data);
+    }
 
-    public interface IControlClientDataObjectChangedConsumer { }
+    public interface IControlClientDataObjectChangedConsumer
+    {
+        void OnDataObjectChanged(Calrevel.Common.DataObjectChangedEventArgs e);
+    }
 
-    public interface IControlUserOptionsChangedConsumer { }
+    public interface IControlUserOptionsChangedConsumer
+    {
+        void OnUserOptionsChanged();
+    }
 
-    public interface IControlInputConfigEventConsumer { }
+    public interface IControlInputConfigEventConsumer
+    {
+        void OnInputConfigApplied(int layerId);
+    }
 
-    public interface IControlOutputConfigConsumer { }
+    public interface IControlOutputConfigConsumer
+    {
+        void OnOutputConfigApplied(int outputId, Calrevel.Common.OutputConfig oc);
+    }
 
-    public interface IControlScriptConsumer { }
+    public interface IControlScriptConsumer
+    {
+        void ScriptRun(int scriptId, int cue, bool complete);
+    }
 
     public interface IControlScriptEditedProvider { }
 
     public class InfoBase { }
 
-    public class ScriptRunEventArgs : EventArgs { }
+    public class ScriptRunEventArgs : EventArgs
+    {
+        public int ScriptId { get; set; }
+        public int Cue { get; set; }
+        public bool Complete { get; set; }
+    }
 
-    public class OutputAppliedEventArgs : EventArgs { }
+    public class OutputAppliedEventArgs : EventArgs
+    {
+        public int OutputId { get; set; }
+        public Calrevel.Common.OutputConfig OutputConfig { get; set; }
+    }
 }

@@ -21,11 +21,24 @@ namespace Calrevel.Controls
 
     public class FunctionKeyInfo : InfoBase { }
 
-    public class LayerSelectionInfo : InfoBase { }
+    public class LayerSelectionInfo : InfoBase
+    {
+        public LayerSelectionInfo(int[] layerIds) => LayerIds = layerIds;
+
+        public int[] LayerIds { get; }
+
+        // The first selected layer; -1 when none is selected.
+        public int ID => LayerIds is { Length: > 0 } ? LayerIds[0] : -1;
+    }
 
     public class NewSourceInfo : InfoBase { }
 
-    public class PixelSpaceInfo : InfoBase { }
+    public class PixelSpaceInfo : InfoBase
+    {
+        public PixelSpaceInfo(int id) => ID = id;
+
+        public int ID { get; }
+    }
 
     public class PlayItemInfo : InfoBase { }
 

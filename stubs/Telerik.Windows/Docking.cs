@@ -72,6 +72,13 @@ namespace Telerik.Windows.Controls
             remove => RemoveHandler(PreviewShowCompassEvent, value);
         }
 
+        public static readonly DependencyProperty SerializationTagProperty =
+            DependencyProperty.RegisterAttached("SerializationTag", typeof(string), typeof(RadDocking), new PropertyMetadata(null));
+
+        public static string GetSerializationTag(DependencyObject element) => (string)element.GetValue(SerializationTagProperty);
+
+        public static void SetSerializationTag(DependencyObject element, string value) => element.SetValue(SerializationTagProperty, value);
+
         public object DocumentHost { get; set; }
 
         public IGeneratedItemsFactory GeneratedItemsFactory { get; set; }

@@ -15,7 +15,7 @@ public partial class BlendVisualizer : UserControl
 {
     public static readonly DependencyProperty BlendCalculationTypeProperty =
         DependencyProperty.Register(nameof(BlendCalculationType), typeof(BlendCalculationType), typeof(BlendVisualizer),
-            new PropertyMetadata(BlendCalculationType.LinearVelocityBlend, OnBlendPropertyChanged));
+            new PropertyMetadata(BlendCalculationType.Velocity, OnBlendPropertyChanged));
 
     public static readonly DependencyProperty Bezier1Property =
         DependencyProperty.Register(nameof(Bezier1), typeof(float), typeof(BlendVisualizer),
@@ -136,13 +136,13 @@ public partial class BlendVisualizer : UserControl
             using var gw = Graphics.FromImage(bmWireFrame);
             // Each curve is drawn twice, yellow then red, with only one boolean flag differing, so
             // the red pass is painted over the yellow one.
-            if (BlendCalculationType == BlendCalculationType.CubicBezierBlend)
+            if (BlendCalculationType == BlendCalculationType.Bezier)
             {
                 wireframer.DrawBezier(gw, Color.Yellow, 1, Bezier1, Bezier2, false, false, drWidth, drHeight);
                 wireframer.DrawBezier(gw, Color.Red, 1, Bezier1, Bezier2, false, true, drWidth, drHeight);
             }
 
-            else if (BlendCalculationType == BlendCalculationType.LinearVelocityBlend)
+            else if (BlendCalculationType == BlendCalculationType.Velocity)
             {
                 wireframer.DrawVelocity(gw, Color.Yellow, 1, Velocity1, Velocity2, drWidth, drHeight, false, false);
                 wireframer.DrawVelocity(gw, Color.Red, 1, Velocity1, Velocity2, drWidth, drHeight, true, false);

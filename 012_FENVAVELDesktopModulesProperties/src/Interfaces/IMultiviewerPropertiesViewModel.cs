@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
-using FENVAVEL.Desktop.Domain;
-using FENVAVEL.Desktop.Modules.Properties.Infrastructure;
 using FENVAVEL.Desktop.ViewModels;
 
 namespace FENVAVEL.Desktop.Modules.Properties.Interfaces;

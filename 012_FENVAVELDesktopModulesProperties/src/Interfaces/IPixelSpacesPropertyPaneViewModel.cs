@@ -1,6 +1,4 @@
 using System;
-using FENVAVEL.Desktop.Common;
-using FENVAVEL.Desktop.Domain;
 using FENVAVEL.Desktop.Modules.Properties.Interfaces;
 using FENVAVEL.Desktop.Modules.Properties.Models;
 using FENVAVEL.Desktop.ViewModels;

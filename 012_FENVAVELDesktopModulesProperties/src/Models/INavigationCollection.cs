@@ -1,5 +1,4 @@
 using FENVAVEL.Desktop.Core;
-using FENVAVEL.Desktop.Domain;
 using FENVAVEL.Desktop.ViewModels;
 
 namespace FENVAVEL.Desktop.Modules.Properties.Models;

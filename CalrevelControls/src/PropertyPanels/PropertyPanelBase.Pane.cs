@@ -1,0 +1,67 @@
+using System.ComponentModel;
+using Calrevel.Elements;
+using Calrevel.Net;
+
+namespace Calrevel.Controls.PropertyPanels
+{
+    // The members the properties pane (012) and its service use: start-up with the system manager client,
+    // the item and script shown, the expansion mode, and the two events a panel raises.
+    public partial class PropertyPanelBase
+    {
+        public event PropertyInfoHandler PropertyInfoClicked;
+
+        public event ScriptEditedHandler ScriptEdited;
+
+        protected SystemManagerClient Smc { get; private set; }
+
+        protected ScriptFile Script { get; private set; }
+
+        public bool IsStarted { get; private set; }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public InfoBase InfoObject { get; set; }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public PropertiesExpansionMode PropertiesExpansionMode { get; set; }
+
+        public virtual void Startup(SystemManagerClient smc)
+        {
+            Smc = smc;
+            IsStarted = true;
+        }
+
+        public virtual void Shutdown()
+        {
+            IsStarted = false;
+        }
+
+        public virtual void OnShowing() { }
+
+        public virtual void OnHiding() { }
+
+        public virtual void ScriptFileChangedHandler(ScriptFile scriptFile)
+        {
+            Script = scriptFile;
+        }
+
+        protected void OnPropertyInfoClicked(InfoBase info) => PropertyInfoClicked?.Invoke(this, info);
+
+        protected void OnScriptEdited(ScriptFile script) => ScriptEdited?.Invoke(this, script);
+    }
+}
+
+namespace Calrevel.Controls.PropertyPanels.ScriptElementPanels
+{
+    // shells: the panels for the script elements (members are added as callers need them)
+    public class SourceElementPropertiesPanel : PropertyPanelBase { }
+
+    public class InputArrayElementPanel : PropertyPanelBase { }
+
+    public class MixerElementPropertiesPanel : PropertyPanelBase { }
+
+    public class StillElementPropertiesPanel : PropertyPanelBase { }
+
+    public class MixEffectElementPropertiesPanel : PropertyPanelBase { }
+
+    public class OffElementPanel : PropertyPanelBase { }
+}
