@@ -24,7 +24,6 @@ using Calrevel.Common;
 using Calrevel.Controls;
 using Calrevel.Controls.Controller;
 using Calrevel.Controls.Diagnostics;
-using Calrevel.Controls.Diagnostics.UserDiagnostics;
 using Calrevel.Controls.Forms;
 using Calrevel.Controls.Generic;
 using Calrevel.Controls.LicenseManager;

@@ -4,8 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms.Integration;
 using Calrevel.Controls;
-using Calrevel.Controls.InfoObjects;
-using WpfControls.Input;
 
 namespace FENVAVEL.Desktop.Modules.Legacy
 {

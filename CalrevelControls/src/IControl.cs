@@ -1,15 +1,29 @@
 namespace Calrevel.Controls
 {
     // shells: members are added as callers need them
-    public interface IControl { }
+    public interface IControl
+    {
+        void Startup(Calrevel.Net.SystemManagerClient smc);
 
-    public interface IControlPropertyInfoProvider { }
+        void Shutdown();
+    }
+
+    public interface IControlPropertyInfoProvider
+    {
+        event PropertyInfoHandler PropertyInfoClicked;
+    }
 
     public interface IControlPropertyInfoConsumer { }
 
-    public interface IControlDrawingDataUpdateConsumer { }
+    public interface IControlDrawingDataUpdateConsumer
+    {
+        void OnDrawingDataUpdate(Calrevel.Net.DrawingData data);
+    }
 
-    public interface IControlClientDataObjectChangedConsumer { }
+    public interface IControlClientDataObjectChangedConsumer
+    {
+        void OnDataObjectChanged(Calrevel.Common.DataObjectChangedEventArgs e);
+    }
 
     public interface IControlUserOptionsChangedConsumer { }
 

@@ -15,7 +15,18 @@ namespace Calrevel.Controls
 
     public class EffectInfo : InfoBase { }
 
-    public class FrameConfigInfo : InfoBase { }
+    public class FrameConfigInfo : InfoBase
+    {
+        public FrameConfigInfo(int index, int id)
+        {
+            Index = index;
+            Id = id;
+        }
+
+        public int Index { get; }
+
+        public int Id { get; }
+    }
 
     public class FrameSettingsInfo : InfoBase { }
 
@@ -29,7 +40,15 @@ namespace Calrevel.Controls
 
     public class PlayItemInfo : InfoBase { }
 
-    public class RouterInfo : InfoBase { }
+    public class RouterInfo : InfoBase
+    {
+        public RouterInfo(Calrevel.Common.RouterData router)
+        {
+            Router = router;
+        }
+
+        public Calrevel.Common.RouterData Router { get; }
+    }
 
     public class ServerConnectionInfo : InfoBase { }
 
