@@ -1,9 +1,17 @@
 namespace Calrevel.Controls
 {
     // shells: members are added as callers need them
-    public interface IControl { }
+    public interface IControl
+    {
+        void Startup(Calrevel.Net.SystemManagerClient smc);
 
-    public interface IControlPropertyInfoProvider { }
+        void Shutdown();
+    }
+
+    public interface IControlPropertyInfoProvider
+    {
+        event PropertyInfoHandler PropertyInfoClicked;
+    }
 
     public interface IControlPropertyInfoConsumer { }
 
