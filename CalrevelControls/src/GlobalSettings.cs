@@ -40,6 +40,21 @@ namespace Calrevel.Controls.Settings
                 set => Set(ref _backupRestoreFileInformationModel, value);
             }
 
+            private PropertiesExpansionMode _propertiesExpansionMode;
+            private bool _alwaysSaveTestPatternToStillList;
+
+            public PropertiesExpansionMode PropertiesExpansionMode
+            {
+                get => _propertiesExpansionMode;
+                set => Set(ref _propertiesExpansionMode, value);
+            }
+
+            public bool AlwaysSaveTestPatternToStillList
+            {
+                get => _alwaysSaveTestPatternToStillList;
+                set => Set(ref _alwaysSaveTestPatternToStillList, value);
+            }
+
             private void Set<T>(ref T field, T value, [CallerMemberName] string name = null)
             {
                 if (Equals(field, value)) return;

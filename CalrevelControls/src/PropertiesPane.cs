@@ -2,8 +2,6 @@ using Calrevel.Elements;
 
 namespace Calrevel.Controls
 {
-    public delegate void PropertyInfoHandler(object sender, InfoBase info);
-
     public delegate void ScriptEditedHandler(object sender, ScriptFile script);
 
     /// <summary>
