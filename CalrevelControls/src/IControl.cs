@@ -1,29 +1,64 @@
 namespace Calrevel.Controls
 {
     // shells: members are added as callers need them
-    public interface IControl { }
+    public interface IControl
+    {
+        void Startup(Calrevel.Net.SystemManagerClient smc);
 
-    public interface IControlPropertyInfoProvider { }
+        void Shutdown();
+    }
+
+    public interface IControlPropertyInfoProvider
+    {
+        event PropertyInfoHandler PropertyInfoClicked;
+    }
 
     public interface IControlPropertyInfoConsumer { }
 
-    public interface IControlDrawingDataUpdateConsumer { }
+    public interface IControlDrawingDataUpdateConsumer
+    {
+        void OnDrawingDataUpdate(Calrevel.Net.DrawingData data);
+    }
 
-    public interface IControlClientDataObjectChangedConsumer { }
+    public interface IControlClientDataObjectChangedConsumer
+    {
+        void OnDataObjectChanged(Calrevel.Common.DataObjectChangedEventArgs e);
+    }
 
-    public interface IControlUserOptionsChangedConsumer { }
+    public interface IControlUserOptionsChangedConsumer
+    {
+        void OnUserOptionsChanged();
+    }
 
-    public interface IControlInputConfigEventConsumer { }
+    public interface IControlInputConfigEventConsumer
+    {
+        void OnInputConfigApplied(int layerId);
+    }
 
-    public interface IControlOutputConfigConsumer { }
+    public interface IControlOutputConfigConsumer
+    {
+        void OnOutputConfigApplied(int outputId, Calrevel.Common.OutputConfig oc);
+    }
 
-    public interface IControlScriptConsumer { }
+    public interface IControlScriptConsumer
+    {
+        void ScriptRun(int scriptId, int cue, bool complete);
+    }
 
     public interface IControlScriptEditedProvider { }
 
     public class InfoBase { }
 
-    public class ScriptRunEventArgs : EventArgs { }
+    public class ScriptRunEventArgs : EventArgs
+    {
+        public int ScriptId { get; set; }
+        public int Cue { get; set; }
+        public bool Complete { get; set; }
+    }
 
-    public class OutputAppliedEventArgs : EventArgs { }
+    public class OutputAppliedEventArgs : EventArgs
+    {
+        public int OutputId { get; set; }
+        public Calrevel.Common.OutputConfig OutputConfig { get; set; }
+    }
 }
