@@ -1,6 +1,5 @@
 using FENVAVEL.Data;
 using FENVAVEL.Data.Multiviewer;
-using FENVAVEL.Desktop.Contracts.Controls.ViewModels;
 using FENVAVEL.Desktop.Contracts.Data;
 using FENVAVEL.Desktop.Contracts.Data.Configuration;
 using FENVAVEL.Desktop.Data;
@@ -13,6 +12,7 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
+using Orientation = System.Windows.Controls.Orientation;
 
 namespace FENVAVEL.Desktop.Services
 {

@@ -1,4 +1,3 @@
-using FENVAVEL.Data.OutputResolution;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -9,7 +8,6 @@ using System.Threading.Tasks;
 using FENVAVEL.Desktop.Contracts;
 using FENVAVEL.Desktop.Contracts.Data;
 using FENVAVEL.Desktop.Contracts.Data.Configuration;
-using FENVAVEL.Desktop.Contracts.Factories;
 using FENVAVEL.Desktop.Contracts.Services;
 using FENVAVEL.Data;
 using FENVAVEL.Data.Multiviewer;
@@ -24,8 +22,8 @@ using Calrevel.Controls;
 using Calrevel.Multiviewer;
 using Calrevel.Net;
 using PropertyInfoHandler = Calrevel.Controls.PropertyInfoHandler;
+using DrawingData = Calrevel.Net.DrawingData;
 using System.Windows;
-using FENVAVEL.Logging.Helpers;
 using FENVAVEL.Extensions;
 
 namespace FENVAVEL.Desktop.Services;
