@@ -31,7 +31,7 @@ namespace Telerik.Windows.Controls
         public static void SetContextMenu(DependencyObject element, RadContextMenu value) => element.SetValue(ContextMenuProperty, value);
     }
 
-    public class RadComboBox : ComboBox { }
+    public partial class RadComboBox : ComboBox { }
 
     public delegate void RadSelectionChangedEventHandler(object sender, RadSelectionChangedEventArgs e);
 

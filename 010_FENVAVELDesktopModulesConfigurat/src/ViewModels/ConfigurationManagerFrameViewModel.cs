@@ -13,7 +13,6 @@ using FENVAVEL.Desktop.Contracts.Data.Configuration;
 using FENVAVEL.Desktop.Contracts.Data.Configuration.Configuration;
 using FENVAVEL.Desktop.Contracts.Services;
 using FENVAVEL.Desktop.Data;
-using FENVAVEL.Desktop.Modules.Properties.Common;
 using FENVAVEL.Desktop.Modules.Configuration.Converters;
 using FENVAVEL.Desktop.Modules.Configuration.Resources;
 using FENVAVEL.Desktop.Mvvm;

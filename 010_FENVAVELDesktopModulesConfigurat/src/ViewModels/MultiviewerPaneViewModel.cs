@@ -36,7 +36,6 @@ using System.Windows;
 using System.Windows.Data;
 using System.Windows.Input;
 using FENVAVEL.Desktop.Controls.Syrovio;
-using FENVAVEL.Desktop.Modules.Properties.ViewModels;
 using FENVAVEL.Drawing.Extensions;
 using Telerik.Windows.Controls;
 using Telerik.Windows.DragDrop;

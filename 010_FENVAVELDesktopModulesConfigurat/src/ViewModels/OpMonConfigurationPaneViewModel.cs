@@ -36,7 +36,6 @@ using Prism.Mvvm;
 using Telerik.Windows.DragDrop;
 using Calrevel.Common;
 using Calrevel.Controls;
-using Calrevel.Controls.GlobalSettings.User;
 using WpfControls.Dialogs;
 using WpfControls.Extensions;
 

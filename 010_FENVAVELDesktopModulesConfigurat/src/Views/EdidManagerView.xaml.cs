@@ -4,7 +4,6 @@ using System.Windows;
 using Telerik.Windows.Controls;
 using FENVAVEL.Desktop.Contracts.Data.EdidManager;
 using FENVAVEL.Echo.Configuration.ViewModels;
-using FENVAVEL.Desktop.Modules.Properties.ViewModels;
 using FENVAVEL.Desktop.Modules.Configuration.ViewModels;
 
 namespace FENVAVEL.Desktop.Modules.Configuration.Views
