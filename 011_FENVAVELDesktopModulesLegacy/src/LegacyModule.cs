@@ -207,55 +207,55 @@ namespace FENVAVEL.Desktop.Modules.Legacy
         private void RegisterViewMenuItems()
         {
             _alertViewerPaneMenu = _menuManager.AddMenuItem(LegacyModuleStringResources.LegacyAlertViewerPaneTitle,
-                MenuNames.ViewMenu.ToString(), new DelegateCommand(ShowAlertViewerPaneView), null);
+                MenuNames.View.ToString(), new DelegateCommand(ShowAlertViewerPaneView), null);
 
             _backgroundContentPaneMenu = _menuManager.AddMenuItem(LegacyModuleStringResources.LegacyBackgroundContentPaneTitle,
-                MenuNames.ViewMenu.ToString(), new DelegateCommand(ShowBackgroundContentPaneView), null);
+                MenuNames.View.ToString(), new DelegateCommand(ShowBackgroundContentPaneView), null);
 
             _basicPresetsPaneMenu = _menuManager.AddMenuItem(LegacyModuleStringResources.LegacyBasicPresetsPaneTitle,
-                MenuNames.ViewMenu.ToString(), new DelegateCommand(ShowBasicPresetPaneView), null);
+                MenuNames.View.ToString(), new DelegateCommand(ShowBasicPresetPaneView), null);
 
             _commandKeysPaneMenu = _menuManager.AddMenuItem(LegacyModuleStringResources.LegacyCommandKeysPaneTitle,
-                MenuNames.ViewMenu.ToString(), new DelegateCommand(ShowCommandKeysPaneView), null);
+                MenuNames.View.ToString(), new DelegateCommand(ShowCommandKeysPaneView), null);
 
             _devicesPaneMenu = _menuManager.AddMenuItem(LegacyModuleStringResources.LegacyDevicesPaneTitle,
-                MenuNames.ViewMenu.ToString(), new DelegateCommand(ShowDevicesPaneView), null);
+                MenuNames.View.ToString(), new DelegateCommand(ShowDevicesPaneView), null);
 
             _dynamicHelpPaneMenu = _menuManager.AddMenuItem(LegacyModuleStringResources.LegacyDynamicHelpPaneTitle,
-                MenuNames.ViewMenu.ToString(), new DelegateCommand(ShowDynamicHelpPaneView), null);
+                MenuNames.View.ToString(), new DelegateCommand(ShowDynamicHelpPaneView), null);
 
             _functionKeysPaneMenu = _menuManager.AddMenuItem(LegacyModuleStringResources.LegacyFunctionKeysPaneTitle,
-                MenuNames.ViewMenu.ToString(), new DelegateCommand(ShowFunctionKeysPaneView), null);
+                MenuNames.View.ToString(), new DelegateCommand(ShowFunctionKeysPaneView), null);
 
             _mixEffectsPaneMenu = _menuManager.AddMenuItem(LegacyModuleStringResources.LegacyMixEffectsPaneTitle,
-                MenuNames.ViewMenu.ToString(), new DelegateCommand(ShowMixEffectsPaneView), null);
+                MenuNames.View.ToString(), new DelegateCommand(ShowMixEffectsPaneView), null);
 
             _playItemsPaneMenu = _menuManager.AddMenuItem(LegacyModuleStringResources.LegacyPlayItemsPaneTitle,
-                MenuNames.ViewMenu.ToString(), new DelegateCommand(ShowPlayItemsPaneView), null);
+                MenuNames.View.ToString(), new DelegateCommand(ShowPlayItemsPaneView), null);
 
             _routerPatchPaneMenu = _menuManager.AddMenuItem(LegacyModuleStringResources.LegacyRouterPatchPaneTitle,
-                MenuNames.ViewMenu.ToString(), new DelegateCommand(ShowRouterPatchPaneView), null);
+                MenuNames.View.ToString(), new DelegateCommand(ShowRouterPatchPaneView), null);
 
             _routerXYPaneMenu = _menuManager.AddMenuItem(LegacyModuleStringResources.LegacyRouterXYPaneTitle,
-                MenuNames.ViewMenu.ToString(), new DelegateCommand(ShowRouterXYPaneView), null);
+                MenuNames.View.ToString(), new DelegateCommand(ShowRouterXYPaneView), null);
 
             _scriptPaneMenu = _menuManager.AddMenuItem(LegacyModuleStringResources.LegacyScriptPaneTitle,
-                MenuNames.ViewMenu.ToString(), new DelegateCommand(ShowScriptPaneView), null);
+                MenuNames.View.ToString(), new DelegateCommand(ShowScriptPaneView), null);
 
             _simulatorPaneMenu = _menuManager.AddMenuItem(LegacyModuleStringResources.LegacySimulatorPaneTitle,
-                MenuNames.ViewMenu.ToString(), new DelegateCommand(ShowSimulatorPaneView), null);
+                MenuNames.View.ToString(), new DelegateCommand(ShowSimulatorPaneView), null);
 
             _sourcesPaneMenu = _menuManager.AddMenuItem(LegacyModuleStringResources.LegacySourcesPaneTitle,
-                MenuNames.ViewMenu.ToString(), new DelegateCommand(ShowSourcesPaneView), null);
+                MenuNames.View.ToString(), new DelegateCommand(ShowSourcesPaneView), null);
 
             _systemLayoutPaneMenu = _menuManager.AddMenuItem(LegacyModuleStringResources.LegacySystemLayoutPaneTitle,
-                MenuNames.ViewMenu.ToString(), new DelegateCommand(ShowSystemLayoutPaneView), null);
+                MenuNames.View.ToString(), new DelegateCommand(ShowSystemLayoutPaneView), null);
 
             _systemPatchPaneMenu = _menuManager.AddMenuItem(LegacyModuleStringResources.LegacySystemPatchPaneTitle,
-                MenuNames.ViewMenu.ToString(), new DelegateCommand(ShowSystemPatchPaneView), null);
+                MenuNames.View.ToString(), new DelegateCommand(ShowSystemPatchPaneView), null);
 
             _treatmentsPaneMenu = _menuManager.AddMenuItem(LegacyModuleStringResources.LegacyTreatmentsPaneTitle,
-                MenuNames.ViewMenu.ToString(), new DelegateCommand(ShowTreatmentsPaneView), null);
+                MenuNames.View.ToString(), new DelegateCommand(ShowTreatmentsPaneView), null);
         }
 
         /// <summary>
@@ -457,10 +457,10 @@ namespace FENVAVEL.Desktop.Modules.Legacy
         #region File Menu Item Commands
         private void RegisterFileMenuItems()
         {
-            _menuManager.AddMenuItem(LegacyModuleStringResources.FileMenuSave, MenuNames.FileMenu.ToString(), new DelegateCommand(FileSaveCommand), null);
-            _menuManager.AddSeparatorMenuItem(MenuNames.FileMenu.ToString());
-            _menuManager.AddMenuItem(LegacyModuleStringResources.FileMenuBackup, MenuNames.FileMenu.ToString(), new DelegateCommand(FileBackupCommand), null);
-            _menuManager.AddMenuItem(LegacyModuleStringResources.FileMenuRestore, MenuNames.FileMenu.ToString(), new DelegateCommand(FileRestoreCommand), null);
+            _menuManager.AddMenuItem(LegacyModuleStringResources.FileMenuSave, MenuNames.File.ToString(), new DelegateCommand(FileSaveCommand), null);
+            _menuManager.AddSeparatorMenuItem(MenuNames.File.ToString());
+            _menuManager.AddMenuItem(LegacyModuleStringResources.FileMenuBackup, MenuNames.File.ToString(), new DelegateCommand(FileBackupCommand), null);
+            _menuManager.AddMenuItem(LegacyModuleStringResources.FileMenuRestore, MenuNames.File.ToString(), new DelegateCommand(FileRestoreCommand), null);
         }
 
         private void FileSaveCommand() => _applicationService.Save();
@@ -487,25 +487,25 @@ namespace FENVAVEL.Desktop.Modules.Legacy
         private void RegisterServerMenuItems()
         {
             _menuManager.AddMenuItem(LegacyModuleStringResources.ServerMenuConnectionManager,
-                MenuNames.ServerMenu.ToString(), new DelegateCommand(ServerConnectionManagerCommand), null);
+                MenuNames.Server.ToString(), new DelegateCommand(ServerConnectionManagerCommand), null);
             _menuManager.AddMenuItem(LegacyModuleStringResources.ServerMenuGlobalParameters,
-               MenuNames.ServerMenu.ToString(), new DelegateCommand(ServerGlobalParametersCommand), null);
+               MenuNames.Server.ToString(), new DelegateCommand(ServerGlobalParametersCommand), null);
             // Items that depend on a remote connection go into _serverMenuItems, so
             // ReevaluateServerMenuCommands can refresh their enabled state at Startup and
             // Shutdown.
             _serverMenuItems.Add(_menuManager.AddMenuItem(LegacyModuleStringResources.ServerMenuRestartRemoteFrame,
-               MenuNames.ServerMenu.ToString(), new DelegateCommand(ServerRestartRemoteFrameCommand, CanExecuteIfRemoteServerConnected), null));
-            _menuManager.AddSeparatorMenuItem(MenuNames.ServerMenu.ToString());
+               MenuNames.Server.ToString(), new DelegateCommand(ServerRestartRemoteFrameCommand, CanExecuteIfRemoteServerConnected), null));
+            _menuManager.AddSeparatorMenuItem(MenuNames.Server.ToString());
             _serverMenuItems.Add(_menuManager.AddMenuItem(LegacyModuleStringResources.ServerMenuPushDataToServer,
-                MenuNames.ServerMenu.ToString(), new DelegateCommand(ServerPushDataToServerCommand, CanExecuteIfRemoteServerConnected), null));
+                MenuNames.Server.ToString(), new DelegateCommand(ServerPushDataToServerCommand, CanExecuteIfRemoteServerConnected), null));
 
 
             _serverMenuItems.Add(_menuManager.AddMenuItem(LegacyModuleStringResources.ServerMenuPullDataFromServer,
-                MenuNames.ServerMenu.ToString(), new DelegateCommand(ServerPullDataFromServerCommand, CanExecuteIfRemoteServerConnected), null));
+                MenuNames.Server.ToString(), new DelegateCommand(ServerPullDataFromServerCommand, CanExecuteIfRemoteServerConnected), null));
 
 
             _serverMenuItems.Add(_menuManager.AddMenuItem(LegacyModuleStringResources.ServerMenuPerformHotSync,
-                MenuNames.ServerMenu.ToString(), new DelegateCommand(ServerPerformHotSyncCommand, CanExecuteIfRemoteServerConnected), null));
+                MenuNames.Server.ToString(), new DelegateCommand(ServerPerformHotSyncCommand, CanExecuteIfRemoteServerConnected), null));
         }
 
         private bool CanExecuteIfRemoteServerConnected()
@@ -631,32 +631,32 @@ namespace FENVAVEL.Desktop.Modules.Legacy
         private void RegisterToolsMenuItems()
         {
             _menuManager.AddMenuItem(LegacyModuleStringResources.ToolsMenuIPDeviceInfo,
-                MenuNames.ToolsMenu.ToString(), new DelegateCommand(ToolsIPDeviceInfoCommand), null);
+                MenuNames.Tools.ToString(), new DelegateCommand(ToolsIPDeviceInfoCommand), null);
             _menuManager.AddMenuItem(LegacyModuleStringResources.ToolsMenuUDPProtocolTester,
-                MenuNames.ToolsMenu.ToString(), new DelegateCommand(ToolsUDPProtocolTesterCommand), null);
+                MenuNames.Tools.ToString(), new DelegateCommand(ToolsUDPProtocolTesterCommand), null);
             _menuManager.AddMenuItem(LegacyModuleStringResources.ToolsMenuConsoleSimulator,
-                MenuNames.ToolsMenu.ToString(), new DelegateCommand(ToolsConsoleSimulatorCommand), null);
-            _menuManager.AddSeparatorMenuItem(MenuNames.ToolsMenu.ToString());
+                MenuNames.Tools.ToString(), new DelegateCommand(ToolsConsoleSimulatorCommand), null);
+            _menuManager.AddSeparatorMenuItem(MenuNames.Tools.ToString());
             _frameConfigsMenuItem = _menuManager.AddMenuItem(LegacyModuleStringResources.ToolsMenuFrameConfigs,
-                MenuNames.ToolsMenu.ToString(), null, null);
+                MenuNames.Tools.ToString(), null, null);
             _repairDataListMenuItem = _menuManager.AddMenuItem(LegacyModuleStringResources.ToolsMenuRepairDataList,
-                MenuNames.ToolsMenu.ToString(), null, null);
+                MenuNames.Tools.ToString(), null, null);
             _routersMenuItem = _menuManager.AddMenuItem(LegacyModuleStringResources.ToolsMenuRouters,
-                MenuNames.ToolsMenu.ToString(), null, null);
-            _menuManager.AddSeparatorMenuItem(MenuNames.ToolsMenu.ToString());
+                MenuNames.Tools.ToString(), null, null);
+            _menuManager.AddSeparatorMenuItem(MenuNames.Tools.ToString());
             // The diagnostics items also go into _serverMenuItems, so they are refreshed together
             // with the Server menu items.
             _serverMenuItems.Add(_menuManager.AddMenuItem(LegacyModuleStringResources.ToolsMenuUserDiagnostics,
-                MenuNames.ToolsMenu.ToString(), new DelegateCommand(ToolsUserDiagnosticsCommand, CanExecuteIfRemoteServerConnected), null));
+                MenuNames.Tools.ToString(), new DelegateCommand(ToolsUserDiagnosticsCommand, CanExecuteIfRemoteServerConnected), null));
             _serverMenuItems.Add(_menuManager.AddMenuItem(LegacyModuleStringResources.ToolsMenuRealTimeProtectionSettings,
-                MenuNames.ToolsMenu.ToString(), new DelegateCommand(ToolsRealTimeProtectionSettingsCommand, CanExecuteIfRemoteServerConnected), null));
-            _menuManager.AddSeparatorMenuItem(MenuNames.ToolsMenu.ToString());
+                MenuNames.Tools.ToString(), new DelegateCommand(ToolsRealTimeProtectionSettingsCommand, CanExecuteIfRemoteServerConnected), null));
+            _menuManager.AddSeparatorMenuItem(MenuNames.Tools.ToString());
             _menuManager.AddMenuItem(LegacyModuleStringResources.ToolsMenuRemoveUnusedInputConfigurations,
-                MenuNames.ToolsMenu.ToString(), new DelegateCommand(ToolsRemoveUnusedInputConfigurationsCommand), null);
+                MenuNames.Tools.ToString(), new DelegateCommand(ToolsRemoveUnusedInputConfigurationsCommand), null);
             _menuManager.AddMenuItem(LegacyModuleStringResources.ToolsMenuCleanCommandKeyScripts,
-                MenuNames.ToolsMenu.ToString(), new DelegateCommand(ToolsCleanCommandKeyScriptsCommand), null);
+                MenuNames.Tools.ToString(), new DelegateCommand(ToolsCleanCommandKeyScriptsCommand), null);
             _menuManager.AddMenuItem(LegacyModuleStringResources.ToolsMenuOptions,
-                MenuNames.ToolsMenu.ToString(), new DelegateCommand(ToolsOptionsCommand), null);
+                MenuNames.Tools.ToString(), new DelegateCommand(ToolsOptionsCommand), null);
         }
 
         private bool CanExecuteCommandForRealHardware()
@@ -946,13 +946,13 @@ namespace FENVAVEL.Desktop.Modules.Legacy
         private void RegisterHelpMenuItems()
         {
             _menuManager.AddMenuItem(LegacyModuleStringResources.HelpMenuLicenseManager,
-                MenuNames.HelpMenu.ToString(), new DelegateCommand(HelpLicenseManagerCommand), null); 
+                MenuNames.Help.ToString(), new DelegateCommand(HelpLicenseManagerCommand), null); 
             _menuManager.AddMenuItem(LegacyModuleStringResources.HelpMenuResetDialogs,
-                MenuNames.HelpMenu.ToString(), new DelegateCommand(HelpResetDialogsCommand), null);
+                MenuNames.Help.ToString(), new DelegateCommand(HelpResetDialogsCommand), null);
             _menuManager.AddMenuItem(LegacyModuleStringResources.HelpCheckForUpdates,
-                 MenuNames.HelpMenu.ToString(), new DelegateCommand(async () => await CheckForUpdatesCommand()), null);
+                 MenuNames.Help.ToString(), new DelegateCommand(async () => await CheckForUpdatesCommand()), null);
             _menuManager.AddMenuItem(LegacyModuleStringResources.HelpMenuAbout,
-                MenuNames.HelpMenu.ToString(), new DelegateCommand(HelpAboutCommand), null);
+                MenuNames.Help.ToString(), new DelegateCommand(HelpAboutCommand), null);
 
         }
 
