@@ -8,7 +8,6 @@ using Calrevel.Net;
 
 namespace Calrevel.Controls
 {
-    public delegate void PropertyInfoHandler(object sender, InfoBase info);
 
     public static class PropertyInfoHandlerExtensions
     {
