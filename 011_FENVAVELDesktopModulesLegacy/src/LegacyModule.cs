@@ -32,6 +32,7 @@ using Calrevel.Extensions;
 using Calrevel.Net;
 using ElementBase = Calrevel.Elements.ElementBase;
 using Source = Calrevel.Common.Source;
+using ServerConnectionInfo = Calrevel.Controls.ServerConnectionInfo;
 
 namespace FENVAVEL.Desktop.Modules.Legacy
 {
@@ -697,7 +698,7 @@ namespace FENVAVEL.Desktop.Modules.Legacy
             // reset to that one type.
             _repairDataListMenuItem.SubItems.Add(_menuManager.MakeMenuItem("All Data Types",
                 new DelegateCommand<RegTypes?>(RepairDataListCommand, CanExecuteRepairDataListCommand)));
-            _repairDataListMenuItem.SubItems.Add(_menuManager.MakeMenuItem("", isSeparator: true));
+            _repairDataListMenuItem.SubItems.Add(_menuManager.MakeMenuItem("", null, isSeparator: true));
 
             Array regTypes = Enum.GetValues(typeof(RegTypes));
             // Sorts by the underlying enum value, so the submenu order does not depend on the
@@ -796,7 +797,7 @@ namespace FENVAVEL.Desktop.Modules.Legacy
             _routersMenuItem.SubItems.Add(_menuManager.MakeMenuItem("Add New Router",
                 new DelegateCommand<IEnumerable<RouterData>>(ToolsRoutersAddNewCommand), routers));
 
-            _routersMenuItem.SubItems.Add(_menuManager.MakeMenuItem("", isSeparator: true));
+            _routersMenuItem.SubItems.Add(_menuManager.MakeMenuItem("", null, isSeparator: true));
 
             foreach (RouterData router in routers)
             {
@@ -1198,9 +1199,9 @@ namespace FENVAVEL.Desktop.Modules.Legacy
         {
             // ChangeTypes is a flag set, so a single change can rebuild both the router and the
             // frame-config menus.
-            if ((e.ChangeTypes & DataChangeTypes.Router) > 0)
+            if ((e.ChangeTypes & DataTypes.Routers) > 0)
                 GenerateRouterMenuItems();
-            if ((e.ChangeTypes & DataChangeTypes.FrameConfig) > 0)
+            if ((e.ChangeTypes & DataTypes.FrameConfigs) > 0)
                 GenerateFrameConfigMenuItems();
         }
     }

@@ -119,10 +119,10 @@ namespace FENVAVEL.Desktop.Modules.Legacy.ViewModels
         private void GetAndUpdateLocalHardwareType()
         {
             this._hardwareType = this._smc.GetHardwareType(this._smc.CurrentAccessType);
-            // An Unknown result falls back to HE2, so after this runs _hardwareType is never
+            // An Unknown result falls back to Echo_EVLEDEX, so after this runs _hardwareType is never
             // Unknown.
             if (this._hardwareType == FENVAVEL.Data.HardwareType.Unknown)            
-                this._hardwareType = FENVAVEL.Data.HardwareType.HE2;
+                this._hardwareType = FENVAVEL.Data.HardwareType.Echo_EVLEDEX;
         }
 
         private void EvaluatedFooterStatusVisibility()
@@ -154,7 +154,7 @@ namespace FENVAVEL.Desktop.Modules.Legacy.ViewModels
         {
             // Only a change equal to All re-reads the hardware type; other change types keep the
             // current value.
-            if (e.ChangeTypes == FENVAVEL.Data.DataChangeTypes.All)
+            if (e.ChangeTypes == DataTypes.All)
                 this.GetAndUpdateLocalHardwareType();
         }
 
