@@ -1,3 +1,4 @@
+using Point = System.Windows.Point;
 using FENVAVEL.Data;
 using FENVAVEL.Data.Multiviewer;
 using FENVAVEL.Desktop.Contracts;
