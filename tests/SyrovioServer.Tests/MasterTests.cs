@@ -1,6 +1,7 @@
 using System.Diagnostics;
 using Calrevel;
 using Calrevel.Common;
+using Calrevel.SystemManager;
 using Calrevel.Net;
 using Xunit;
 
@@ -32,8 +33,40 @@ public class MasterTests
         Assert.Equal(0, server.Process.ExitCode);
     }
 
-    // Connects and reads over 11112, but a changing call (RemoveBasicPreset, LearnBasicPreset) never returns: not yet traced.
-    [Fact(Skip = "a changing call over the remoting port (11112) does not return yet")]
+    // The virtual HAL builds no layers of its own (its default frame's model is Unknown, which has no ports),
+    // so two are added after Post, as the Calrevel tests' VirtualSystem does, before AppInit sets them up.
+    [Fact]
+    public void Virtual_master_changes_a_layer_by_string_command_and_reads_it_back()
+    {
+        var dir = Directory.CreateTempSubdirectory("syr-vhal").FullName;
+        var sys = new SystemMgr(Path.Combine(dir, "SystemSettings.xml"));
+        try
+        {
+            sys.Post();
+            for (int i = 0; i < 2; i++)
+                sys.HAL.Layers.Add(new LayerBase(sys, i, 0) { AspectRatio = 16f / 9f });
+            sys.AppInit();
+            Assert.True(sys.StartupRemotingInterface());
+
+            var udp = new ClientUdpInterface();
+            Assert.True(udp.Startup(ServerProcess.LocalAddress));
+            Assert.Equal(UdpCommandResponse.Success, udp.GenericStringRetrieve(out string count, "RLC"));
+            Assert.Equal("2", count);
+            // The default frame configuration keeps the legacy numbering: layer 3 on the wire is layer 1.
+            Assert.Equal(UdpCommandResponse.Success, udp.GenericStringRetrieve(out _, "KSZ", "640", "3"));
+            Assert.Equal(UdpCommandResponse.Success, udp.GenericStringRetrieve(out string props, "KGP", "3"));
+            Assert.Contains("HSize 640 ", props + " ");
+            udp.Shutdown();
+            Assert.Equal(1024, sys.HAL.Layers[0].KeyFrame.HSize);
+        }
+        finally
+        {
+            sys.Shutdown();
+            Directory.Delete(dir, true);
+        }
+    }
+
+    [Fact]
     public void SystemManagerClient_reads_and_changes_the_server_state_gets_its_event_and_stores_a_file()
     {
         using var server = new ServerProcess();
@@ -71,6 +104,43 @@ public class MasterTests
         {
             client.Shutdown();
             File.Delete(localSettings);
+        }
+    }
+
+    [Fact]
+    public void Remoting_refuses_a_bad_password_with_security_on_and_serves_a_second_client_alongside()
+    {
+        using var server = new ServerProcess();
+        Assert.True(ServerProcess.WaitForTcp(11112, 30000), "remoting port 11112 not open");
+        SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+        var first = new SystemManagerClient();
+        var second = new SystemManagerClient();
+        string firstSettings = Path.Combine(Path.GetTempPath(), "syr-client1-settings.xml"), secondSettings = Path.Combine(Path.GetTempPath(), "syr-client2-settings.xml");
+        first.Startup(firstSettings);
+        second.Startup(secondSettings);
+        try
+        {
+            Assert.True(first.ConnectToServer(ServerProcess.LocalAddress.ToString()));
+            Assert.True(second.ConnectToServer(ServerProcess.LocalAddress.ToString()));
+
+            Assert.True(first.SetSecuritySettings(AccessType.Remote, "", true, "open sesame"));
+            Assert.False(second.Authenticate(AccessType.Remote, "wrong"));
+            Assert.False(second.SetSecuritySettings(AccessType.Remote, "wrong", false, null));
+            Assert.True(second.Authenticate(AccessType.Remote, "open sesame"));
+
+            // A change made by one client reaches the other as the server's event.
+            var changed = new ManualResetEventSlim();
+            second.RemoteDataObjectChanged += (_, e) => { if (e.ChangeTypes.HasFlag(DataTypes.BasicPresets)) changed.Set(); };
+            Assert.NotNull(first.LearnBasicPreset(AccessType.Remote, 5));
+            Assert.True(changed.Wait(10000), "the second client got no event");
+            Assert.Contains(second.GetBasicPresets(AccessType.Remote), p => p.Id == 5);
+        }
+        finally
+        {
+            first.Shutdown();
+            second.Shutdown();
+            File.Delete(firstSettings);
+            File.Delete(secondSettings);
         }
     }
 

@@ -1,3 +1,4 @@
+using Point = System.Windows.Point;
 using FENVAVEL.Data;
 using FENVAVEL.Data.Multiviewer;
 using FENVAVEL.Desktop.Contracts;
@@ -36,7 +37,6 @@ using System.Windows;
 using System.Windows.Data;
 using System.Windows.Input;
 using FENVAVEL.Desktop.Controls.Syrovio;
-using FENVAVEL.Desktop.Modules.Properties.ViewModels;
 using FENVAVEL.Drawing.Extensions;
 using Telerik.Windows.Controls;
 using Telerik.Windows.DragDrop;
