@@ -9,13 +9,6 @@ namespace Telerik.Windows.Controls
 {
     public partial class RadDocking
     {
-        public static readonly DependencyProperty SerializationTagProperty =
-            DependencyProperty.RegisterAttached("SerializationTag", typeof(string), typeof(RadDocking));
-
-        public static string GetSerializationTag(DependencyObject element) => (string)element.GetValue(SerializationTagProperty);
-
-        public static void SetSerializationTag(DependencyObject element, string value) => element.SetValue(SerializationTagProperty, value);
-
         public event EventHandler<LayoutSerializationLoadingEventArgs> ElementLoading;
 
         public event EventHandler<StateChangeEventArgs> Show;
