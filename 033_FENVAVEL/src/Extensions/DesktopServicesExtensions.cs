@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -16,6 +17,28 @@ namespace FENVAVEL.Extensions
         {
             foreach (var item in items)
                 collection.Add(item);
+        }
+
+        /// <summary>Calls every handler; one that throws does not stop the others (as FireEvent of EventHandler).</summary>
+        public static void FireEvent<T>(this EventHandler<T> handler, object sender, T e)
+        {
+            if (handler == null) return;
+            foreach (EventHandler<T> h in handler.GetInvocationList().Cast<EventHandler<T>>())
+            {
+                try { h(sender, e); }
+                catch (Exception ex) { System.Diagnostics.Trace.TraceError($"Event handler {h.Method.Name} failed: {ex.Message}"); }
+            }
+        }
+
+        /// <summary>Calls every handler; one that throws does not stop the others (as FireEvent of EventHandler).</summary>
+        public static void FireEvent(this Action handler)
+        {
+            if (handler == null) return;
+            foreach (Action h in handler.GetInvocationList().Cast<Action>())
+            {
+                try { h(); }
+                catch (Exception ex) { System.Diagnostics.Trace.TraceError($"Event handler {h.Method.Name} failed: {ex.Message}"); }
+            }
         }
     }
 }
