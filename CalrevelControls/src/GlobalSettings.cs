@@ -14,14 +14,14 @@ namespace Calrevel.Controls
 
 namespace Calrevel.Controls.Settings
 {
-    public class Settings
+    public partial class Settings
     {
         public static UserSettings User { get; } = new UserSettings();
 
         /// <summary>
         /// The user's options; each change raises PropertyChanged with the option's name.
         /// </summary>
-        public class UserSettings : INotifyPropertyChanged
+        public partial class UserSettings : INotifyPropertyChanged
         {
             private FENVAVEL.Logging.LogLevel _flashAlertsTabOnEventLevel = FENVAVEL.Logging.LogLevel.Error;
             private BackupRestoreFileInformationModel _backupRestoreFileInformationModel = new BackupRestoreFileInformationModel();

@@ -5,5 +5,8 @@ namespace FENVAVEL.Desktop.Core
     // shell: members are added as callers need them
     public class LocalUserOptionsToEvaluate : EventArgs
     {
+        public bool ShowDebugMenu { get; set; }
+
+        public bool ShowPacketsProcessedSubMenuItem { get; set; }
     }
 }
