@@ -7,6 +7,7 @@ using FENVAVEL.Drawing.TestPatterns;
 using Prism.Events;
 
 using SkiaSharp;
+using Calrevel.Controls.Extensions;
 
 using Calrevel.Net;
 
