@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Linq;
 using FENVAVEL.Data;
 using FENVAVEL.Desktop.Collections;
 using FENVAVEL.Desktop.Contracts.Data;
@@ -157,26 +155,18 @@ public class ConfigurationModel : BindableBase, IConfigurationModel
             EnableAllPGM = other.EnableAllPGM;
             EnableAllPVW = other.EnableAllPVW;
 
-            Replace(Frames, other.Frames);
-            Replace(Outputs, other.Outputs);
-            Replace(Monitors, other.Monitors);
-            Replace(MixEffects, other.MixEffects);
-            Replace(PixelSpaces, other.PixelSpaces);
-            Replace(Routers, other.Routers);
-            Replace(Elements, other.Elements);
+            Frames.CopyFrom(other.Frames);
+            Outputs.CopyFrom(other.Outputs);
+            Monitors.CopyFrom(other.Monitors);
+            MixEffects.CopyFrom(other.MixEffects);
+            PixelSpaces.CopyFrom(other.PixelSpaces);
+            Routers.CopyFrom(other.Routers);
+            Elements.CopyFrom(other.Elements);
         }
         finally
         {
             IsUpdating = false;
         }
-    }
-
-    private static void Replace<T>(ICollection<T> target, IEnumerable<T> source) where T : class, ICloneable<T>
-    {
-        var items = source.Select(i => i?.Clone()).ToList();
-        target.Clear();
-        foreach (var item in items)
-            target.Add(item);
     }
 
     #endregion
