@@ -15,21 +15,53 @@ namespace Calrevel.Controls
 
     public class EffectInfo : InfoBase { }
 
-    public class FrameConfigInfo : InfoBase { }
+    public class FrameConfigInfo : InfoBase
+    {
+        public FrameConfigInfo(int index, int id)
+        {
+            Index = index;
+            Id = id;
+        }
+
+        public int Index { get; }
+
+        public int Id { get; }
+    }
 
     public class FrameSettingsInfo : InfoBase { }
 
     public class FunctionKeyInfo : InfoBase { }
 
-    public class LayerSelectionInfo : InfoBase { }
+    public class LayerSelectionInfo : InfoBase
+    {
+        public LayerSelectionInfo(int[] layerIds) => LayerIds = layerIds;
+
+        public int[] LayerIds { get; }
+
+        // The first selected layer; -1 when none is selected.
+        public int ID => LayerIds is { Length: > 0 } ? LayerIds[0] : -1;
+    }
 
     public class NewSourceInfo : InfoBase { }
 
-    public class PixelSpaceInfo : InfoBase { }
+    public class PixelSpaceInfo : InfoBase
+    {
+        public PixelSpaceInfo(int id) => ID = id;
+
+        public int ID { get; }
+    }
 
     public class PlayItemInfo : InfoBase { }
 
-    public class RouterInfo : InfoBase { }
+    public class RouterInfo : InfoBase
+    {
+        public RouterInfo(Calrevel.Common.RouterData router)
+        {
+            Router = router;
+        }
+
+        public Calrevel.Common.RouterData Router { get; }
+    }
 
     public class ServerConnectionInfo : InfoBase { }
 

@@ -1,6 +1,5 @@
 using FENVAVEL.Data;
 using FENVAVEL.Data.Multiviewer;
-using FENVAVEL.Desktop.Contracts.Controls.ViewModels;
 using FENVAVEL.Desktop.Contracts.Data;
 using FENVAVEL.Desktop.Contracts.Data.Configuration;
 using FENVAVEL.Desktop.Data;
@@ -13,6 +12,7 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
+using Orientation = System.Windows.Controls.Orientation;
 
 namespace FENVAVEL.Desktop.Services
 {
@@ -39,8 +39,8 @@ namespace FENVAVEL.Desktop.Services
         {
             return new ViMultiviewerViewDataModel
             {
-                ViewType = isPreview ? ViewType.ViewPreview : ViewType.ViewProgram,
-                ViSectionType = ViSectionType.FullView,
+                ViewType = isPreview ? ViewType.Preview : ViewType.Program,
+                ViSectionType = ViSectionType.All,
                 Left = pixelSpace.X,
                 Top = pixelSpace.Y,
                 Width = pixelSpace.Width,
@@ -59,12 +59,12 @@ namespace FENVAVEL.Desktop.Services
         {
             // At 90 or 270 degrees the output is shown on its side, so width and height are
             // swapped. For example, a 1920x1080 output rotated 90 degrees gives a 1080x1920 tile.
-            var rotWidthHeightSwapped = output.Rotation == RotationMode.rot90 || output.Rotation == RotationMode.rot270;
+            var rotWidthHeightSwapped = output.Rotation == RotationMode.Rotate90 || output.Rotation == RotationMode.Rotate270;
             // No Left or Top is set, so the tile keeps the model's default position. Ids are
             // zero-based and labels show id + 1, so output 0 named "Main" reads "1 - Main".
             return new OutputMultiviewerViewDataModel
             {
-                ViewType = ViewType.ViewOutput,
+                ViewType = ViewType.Output,
                 Id = output.Id,
                 OutputNumber = output.Id,
                 FrameId = output.PortId.FrameId,
@@ -106,7 +106,7 @@ namespace FENVAVEL.Desktop.Services
             // is the zero-based id plus one.
             return new InputMultiviewerViewDataModel
             {
-                ViewType = ViewType.ViewInput,
+                ViewType = ViewType.Input,
                 Id = input.Id,
                 InputNumber = input.Id,
                 FrameId = input.FrameId,
@@ -128,7 +128,7 @@ namespace FENVAVEL.Desktop.Services
                 Name = multiviewerData.Name,
                 FrameId = multiviewerData.FrameId,
                 OutputPortId = multiviewerData.OutputPortId,
-                BackgroundColor = multiviewerData.BackgroundColor
+                BackgroundColor = new Color(multiviewerData.BackgroundColor)
             };
         }
 
@@ -188,7 +188,7 @@ namespace FENVAVEL.Desktop.Services
                 Top = data.Top,
                 Width = data.Width,
                 Height = data.Height,
-                BorderColor = data.BorderColor,
+                BorderColor = new Color(data.BorderColor),
                 BorderThickness = data.BorderThickness,
                 LabelStacking = data.LabelStacking.MapToOrientation(),
                 ShowCustomLabel = data.ShowCustomLabel,
@@ -215,7 +215,7 @@ namespace FENVAVEL.Desktop.Services
                 Top = data.Top,
                 Width = data.Width,
                 Height = data.Height,
-                BorderColor = data.BorderColor,
+                BorderColor = new Color(data.BorderColor),
                 BorderThickness = data.BorderThickness,
                 LabelStacking = data.LabelStacking.MapToOrientation(),
                 ShowCustomLabel = data.ShowCustomLabel,
@@ -236,7 +236,7 @@ namespace FENVAVEL.Desktop.Services
                 Top = data.Top,
                 Width = data.Width,
                 Height = data.Height,
-                BorderColor = data.BorderColor,
+                BorderColor = new Color(data.BorderColor),
                 BorderThickness = data.BorderThickness,
                 LabelStacking = data.LabelStacking.MapToOrientation(),
                 ShowCustomLabel = data.ShowCustomLabel,
@@ -264,8 +264,8 @@ namespace FENVAVEL.Desktop.Services
             {
                 Position = data.Position,
                 CustomText = data.CustomText,
-                BackgroundColor = data.BackgroundColor,
-                ForegroundColor = data.ForegroundColor,
+                BackgroundColor = new Color(data.BackgroundColor),
+                ForegroundColor = new Color(data.ForegroundColor),
                 FontSize = data.FontSize,
                 IsBold = data.Bold,
                 IsItalic = data.Italic,
@@ -307,7 +307,7 @@ namespace FENVAVEL.Desktop.Services
                 FrameId = multiviewerModel.FrameId,
                 OutputPortId = multiviewerModel.OutputPortId,
                 Name = multiviewerModel.Name,
-                BackgroundColor = multiviewerModel.BackgroundColor,
+                BackgroundColor = (uint)multiviewerModel.BackgroundColor,
                 Views = viewModels.MapToMultiviewerViewDatas().ToList()
             };
         }
@@ -352,8 +352,8 @@ namespace FENVAVEL.Desktop.Services
             return new MultiviewerViewOutputData
             {
                 Id = model.Id,
-                BorderColor = model.BorderColor,
-                BorderThickness = model.BorderThickness,
+                BorderColor = (uint)model.BorderColor,
+                BorderThickness = (int)model.BorderThickness,
                 Label = model.Label.MapToMultiviewerLabelData(),
                 LabelStacking = model.LabelStacking.MapToMultiviewerLabelStacking(),
                 ShowCustomLabel = model.ShowCustomLabel,
@@ -372,8 +372,8 @@ namespace FENVAVEL.Desktop.Services
             return new MultiviewerViewInputData
             {
                 Id = model.Id,
-                BorderColor = model.BorderColor,
-                BorderThickness = model.BorderThickness,
+                BorderColor = (uint)model.BorderColor,
+                BorderThickness = (int)model.BorderThickness,
                 Label = model.Label.MapToMultiviewerLabelData(),
                 LabelStacking = model.LabelStacking.MapToMultiviewerLabelStacking(),
                 ShowCustomLabel = model.ShowCustomLabel,
@@ -393,8 +393,8 @@ namespace FENVAVEL.Desktop.Services
             {
                 Id = model.Id,
                 ViewType = model.ViewType,
-                BorderColor = model.BorderColor,
-                BorderThickness = model.BorderThickness,
+                BorderColor = (uint)model.BorderColor,
+                BorderThickness = (int)model.BorderThickness,
                 Label = model.Label.MapToMultiviewerLabelData(),
                 LabelStacking = model.LabelStacking.MapToMultiviewerLabelStacking(),
                 ShowCustomLabel = model.ShowCustomLabel,
@@ -418,8 +418,8 @@ namespace FENVAVEL.Desktop.Services
             {
                 Position = model.Position,
                 CustomText = model.CustomText,
-                BackgroundColor = model.BackgroundColor,
-                ForegroundColor = model.ForegroundColor,
+                BackgroundColor = (uint)model.BackgroundColor,
+                ForegroundColor = (uint)model.ForegroundColor,
                 FontSize = model.FontSize,
                 Bold = model.IsBold,
                 Italic = model.IsItalic,

@@ -9,13 +9,12 @@ using FENVAVEL.Desktop.Contracts.Services.VideoProcessing;
 using FENVAVEL.Drawing;
 using FENVAVEL.Drawing.TestPatterns;
 using FENVAVEL.Logging;
-using FENVAVEL.Util.Syrovio;
 
 using Color = FENVAVEL.Drawing.Color;
-using Point = Calrevel.Common.Point;
 using Rectangle = FENVAVEL.Drawing.Rectangle;
 using RectangleI = FENVAVEL.Drawing.RectangleI;
 using ILogger = FENVAVEL.Logging.ILogger;
+using LayoutResizingMode = FENVAVEL.Drawing.LayoutResizingMode;
 
 namespace FENVAVEL.Desktop.Services;
 
@@ -60,13 +59,13 @@ public static class ServiceExtensions
 	/// </summary>
 	public static LayoutResizingMode MapToLayoutResizingMode(this global::Calrevel.Common.LayerAlignmentHResizing hResizing)
 	{
-		LayoutResizingMode layoutResizingMode = LayoutResizingMode.none;
+		LayoutResizingMode layoutResizingMode = LayoutResizingMode.None;
 		switch (hResizing)
 		{
-			case global::Calrevel.Common.LayerAlignmentHResizing.Pixel1X: layoutResizingMode = LayoutResizingMode.pixel1x; break;
-			case global::Calrevel.Common.LayerAlignmentHResizing.Fit: layoutResizingMode = LayoutResizingMode.fit; break;
-			case global::Calrevel.Common.LayerAlignmentHResizing.Fill: layoutResizingMode = LayoutResizingMode.fill; break;
-			case global::Calrevel.Common.LayerAlignmentHResizing.FitHorizontally: layoutResizingMode = LayoutResizingMode.fitH; break;
+			case global::Calrevel.Common.LayerAlignmentHResizing.FirstLayer: layoutResizingMode = LayoutResizingMode.First; break;
+			case global::Calrevel.Common.LayerAlignmentHResizing.SmallestLayer: layoutResizingMode = LayoutResizingMode.Smallest; break;
+			case global::Calrevel.Common.LayerAlignmentHResizing.LargestLayer: layoutResizingMode = LayoutResizingMode.Largest; break;
+			case global::Calrevel.Common.LayerAlignmentHResizing.FitToPixelSpace: layoutResizingMode = LayoutResizingMode.FitToClipArea; break;
 			default: _logger.Warn($"Unable to map {nameof(global::Calrevel.Common.LayerAlignmentHResizing)} value ({hResizing}) to a value of {nameof(LayoutResizingMode)}"); break;
 		}
 
@@ -77,15 +76,13 @@ public static class ServiceExtensions
 	/// </summary>
 	public static LayoutResizingMode MapToLayoutResizingMode(this global::Calrevel.Common.LayerAlignmentVResizing vResizing)
 	{
-		LayoutResizingMode layoutResizingMode = LayoutResizingMode.none;
+		LayoutResizingMode layoutResizingMode = LayoutResizingMode.None;
 		switch (vResizing)
 		{
-			// Pixel1X maps to none here, while the horizontal mapping maps it to pixel1x.
-			case global::Calrevel.Common.LayerAlignmentVResizing.Pixel1X: layoutResizingMode = LayoutResizingMode.none; break;
-			case global::Calrevel.Common.LayerAlignmentVResizing.Fit: layoutResizingMode = LayoutResizingMode.fit; break;
-			case global::Calrevel.Common.LayerAlignmentVResizing.Fill: layoutResizingMode = LayoutResizingMode.fill; break;
-			// FitVertically maps to fitH.
-			case global::Calrevel.Common.LayerAlignmentVResizing.FitVertically: layoutResizingMode = LayoutResizingMode.fitH; break;
+			case global::Calrevel.Common.LayerAlignmentVResizing.None: layoutResizingMode = LayoutResizingMode.None; break;
+			case global::Calrevel.Common.LayerAlignmentVResizing.SmallestAR: layoutResizingMode = LayoutResizingMode.Smallest; break;
+			case global::Calrevel.Common.LayerAlignmentVResizing.LargestAR: layoutResizingMode = LayoutResizingMode.Largest; break;
+			case global::Calrevel.Common.LayerAlignmentVResizing.FitToPixelSpace: layoutResizingMode = LayoutResizingMode.FitToClipArea; break;
 			default: _logger.Warn($"Unable to map {nameof(global::Calrevel.Common.LayerAlignmentVResizing)} value ({vResizing}) to a value of {nameof(LayoutResizingMode)}"); break;
 		}
 
@@ -97,15 +94,15 @@ public static class ServiceExtensions
 	/// </summary>
 	public static AlignmentType MapToAlignmentType(this AlignAction action)
 	{
-		AlignmentType alignmentType = AlignmentType.top;
+		AlignmentType alignmentType = AlignmentType.Top;
 		switch (action)
 		{
-			case AlignAction.Left: alignmentType = AlignmentType.left; break;
-			case AlignAction.Center: alignmentType = AlignmentType.center; break;
-			case AlignAction.Right: alignmentType = AlignmentType.right; break;
-			case AlignAction.Top: alignmentType = AlignmentType.top; break;
-			case AlignAction.Middle: alignmentType = AlignmentType.middle; break;
-			case AlignAction.Bottom: alignmentType = AlignmentType.bottom; break;
+			case AlignAction.Left: alignmentType = AlignmentType.Left; break;
+			case AlignAction.HorizontalCenter: alignmentType = AlignmentType.HorizontalCenter; break;
+			case AlignAction.Right: alignmentType = AlignmentType.Right; break;
+			case AlignAction.Top: alignmentType = AlignmentType.Top; break;
+			case AlignAction.VerticalCenter: alignmentType = AlignmentType.VerticalCenter; break;
+			case AlignAction.Bottom: alignmentType = AlignmentType.Bottom; break;
 			default: WarnNoMapFound(typeof(AlignAction), action, typeof(AlignmentType)); break;
 		}
 
@@ -128,40 +125,16 @@ public static class ServiceExtensions
 		IsAnimationEnabled = testPatternModel.IsAnimationEnabled
 	};
 	/// <summary>
-	/// Unmapped types log a warning and fall back to Solid, so callers cannot tell a fallback from
-	/// a real Solid.
+	/// Unmapped types log a warning and fall back to SingleColor, so callers cannot tell a fallback from
+	/// a real SingleColor.
 	/// </summary>
 	public static FENVAVEL.Drawing.TestPatterns.TestPatternType MapToDrawingTestPatternType(this FENVAVEL.Data.TestPatternType type)
 	{
-		switch (type)
-		{
-			case FENVAVEL.Data.TestPatternType.Solid: return FENVAVEL.Drawing.TestPatterns.TestPatternType.Solid;
-			case FENVAVEL.Data.TestPatternType.Screen: return FENVAVEL.Drawing.TestPatterns.TestPatternType.Screen;
-			case FENVAVEL.Data.TestPatternType.ScreenPlus1: return FENVAVEL.Drawing.TestPatterns.TestPatternType.ScreenPlus1;
-			case FENVAVEL.Data.TestPatternType.None: return FENVAVEL.Drawing.TestPatterns.TestPatternType.None;
-			case FENVAVEL.Data.TestPatternType.Random: return FENVAVEL.Drawing.TestPatterns.TestPatternType.Random;
-			case FENVAVEL.Data.TestPatternType.Numbers: return FENVAVEL.Drawing.TestPatterns.TestPatternType.Numbers;
-			case FENVAVEL.Data.TestPatternType.ColorBars: return FENVAVEL.Drawing.TestPatterns.TestPatternType.ColorBars;
-			case FENVAVEL.Data.TestPatternType.StandardColorBars: return FENVAVEL.Drawing.TestPatterns.TestPatternType.StandardColorBars;
-			case FENVAVEL.Data.TestPatternType.ColorCorners: return FENVAVEL.Drawing.TestPatterns.TestPatternType.ColorCorners;
-			case FENVAVEL.Data.TestPatternType.StandardGrayBars: return FENVAVEL.Drawing.TestPatterns.TestPatternType.StandardGrayBars;
-			case FENVAVEL.Data.TestPatternType.GrayBars: return FENVAVEL.Drawing.TestPatterns.TestPatternType.GrayBars;
-			case FENVAVEL.Data.TestPatternType.BlackBars: return FENVAVEL.Drawing.TestPatterns.TestPatternType.BlackBars;
-			case FENVAVEL.Data.TestPatternType.RedBars: return FENVAVEL.Drawing.TestPatterns.TestPatternType.RedBars;
-			case FENVAVEL.Data.TestPatternType.RedCorners: return FENVAVEL.Drawing.TestPatterns.TestPatternType.RedCorners;
-			case FENVAVEL.Data.TestPatternType.CircularWindmill: return FENVAVEL.Drawing.TestPatterns.TestPatternType.CircularWindmill;
-			case FENVAVEL.Data.TestPatternType.CheckerBoard: return FENVAVEL.Drawing.TestPatterns.TestPatternType.CheckerBoard;
-			case FENVAVEL.Data.TestPatternType.MovingCheckers: return FENVAVEL.Drawing.TestPatterns.TestPatternType.MovingCheckers;
-			case FENVAVEL.Data.TestPatternType.ResolutionCheckers: return FENVAVEL.Drawing.TestPatterns.TestPatternType.ResolutionCheckers;
-			case FENVAVEL.Data.TestPatternType.ResolutionCheckersChecked: return FENVAVEL.Drawing.TestPatterns.TestPatternType.ResolutionCheckersChecked;
-			case FENVAVEL.Data.TestPatternType.ResolutionConvergenceChecked: return FENVAVEL.Drawing.TestPatterns.TestPatternType.ResolutionConvergenceChecked;
-			case FENVAVEL.Data.TestPatternType.ColorLinesChecked: return FENVAVEL.Drawing.TestPatterns.TestPatternType.ColorLinesChecked;
-			case FENVAVEL.Data.TestPatternType.ColorLines: return FENVAVEL.Drawing.TestPatterns.TestPatternType.ColorLines;
-			case FENVAVEL.Data.TestPatternType.SaturationHues: return FENVAVEL.Drawing.TestPatterns.TestPatternType.SaturationHues;
-			case FENVAVEL.Data.TestPatternType.Intensity: return FENVAVEL.Drawing.TestPatterns.TestPatternType.Intensity;
-			// The warning names the source enum type as its target type.
-			default: WarnNoMapFound(typeof(FENVAVEL.Data.TestPatternType), type, typeof(FENVAVEL.Data.TestPatternType)); return FENVAVEL.Drawing.TestPatterns.TestPatternType.Solid;
-		}
+		// The two enums name the same patterns (the Drawing one adds Disabled), so each maps by name.
+		if (Enum.TryParse(type.ToString(), out FENVAVEL.Drawing.TestPatterns.TestPatternType drawingType)) return drawingType;
+		// The warning names the source enum type as its target type.
+		WarnNoMapFound(typeof(FENVAVEL.Data.TestPatternType), type, typeof(FENVAVEL.Data.TestPatternType));
+		return FENVAVEL.Drawing.TestPatterns.TestPatternType.SingleColor;
 	}
 
 	/// <summary>

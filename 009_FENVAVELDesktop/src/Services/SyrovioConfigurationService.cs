@@ -26,6 +26,7 @@ using Calrevel.Net;
 using Calrevel.Peripherals.Routers;
 using static System.Windows.Controls.Canvas;
 using Rectangle = FENVAVEL.Drawing.Rectangle;
+using Orientation = System.Windows.Controls.Orientation;
 
 namespace FENVAVEL.Desktop.Services
 {
@@ -73,6 +74,7 @@ namespace FENVAVEL.Desktop.Services
         {
             _layoutTool = layoutTool;
             _alignmentTool = alignmentTool;
+            _configurationModel.StereoLicense = () => IsStereoLicensed;
             _configuratorUpdated = new BehaviorSubject<Configurator>(null);
             ConfiguratorUpdated = _configuratorUpdated.AsObservable();
             _configurationUpdated = new BehaviorSubject<IConfigurationModel>(null);
@@ -105,7 +107,7 @@ namespace FENVAVEL.Desktop.Services
 
                 //If we don't get any frame info from the SYROVIO, create 1 virtual frame
                 if (frameInfos.Count == 0)
-                    frameInfos.Add((0, HardwareModel.CDSF1, "< Virtual Frame >"));
+                    frameInfos.Add((0, HardwareModel.E4K_EVLEDEX_HDMI_4x4, "< Virtual Frame >"));
 
                 foreach (var frameInfo in frameInfos)
                 {
@@ -125,7 +127,7 @@ namespace FENVAVEL.Desktop.Services
                     {
                         Id = _configurator.MixEffects.Count,
                         Resolution = MixEffectResolution.UHD,
-                        Type = MixEffectType.Standard,
+                        Type = MixEffectType.Normal,
                     });
                 }
                 for (int i = 0; i < _configurator.MixEffectHdCount; i++)
@@ -134,7 +136,7 @@ namespace FENVAVEL.Desktop.Services
                     {
                         Id = _configurator.MixEffects.Count,
                         Resolution = MixEffectResolution.HD,
-                        Type = MixEffectType.Standard,
+                        Type = MixEffectType.Normal,
                     });
                 }
                 // Clears every ShouldClear flag, so a freshly reset setup asks the device to clear
@@ -214,8 +216,8 @@ namespace FENVAVEL.Desktop.Services
                 f.Y = 0;
                 // Integer division: the width is rounded down, so the area never exceeds the pixel
                 // budget.
-                f.Width = Constants.CanvasMaxPixels / Constants.CanvasMaxHeight;
-                f.Height = Constants.CanvasMaxHeight;
+                f.Width = FENVAVEL.Data.Constants.CanvasMaxPixels / FENVAVEL.Data.Constants.CanvasMaxHeight;
+                f.Height = FENVAVEL.Data.Constants.CanvasMaxHeight;
             }
         });
 
@@ -511,9 +513,9 @@ namespace FENVAVEL.Desktop.Services
                 var targetsRectangles = CreateRectanglesFromPixelSpaceBounds(models);
 
                 var horizontalSpacing = Global.UserPixelSpaceHorizontalSpacing;
-                // Grid arrangement snaps to the user's horizontal spacing and starts at x = 0, not
+                // Grid arrangement snaps to the user's horizontal spacing and starts at the clip area's x, not
                 // at the current position of the items.
-                _layoutTool.ArrangeSnappedToHorizontalSpacing(layoutOptions: layoutOptions, rectangles: targetsRectangles, horizontalSpacing: horizontalSpacing, startX: 0);
+                _layoutTool.ArrangeSnappedToHorizontalSpacing(options: layoutOptions, rectangles: targetsRectangles, horizontalSpacing: horizontalSpacing, verticalSpacing: layoutOptions.Spacing);
 
                 return UpdatePixelSpacesSizeAndPosition(pixelSpaces: models, rectanglesArray: targetsRectangles);
             });
@@ -603,7 +605,7 @@ namespace FENVAVEL.Desktop.Services
             output.VActive = 0;
             // -1 means no stereo link; UpdateStereoLinkedOutputs checks for greater than -1.
             output.StereoLinkedOutputId = -1;
-            output.Mode = OutputMode.Off;
+            output.Mode = OutputMode.Inactive;
         }
         public async Task AlignOutputs(IOutputModel referenceOutput, IEnumerable<IOutputModel> outputsToAlign, AlignAction alignAction) => await UpdateOutputs(() =>
         {
@@ -761,7 +763,7 @@ namespace FENVAVEL.Desktop.Services
             var layoutOptions = LayoutOptionsHelper.GetArrangeInGridOptions(1, 0);
             layoutOptions.HeightResizingMode =
                 layoutOptions.WidthResizingMode =
-                    LayoutResizingMode.Keep;
+                    FENVAVEL.Drawing.LayoutResizingMode.None;
             layoutOptions.Spacing = outputSpacing;
             _layoutTool.Arrange(layoutOptions, rectanglesArray);
             // Aligning right and then left leaves the row flush with the left edge of the bounds.
@@ -896,7 +898,7 @@ namespace FENVAVEL.Desktop.Services
                             _configurator.Multiviewers.Add(new MultiviewerProperties(_configurator.Multiviewers.Count)
                             {
                                 Connector = monitor.Connector.ToIoConnector(),
-                                UsedAs = ChannelCapFlags.OutputMv
+                                UsedAs = ChannelCapFlags.Out_Multiviewer
                             });
                         }
                         break;
@@ -906,7 +908,7 @@ namespace FENVAVEL.Desktop.Services
                             _configurator.AuxOutputs.Add(new AuxOutputProperties(_configurator.AuxOutputs.Count)
                             {
                                 Connector = monitor.Connector.ToIoConnector(),
-                                UsedAs = ChannelCapFlags.OutputAux
+                                UsedAs = ChannelCapFlags.Out_Aux
                             });
                         }
                         break;

@@ -1,4 +1,3 @@
-using FENVAVEL.Data.OutputResolution;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -9,7 +8,6 @@ using System.Threading.Tasks;
 using FENVAVEL.Desktop.Contracts;
 using FENVAVEL.Desktop.Contracts.Data;
 using FENVAVEL.Desktop.Contracts.Data.Configuration;
-using FENVAVEL.Desktop.Contracts.Factories;
 using FENVAVEL.Desktop.Contracts.Services;
 using FENVAVEL.Data;
 using FENVAVEL.Data.Multiviewer;
@@ -24,8 +22,8 @@ using Calrevel.Controls;
 using Calrevel.Multiviewer;
 using Calrevel.Net;
 using PropertyInfoHandler = Calrevel.Controls.PropertyInfoHandler;
+using DrawingData = Calrevel.Net.DrawingData;
 using System.Windows;
-using FENVAVEL.Logging.Helpers;
 using FENVAVEL.Extensions;
 
 namespace FENVAVEL.Desktop.Services;
@@ -80,8 +78,8 @@ public class SyrovioMultiviewerService : SyrovioServiceBase, IMultiviewerService
 
         GetMultiviewersUpdate();
 
-        var programPixelSpacesUpdated = _pixelSpacesService.ProgramPixelSpacesUpdated.Do(x => HandlePixelSpacesUpdated(x, ViewType.VIProgram));
-        var previewPixelSpacesUpdated = _pixelSpacesService.PreviewPixelSpacesUpdated.Do(x => HandlePixelSpacesUpdated(x, ViewType.VIPreview));
+        var programPixelSpacesUpdated = _pixelSpacesService.ProgramPixelSpacesUpdated.Do(x => HandlePixelSpacesUpdated(x, ViewType.Program));
+        var previewPixelSpacesUpdated = _pixelSpacesService.PreviewPixelSpacesUpdated.Do(x => HandlePixelSpacesUpdated(x, ViewType.Preview));
         var framesUpdated = _framesService.FramesUpdated.Do(x => HandleFramesUpdated(x));
         var outputsUpdated = _outputsService.OutputsUpdated.Do(HandleOutputsUpdated);
         var inputsUpdated = _inputsService.InputsUpdated.Do(HandleInputsUpdated);
@@ -226,12 +224,12 @@ public class SyrovioMultiviewerService : SyrovioServiceBase, IMultiviewerService
     public Task StackGrid(int multiviewerId, IEnumerable<int> viewsToAlign, LayoutOptions layoutOptions) => ArrangeWithCachedMultiviewer(layoutOptions, multiviewerId, viewsToAlign);
     public Task StackVertical(int multiviewerId, IEnumerable<int> viewsToAlign)
     {
-        var layoutOptions = LayoutOptionsHelper.GetArrangeInGridOptions(rowsCount: 0, columnsCount: 1);
+        var layoutOptions = LayoutOptionsHelper.GetArrangeInGridOptions(rows: 0, columns: 1);
         return ArrangeWithCachedMultiviewer(layoutOptions, multiviewerId, viewsToAlign);
     }
     public Task StackHorizontal(int multiviewerId, IEnumerable<int> viewsToAlign)
     {
-        var layoutOptions = LayoutOptionsHelper.GetArrangeInGridOptions(rowsCount: 1, columnsCount: 0);
+        var layoutOptions = LayoutOptionsHelper.GetArrangeInGridOptions(rows: 1, columns: 0);
         return ArrangeWithCachedMultiviewer(layoutOptions, multiviewerId, viewsToAlign);
     }
 
@@ -370,7 +368,7 @@ public class SyrovioMultiviewerService : SyrovioServiceBase, IMultiviewerService
     public async Task AddPreset(int multiviewerId, string newPresetName)
     {
         await ExecuteWithCachedMultiviewer(multiviewerId, multiviewer =>
-            Task.Run(() => CallSystemManager((s, t) => s.AddInactiveMultiviewerConfig(t, multiviewer.MapToMultiviewerConfigData(views: null), newPresetName))), Task.CompletedTask);
+            Task.Run(() => CallSystemManager((s, t) => s.AddInactiveMultiviewerConfig(t, multiviewer.MapToMultiviewerConfigData(viewDataModels: null), newPresetName))), Task.CompletedTask);
     }
 
     public Task DeletePreset(int multiviewerId) =>
@@ -395,7 +393,7 @@ public class SyrovioMultiviewerService : SyrovioServiceBase, IMultiviewerService
                 var updatedPreset = preset.Copy();
                 updatedPreset.BackgroundColor = multiviewer.BackgroundColor;
 
-                return Task.Run(() => CallSystemManager((s, t) => s.UpdateMultiviewerConfig(t, updatedPreset.MapToMultiviewerConfigData(views: multiviewer.MultiviewerViews))));
+                return Task.Run(() => CallSystemManager((s, t) => s.UpdateMultiviewerConfig(t, updatedPreset.MapToMultiviewerConfigData(viewDataModels: multiviewer.MultiviewerViews))));
             }, Task.CompletedTask), Task.CompletedTask);
     }
 
@@ -408,14 +406,14 @@ public class SyrovioMultiviewerService : SyrovioServiceBase, IMultiviewerService
     #endregion
 
     private void Smc_MultiviewerConfigurationsChanged() =>
-        ExecuteIfAccessTypeMatches(AccessType.Normal, GetMultiviewersUpdate);
+        ExecuteIfAccessTypeMatches(AccessType.Local, GetMultiviewersUpdate);
 
     private void Smc_RemoteMultiviewerConfigurationsChanged() =>
         ExecuteIfAccessTypeMatches(AccessType.Remote, GetMultiviewersUpdate);
 
     private void Smc_DataObjectChanged(object? sender, DataObjectChangedEventArgs e)
     {
-        if (e.ChangeTypes == DataChangeTypes.Object)
+        if (e.ChangeTypes == DataTypes.Multiviewers)
             GetMultiviewersUpdate();
     }
 
@@ -423,7 +421,7 @@ public class SyrovioMultiviewerService : SyrovioServiceBase, IMultiviewerService
     {
         lock (_lock)
         {
-            foreach (var viewToRemove in _views.Where(x => x.Value.ViewType == ViewType.Frame).ToList())
+            foreach (var viewToRemove in _views.Where(x => x.Value.ViewType == MultiviewerServiceExtensions.FrameViewType).ToList())
                 _views.TryRemove(viewToRemove.Key, out _);
 
             var framesToRemove = _frames.Values.Except(updatedFrames, _identityComparer).Cast<IFrameModel>().ToList();
@@ -433,7 +431,7 @@ public class SyrovioMultiviewerService : SyrovioServiceBase, IMultiviewerService
             foreach (var frame in updatedFrames)
             {
                 var updatedMultiviewerView = frame.MapToMultiviewerView();
-                var frameId = _views.FirstOrDefault(x => x.Value.ViewType == ViewType.Frame && x.Value.Id == frame.Id).Key;
+                var frameId = _views.FirstOrDefault(x => x.Value.ViewType == MultiviewerServiceExtensions.FrameViewType && x.Value.Id == frame.Id).Key;
                 frameId = frameId == default ? Guid.NewGuid() : frameId;
 
                 _views.AddOrUpdate(frameId, updatedMultiviewerView, (id, oldModel) => updatedMultiviewerView);
@@ -446,14 +444,14 @@ public class SyrovioMultiviewerService : SyrovioServiceBase, IMultiviewerService
     {
         lock (_lock)
         {
-            var isPreview = viewType == ViewType.VIPreview;
+            var isPreview = viewType == ViewType.Preview;
 
             // Remove program/preview pixel space VIs
             var pixelSpaceVIsToRemove = _views
                 .Where(x =>
                 {
                     if (x.Value.ViewType == viewType && x.Value is ViMultiviewerViewDataModel viVM)
-                        return viVM.ViSectionType is ViSectionType.AutomatedROI or ViSectionType.CustomROI;
+                        return viVM.ViSectionType is ViSectionType.PixelSpace or ViSectionType.FrameAOR;
 
                     return false;
                 })
@@ -499,8 +497,8 @@ public class SyrovioMultiviewerService : SyrovioServiceBase, IMultiviewerService
                     customBounds = frameAOR;
                 var customModel = new ViMultiviewerViewDataModel
                 {
-                    ViewType = isPreview ? ViewType.VIPreview : ViewType.VIProgram,
-                    ViSectionType = ViSectionType.CustomROI,
+                    ViewType = isPreview ? ViewType.Preview : ViewType.Program,
+                    ViSectionType = ViSectionType.FrameAOR,
 
                     Id = frame.Id * -1 - 1,
                     PixelSpaceId = -1,
@@ -556,11 +554,8 @@ public class SyrovioMultiviewerService : SyrovioServiceBase, IMultiviewerService
     {
         switch (mode)
         {
-            case OutputMode.VIProgram:
-            case OutputMode.VIMix:
-            case OutputMode.VIProgramROI:
-            case OutputMode.VIPreview:
-            case OutputMode.VIPreviewROI:
+            case OutputMode.OpMon:
+            case OutputMode.SourceMon:
                 return true;
             default:
                 return false;

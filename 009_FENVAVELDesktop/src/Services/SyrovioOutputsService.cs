@@ -1,14 +1,11 @@
 using FENVAVEL.Data;
 using FENVAVEL.Desktop.Contracts;
 using FENVAVEL.Desktop.Contracts.Data;
-using FENVAVEL.Desktop.Contracts.Extensions;
 using FENVAVEL.Desktop.Contracts.Services;
 using FENVAVEL.Desktop.Contracts.Services.VideoProcessing;
-using FENVAVEL.Desktop.Core.Syrovio.Event;
 using FENVAVEL.Desktop.Data;
 using FENVAVEL.Drawing;
 using FENVAVEL.Edid;
-using FENVAVEL.Util.Syrovio.Extensions;
 using Prism.Events;
 using System;
 using System.Collections.Generic;
@@ -186,7 +183,7 @@ namespace FENVAVEL.Desktop.Services
 
                 // Only valid EDID data is parsed; a missing or invalid EDID gives an empty list
                 // rather than an error.
-                return outputEdid?.IsValidEdidData == true ? outputEdid.ToByteArray().ParseMonitorEdid().ToVideoFormatModels() : Enumerable.Empty<IVideoFormatModel>();
+                return outputEdid?.IsValidEdidData == true ? OutputFormatExtensions.ParseMonitorEdid(outputEdid.ToByteArray()).ToVideoFormatModels() : Enumerable.Empty<IVideoFormatModel>();
             });
 
         public Task SaveOutputConfigs(IEnumerable<int> ids) => Task.Run(() =>

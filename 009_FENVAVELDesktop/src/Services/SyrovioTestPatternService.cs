@@ -7,8 +7,8 @@ using FENVAVEL.Drawing.TestPatterns;
 using Prism.Events;
 
 using SkiaSharp;
-
 using Calrevel.Controls.Extensions;
+
 using Calrevel.Net;
 
 using System;

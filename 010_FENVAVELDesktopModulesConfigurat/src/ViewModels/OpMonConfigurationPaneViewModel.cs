@@ -1,3 +1,4 @@
+using Point = System.Windows.Point;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -36,7 +37,6 @@ using Prism.Mvvm;
 using Telerik.Windows.DragDrop;
 using Calrevel.Common;
 using Calrevel.Controls;
-using Calrevel.Controls.GlobalSettings.User;
 using WpfControls.Dialogs;
 using WpfControls.Extensions;
 

@@ -72,7 +72,7 @@ namespace FENVAVEL.Desktop.Services.EdidManager
         }
 
         /// <inheritdoc/>
-        public async Task<(int NewEdidId, SetEdidResult Action)> GetAndAddNewUserEdidAsync(ConnectorType connector, int maxId)
+        public async Task<(int Id, SetEdidResult Result)> GetAndAddNewUserEdidAsync(ConnectorType connector, int maxId)
         {
             // A new user EDID is copied from the factory EDID for the connector type; maxId is not
             // used.
@@ -80,7 +80,7 @@ namespace FENVAVEL.Desktop.Services.EdidManager
 
             if (temp is null)
             {
-                return (-1, SetEdidResult.InvalidEdid);
+                return (-1, SetEdidResult.InvalidEdidData);
             }
 
             // An id of -1 marks a new entry; the system manager assigns the real id on add.
@@ -90,14 +90,14 @@ namespace FENVAVEL.Desktop.Services.EdidManager
             return await _smc.AddEdidAsync(_smc.CurrentAccessType, temp, CancellationToken.None);
         }
 
-        private Task<EdidData> GetNewUserEdidFromDefaultAsync(ConnectorType connector) => Task.FromResult(new EdidData(FactoryEdids.GetFactoryEdidForConnector(connector))
+        private Task<EdidData> GetNewUserEdidFromDefaultAsync(ConnectorType connector) => Task.FromResult(new EdidData(FactoryEdids.GetFactoryEdidForConnector(connector).ToByteArray())
         {
             Id = -1,
             Usage = EdidUsage.User,
         });
 
         /// <inheritdoc/>
-        public async Task<(bool WasCanceled, EdidData Edid)> ImportEdidFromFileLocationAsync()
+        public async Task<(bool Success, EdidData newEdid)> ImportEdidFromFileLocationAsync()
         {
             // An empty path means the dialog was cancelled; a path to a missing file counts as a
             // failure rather than a cancel.
@@ -153,7 +153,7 @@ namespace FENVAVEL.Desktop.Services.EdidManager
         {
             if (edid is null)
             {
-                return SetEdidResult.Failure;
+                return SetEdidResult.ExecutionError;
             }
 
             // Usage is forced to User because only user EDIDs are edited through this service.
@@ -162,11 +162,11 @@ namespace FENVAVEL.Desktop.Services.EdidManager
         }
 
         /// <inheritdoc/>
-        public async Task<(int EdidId, SetEdidResult Action)> AddUserEdidAsync(EdidData edid)
+        public async Task<(int Id, SetEdidResult Result)> AddUserEdidAsync(EdidData edid)
         {
             if (edid is null)
             {
-                return (-1, SetEdidResult.Failure);
+                return (-1, SetEdidResult.ExecutionError);
             }
 
             // Usage is forced to User before adding; the caller's object is changed in place.
@@ -227,7 +227,7 @@ namespace FENVAVEL.Desktop.Services.EdidManager
             // -1 is the unassigned id, so it is rejected before any call to the system manager.
             if (edidId == -1)
             {
-                return SetEdidResult.Failure;
+                return SetEdidResult.ExecutionError;
             }
 
             return await _smc.ApplyEdidAsync(_smc.CurrentAccessType, edidId, CancellationToken.None, inputs).ConfigureAwait(false);
