@@ -4,14 +4,9 @@ using System.Linq;
 using System.Windows;
 using FENVAVEL.Data;
 using FENVAVEL.Desktop.Contracts.Data;
-using FENVAVEL.Desktop.Contracts.Services.SignalManagement;
 using FENVAVEL.Desktop.Contracts.Services.VideoProcessing;
 
 using Prism.Mvvm;
-using FENVAVEL.Desktop.Contracts.Config.Video;
-using FENVAVEL.Desktop.Contracts.Services.VideoProcessing.SignalManagement;
-using FENVAVEL.Desktop.Core.Extensions;
-using FENVAVEL.Desktop.Core.Services.VideoProcessing;
 
 namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
 {

@@ -3,7 +3,6 @@ using FENVAVEL.Desktop.Contracts.Services;
 using FENVAVEL.Desktop.Modules.Configuration.Resources;
 using Prism.Commands;
 using Prism.Events;
-using Prism.Ioc;
 using System;
 using System.ComponentModel;
 using System.Threading.Tasks;

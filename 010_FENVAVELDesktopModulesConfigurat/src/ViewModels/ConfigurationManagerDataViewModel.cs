@@ -1,4 +1,3 @@
-using FENVAVEL.Collections.Generic;
 using FENVAVEL.Data;
 using FENVAVEL.Desktop.Collections;
 using FENVAVEL.Desktop.Contracts.Data;

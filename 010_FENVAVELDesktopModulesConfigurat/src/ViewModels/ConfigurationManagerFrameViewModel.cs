@@ -19,9 +19,7 @@ using FENVAVEL.Desktop.Mvvm;
 using FENVAVEL.Extensions;
 using Prism;
 using Prism.Commands;
-using Prism.Services.Dialogs;
 using Calrevel.Common;
-using Calrevel.Controls.Primitives;
 
 namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using Telerik.Windows.Controls;
 using FENVAVEL.Desktop.Contracts.Data.EdidManager;
-using FENVAVEL.Echo.Configuration.ViewModels;
 using FENVAVEL.Desktop.Modules.Configuration.ViewModels;
 
 namespace FENVAVEL.Desktop.Modules.Configuration.Views

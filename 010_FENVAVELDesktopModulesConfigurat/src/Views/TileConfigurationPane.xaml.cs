@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Controls;
 using Telerik.Windows.Controls;
-using FENVAVEL.Common;
 
 namespace FENVAVEL.Desktop.Modules.Configuration.Views {
     public partial class TileConfigurationPane : RadPane
