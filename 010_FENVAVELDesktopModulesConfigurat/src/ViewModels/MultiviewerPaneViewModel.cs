@@ -46,7 +46,7 @@ using WpfControls.Dialogs;
 using WpfControls.Extensions;
 using GlobalSettings = Calrevel.Controls.GlobalSettings;
 using ILogger = FENVAVEL.Logging.ILogger;
-using MenuItem = FENVAVEL.Desktop.Infrastructure.MenuItem;
+using MenuItem = FENVAVEL.Desktop.Core.MenuItem;
 
 namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
 {
