@@ -128,6 +128,7 @@ namespace Telerik.Windows.Controls
         {
             base.OnClosed(e);
             Closed?.Invoke(this, new WindowClosedEventArgs { DialogResult = DialogResult });
+            OnClosed();
         }
 
         public void BringToFront()
