@@ -11,7 +11,6 @@ using FENVAVEL.Desktop.Contracts.Data.EdidManager;
 using FENVAVEL.Desktop.Contracts.Services.EdidManager;
 using FENVAVEL.Desktop.Core;
 using FENVAVEL.Desktop.Core.Enums;
-using FENVAVEL.Desktop.Core.Syrovio.Events;
 using FENVAVEL.Desktop.Modules.Configuration.Resources;
 using Calrevel.Edids;
 using FENVAVEL.Desktop.Data.EdidManager;
