@@ -14,8 +14,8 @@ namespace FENVAVEL.Desktop.Modules.Configuration.Views
         {
             get
             {
-                // With no connector selected, callers get UNKN rather than null.
-                return viewModel.SelectedConnector?.SelectedConnector ?? ConnectorType.UNKN;
+                // With no connector selected, callers get Unknown rather than null.
+                return viewModel.SelectedConnector?.SelectedConnector ?? ConnectorType.Unknown;
             }
         }
 
@@ -29,10 +29,10 @@ namespace FENVAVEL.Desktop.Modules.Configuration.Views
         }
 
         /// <summary>
-        /// By default only LC, SC and SDP flags are offered. The dictionary maps a channel to its
+        /// By default only DVI, HDMI and SDI flags are offered. The dictionary maps a channel to its
         /// connector types.
         /// </summary>
-        public SelectInputsOutputsView(Dictionary<int, IEnumerable<ConnectorType>> inputConnectorTypes, ConnectorType supportedTypes = ConnectorType.LC | ConnectorType.SC | ConnectorType.SDP)
+        public SelectInputsOutputsView(Dictionary<int, IEnumerable<ConnectorType>> inputConnectorTypes, ConnectorType supportedTypes = ConnectorType.DVI | ConnectorType.HDMI | ConnectorType.SDI)
         {
             // The base RadWindow style is set explicitly because the derived type would not
             // receive it implicitly.
