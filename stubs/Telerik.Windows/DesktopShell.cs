@@ -121,6 +121,7 @@ namespace Telerik.Windows.Controls
         {
             base.OnClosed(e);
             Closed?.Invoke(this, new WindowClosedEventArgs { DialogResult = DialogResult });
+            OnClosed();
         }
 
         public void BringToFront()
