@@ -570,20 +570,20 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
                 listOfFrames.Insert(0, referenceFrame);
 
                 // Horizontal and vertical pass mirrored arguments. Both resizing modes are
-                // NoResize, so only positions are changed.
+                // None, so only positions are changed.
                 if (arg is Orientation.Horizontal)
                 {
                     var args = Services.LayoutOptionsHelper.GetArrangeInGridOptions(1, 0);
-                    args.WidthResizingMode = LayoutResizingMode.NoResize;
-                    args.HeightResizingMode = LayoutResizingMode.NoResize;
+                    args.WidthResizingMode = LayoutResizingMode.None;
+                    args.HeightResizingMode = LayoutResizingMode.None;
 
                     ConfigurationService.ArrangeCanvasesInGrid(listOfFrames, args);
                 }
                 else
                 {
                     var args = Services.LayoutOptionsHelper.GetArrangeInGridOptions(0, 1);
-                    args.WidthResizingMode = LayoutResizingMode.NoResize;
-                    args.HeightResizingMode = LayoutResizingMode.NoResize;
+                    args.WidthResizingMode = LayoutResizingMode.None;
+                    args.HeightResizingMode = LayoutResizingMode.None;
 
                     ConfigurationService.ArrangeCanvasesInGrid(listOfFrames, args);
                 }
@@ -611,8 +611,8 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
                     Rows = Calrevel.Controls.GlobalSettings.User.GridAlignOptions.ArraySize.Height,
                     Columns = Calrevel.Controls.GlobalSettings.User.GridAlignOptions.ArraySize.Width,
                     Alignment = Drawing.Orientation.Both,
-                    WidthResizingMode = LayoutResizingMode.NoResize,
-                    HeightResizingMode = LayoutResizingMode.NoResize,
+                    WidthResizingMode = LayoutResizingMode.None,
+                    HeightResizingMode = LayoutResizingMode.None,
                     Spacing = 0
                 };
 
