@@ -28,7 +28,7 @@ namespace FENVAVEL.Desktop.Controls.Objects
             CopyFrom(views, width, height);
         }
 
-        public int Id { get; }
+        public int Id { get; set; }
 
         public ObservableCollection<IVisualizedRectangle> Rectangles => _views;
 
