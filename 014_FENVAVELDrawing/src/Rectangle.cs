@@ -43,6 +43,9 @@ public struct Rectangle : IEquatable<Rectangle>
 	public readonly bool IntersectsWith(Rectangle rect)
 		=> rect.X < Right && X < rect.Right && rect.Y < Bottom && Y < rect.Bottom;
 
+	public readonly bool Contains(Rectangle rect)
+		=> X <= rect.X && rect.Right <= Right && Y <= rect.Y && rect.Bottom <= Bottom;
+
 	public readonly bool Equals(Rectangle other) => X == other.X && Y == other.Y && Width == other.Width && Height == other.Height;
 	public override readonly bool Equals(object obj) => obj is Rectangle other && Equals(other);
 	public override readonly int GetHashCode() => HashCode.Combine(X, Y, Width, Height);

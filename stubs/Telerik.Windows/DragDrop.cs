@@ -7,7 +7,7 @@ namespace Telerik.Windows.DragDrop
     /// <summary>Data carried by a drag; a WPF DataObject, so drop targets read it by format.</summary>
     public interface IDragPayload : IDataObject { }
 
-    public static class DragDropPayloadManager
+    public static partial class DragDropPayloadManager
     {
         public static IDragPayload GeneratePayload(object dataConverter) => new DragPayload();
 

@@ -19,6 +19,7 @@ namespace FENVAVEL.Desktop.Core
         bool IsCheckable { get; set; }
         bool IsChecked { get; set; }
         bool IsSeparator { get; set; }
+        bool IsDisabled { get; set; }
         int PreferredIndex { get; set; }
         ObservableCollection<IMenuItem> SubItems { get; set; }
     }
@@ -28,6 +29,8 @@ namespace FENVAVEL.Desktop.Core
         private string _text;
         private object _icon;
         private bool _isChecked;
+        private bool _isDisabled;
+        private bool _isVisible = true;
         private ObservableCollection<IMenuItem> _subItems = new ObservableCollection<IMenuItem>();
 
         public Guid Id { get; set; }
@@ -39,6 +42,8 @@ namespace FENVAVEL.Desktop.Core
         public bool IsCheckable { get; set; }
         public bool IsChecked { get => _isChecked; set => SetProperty(ref _isChecked, value); }
         public bool IsSeparator { get; set; }
+        public bool IsDisabled { get => _isDisabled; set => SetProperty(ref _isDisabled, value); }
+        public bool IsVisible { get => _isVisible; set => SetProperty(ref _isVisible, value); }
         public int PreferredIndex { get; set; } = -1;
         public ObservableCollection<IMenuItem> SubItems { get => _subItems; set => SetProperty(ref _subItems, value); }
     }

@@ -17,6 +17,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Global = FENVAVEL.Util.Global;
 using Orientation = System.Windows.Controls.Orientation;
+using Point = System.Windows.Point;
 
 namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
 {

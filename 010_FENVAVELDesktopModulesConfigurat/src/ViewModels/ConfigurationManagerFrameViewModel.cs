@@ -110,9 +110,9 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
         /// </summary>
         public bool IsBitDepthsVisible => AvailableBitDepths.Count() > 1;
 
-        public bool SupportsPreview => Configuration.Frames.FirstOrDefault()?.HardwareModel.HasCapability(ModelCapability.SupportsPreview) ?? false;
+        public bool SupportsPreview => Configuration.Frames.FirstOrDefault()?.HardwareModel.HasCapability(ModelCapability.Preview) ?? false;
 
-        public bool SupportsStereoscopy => Configuration.Frames.FirstOrDefault()?.HardwareModel.HasCapability(ModelCapability.SupportsStereoscopy) ?? false;
+        public bool SupportsStereoscopy => Configuration.Frames.FirstOrDefault()?.HardwareModel.HasCapability(ModelCapability.Stereoscopy) ?? false;
 
         public ICollectionView AvailableStereoModes { get; private set; }
 

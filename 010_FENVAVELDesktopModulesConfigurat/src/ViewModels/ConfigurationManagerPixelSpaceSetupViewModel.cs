@@ -191,8 +191,8 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
             {
                 _isUpdating = true;
                 UpdateGlobalOptions();
-                UpdateMixEffectsRectangles(UHDMixEffects, MixEffectResolution.Uhd);
-                UpdateMixEffectsRectangles(HDMixEffects, MixEffectResolution.Hd);
+                UpdateMixEffectsRectangles(UHDMixEffects, MixEffectResolution.UHD);
+                UpdateMixEffectsRectangles(HDMixEffects, MixEffectResolution.HD);
                 // Outside layer mode at least one mix effect must exist. The minimum on one
                 // resolution drops to zero only while the other resolution has at least one.
                 MinimumUHDMixEffectCount = Configuration.LayerMode ? 0 : Configuration.HDMixEffectCount > 0 ? 0 : 1;
@@ -434,7 +434,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
             {
                 FrameRate = Configuration.FrameRate,
                 Preview = true,
-                Stereoscopic = Configuration.StereoMode != StereoMode.Disabled
+                Stereoscopic = Configuration.StereoMode != StereoMode.Off
             };
 
             var last = Configuration.PixelSpaces.LastOrDefault();
@@ -499,8 +499,8 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
         private bool CanExecuteAddAuxCommand() => CanAddMonitor(OutputMode.Aux);
         private void ExecuteAddAuxCommand() => AddMonitor(OutputMode.Aux);
 
-        private bool CanExecuteAddMultiViewerCommand() => CanAddMonitor(OutputMode.MultiViewer);
-        private void ExecuteAddMultiViewerCommand() => AddMonitor(OutputMode.MultiViewer);
+        private bool CanExecuteAddMultiViewerCommand() => CanAddMonitor(OutputMode.Multiviewer);
+        private void ExecuteAddMultiViewerCommand() => AddMonitor(OutputMode.Multiviewer);
 
         /// <summary>
         /// A monitor of this mode can be added while some available connector has no entry of that
@@ -541,8 +541,8 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
         /// </summary>
         private void UpdateMixEffectsRectangles(NotifyingObservableCollection<MeRectModel> collection, MixEffectResolution resolution)
         {
-            var width = resolution == MixEffectResolution.Uhd ? 114 : 54;
-            var height = resolution == MixEffectResolution.Uhd ? 64 : 31;
+            var width = resolution == MixEffectResolution.UHD ? 114 : 54;
+            var height = resolution == MixEffectResolution.UHD ? 64 : 31;
             var index = 0;
 
             var mixEffects = Configuration.MixEffects
@@ -569,7 +569,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
                 {
                     // Example: the third UHD entry becomes "UHD-AUX-03".
                     var count = string.Format("{0}", (index + 1)).PadLeft(2, '0');
-                    meRect.DisplayName = resolution == MixEffectResolution.Uhd ? $"UHD-AUX-{count}" : $"AUX-{count}";
+                    meRect.DisplayName = resolution == MixEffectResolution.UHD ? $"UHD-AUX-{count}" : $"AUX-{count}";
                 }
                 else
                     meRect.DisplayName = meRect.Name;

@@ -229,7 +229,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
 
 
 
-            if (addUserEdidErrorResult != SetEdidResult.NoError)
+            if (addUserEdidErrorResult != SetEdidResult.Success)
             {
                 ShowAddUserEdidFailedDialog(addUserEdidErrorResult, edid.Name);
                 return false;
@@ -374,7 +374,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
         private async Task<bool> AddUserEdid(FENVAVEL.Edid.EdidData edid)
         {
             var (_, addUserEdidErrorResult) = await _edidMainService.AddUserEdidAsync(edid);
-            if (addUserEdidErrorResult != SetEdidResult.NoError)
+            if (addUserEdidErrorResult != SetEdidResult.Success)
             {
                 ShowAddUserEdidFailedDialog(addUserEdidErrorResult, edid.Name);
                 return false;
@@ -391,21 +391,21 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
         {
             // NoError shows no popup; unlisted error results fall back to the generic execution
             // error text.
-            if (result == SetEdidResult.NoError) return;
+            if (result == SetEdidResult.Success) return;
 
             string message, title;
 
             switch (result)
             {
-                case SetEdidResult.InvalidEdid:
+                case SetEdidResult.InvalidEdidData:
                     message = ConfigurationStringResources.AddEdidInvalidData_Body;
                     title = ConfigurationStringResources.AddEdidInvalidData_Title;
                     break;
-                case SetEdidResult.MaxUserCapacityReached:
+                case SetEdidResult.MaxUserEdidsReached:
                     message = ConfigurationStringResources.AddEdidMaxUserEntriesReached_Body;
                     title = ConfigurationStringResources.AddEdidMaxUserEntriesReached_Title;
                     break;
-                case SetEdidResult.InputIndexInvalid:
+                case SetEdidResult.MissingId:
                     message = ConfigurationStringResources.AddEdidMissingIDs_Body;
                     title = ConfigurationStringResources.AddEdidMissingIDs_Title;
                     break;
@@ -564,7 +564,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
                 // Any exception from the apply call, including a null selection, is caught below
                 // and reported as a failed validation.
                 var applyResult = await _edidMainService?.ApplyEdidAsync(SelectedEdidManagerModel.MyMainEdidDisplaySpecsModel.Id, inputIDs);
-                EdidManagerStatus = applyResult == SetEdidResult.NoError ? EdidToInputStatus.Success : EdidToInputStatus.FailedValidation;
+                EdidManagerStatus = applyResult == SetEdidResult.Success ? EdidToInputStatus.Success : EdidToInputStatus.FailedValidation;
             }
             catch (Exception)
             {
@@ -813,10 +813,10 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
             var list = new List<ChromaSampling>();
 
             if (SelectedEdidManagerModel.MyMainEdidDisplaySpecsModel.MyEdidHelper.IsYCC422Supported)
-                list.Add(ChromaSampling.YCC422);
+                list.Add(ChromaSampling.YCbCr422);
 
             if (SelectedEdidManagerModel.MyMainEdidDisplaySpecsModel.MyEdidHelper.IsYCC444Supported)
-                list.Add(ChromaSampling.YCC444);
+                list.Add(ChromaSampling.YCbCr444);
             return list;
         }
 

@@ -1,4 +1,5 @@
 using Point = System.Windows.Point;
+using Size = System.Windows.Size;
 using FENVAVEL.Data;
 using FENVAVEL.Data.Multiviewer;
 using FENVAVEL.Desktop.Contracts;
@@ -262,12 +263,12 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
         public ICollectionView InputViews { get; }
         public ICollectionView OutputViews { get; }
 
-        public bool IsFixedLayout => _outputCapabilities.HasFlag(OutputCapability.FixedLayout);
-        public bool HasInternalRouting => _outputCapabilities.HasFlag(OutputCapability.InternalRouting);
-        public bool SupportsProgram => _outputCapabilities.HasFlag(OutputCapability.ProgramVisualisation);
-        public bool SupportsPreview => _outputCapabilities.HasFlag(OutputCapability.PreviewVisualisation);
-        public bool SupportsInputs => _outputCapabilities.HasFlag(OutputCapability.InputVisualisation);
-        public bool SupportsOutputs => _outputCapabilities.HasFlag(OutputCapability.OutputVisualisation);
+        public bool IsFixedLayout => _outputCapabilities.HasFlag(OutputCapability.Multiviewer_FixedLayout);
+        public bool HasInternalRouting => _outputCapabilities.HasFlag(OutputCapability.Multiviewer_InternalRouting);
+        public bool SupportsProgram => _outputCapabilities.HasFlag(OutputCapability.Multiviewer_PgmPixelSpace);
+        public bool SupportsPreview => _outputCapabilities.HasFlag(OutputCapability.Multiviewer_PvwPixelSpace);
+        public bool SupportsInputs => _outputCapabilities.HasFlag(OutputCapability.Multiviewer_Inputs);
+        public bool SupportsOutputs => _outputCapabilities.HasFlag(OutputCapability.Multiviewer_Outputs);
 
         public bool ShowCoachNote => ShowNeedMultiviewerOutputCoachNote;
 
@@ -909,7 +910,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
             {
                 Rows = GlobalSettings.User.GridAlignOptions.ArraySize.Height,
                 Columns = GlobalSettings.User.GridAlignOptions.ArraySize.Width,
-                Alignment = Orientation.Both,
+                Alignment = FENVAVEL.Drawing.Orientation.Both,
                 WidthResizingMode = GlobalSettings.User.GridAlignOptions.HResizeSetting.MapToLayoutResizingMode(),
                 HeightResizingMode = GlobalSettings.User.GridAlignOptions.VResizeSetting.MapToLayoutResizingMode(),
                 Spacing = 0,
@@ -1338,7 +1339,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
         private readonly MultiviewerDataSource EmptyDataSource = new MultiviewerDataSource(-1, Enumerable.Empty<IMultiviewerViewDataModel>(), 0, 0);
         private readonly IdentifiableComparer<int> _identityComparer = new IdentifiableComparer<int>();
 
-        private ModelInfoBase _modelInfo = ModelInfoFactory.GetModelInfo(HardwareModel.Undefined);
+        private ModelInfoBase _modelInfo = ModelInfoFactory.GetModelInfo(HardwareModel.Unknown);
         private OutputCapability _outputCapabilities = OutputCapability.None;
         private Rect _selectionBounds;
         private ObservableCollection<IMultiviewerViewDataModel> _frameSections = new ObservableCollection<IMultiviewerViewDataModel>();

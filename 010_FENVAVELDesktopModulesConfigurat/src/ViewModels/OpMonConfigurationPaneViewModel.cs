@@ -307,17 +307,17 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
 		public ICollectionView InputViews { get; }
 		public ICollectionView OutputViews { get; }
 
-		public bool IsFixedLayout => _outputCapabilities.HasFlag(OutputCapability.FixedLayout);
+		public bool IsFixedLayout => _outputCapabilities.HasFlag(OutputCapability.Multiviewer_FixedLayout);
 
-		public bool HasInternalRouting => _outputCapabilities.HasFlag(OutputCapability.InternalRouting);
+		public bool HasInternalRouting => _outputCapabilities.HasFlag(OutputCapability.Multiviewer_InternalRouting);
 
-		public bool SupportsProgram => _outputCapabilities.HasFlag(OutputCapability.Program);
+		public bool SupportsProgram => _outputCapabilities.HasFlag(OutputCapability.Multiviewer_PgmPixelSpace);
 
-		public bool SupportsPreview => _outputCapabilities.HasFlag(OutputCapability.Preview);
+		public bool SupportsPreview => _outputCapabilities.HasFlag(OutputCapability.Multiviewer_PvwPixelSpace);
 
-		public bool SupportsInputs => _outputCapabilities.HasFlag(OutputCapability.Inputs);
+		public bool SupportsInputs => _outputCapabilities.HasFlag(OutputCapability.Multiviewer_Inputs);
 
-		public bool SupportsOutputs => _outputCapabilities.HasFlag(OutputCapability.Outputs);
+		public bool SupportsOutputs => _outputCapabilities.HasFlag(OutputCapability.Multiviewer_Outputs);
 
         public bool ShowPreviewList => false;
 
@@ -554,7 +554,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
 				var canvasArea = _modelInfo.GetMultiviewerCanvasArea(SelectedMultiviewer.Width, SelectedMultiviewer.Height);
 
 				// A Program or Preview drop outside the model's canvas area is ignored.
-				if (!canvasArea.Contains((int)unscaledLocation.X, (int)unscaledLocation.Y)) return;
+				if (!canvasArea.Contains(new PointI((int)unscaledLocation.X, (int)unscaledLocation.Y))) return;
 
 				var updateList = SelectedMultiviewer.MultiviewerViews.ToList();
 

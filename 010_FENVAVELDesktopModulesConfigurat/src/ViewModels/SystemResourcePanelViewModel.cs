@@ -277,7 +277,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
             OutputBar.Add(
                 new Metric
                 {
-                    Name = OutputMode.MultiViewer.GetDescription(),
+                    Name = OutputMode.Multiviewer.GetDescription(),
                     BlockColor = Color.FromRgb(155, 47, 254),
                     Value = _sys.MultiviewersUsed
                 });
@@ -293,7 +293,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
             OutputBar.Add(
                 new Metric
                 {
-                    Name = OutputMode.OperatorMonitor.GetDescription(),
+                    Name = OutputMode.OpMon.GetDescription(),
                     BlockColor = Color.FromRgb(255, 97, 255),
                     Value = _sys.OpMonitorsUsed
                 });

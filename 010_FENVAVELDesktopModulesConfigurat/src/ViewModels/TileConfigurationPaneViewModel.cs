@@ -8,7 +8,6 @@ using Calrevel.Common.Tiling;
 using Calrevel.Net;
 using Calrevel.Controls;
 using Prism.Commands;
-using Resources = FENVAVEL.Desktop.Modules.Configuration.Resources.ConfigurationStringResources;
 using FENVAVEL.Desktop.Infrastructure;
 using FENVAVEL.Desktop.ViewModels;
 using FENVAVEL.Desktop.Core;
@@ -18,6 +17,7 @@ using FENVAVEL.Extensions;
 
 namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
 {
+    using Resources = FENVAVEL.Desktop.Modules.Configuration.Resources.ConfigurationStringResources;
     /// <summary>
     /// Lists the tiled outputs and keeps the preset list and preset menu in step with the system
     /// manager; all preset changes go to the server and come back through change notifications.

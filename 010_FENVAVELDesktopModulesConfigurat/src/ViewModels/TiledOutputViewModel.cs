@@ -213,7 +213,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
         /// </summary>
         internal System.Threading.Tasks.Task<bool> IsSourceDropAllowd(SourceInfo source, object vm)
         {
-            TileGroupType type = TileGroupType.None;
+            TileGroupType type = TileGroupType.Unknown;
             if (vm == this)
                 type = Quads.Count == 1 ? TileGroupType.Half : TileGroupType.Full;
             else if (vm is QuadTileViewModel)
@@ -221,7 +221,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
             else if (vm is TileViewModel)
                 type = TileGroupType.Quarter;
 
-            if (type != TileGroupType.None)
+            if (type != TileGroupType.Unknown)
                 return System.Threading.Tasks.Task<bool>.Run(() => _smc?.IsSourceTileSizeAvailable(_smc.CurrentAccessType, source?.Name, type) ?? false);
             else
                 return System.Threading.Tasks.Task.FromResult(false);
