@@ -65,7 +65,10 @@ namespace Calrevel.Controls
 
     public class ServerConnectionInfo : InfoBase { }
 
-    public class SourceInfo : InfoBase { }
+    public class SourceInfo : InfoBase
+    {
+        public string Name { get; set; }
+    }
 
     public class StillInfo : InfoBase { }
 

@@ -7,6 +7,8 @@ namespace WpfControls.Resources
 
         public static string PasswordsNotMatch => null;
 
+        public static string IncorrectPassword => null;
+
         public static string SecuritySettingsHeader => null;
     }
 }
