@@ -24,7 +24,9 @@ namespace FENVAVEL.Data.Multiviewer
         Program,
         Preview,
         Input,
-        Output
+        Output,
+        /// <summary>A frame's section, listed by the multiviewer configuration panes.</summary>
+        Frame
     }
 
     public enum ViSectionType

@@ -27,7 +27,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
 		public AddPixelSpaceDialogViewModel(FENVAVEL.Desktop.Contracts.Services.VideoProcessing.IOutputsService outputsService)
 		{
 			// Distinct merges formats that share a resolution.
-			OutputResolutions = outputsService.GetFactoryFormats(ConnectorType.TwoLink)
+			OutputResolutions = outputsService.GetFactoryFormats(ConnectorType.Unknown)
 				.Select(f => new Size(f.Width, f.Height))
 				.Distinct()
 				.OrderBy(f => f, _sizeComparer)

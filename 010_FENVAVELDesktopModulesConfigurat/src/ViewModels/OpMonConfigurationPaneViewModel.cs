@@ -227,7 +227,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
 					var frameRectangle = frame.GetBounds().ToFENVAVELRectangle();
 					var viewRectangle = view.GetBounds().ToFENVAVELRectangle();
 
-                    if (view.ViSectionType == ViSectionType.Partial)
+                    if (view.ViSectionType == ViSectionType.Frame)
                     {
                         return frameRectangle.Contains(viewRectangle);
                     }
@@ -586,7 +586,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
 					else
 					{
 						pgmPs.Id = _multiviewerService.GetUniqueId(updateList);
-						pgmPs.Label = new MultiviewerLabelModel { Position = MultiviewerLabelPosition.BottomLeft, BackgroundColor = new Color(0xFF646464) };
+						pgmPs.Label = new MultiviewerLabelModel { Position = MultiviewerLabelPosition.BottomIn, BackgroundColor = new Color(0xFF646464) };
 						pgmPs.ShowPixelSpaceName = true;
 
 						updateList.Add(pvwPs);
@@ -611,7 +611,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
 						else
 						{
 							pvwPs.Id = _multiviewerService.GetUniqueId(updateList);
-							pvwPs.Label = new MultiviewerLabelModel { Position = MultiviewerLabelPosition.BottomLeft, BackgroundColor = new Color(0xFF646464) };
+							pvwPs.Label = new MultiviewerLabelModel { Position = MultiviewerLabelPosition.BottomIn, BackgroundColor = new Color(0xFF646464) };
 							pvwPs.ShowPixelSpaceName = true;
 
 							updateList.Add(pvwPs);
@@ -1097,9 +1097,9 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
 		{
 			var views = updatedAvailableViews as IList<IMultiviewerViewDataModel> ?? updatedAvailableViews.ToList();
 
-			UpdateViewList(views.Where(x => x.ViewType == ViewType.FrameSection), _frameSections);
-			UpdateViewList(views.OfType<ViMultiviewerViewDataModel>().Where(x => x.ViewType == ViewType.Program && x.ViSectionType == ViSectionType.Full), _programViSections);
-			UpdateViewList(views.OfType<ViMultiviewerViewDataModel>().Where(x => x.ViewType == ViewType.Preview && x.ViSectionType == ViSectionType.Full), _previewViSections);
+			UpdateViewList(views.Where(x => x.ViewType == ViewType.Frame), _frameSections);
+			UpdateViewList(views.OfType<ViMultiviewerViewDataModel>().Where(x => x.ViewType == ViewType.Program && x.ViSectionType == ViSectionType.All), _programViSections);
+			UpdateViewList(views.OfType<ViMultiviewerViewDataModel>().Where(x => x.ViewType == ViewType.Preview && x.ViSectionType == ViSectionType.All), _previewViSections);
 			UpdateViewList(views.Where(x => x.ViewType == ViewType.Input), _inputViews);
 
 			RefreshCollectionViews();

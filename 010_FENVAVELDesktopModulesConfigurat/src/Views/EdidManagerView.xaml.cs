@@ -28,6 +28,14 @@ namespace FENVAVEL.Desktop.Modules.Configuration.Views
             this.ShowDialog();
         }
 
+        /// <summary>
+        /// A list item that takes keyboard focus (e.g. its text box is clicked) becomes the selected item.
+        /// </summary>
+        private void SelectCurrentItem(object sender, System.Windows.Input.KeyboardFocusChangedEventArgs e)
+        {
+            ((System.Windows.Controls.ListBoxItem)sender).IsSelected = true;
+        }
+
         private void FrameRate4K_RadComboBox_DrowDownClosed(object sender, EventArgs e)
         {
             // Without a selected model, the selection is discarded.

@@ -223,7 +223,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels.DebugAndTest
                 sys.AllocateAll();
                 UpdateChartData();
                 var syrovioConfiguration = ConfiguratorToSyrovioConfigurationConverter.ToSyrovioConfiguration(sys);
-                _swc.ApplySyrovioConfiguration(AccessType.Diagnostics, syrovioConfiguration, out string status);
+                _swc.ApplySyrovioConfiguration(AccessType.Both, syrovioConfiguration, out string status);
                 System.Diagnostics.Debug.WriteLine(status);
             }
             catch (Exception ex)
@@ -275,7 +275,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels.DebugAndTest
                 sys.AllocateAll();
                 UpdateChartData();
                 var syrovioConfiguration = ConfiguratorToSyrovioConfigurationConverter.ToSyrovioConfiguration(sys);
-                _swc.ApplySyrovioConfiguration(AccessType.Diagnostics, syrovioConfiguration, out string status);
+                _swc.ApplySyrovioConfiguration(AccessType.Both, syrovioConfiguration, out string status);
                 System.Diagnostics.Debug.WriteLine(status);
             }
             catch (Exception ex)
@@ -296,7 +296,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels.DebugAndTest
                 sys.AllocateAll();
                 UpdateChartData();
                 var syrovioConfiguration = ConfiguratorToSyrovioConfigurationConverter.ToSyrovioConfiguration(sys);
-                _swc.ApplySyrovioConfiguration(AccessType.Diagnostics, syrovioConfiguration, out string status);
+                _swc.ApplySyrovioConfiguration(AccessType.Both, syrovioConfiguration, out string status);
                 System.Diagnostics.Debug.WriteLine(status);
             }
             catch (Exception ex)
@@ -317,7 +317,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels.DebugAndTest
                 sys.AllocateAll();
                 UpdateChartData();
                 var syrovioConfiguration = ConfiguratorToSyrovioConfigurationConverter.ToSyrovioConfiguration(sys);
-                _swc.ApplySyrovioConfiguration(AccessType.Diagnostics, syrovioConfiguration, out string status);
+                _swc.ApplySyrovioConfiguration(AccessType.Both, syrovioConfiguration, out string status);
                 System.Diagnostics.Debug.WriteLine(status);
             }
             catch (Exception ex)
