@@ -9,10 +9,8 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Input;
-using FENVAVEL.Common;
 using FENVAVEL.Data;
 using FENVAVEL.Data.Multiviewer;
-using FENVAVEL.Data.Multiviewer.Operations;
 using FENVAVEL.Desktop.Contracts;
 using FENVAVEL.Desktop.Contracts.Data;
 using FENVAVEL.Desktop.Contracts.Services;
@@ -20,7 +18,6 @@ using FENVAVEL.Desktop.Controls;
 using FENVAVEL.Desktop.Controls.Behaviors;
 using FENVAVEL.Desktop.Controls.Objects;
 using FENVAVEL.Desktop.Core;
-using FENVAVEL.Desktop.Core.Syrovio.EventTypes;
 using FENVAVEL.Desktop.Data;
 using FENVAVEL.Desktop.Infrastructure;
 using FENVAVEL.Desktop.Modules.Configuration.Resources;
@@ -230,7 +227,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
 					var frameRectangle = frame.GetBounds().ToFENVAVELRectangle();
 					var viewRectangle = view.GetBounds().ToFENVAVELRectangle();
 
-                    if (view.ViSectionType == ViSectionType.Partial)
+                    if (view.ViSectionType == ViSectionType.Frame)
                     {
                         return frameRectangle.Contains(viewRectangle);
                     }
@@ -310,17 +307,17 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
 		public ICollectionView InputViews { get; }
 		public ICollectionView OutputViews { get; }
 
-		public bool IsFixedLayout => _outputCapabilities.HasFlag(OutputCapability.FixedLayout);
+		public bool IsFixedLayout => _outputCapabilities.HasFlag(OutputCapability.Multiviewer_FixedLayout);
 
-		public bool HasInternalRouting => _outputCapabilities.HasFlag(OutputCapability.InternalRouting);
+		public bool HasInternalRouting => _outputCapabilities.HasFlag(OutputCapability.Multiviewer_InternalRouting);
 
-		public bool SupportsProgram => _outputCapabilities.HasFlag(OutputCapability.Program);
+		public bool SupportsProgram => _outputCapabilities.HasFlag(OutputCapability.Multiviewer_PgmPixelSpace);
 
-		public bool SupportsPreview => _outputCapabilities.HasFlag(OutputCapability.Preview);
+		public bool SupportsPreview => _outputCapabilities.HasFlag(OutputCapability.Multiviewer_PvwPixelSpace);
 
-		public bool SupportsInputs => _outputCapabilities.HasFlag(OutputCapability.Inputs);
+		public bool SupportsInputs => _outputCapabilities.HasFlag(OutputCapability.Multiviewer_Inputs);
 
-		public bool SupportsOutputs => _outputCapabilities.HasFlag(OutputCapability.Outputs);
+		public bool SupportsOutputs => _outputCapabilities.HasFlag(OutputCapability.Multiviewer_Outputs);
 
         public bool ShowPreviewList => false;
 
@@ -557,7 +554,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
 				var canvasArea = _modelInfo.GetMultiviewerCanvasArea(SelectedMultiviewer.Width, SelectedMultiviewer.Height);
 
 				// A Program or Preview drop outside the model's canvas area is ignored.
-				if (!canvasArea.Contains((int)unscaledLocation.X, (int)unscaledLocation.Y)) return;
+				if (!canvasArea.Contains(new PointI((int)unscaledLocation.X, (int)unscaledLocation.Y))) return;
 
 				var updateList = SelectedMultiviewer.MultiviewerViews.ToList();
 
@@ -589,7 +586,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
 					else
 					{
 						pgmPs.Id = _multiviewerService.GetUniqueId(updateList);
-						pgmPs.Label = new MultiviewerLabelModel { Position = MultiviewerLabelPosition.BottomLeft, BackgroundColor = new Color(0xFF646464) };
+						pgmPs.Label = new MultiviewerLabelModel { Position = MultiviewerLabelPosition.BottomIn, BackgroundColor = new Color(0xFF646464) };
 						pgmPs.ShowPixelSpaceName = true;
 
 						updateList.Add(pvwPs);
@@ -614,7 +611,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
 						else
 						{
 							pvwPs.Id = _multiviewerService.GetUniqueId(updateList);
-							pvwPs.Label = new MultiviewerLabelModel { Position = MultiviewerLabelPosition.BottomLeft, BackgroundColor = new Color(0xFF646464) };
+							pvwPs.Label = new MultiviewerLabelModel { Position = MultiviewerLabelPosition.BottomIn, BackgroundColor = new Color(0xFF646464) };
 							pvwPs.ShowPixelSpaceName = true;
 
 							updateList.Add(pvwPs);
@@ -1100,9 +1097,9 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
 		{
 			var views = updatedAvailableViews as IList<IMultiviewerViewDataModel> ?? updatedAvailableViews.ToList();
 
-			UpdateViewList(views.Where(x => x.ViewType == ViewType.FrameSection), _frameSections);
-			UpdateViewList(views.OfType<ViMultiviewerViewDataModel>().Where(x => x.ViewType == ViewType.Program && x.ViSectionType == ViSectionType.Full), _programViSections);
-			UpdateViewList(views.OfType<ViMultiviewerViewDataModel>().Where(x => x.ViewType == ViewType.Preview && x.ViSectionType == ViSectionType.Full), _previewViSections);
+			UpdateViewList(views.Where(x => x.ViewType == ViewType.Frame), _frameSections);
+			UpdateViewList(views.OfType<ViMultiviewerViewDataModel>().Where(x => x.ViewType == ViewType.Program && x.ViSectionType == ViSectionType.All), _programViSections);
+			UpdateViewList(views.OfType<ViMultiviewerViewDataModel>().Where(x => x.ViewType == ViewType.Preview && x.ViSectionType == ViSectionType.All), _previewViSections);
 			UpdateViewList(views.Where(x => x.ViewType == ViewType.Input), _inputViews);
 
 			RefreshCollectionViews();
