@@ -15,6 +15,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Threading;
 using System.Xml.Serialization;
+using ITimer = FENVAVEL.Concurrency.ITimer;
 
 namespace FENVAVEL.Desktop.Modules.Workspaces.Services
 {

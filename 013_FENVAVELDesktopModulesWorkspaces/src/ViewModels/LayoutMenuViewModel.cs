@@ -58,18 +58,18 @@ namespace FENVAVEL.Desktop.Modules.Workspaces.ViewModels
 
         private void RegisterLayoutMenuItems()
         {
-            _menuManager.AddMenuItem(StringResources.LayoutMenuSaveAsDefault, MenuNames.LayoutMenu.ToString(), new DelegateCommand(async () => await LayoutSaveAsDefaultCommand()));
-            _menuManager.AddMenuItem(StringResources.LayoutMenuLoadDefaultLayout, MenuNames.LayoutMenu.ToString(), _layoutLoadDefaultCommand);
-            _menuManager.AddMenuItem(StringResources.LayoutMenuSaveAsCustom, MenuNames.LayoutMenu.ToString(), new DelegateCommand(LayoutSaveAsCustomCommand));
-            _menuManager.AddSeparatorMenuItem(MenuNames.LayoutMenu.ToString());
+            _menuManager.AddMenuItem(StringResources.LayoutMenuSaveAsDefault, MenuNames.Layout.ToString(), new DelegateCommand(async () => await LayoutSaveAsDefaultCommand()));
+            _menuManager.AddMenuItem(StringResources.LayoutMenuLoadDefaultLayout, MenuNames.Layout.ToString(), _layoutLoadDefaultCommand);
+            _menuManager.AddMenuItem(StringResources.LayoutMenuSaveAsCustom, MenuNames.Layout.ToString(), new DelegateCommand(LayoutSaveAsCustomCommand));
+            _menuManager.AddSeparatorMenuItem(MenuNames.Layout.ToString());
             // The custom layouts parent item is kept so its sub-items can be rebuilt whenever the
             // collection or a name changes.
-            _customLayoutMenuItem = _menuManager.AddMenuItem(StringResources.LayoutMenuCustomLayout, MenuNames.LayoutMenu.ToString());
+            _customLayoutMenuItem = _menuManager.AddMenuItem(StringResources.LayoutMenuCustomLayout, MenuNames.Layout.ToString(), null);
             GenerateCustomLayoutMenuItems();
-            _defaultFactoryLayoutCommand = _menuManager.AddMenuItem(StringResources.LayoutMenuFactoryLayout, MenuNames.LayoutMenu.ToString());
+            _defaultFactoryLayoutCommand = _menuManager.AddMenuItem(StringResources.LayoutMenuFactoryLayout, MenuNames.Layout.ToString(), null);
             _defaultFactoryLayoutCommand.SubItems.Add(_menuManager.MakeMenuItem(StringResources.LayoutMenuLoadFactoryLayout, new DelegateCommand(async () => await LayoutLoadFactoryLayoutCommand())));
-            _menuManager.AddSeparatorMenuItem(MenuNames.LayoutMenu.ToString());
-            _menuManager.AddMenuItem(StringResources.LayoutMenuResetLayouts, MenuNames.LayoutMenu.ToString(), new DelegateCommand(LayoutResetAllLayoutsCommand));
+            _menuManager.AddSeparatorMenuItem(MenuNames.Layout.ToString());
+            _menuManager.AddMenuItem(StringResources.LayoutMenuResetLayouts, MenuNames.Layout.ToString(), new DelegateCommand(LayoutResetAllLayoutsCommand));
         }
 
         /// <summary>
