@@ -48,7 +48,7 @@ namespace Telerik.Windows.Controls
 
     public class RadTabItem : TabItem { }
 
-    public class RadExpander : Expander { }
+    public partial class RadExpander : Expander { }
 
     public class RadSlider : Slider { }
 

@@ -1,12 +1,13 @@
 namespace FENVAVEL.Desktop.Contracts.Data
 {
     /// <summary>
-    /// Result of checking a name; InvalidEmpty keeps the empty case apart from other invalid names.
+    /// Result of checking a name; Empty and Duplicate keep those cases apart from other invalid names.
     /// </summary>
     public enum NameValidationEnum
     {
         Valid,
-        Invalid,
-        InvalidEmpty
+        NotValid,
+        Empty,
+        Duplicate
     }
 }

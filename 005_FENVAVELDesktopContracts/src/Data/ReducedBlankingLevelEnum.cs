@@ -12,8 +12,8 @@ namespace FENVAVEL.Desktop.Contracts.Data
         [Description("Off")]
         Off = 0,
         [Description("Reduced Blanking (Level 1)")]
-        Level_1 = 1,
+        BlankingLevelStandard1 = 1,
         [Description("Additional Reduced Blanking (Level 2)")]
-        Level_2 = 2
+        BlankingLevelStandard2 = 2
     }
 }

@@ -1395,7 +1395,7 @@ namespace FENVAVEL.Desktop.Modules.Properties.Models
             {
                 // Aux sources are stored by name, so renaming a source leaves the outputs pointing
                 // at a name that no longer resolves.
-                var sourceName = this.GetItemsValueIntersection(x => x.AuxSource);
+                var sourceName = this.GetItemsValueIntersection(x => x.AuxSource, null);
                 return sourceName is not null ? AvailableSources.FirstOrDefault(s => s.Name == sourceName) : null;
             }
 
@@ -1692,7 +1692,7 @@ namespace FENVAVEL.Desktop.Modules.Properties.Models
         public void UpdateOutputs(IEnumerable<IOutputModel> newOutputs)
         {
             var stagedOutputs = newOutputs as IList<IOutputModel> ?? (newOutputs?.ToList()) ?? new List<IOutputModel>();
-            foreach (var removed in this._outputs.ToList().Cast<IOutputModel>().Except(stagedOutputs, _identityComparer).ToList())
+            foreach (var removed in this._outputs.ToList().Cast<IOutputModel>().Except<IOutputModel>(stagedOutputs, _identityComparer).ToList())
             {
                 if(this.Contains(removed)) this.Remove(removed);
                 removed.PropertyChanged -= Output_PropertyChanged;
@@ -1890,34 +1890,34 @@ namespace FENVAVEL.Desktop.Modules.Properties.Models
 
         private void InitializeSliderViewModels()
         {
-            HueSliderViewModel = new(get: () => (float?)Hue, set: value => Hue = value, isIncrementsAsWhole: true)
+            HueSliderViewModel = new(getValue: () => (float?)Hue, setValue: value => Hue = value, usesIntegersOnly: true)
             {
                 Minimum = -180.0,
                 Maximum = 180.0
             };
 
-            SaturationSliderViewModel = new(get: () => (float?)Saturation, set: value => Saturation = value, isIncrementsAsWhole: false)
+            SaturationSliderViewModel = new(getValue: () => (float?)Saturation, setValue: value => Saturation = value, usesIntegersOnly: false)
             {
                 SmallChange = 0.01,
                 Minimum = 0.0,
                 Maximum = 1.0
             };
 
-            BrightnessSliderViewModel = new(get: () => (float?)Brightness, set: value => Brightness = value, isIncrementsAsWhole: false)
+            BrightnessSliderViewModel = new(getValue: () => (float?)Brightness, setValue: value => Brightness = value, usesIntegersOnly: false)
             {
                 SmallChange = 0.01,
                 Minimum = 0.0,
                 Maximum = 2.0
             };
 
-            ContrastSliderViewModel = new(get: () => (float?)Contrast, set: value => Contrast = value, isIncrementsAsWhole: false)
+            ContrastSliderViewModel = new(getValue: () => (float?)Contrast, setValue: value => Contrast = value, usesIntegersOnly: false)
             {
                 SmallChange = 0.01,
                 Minimum = 0.0,
                 Maximum = 2.5
             };
 
-            GammaSliderViewModel = new(get: () => (float?)Gamma, set: value => Gamma = value, isIncrementsAsWhole: false)
+            GammaSliderViewModel = new(getValue: () => (float?)Gamma, setValue: value => Gamma = value, usesIntegersOnly: false)
             {
                 SmallChange = 0.01,
                 Minimum = 0.0,
@@ -1926,9 +1926,9 @@ namespace FENVAVEL.Desktop.Modules.Properties.Models
 
             // Offset sliders pass fractional values, which Convert.ToInt32 rounds to the nearest
             // integer, with ties going to the even number.
-            HorizontalOffsetSliderViewModel = new(get: () => (float?)HorizontalOffset, set: value => HorizontalOffset = Convert.ToInt32(value!.Value), isIncrementsAsWhole: true);
+            HorizontalOffsetSliderViewModel = new(getValue: () => (float?)HorizontalOffset, setValue: value => HorizontalOffset = Convert.ToInt32(value!.Value), usesIntegersOnly: true);
 
-            VerticalOffsetSliderViewModel = new(get: () => (float?)VerticalOffset, set: value => VerticalOffset = Convert.ToInt32(value!.Value), isIncrementsAsWhole: true);
+            VerticalOffsetSliderViewModel = new(getValue: () => (float?)VerticalOffset, setValue: value => VerticalOffset = Convert.ToInt32(value!.Value), usesIntegersOnly: true);
         }
 
         /// <summary>
@@ -2012,6 +2012,7 @@ namespace FENVAVEL.Desktop.Modules.Properties.Models
             IOutputModel? GetAdjacentBlendEdge()
             {
                 IOutputModel? adjacentOutput = null;
+                var currentOutput = this.First();
                 if (ShouldAdjustAdjacentOutput)
                 {
                     IBlendEdgeModel? adjacentBlendEdge = null;

@@ -26,6 +26,15 @@ namespace FENVAVEL.Desktop.Modules.Properties.Models
         }
 
         /// <summary>
+        /// Same rule for value-type properties, giving null when the list is empty or the values differ.
+        /// </summary>
+        public static TResult? GetItemsValueIntersection<T, TResult>(this IList<T> items,
+            Func<T, TResult> propertySelector) where TResult : struct
+        {
+            return items.GetItemsValueIntersection(x => (TResult?)propertySelector(x), null);
+        }
+
+        /// <summary>
         /// Same rule as the single-value overload, but both selected values must match together
         /// across all items.
         /// </summary>

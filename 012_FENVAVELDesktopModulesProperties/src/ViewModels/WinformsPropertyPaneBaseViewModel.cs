@@ -315,7 +315,7 @@ namespace FENVAVEL.Desktop.Modules.Properties.ViewModels
             // Cue -1 is passed with a Source element. When the script has no element there, the
             // Source type from the info selects the panel.
             ShowPropertiesPage(new ScriptElementBaseInfo(-1, new ElementBase(ElementType.Source)));//start up with Source panel showing cached instead of loading on first display
-            ShowPropertiesPage(new ServerConnectionInfo());
+            ShowPropertiesPage(new Calrevel.Controls.ServerConnectionInfo());
 
         }
         private void GetCachedPanelsFromWinformsService()
