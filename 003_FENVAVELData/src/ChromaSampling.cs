@@ -5,5 +5,6 @@ namespace FENVAVEL.Data
         RGB,
         YCbCr444,
         YCbCr422,
+        YCbCr420,
     }
 }

@@ -13,5 +13,6 @@ namespace FENVAVEL.Data
         Sensor,
         SDI12G,
         External,
+        All,
     }
 }

@@ -31,10 +31,10 @@ namespace FENVAVEL.Data
     }
 
     /// <summary>
-    /// Each flag is one bit, up to InputSwitchable at 1 &lt;&lt; 26.
+    /// Each flag is one bit, up to Bitmap at 1 &lt;&lt; 33, so the enum is a long.
     /// </summary>
     [Flags]
-    public enum OutputCapability
+    public enum OutputCapability : long
     {
         None = 0,
         NormalMode = 1,
@@ -68,6 +68,13 @@ namespace FENVAVEL.Data
         HasUpscale = 1 << 24,
         MultiviewerCustom = 1 << 25,
         InputSwitchable = 1 << 26,
+        Blank = 1L << 27,
+        Still = 1L << 28,
+        EdgeBlend = 1L << 29,
+        PropSource = 1L << 30,
+        Rotate = 1L << 31,
+        Cloning = 1L << 32,
+        Bitmap = 1L << 33,
     }
 
     /// <summary>
@@ -90,7 +97,8 @@ namespace FENVAVEL.Data
         Grid,
         Grill,
         Stereoscopic,
-        Sweep
+        Sweep,
+        Tools
     }
 
     /// <summary>
@@ -149,6 +157,7 @@ namespace FENVAVEL.Data
         Text,                     
         [Description("Color Bars, SMPTE")]
         ColorBarsSMPTE,
+        KCheckerFieldB0W,
     }
 
     /// <summary>

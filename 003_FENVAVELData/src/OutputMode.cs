@@ -39,6 +39,16 @@ namespace FENVAVEL.Data
         Dual,
         Overlay,
         OverlayStaggered,
-        DualStaggered
+        DualStaggered,
+        ScaledSource,
+        Stereo,
+        StereoHorizontal,
+        StereoVertical,
+        Rotate,
+        EdgeBlend,
+        Cloning,
+        Blank,
+        Prop,
+        Still
     }
 }

@@ -3,7 +3,8 @@ namespace FENVAVEL.Data
 	public enum UnscaledAuxSourceType
 	{
 		MixEffect,
-		LocalInput
+		LocalInput,
+		PC
 	}
 
 	/// <summary>

@@ -716,7 +716,7 @@ namespace FENVAVEL.Desktop.Modules.Properties.Models
                 {
                     item.ColorSpace = newValue;
                     if (newValue == Data.ColorSpace.RGB)
-                        item.Chroma = ChromaSampling.Chroma444;
+                        item.Chroma = ChromaSampling.YCbCr444;
                 },
                 OnPropertyChanged, ref _isUpdating);
             }
@@ -757,7 +757,7 @@ namespace FENVAVEL.Desktop.Modules.Properties.Models
         /// Only 4:4:4 is allowed under RGB. Other color spaces, or a mixed selection, allow every
         /// chroma value.
         /// </summary>
-        private bool IsChromaAvailable(object? obj) => !(obj is ChromaSampling chroma && chroma != ChromaSampling.Chroma444 && ColorSpace == Data.ColorSpace.RGB);
+        private bool IsChromaAvailable(object? obj) => !(obj is ChromaSampling chroma && chroma != ChromaSampling.YCbCr444 && ColorSpace == Data.ColorSpace.RGB);
 
         public ColorRange? ColorRange
         {
@@ -825,7 +825,7 @@ namespace FENVAVEL.Desktop.Modules.Properties.Models
             set => this.SetItemsValue(value, (newValue, item) => item.HDR = newValue, OnPropertyChanged, ref _isUpdating);
         }
         public ObservableCollection<Data.HDR> _availableHDR =
-            new(new Data.HDR[] { Data.HDR.SDR, Data.HDR.SMPTE2084 });
+            new(new Data.HDR[] { Data.HDR.SDR, Data.HDR.PQ });
 
         public ICollectionView AvailableHDR { get; private set; }
 
@@ -853,7 +853,7 @@ namespace FENVAVEL.Desktop.Modules.Properties.Models
         {
             if (obj is MST considMST)
             {
-                if (considMST == Data.MST.None) return true;
+                if (considMST == Data.MST.Off) return true;
                 if (_hActive is not null && _vActive is not null && IsMSTEnabled)
                     return considMST.IsValidFor(_hActive.Value, _vActive.Value, _viHeight);
             }
@@ -873,10 +873,10 @@ namespace FENVAVEL.Desktop.Modules.Properties.Models
             }
         }
 
-        public bool IsMSTImageAvailable => IsMSTEnabled && MST != Data.MST.None;
+        public bool IsMSTImageAvailable => IsMSTEnabled && MST != Data.MST.Off;
         public string MSTImageUri => MST switch
         {
-            not null when MST != Data.MST.None => Images.ImageURIs.GetImageUri($"{MST}.png"),
+            not null when MST != Data.MST.Off => Images.ImageURIs.GetImageUri($"{MST}.png"),
             _ => Images.ImageURIs.Empty
         };
 
@@ -987,11 +987,11 @@ namespace FENVAVEL.Desktop.Modules.Properties.Models
                             // If we're selecting SDI connector, ensure output settings are valid for SDI
                             if (output.ColorSpace == Data.ColorSpace.RGB)
                                 output.ColorSpace = val.GetDefaultColorSpace(output.Height);
-                            if (output.Chroma == ChromaSampling.Chroma444)
-                                output.Chroma = ChromaSampling.Chroma420;
+                            if (output.Chroma == ChromaSampling.YCbCr444)
+                                output.Chroma = ChromaSampling.YCbCr420;
                             if (output.ColorRange == Data.ColorRange.Unknown)
                                 output.ColorRange = Data.ColorRange.Full;
-                            output.BitDepth = Data.BitDepth.Depth10;
+                            output.BitDepth = Data.BitDepth.Bits10;
                         }
                         _isUpdating = false;
                     }
@@ -1118,7 +1118,7 @@ namespace FENVAVEL.Desktop.Modules.Properties.Models
         public ICollectionView AvailableRefreshRates { get; private set; }
 
         private ObservableCollection<FrameRate> _availableRefreshRates = new(
-            Enum.GetValues(typeof(FrameRate)).Cast<FrameRate>().Where(r => r != FrameRate.FrameRateUnknown).ToList()
+            Enum.GetValues(typeof(FrameRate)).Cast<FrameRate>().Where(r => r != FrameRate.Unknown).ToList()
         );
 
         /// <summary>
@@ -1763,7 +1763,7 @@ namespace FENVAVEL.Desktop.Modules.Properties.Models
             // The factory match is computed before RefreshFactoryResolutions, so it still uses the
             // previous list. If the refresh finds the match missing, the preferred format replaces
             // it.
-            _selectedFactoryResolution = this.GetItemsValueIntersection(x => DetermineFactoryFormat(x.HActive, x.VActive, x.Interlaced));
+            _selectedFactoryResolution = this.GetItemsValueIntersection(x => DetermineFactoryFormat(x.HActive, x.VActive, x.Interlaced), null);
             _selectedRefreshRate = this.GetItemsValueIntersection(x => x.RefreshRate);
             RefreshFactoryResolutions();
             OnPropertyChanged(nameof(SelectedResolution));
@@ -2164,15 +2164,15 @@ namespace FENVAVEL.Desktop.Modules.Properties.Models
             {
                 return mode switch
                 {
-                    Data.OutputMode.Normal => firstOutput.Capabilities.HasFlag(OutputCapability.Normal),
+                    Data.OutputMode.Normal => firstOutput.Capabilities.HasFlag(OutputCapability.NormalMode),
                     Data.OutputMode.Blank => firstOutput.Capabilities.HasFlag(OutputCapability.Blank),
                     Data.OutputMode.Still => firstOutput.Capabilities.HasFlag(OutputCapability.Still),
                     Data.OutputMode.EdgeBlend => firstOutput.Capabilities.HasFlag(OutputCapability.EdgeBlend),
-                    Data.OutputMode.ScaledSource => firstOutput.Capabilities.HasFlag(OutputCapability.ScaledSource),
+                    Data.OutputMode.ScaledSource => firstOutput.Capabilities.HasFlag(OutputCapability.ScaledMode),
                     Data.OutputMode.Prop => firstOutput.Capabilities.HasFlag(OutputCapability.PropSource),
                     Data.OutputMode.Rotate => firstOutput.Capabilities.HasFlag(OutputCapability.Rotate),
                     Data.OutputMode.Cloning => firstOutput.Capabilities.HasFlag(OutputCapability.Cloning),
-                    Data.OutputMode.Stereo or Data.OutputMode.StereoHorizontal or Data.OutputMode.StereoVertical => firstOutput.Capabilities.HasFlag(OutputCapability.Stereo),
+                    Data.OutputMode.Stereo or Data.OutputMode.StereoHorizontal or Data.OutputMode.StereoVertical => firstOutput.Capabilities.HasFlag(OutputCapability.StereoMode),
                     _ => false,
                 };
             }
@@ -2210,7 +2210,7 @@ namespace FENVAVEL.Desktop.Modules.Properties.Models
                     videoFormat.ColorSpace = ConnectorType.SDI.GetDefaultColorSpace(videoFormat.Height);
                 }
                 output.SetFormat(videoFormat);
-                if (videoFormat.ColorSpace == Data.ColorSpace.RGB) output.Chroma = ChromaSampling.Chroma444;
+                if (videoFormat.ColorSpace == Data.ColorSpace.RGB) output.Chroma = ChromaSampling.YCbCr444;
                 return true;
             }
             _logger.Warn("Error, cannot set from factory resolution.");
@@ -2254,7 +2254,7 @@ namespace FENVAVEL.Desktop.Modules.Properties.Models
 
         private bool IsTestPatternCategoryAvailable(object? obj)
         {
-            if (obj is TestPatternCategory category && category == TestPatternCategory.Stereo && Mode is { } mode)
+            if (obj is TestPatternCategory category && category == TestPatternCategory.Stereoscopic && Mode is { } mode)
                 return mode is OutputMode.Stereo or OutputMode.StereoHorizontal or OutputMode.StereoVertical;
             return true;
         }
@@ -2313,8 +2313,8 @@ namespace FENVAVEL.Desktop.Modules.Properties.Models
             var refreshRate = SelectedRefreshRate;
             if (refreshRate is null)
             {
-                if (AvailableRefreshRates?.Contains(FrameRate.SixtyHz) ?? false) SelectedRefreshRate = FrameRate.SixtyHz;
-                else if (AvailableRefreshRates?.Contains(FrameRate.SixtyHz1001) ?? false) SelectedRefreshRate = FrameRate.SixtyHz1001;
+                if (AvailableRefreshRates?.Contains(FrameRate.FR_60) ?? false) SelectedRefreshRate = FrameRate.FR_60;
+                else if (AvailableRefreshRates?.Contains(FrameRate.FR_59_94) ?? false) SelectedRefreshRate = FrameRate.FR_59_94;
                 else SelectedRefreshRate = SelectedResolution?.RefreshRate;
             }
         }
