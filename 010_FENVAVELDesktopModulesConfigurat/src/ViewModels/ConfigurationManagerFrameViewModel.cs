@@ -110,9 +110,9 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
         /// </summary>
         public bool IsBitDepthsVisible => AvailableBitDepths.Count() > 1;
 
-        public bool SupportsPreview => Configuration.Frames.FirstOrDefault()?.HardwareModel.HasCapability(ModelCapability.SupportsPreview) ?? false;
+        public bool SupportsPreview => Configuration.Frames.FirstOrDefault()?.HardwareModel.HasCapability(ModelCapability.Preview) ?? false;
 
-        public bool SupportsStereoscopy => Configuration.Frames.FirstOrDefault()?.HardwareModel.HasCapability(ModelCapability.SupportsStereoscopy) ?? false;
+        public bool SupportsStereoscopy => Configuration.Frames.FirstOrDefault()?.HardwareModel.HasCapability(ModelCapability.Stereoscopy) ?? false;
 
         public ICollectionView AvailableStereoModes { get; private set; }
 
@@ -151,8 +151,8 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
                 return;
 
             // A new frame copies the hardware model of the last frame, so added frames stay
-            // uniform. With no frames it starts as HardwareModel.Sentinel.
-            var model = Configuration.Frames.LastOrDefault()?.HardwareModel ?? HardwareModel.Sentinel;
+            // uniform. With no frames it starts as HardwareModel.none.
+            var model = Configuration.Frames.LastOrDefault()?.HardwareModel ?? HardwareModel.none;
             ConfigurationService.AddFrame(model);
         }
 
