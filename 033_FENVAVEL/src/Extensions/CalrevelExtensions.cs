@@ -53,16 +53,6 @@ namespace FENVAVEL.Extensions
         }
 
         /// <summary>
-        /// True when both lists hold the same items in the same order (two nulls are equal).
-        /// </summary>
-        public static bool ContentEqual<T>(this List<T> list, List<T> other)
-        {
-            if (ReferenceEquals(list, other)) return true;
-            if (list == null || other == null) return false;
-            return list.SequenceEqual(other);
-        }
-
-        /// <summary>
         /// The key of the first entry holding value, or the default key when none does.
         /// </summary>
         public static TKey GetKeyOf<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TValue value)
