@@ -50,8 +50,9 @@ public class ElementsTests
 		Assert.Equal(new[] { 1, 2 }, ran);
 		Assert.True(SpinWait.SpinUntil(() => l1.IsVisible, 2000));
 		Assert.Equal(800, l1.KeyFrame.HSize);
-		// The first element ends on cue 2 and mixes off; cue 2 has no trigger, so the script stops.
-		Assert.True(l0.IsMixingOff || !l0.IsVisible);
+		// The first element ends on cue 2 and mixes off (MadeInVisible is raised on a task); cue 2
+		// has no trigger, so the script stops.
+		Assert.True(SpinWait.SpinUntil(() => l0.IsMixingOff || !l0.IsVisible, 2000));
 		Assert.False(sys.ScriptManager.IsScriptRunning(1));
 		Assert.Equal(2, sys.ScriptManager.LastScriptCue);
 	}
