@@ -100,11 +100,10 @@ namespace FENVAVEL.Echo.Configuration
                 {
                     int absX = Position.Absolute.X;
                     int absY = Position.Absolute.Y;
-                    // The absolute origin is added twice per axis, so with X = 100, column 1,
-                    // HActive 1920 and HGap 10 the left edge is 100+1920+10+100 = 2130.
+                    // With X = 100, column 1, HActive 1920 and HGap 10 the left edge is 100+1920+10 = 2030.
                     RectangleI rect = new RectangleI(
-                        absX + col * HActive + (col * HGap) + absX,
-                        absY + row * VActive + (row * VGap) + absY,
+                        absX + col * HActive + (col * HGap),
+                        absY + row * VActive + (row * VGap),
                         HActive,
                         VActive
                     );

@@ -1,5 +1,6 @@
 using Calrevel;
 using FENVAVEL.Data;
+using FENVAVEL.Drawing;
 using FENVAVEL.Echo.Configuration;
 using FENVAVEL.Echo.Configuration.Converters;
 using Xunit;
@@ -46,5 +47,13 @@ public class AllocationRuleTests
 		var aux = Assert.Single(sys.Outputs, o => o.UsedAs == ChannelCapFlags.Out_Aux);
 		var config = sys.ToSyrovioConfiguration().OutputConfigurations.Single(o => o.Id == aux.Id);
 		Assert.Equal(expected, config.Mode);
+	}
+
+	[Fact]
+	public void ModulePositionsStartAtThePixelSpaceOrigin()
+	{
+		var ps = new PixelSpaceProperties(0) { HActive = 1920, VActive = 1080, HCount = 2, VCount = 1, HGap = 10 };
+		ps.Position.Absolute = new RectangleI(100, 50, 3850, 1080);
+		Assert.Equal(new[] { new RectangleI(100, 50, 1920, 1080), new RectangleI(2030, 50, 1920, 1080) }, ps.GetCalculatedAbsPositions(null!));
 	}
 }
