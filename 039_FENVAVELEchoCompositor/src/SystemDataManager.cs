@@ -47,7 +47,7 @@ namespace FENVAVEL.Echo.Compositor
 
         private IEnumerable<INetworkServer> _networkServers;
 
-        private MulticastManager? _multicastManager;
+        private MulticastManager? _multicastManager = new MulticastManager();
 
         private bool _resetStatistics;
 
