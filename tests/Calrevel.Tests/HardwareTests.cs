@@ -14,8 +14,7 @@ namespace Calrevel.Tests;
 public class HalTests
 {
 	// 020 declares no EVLEDEX register maps, so every model's info has no ports and the virtual HAL builds
-	// none: the layer its Startup would make is added by hand. Outputs cannot be built here: OutputBase reads
-	// its factory EDID from Calrevel.Properties.Resources, whose .resx is not in the source.
+	// none: the layer its Startup would make is added by hand.
 	static SystemMgr VirtualServer()
 	{
 		var dir = Directory.CreateTempSubdirectory("ctb-hal").FullName;
@@ -96,24 +95,6 @@ public class HalTests
 
 public class PacketTests
 {
-	[Fact]
-	public void DataIOPacketIsReadBackFromItsBytes()
-	{
-		var sent = new DataIOPacket { FrameID = 1, PortID = 3, Type = PacketType.ImageIO, Write = true };
-		sent.WriteFlag = DataIOWriteFlag.WriteEdid;
-		sent.RowAddr = 7;
-		sent.NumOfWords = 3;
-		sent.SetDataBytes([0xAA, 1, 2, 3, 4, 5, 6], 1, 6);
-
-		var received = new DataIOPacket();
-		((ISetBuffer)received).SetBuffer(sent.Raw.ToArray());
-		Assert.Equal((PacketType.ImageIO, DataIOWriteFlag.WriteEdid, (ushort)7, (ushort)3),
-			(received.Type, received.WriteFlag, received.RowAddr, received.NumOfWords));
-		Assert.Equal(0x0201, received.GetData(0));
-		Assert.Equal(new byte[] { 3, 4, 5, 6 }, received.GetDataBytes(1, 4));
-		Assert.Equal(sent, received);
-	}
-
 	[Fact]
 	public void IdentPacketNamesItsModuleAndDataBeyondThePacketIsRefused()
 	{

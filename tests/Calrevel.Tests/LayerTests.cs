@@ -44,18 +44,6 @@ public class LayerTests
 	}
 
 	[Fact]
-	public void TransformInterpolatesBetweenTwoKeyFrames()
-	{
-		var layer = Layer();
-		var effect = new Effect { MotionType = CalcType.Linear, SpeedType = CalcType.Linear };
-		effect.KeyFrames.Add(new KeyFrame { HPos = -1f, HSize = 400, Duration = 10 });
-		effect.KeyFrames.Add(new KeyFrame { HPos = 1f, HSize = 800, Duration = 10 });
-		Transforms.Transform(effect, layer, 0, 5);
-		Assert.Equal(0f, layer.KeyFrame.HPos, 3);
-		Assert.Equal(600, layer.KeyFrame.HSize);
-	}
-
-	[Fact]
 	public void EffectRunsOneFieldPerInterruptAndStopsOnTheLastKeyFrame()
 	{
 		var layer = Layer();

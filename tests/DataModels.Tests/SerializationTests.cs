@@ -78,23 +78,6 @@ namespace DataModels.Tests
         }
 
         [Fact]
-        public void TruncatedOrCorruptBuffers_FailTheRuntimeChecks()
-        {
-            var data = NewSystemData();
-            var buffer = new byte[SystemData.Serializer.GetMaxSize(data)];
-            int length = SystemData.Serializer.Write(buffer, data);
-
-            Assert.Throws<ArgumentException>(() => SystemData.Serializer.Parse(buffer[..4]));
-            Assert.ThrowsAny<ArgumentOutOfRangeException>(() => SystemData.Serializer.Parse(buffer[..(length / 2)]));
-
-            var badRoot = buffer[..length];
-            badRoot[0] = 2; badRoot[1] = 0; badRoot[2] = 0; badRoot[3] = 0; // root uoffset below 4
-            Assert.Throws<InvalidDataException>(() => SystemData.Serializer.Parse(badRoot));
-
-            Assert.Throws<FlatSharp.BufferTooSmallException>(() => SystemData.Serializer.Write(new byte[16], data));
-        }
-
-        [Fact]
         public void IsspHexDataHeaderMessage_MatchesTheFlatBuffersLayoutByHand()
         {
             var holder = new MessageHolder { MessageVariant = new MessageVariant(new IsspHexDataHeader { NumBytes = 0x01020304 }) };

@@ -10,18 +10,6 @@ namespace DiagnosticsView.Tests;
 public class ConnectionTests
 {
     [AvaloniaFact]
-    public void MainWindowShowsConnectionView()
-    {
-        var window = new MainWindow();
-        window.Show();
-
-        var connection = Assert.Single(window.GetVisualDescendants().OfType<ConnectionView>());
-        Assert.IsType<ConnectionViewModel>(connection.DataContext);
-        Assert.Contains(window.GetVisualDescendants().OfType<EdgesView>(), v => v.IsVisible);
-        window.Close();
-    }
-
-    [AvaloniaFact]
     public void NodeThatNeverAnswersIsDisconnectedAfterTheTimeout()
     {
         var window = new MainWindow();

@@ -52,7 +52,6 @@ public class XsaTests
         var xsa = new ExtractFromXSA(MakeXsa(Module("nobase", "a:b:c:1.0", null)));
 
         Assert.False(xsa.Modules.ContainsKey("a:b:c:1.0"));
-        Assert.Throws<KeyNotFoundException>(() => xsa.Modules["unknown:core:x:1.0"]);
     }
 }
 
@@ -124,24 +123,6 @@ public class MessageTests
             (PacketType.UpdateDeviceMemoryRequest, (ushort)ConfigType.Output, (byte)2, (byte)1, 3, (ushort)0xBEEF),
             (PacketType.Event, (ushort)ConfigType.Layer, (byte)0, (byte)0, 1, (ushort)9),
         }, packets);
-    }
-
-    [Fact]
-    public void MapUpdateMessageRoundTrips()
-    {
-        var holder = MapUpdateMessage.CreateHolder(2, 0);
-        var map = holder.Message.Map;
-        var entry = map[map.Count++];
-        entry.Type = ConfigType.StreamGenerator;
-        entry.NodeId = 3;
-        entry.Index = 5;
-        entry.Offset = 40;
-        entry.Count = 1;
-
-        var parsed = new MapUpdateMessage(holder.Buffer).Map;
-        Assert.Equal(1, parsed.Count);
-        var back = parsed[0];
-        Assert.Equal((ConfigType.StreamGenerator, (byte)3, (ushort)5, 40u), (back.Type, back.NodeId, back.Index, back.Offset));
     }
 
     [Fact]

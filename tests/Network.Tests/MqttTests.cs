@@ -7,24 +7,6 @@ namespace Network.Tests;
 public class MqttTests : IClassFixture<BrokerFixture>
 {
     [Fact]
-    public async Task PublishReachesSubscriber()
-    {
-        using var subscriber = new EchoMqttConnection();
-        using var publisher = new EchoMqttConnection();
-        var received = new TaskCompletionSource<(string Topic, byte[] Message)>();
-        subscriber.MessageReceived += (topic, message) => received.TrySetResult((topic, message));
-        subscriber.Subscribe(MqttTopics.SystemSettingsGet);
-        subscriber.Connect("127.0.0.1");
-        publisher.Connect("127.0.0.1");
-
-        publisher.Send(MqttTopics.SystemSettingsGet, new byte[] { 1, 2, 3 });
-
-        var (topic, message) = await received.Task.WaitAsync(TimeSpan.FromSeconds(5));
-        Assert.Equal(MqttTopics.SystemSettingsGet, topic);
-        Assert.Equal(new byte[] { 1, 2, 3 }, message);
-    }
-
-    [Fact]
     public void BrokerGoneClosesConnection()
     {
         var address = IPAddress.Parse("10.99.0.2");

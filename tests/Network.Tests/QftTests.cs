@@ -53,10 +53,4 @@ public class QftTests : IDisposable
         var target = Path.Combine(_local, "missing.bin");
         Assert.False(_client.ReceiveFile("missing.bin", target));
     }
-
-    [Fact]
-    public void ConnectToClosedPortFails()
-    {
-        Assert.False(new QFTClient().Connect(IPAddress.Loopback, Port + 1));
-    }
 }

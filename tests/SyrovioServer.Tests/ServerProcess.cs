@@ -14,7 +14,6 @@ public sealed class ServerProcess : IDisposable
     private static readonly string[] Files = { Constants.SystemSettingsFileName, Constants.SystemConfigurationFileName, Constants.SecuritySettingsFileName };
     private readonly Dictionary<string, byte[]?> _saved = new();
     public Process Process { get; }
-    public List<string> Output { get; } = new();
 
     /// <param name="frameId">0 starts the master, above 0 the slave.</param>
     public ServerProcess(int frameId = 0)
@@ -26,10 +25,7 @@ public sealed class ServerProcess : IDisposable
 
         string dll = Path.Combine(AppContext.BaseDirectory, "FENVAVEL.Server.Echo.Shell.dll");
         var psi = new ProcessStartInfo("dotnet", $"\"{dll}\"") { WorkingDirectory = AppContext.BaseDirectory, RedirectStandardOutput = true, RedirectStandardError = true };
-        psi.Environment["FENVAVEL_LOG_LEVEL"] = "Information";
         Process = Process.Start(psi)!;
-        Process.OutputDataReceived += (_, e) => { lock (Output) Output.Add(e.Data ?? ""); };
-        Process.ErrorDataReceived += (_, e) => { lock (Output) Output.Add(e.Data ?? ""); };
         Process.BeginOutputReadLine();
         Process.BeginErrorReadLine();
     }
