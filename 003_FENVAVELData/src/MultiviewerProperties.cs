@@ -25,8 +25,8 @@ namespace FENVAVEL.Data.Multiviewer
         Preview,
         Input,
         Output,
-        /// <summary>A frame's section, listed by the multiviewer configuration panes.</summary>
-        Frame
+        /// <summary>A frame's section, listed by the multiviewer configuration panes; 009 marks frame tiles with -1.</summary>
+        Frame = -1
     }
 
     public enum ViSectionType

@@ -698,7 +698,7 @@ namespace FENVAVEL.Desktop.Modules.Legacy
             // reset to that one type.
             _repairDataListMenuItem.SubItems.Add(_menuManager.MakeMenuItem("All Data Types",
                 new DelegateCommand<RegTypes?>(RepairDataListCommand, CanExecuteRepairDataListCommand)));
-            _repairDataListMenuItem.SubItems.Add(_menuManager.MakeMenuItem("", null, isSeparator: true));
+            _repairDataListMenuItem.SubItems.Add(_menuManager.MakeMenuItem("", isSeparator: true));
 
             Array regTypes = Enum.GetValues(typeof(RegTypes));
             // Sorts by the underlying enum value, so the submenu order does not depend on the
@@ -797,7 +797,7 @@ namespace FENVAVEL.Desktop.Modules.Legacy
             _routersMenuItem.SubItems.Add(_menuManager.MakeMenuItem("Add New Router",
                 new DelegateCommand<IEnumerable<RouterData>>(ToolsRoutersAddNewCommand), routers));
 
-            _routersMenuItem.SubItems.Add(_menuManager.MakeMenuItem("", null, isSeparator: true));
+            _routersMenuItem.SubItems.Add(_menuManager.MakeMenuItem("", isSeparator: true));
 
             foreach (RouterData router in routers)
             {

@@ -71,9 +71,9 @@ namespace FENVAVEL.Desktop.Core
     public interface IMenuManager
     {
         IMenuAdapter Menu { get; set; }
-        IMenuItem AddMenuItem(string menuItemText, string menuParentName, ICommand command, object commandParameter = null, object menuImage = null, bool isCheckable = false, int preferredIndex = -1);
+        IMenuItem AddMenuItem(string menuItemText, string menuParentName, ICommand command = null, object commandParameter = null, object menuImage = null, bool isCheckable = false, int preferredIndex = -1);
         Guid AddSeparatorMenuItem(string menuParentName);
-        IMenuItem MakeMenuItem(string menuItemText, ICommand command, object commandParameter = null, object menuImage = null, bool isCheckable = false, bool isSeparator = false, ObservableCollection<IMenuItem> subItems = null, string name = null, int preferredIndex = -1);
+        IMenuItem MakeMenuItem(string menuItemText, ICommand command = null, object commandParameter = null, object menuImage = null, bool isCheckable = false, bool isSeparator = false, ObservableCollection<IMenuItem> subItems = null, string name = null, int preferredIndex = -1);
         void SetCheckmarkOnMenuItem(Guid menuItemID, bool isChecked);
         bool RemoveMenuItem(Guid menuItemID);
     }

@@ -12,9 +12,6 @@ namespace FENVAVEL.Desktop.Mvvm
                    (s, e) => viewModelCommand.Execute(e.Parameter),
                    (s, e) => e.CanExecute = viewModelCommand.CanExecute(e.Parameter))
         {
-            ViewModelCommand = viewModelCommand;
         }
-
-        public ICommand ViewModelCommand { get; }
     }
 }

@@ -79,7 +79,6 @@ public class PixelSpaceModel : BindableBase, IPixelSpaceModel
 
     #region Constructors
 
-    public PixelSpaceModel() { }
     public PixelSpaceModel(bool isSystemGenerated, bool isPreview)
     {
         IsSystemGenerated = isSystemGenerated;

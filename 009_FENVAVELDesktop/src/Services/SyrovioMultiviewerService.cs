@@ -421,7 +421,7 @@ public class SyrovioMultiviewerService : SyrovioServiceBase, IMultiviewerService
     {
         lock (_lock)
         {
-            foreach (var viewToRemove in _views.Where(x => x.Value.ViewType == MultiviewerServiceExtensions.FrameViewType).ToList())
+            foreach (var viewToRemove in _views.Where(x => x.Value.ViewType == ViewType.Frame).ToList())
                 _views.TryRemove(viewToRemove.Key, out _);
 
             var framesToRemove = _frames.Values.Except(updatedFrames, _identityComparer).Cast<IFrameModel>().ToList();
@@ -431,7 +431,7 @@ public class SyrovioMultiviewerService : SyrovioServiceBase, IMultiviewerService
             foreach (var frame in updatedFrames)
             {
                 var updatedMultiviewerView = frame.MapToMultiviewerView();
-                var frameId = _views.FirstOrDefault(x => x.Value.ViewType == MultiviewerServiceExtensions.FrameViewType && x.Value.Id == frame.Id).Key;
+                var frameId = _views.FirstOrDefault(x => x.Value.ViewType == ViewType.Frame && x.Value.Id == frame.Id).Key;
                 frameId = frameId == default ? Guid.NewGuid() : frameId;
 
                 _views.AddOrUpdate(frameId, updatedMultiviewerView, (id, oldModel) => updatedMultiviewerView);

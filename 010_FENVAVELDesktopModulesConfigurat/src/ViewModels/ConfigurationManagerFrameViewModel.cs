@@ -151,8 +151,8 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
                 return;
 
             // A new frame copies the hardware model of the last frame, so added frames stay
-            // uniform. With no frames it starts as HardwareModel.none.
-            var model = Configuration.Frames.LastOrDefault()?.HardwareModel ?? HardwareModel.none;
+            // uniform. With no frames it starts as HardwareModel.Unknown.
+            var model = Configuration.Frames.LastOrDefault()?.HardwareModel ?? HardwareModel.Unknown;
             ConfigurationService.AddFrame(model);
         }
 

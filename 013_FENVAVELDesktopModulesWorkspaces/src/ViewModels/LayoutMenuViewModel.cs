@@ -64,9 +64,9 @@ namespace FENVAVEL.Desktop.Modules.Workspaces.ViewModels
             _menuManager.AddSeparatorMenuItem(MenuNames.Layout.ToString());
             // The custom layouts parent item is kept so its sub-items can be rebuilt whenever the
             // collection or a name changes.
-            _customLayoutMenuItem = _menuManager.AddMenuItem(StringResources.LayoutMenuCustomLayout, MenuNames.Layout.ToString(), null);
+            _customLayoutMenuItem = _menuManager.AddMenuItem(StringResources.LayoutMenuCustomLayout, MenuNames.Layout.ToString());
             GenerateCustomLayoutMenuItems();
-            _defaultFactoryLayoutCommand = _menuManager.AddMenuItem(StringResources.LayoutMenuFactoryLayout, MenuNames.Layout.ToString(), null);
+            _defaultFactoryLayoutCommand = _menuManager.AddMenuItem(StringResources.LayoutMenuFactoryLayout, MenuNames.Layout.ToString());
             _defaultFactoryLayoutCommand.SubItems.Add(_menuManager.MakeMenuItem(StringResources.LayoutMenuLoadFactoryLayout, new DelegateCommand(async () => await LayoutLoadFactoryLayoutCommand())));
             _menuManager.AddSeparatorMenuItem(MenuNames.Layout.ToString());
             _menuManager.AddMenuItem(StringResources.LayoutMenuResetLayouts, MenuNames.Layout.ToString(), new DelegateCommand(LayoutResetAllLayoutsCommand));

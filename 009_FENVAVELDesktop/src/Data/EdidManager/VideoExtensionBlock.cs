@@ -66,7 +66,7 @@ namespace FENVAVEL.Desktop.Data.EdidManager
         /// </summary>
         public void SetPropertiesWithEdidData()
         {
-            FrameRate4KList = _edidData?.ExtendedData?.FrameRatesOfTrue4K ?? new List<float>();
+            FrameRate4KList = _edidData?.FrameRatesOfTrue4K ?? new List<float>();
             _extensionFrameRate = FrameRate4KList.FirstOrDefault();
             RefreshExtensionVideoDetailedTiming();
         }
