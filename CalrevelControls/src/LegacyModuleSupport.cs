@@ -141,14 +141,6 @@ namespace Calrevel.Controls
         {
             Header = $"Console Simulator {server}";
         }
-
-        public new event System.EventHandler<Telerik.Windows.Controls.WindowClosedEventArgs> Closed;
-
-        protected override void OnClosed(System.EventArgs e)
-        {
-            base.OnClosed(e);
-            Closed?.Invoke(this, new Telerik.Windows.Controls.WindowClosedEventArgs { DialogResult = DialogResult });
-        }
     }
 }
 

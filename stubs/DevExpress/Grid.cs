@@ -430,7 +430,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (e.Button != MouseButtons.Right)
                 return;
             var hit = _grid.Grid.HitTest(e.X, e.Y);
-            var hitInfo = new GridHitInfo { RowHandle = hit.RowIndex, HitPoint = e.Location };
+            var hitInfo = new GridHitInfo { RowHandle = hit.RowIndex };
             var args = hit.Type == DataGridViewHitTestType.ColumnHeader
                 ? new PopupMenuShowingEventArgs(GridMenuType.Column, new GridViewColumnMenu(this), hitInfo)
                 : new PopupMenuShowingEventArgs(hit.RowIndex >= 0 ? GridMenuType.Row : GridMenuType.User, null, hitInfo);
@@ -452,7 +452,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         /// The grid row under the point, or a negative value where there is none.
         /// </summary>
         public int RowHandle { get; set; }
-        public Point HitPoint { get; set; }
     }
 }
 

@@ -23,9 +23,6 @@ namespace uPLibrary.Networking.M2Mqtt
         private readonly IMqttClient _client = new MqttClientFactory().CreateMqttClient();
         private readonly string _host;
         private readonly int _port;
-        private readonly bool _secure;
-        private readonly X509Certificate _caCert;
-        private readonly X509Certificate _clientCert;
         private readonly object _eventLock = new object();
         private Task _events = Task.CompletedTask;
         private int _messageId;
@@ -44,9 +41,6 @@ namespace uPLibrary.Networking.M2Mqtt
         {
             _host = brokerHostName;
             _port = brokerPort;
-            _secure = secure;
-            _caCert = caCert;
-            _clientCert = clientCert;
             _client.ApplicationMessageReceivedAsync += e =>
             {
                 var message = e.ApplicationMessage;
@@ -89,23 +83,6 @@ namespace uPLibrary.Networking.M2Mqtt
             if (willFlag)
             {
                 options.WithWillTopic(willTopic).WithWillPayload(willMessage).WithWillQualityOfServiceLevel((MqttQualityOfServiceLevel)willQosLevel).WithWillRetain(willRetain);
-            }
-
-            if (_secure)
-            {
-                options.WithTlsOptions(tls =>
-                {
-                    tls.UseTls(true);
-                    if (_caCert != null)
-                    {
-                        tls.WithTrustChain(new X509Certificate2Collection(new X509Certificate2(_caCert)));
-                    }
-
-                    if (_clientCert != null)
-                    {
-                        tls.WithClientCertificates(new[] { new X509Certificate2(_clientCert) });
-                    }
-                });
             }
 
             var result = _client.ConnectAsync(options.Build(), CancellationToken.None).GetAwaiter().GetResult();

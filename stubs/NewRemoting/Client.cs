@@ -51,8 +51,6 @@ namespace NewRemoting
             new Thread(ReceiveLoop) { IsBackground = true, Name = "NewRemoting client" }.Start();
         }
 
-        public bool IsConnected => _tcp.Connected;
-
         public T RequestRemoteInstance<T>() where T : class
         {
             var proxy = DispatchProxy.Create<T, RemoteProxy>();

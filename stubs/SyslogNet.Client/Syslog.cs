@@ -33,7 +33,6 @@ namespace SyslogNet.Client
             HostName = hostName;
             AppName = appName;
             ProcId = procId;
-            MsgId = msgId;
             Message = message;
         }
 
@@ -43,7 +42,6 @@ namespace SyslogNet.Client
         public string HostName { get; }
         public string AppName { get; }
         public string ProcId { get; }
-        public string MsgId { get; }
         public string Message { get; }
     }
 }

@@ -46,8 +46,6 @@ namespace Telerik.Windows.Controls
         }
     }
 
-    public class RadTabItem : TabItem { }
-
     public partial class RadExpander : Expander { }
 
     public class RadSlider : Slider { }
@@ -139,10 +137,35 @@ namespace Telerik.Windows.Controls
             parameters.Closed?.Invoke(null, new WindowClosedEventArgs { DialogResult = result == MessageBoxResult.OK });
         }
 
+        /// <summary>Asks for a line of text in a small dialog with OK and Cancel.</summary>
         public static void Prompt(DialogParameters parameters)
         {
-            var result = MessageBox.Show(parameters.Owner, parameters.Content?.ToString(), parameters.Header?.ToString(), MessageBoxButton.OKCancel);
-            parameters.Closed?.Invoke(null, new WindowClosedEventArgs { DialogResult = result == MessageBoxResult.OK, PromptResult = parameters.DefaultPromptResultValue });
+            var textBox = new TextBox { Margin = new Thickness(0, 6, 0, 6) };
+            var ok = new Button { Content = parameters.OkButtonContent ?? "OK", IsDefault = true, MinWidth = 70 };
+            var cancel = new Button { Content = parameters.CancelButtonContent ?? "Cancel", IsCancel = true, MinWidth = 70, Margin = new Thickness(6, 0, 0, 0) };
+            var window = new Window
+            {
+                Title = parameters.Header?.ToString(),
+                Owner = parameters.Owner,
+                WindowStartupLocation = parameters.DialogStartupLocation,
+                SizeToContent = System.Windows.SizeToContent.WidthAndHeight,
+                ResizeMode = ResizeMode.NoResize,
+                MinWidth = 280,
+                Content = new StackPanel
+                {
+                    Margin = new Thickness(10),
+                    Children =
+                    {
+                        new TextBlock { Text = parameters.Content?.ToString() },
+                        textBox,
+                        new StackPanel { Orientation = System.Windows.Controls.Orientation.Horizontal, HorizontalAlignment = HorizontalAlignment.Right, Children = { ok, cancel } }
+                    }
+                }
+            };
+            ok.Click += (_, _) => window.DialogResult = true;
+            window.Loaded += (_, _) => textBox.Focus();
+            var result = window.ShowDialog();
+            parameters.Closed?.Invoke(null, new WindowClosedEventArgs { DialogResult = result, PromptResult = textBox.Text });
         }
     }
 
@@ -164,8 +187,6 @@ namespace Telerik.Windows.Controls
         public object OkButtonContent { get; set; }
 
         public object CancelButtonContent { get; set; }
-
-        public string DefaultPromptResultValue { get; set; }
 
         public WindowStartupLocation DialogStartupLocation { get; set; }
 

@@ -67,11 +67,10 @@ namespace Telerik.Windows.Controls
         /// <summary>Moves the pane into a tool window of its own.</summary>
         public void MakeFloatingDockable()
         {
-            var docking = Docking;
             RemoveFromParent();
-            var group = docking?.GeneratedItemsFactory?.CreatePaneGroup() ?? new RadPaneGroup();
+            var group = new RadPaneGroup();
             group.Items.Add(this);
-            var window = docking?.GeneratedItemsFactory?.CreateToolWindow() ?? new ToolWindow();
+            var window = new ToolWindow();
             window.Content = group;
             window.Show();
         }

@@ -7,30 +7,15 @@ namespace Telerik.Windows.Controls
 {
     public partial class RadPane : HeaderedContentControl
     {
-        public static readonly DependencyProperty TitleProperty =
-            DependencyProperty.Register(nameof(Title), typeof(object), typeof(RadPane));
-
         public static readonly DependencyProperty IsHiddenProperty =
             DependencyProperty.Register(nameof(IsHidden), typeof(bool), typeof(RadPane),
                 new PropertyMetadata(false, (d, e) => OnIsHiddenChanged((RadPane)d, (bool)e.NewValue)));
-
-        public object Title
-        {
-            get => GetValue(TitleProperty);
-            set => SetValue(TitleProperty, value);
-        }
 
         public bool IsHidden
         {
             get => (bool)GetValue(IsHiddenProperty);
             set => SetValue(IsHiddenProperty, value);
         }
-
-        public bool IsPinned { get; set; } = true;
-
-        public bool CanUserClose { get; set; } = true;
-
-        public bool CanFloat { get; set; } = true;
 
         public bool IsFloating => PaneGroup?.Parent is ToolWindow;
 
@@ -42,24 +27,9 @@ namespace Telerik.Windows.Controls
         }
     }
 
-    public partial class RadPaneGroup : TabControl
-    {
-        public void AddItem(RadPane pane, DockPosition dockPosition) => Items.Add(pane);
-    }
+    public partial class RadPaneGroup : TabControl { }
 
-    public class RadSplitContainer : ItemsControl
-    {
-        public static readonly DependencyProperty InitialPositionProperty =
-            DependencyProperty.Register(nameof(InitialPosition), typeof(DockState), typeof(RadSplitContainer));
-
-        public DockState InitialPosition
-        {
-            get => (DockState)GetValue(InitialPositionProperty);
-            set => SetValue(InitialPositionProperty, value);
-        }
-
-        public Orientation Orientation { get; set; }
-    }
+    public class RadSplitContainer : ItemsControl { }
 
     public partial class RadDocking : DockPanel
     {
@@ -81,8 +51,6 @@ namespace Telerik.Windows.Controls
 
         public object DocumentHost { get; set; }
 
-        public IGeneratedItemsFactory GeneratedItemsFactory { get; set; }
-
         public IEnumerable<RadPane> Panes => LogicalTreeHelperPanes(this);
 
         private static IEnumerable<RadPane> LogicalTreeHelperPanes(DependencyObject parent)
@@ -97,33 +65,13 @@ namespace Telerik.Windows.Controls
 
     public class ToolWindow : Window { }
 
-    public interface IGeneratedItemsFactory
-    {
-        ToolWindow CreateToolWindow();
-
-        RadPaneGroup CreatePaneGroup();
-
-        RadSplitContainer CreateSplitContainer();
-    }
-
-    public class DefaultGeneratedItemsFactory : IGeneratedItemsFactory
+    public class DefaultGeneratedItemsFactory
     {
         public virtual ToolWindow CreateToolWindow() => new ToolWindow();
-
-        public virtual RadPaneGroup CreatePaneGroup() => new RadPaneGroup();
-
-        public virtual RadSplitContainer CreateSplitContainer() => new RadSplitContainer();
     }
-
-    public enum DockPosition { Center, Left, Top, Right, Bottom }
 }
 
 namespace Telerik.Windows.Controls.Docking
 {
-    public enum DockState { DockedLeft, DockedBottom, DockedRight, DockedTop, FloatingDockable, FloatingOnly }
-
-    public partial class PreviewShowCompassEventArgs : RoutedEventArgs
-    {
-        public bool Canceled { get; set; }
-    }
+    public partial class PreviewShowCompassEventArgs : RoutedEventArgs { }
 }

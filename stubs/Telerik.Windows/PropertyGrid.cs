@@ -17,10 +17,8 @@ namespace Telerik.Windows.Controls
             set => SetValue(ItemProperty, value);
         }
 
-        public event EventHandler<AutoGeneratingPropertyDefinitionEventArgs> AutoGeneratingPropertyDefinition;
-
         /// <summary>
-        /// Rebuilds the definitions from the current Item; a handler may cancel or hide each one.
+        /// Rebuilds the definitions from the current Item, one per browsable property.
         /// </summary>
         public void ReloadData()
         {
@@ -29,9 +27,7 @@ namespace Telerik.Windows.Controls
             foreach (PropertyDescriptor descriptor in TypeDescriptor.GetProperties(Item))
             {
                 if (!descriptor.IsBrowsable) continue;
-                var args = new AutoGeneratingPropertyDefinitionEventArgs(new PropertyDefinition(new ItemPropertyInfo(descriptor.Name, descriptor.PropertyType, descriptor)));
-                AutoGeneratingPropertyDefinition?.Invoke(this, args);
-                if (!args.Cancel) Items.Add(args.PropertyDefinition);
+                Items.Add(new PropertyDefinition(new ItemPropertyInfo(descriptor.Name, descriptor.PropertyType, descriptor)));
             }
         }
     }

@@ -5,16 +5,12 @@ using Calrevel.Net;
 namespace Calrevel.Controls.PropertyPanels
 {
     // The members the properties pane (012) and its service use: start-up with the system manager client,
-    // the item and script shown, the expansion mode, and the two events a panel raises.
+    // the item shown, the script handler, the expansion mode, and the two events a panel raises.
     public partial class PropertyPanelBase
     {
         public event PropertyInfoHandler PropertyInfoClicked;
 
         public event ScriptEditedHandler ScriptEdited;
-
-        protected SystemManagerClient Smc { get; private set; }
-
-        protected ScriptFile Script { get; private set; }
 
         public bool IsStarted { get; private set; }
 
@@ -26,7 +22,6 @@ namespace Calrevel.Controls.PropertyPanels
 
         public virtual void Startup(SystemManagerClient smc)
         {
-            Smc = smc;
             IsStarted = true;
         }
 
@@ -39,14 +34,7 @@ namespace Calrevel.Controls.PropertyPanels
 
         public virtual void OnHiding() { }
 
-        public virtual void ScriptFileChangedHandler(ScriptFile scriptFile)
-        {
-            Script = scriptFile;
-        }
-
-        protected void OnPropertyInfoClicked(InfoBase info) => PropertyInfoClicked?.Invoke(this, info);
-
-        protected void OnScriptEdited(ScriptFile script) => ScriptEdited?.Invoke(this, script);
+        public virtual void ScriptFileChangedHandler(ScriptFile scriptFile) { }
     }
 }
 
