@@ -1,3 +1,4 @@
+using FENVAVEL.Echo.Hardware;
 using DevExpress.XtraEditors;
 
 namespace FENVAVEL.Echo.LogicalFiddler.GUI
@@ -8,10 +9,11 @@ namespace FENVAVEL.Echo.LogicalFiddler.GUI
     /// </summary>
     public class AbsoluteAddressDlg : XtraForm
     {
-        private static readonly (string name, uint address)[] Buffers =
+        private static readonly (string name, long address)[] Buffers =
         [
-            ("Tx config 0", 0x7FC00000), ("Tx config 1", 0x7FC60000),
-            ("Rx config 0", 0x7FCC0000), ("Rx config 1", 0x7FD20000), ("Rx config 2", 0x7FD80000), ("Rx config 3", 0x7FDE0000)
+            ("Tx config 0", CompositorHardwareConstants.TX_CONFIG_AND_STATUS_0_BASE_ADDRESS), ("Tx config 1", CompositorHardwareConstants.TX_CONFIG_AND_STATUS_1_BASE_ADDRESS),
+            ("Rx config 0", CompositorHardwareConstants.RX_CONFIG_AND_STATUS_0_BASE_ADDRESS), ("Rx config 1", CompositorHardwareConstants.RX_CONFIG_AND_STATUS_1_BASE_ADDRESS),
+            ("Rx config 2", CompositorHardwareConstants.RX_CONFIG_AND_STATUS_2_BASE_ADDRESS), ("Rx config 3", CompositorHardwareConstants.RX_CONFIG_AND_STATUS_3_BASE_ADDRESS)
         ];
 
         private readonly TextBox _text = new() { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, Font = new Font(FontFamily.GenericMonospace, 10) };

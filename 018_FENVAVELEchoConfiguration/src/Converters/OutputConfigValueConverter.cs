@@ -122,8 +122,10 @@ namespace FENVAVEL.Echo.Configuration.Converters
             // SDI uses different settings than the other connectors
             if (outputConfig.Connector == ConnectorType.SDI)
             {
+                // SDI above 2048 active pixels wide uses 4:2:0, so 3840 gets 4:2:0 while 1920
+                // gets 4:2:2.
                 outputConfig.ColorSpace = ColorSpace.BT709;
-                outputConfig.Chroma = ChromaSampling.YCbCr422;
+                outputConfig.Chroma = outputConfig.HActive > 2048 ? ChromaSampling.YCbCr420 : ChromaSampling.YCbCr422;
                 outputConfig.ColorRange = ColorRange.Video;
                 outputConfig.BitDepth = BitDepth.Bits10;
             }

@@ -53,12 +53,6 @@ namespace FENVAVEL.Extensions
         }
 
         /// <summary>
-        /// The key of the first entry holding value, or the default key when none does.
-        /// </summary>
-        public static TKey GetKeyOf<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TValue value)
-            => dictionary.GetKeyOf(value, default(TKey));
-
-        /// <summary>
         /// The lowest value from 0 up that is not taken.
         /// </summary>
         public static int GetFirstAvailableValue(this IEnumerable<int> values)

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using System.Net;
 using System.Reflection;
 
 namespace FENVAVEL.Extensions
@@ -39,15 +38,6 @@ namespace FENVAVEL.Extensions
                 action(value);
         }
 
-        /// <summary>True when <paramref name="index"/> is a valid index into the collection.</summary>
-        public static bool WithinCount(this ICollection values, int index) => values != null && index >= 0 && index < values.Count;
-
-        public static bool WithinCount<T>(this IReadOnlyCollection<T> values, int index) => values != null && index >= 0 && index < values.Count;
-
-        public static bool WithinCount<T>(this List<T> values, int index) => values != null && index >= 0 && index < values.Count;
-
-        public static bool WithinCount<T>(this T[] values, int index) => values != null && index >= 0 && index < values.Length;
-
         public static IEnumerable<T> ToEnumerable<T>(this T value)
         {
             yield return value;
@@ -70,7 +60,7 @@ namespace FENVAVEL.Extensions
             return false;
         }
 
-        public static TKey GetKeyOf<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TValue value, TKey defaultKey) =>
+        public static TKey GetKeyOf<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TValue value, TKey defaultKey = default) =>
             dictionary.TryGetKeyOf(value, out TKey key) ? key : defaultKey;
 
         /// <summary>The text of the member's <see cref="DescriptionAttribute"/>, else its name.</summary>
@@ -82,9 +72,5 @@ namespace FENVAVEL.Extensions
         }
 
         public static bool IsEmpty(this Guid value) => value == Guid.Empty;
-
-        /// <summary>True for a null address and for the any-address (0.0.0.0 or ::).</summary>
-        public static bool IsEmpty(this IPAddress address) =>
-            address == null || address.Equals(IPAddress.Any) || address.Equals(IPAddress.IPv6Any);
     }
 }

@@ -14,12 +14,9 @@ namespace FENVAVEL.Extensions
         /// </summary>
         public static int GetNewId<T>(this IEnumerable<T> items, bool fillGaps) where T : IIdentifiable<int>
         {
-            var ids = new HashSet<int>(items.Where(i => i != null).Select(i => i.Id));
+            var ids = items.Where(i => i != null).Select(i => i.Id).ToList();
             if (!fillGaps) return ids.Count == 0 ? 0 : ids.Max() + 1;
-
-            int id = 0;
-            while (ids.Contains(id)) id++;
-            return id;
+            return ids.GetFirstAvailableValue();
         }
     }
 }

@@ -233,17 +233,9 @@ namespace Calrevel.Common
 		}
 
 		/// <summary>
-		/// Loads a still; with wait the call returns once it is loaded or after timeoutMs.
+		/// Loads a still; the load finishes before LoadStill returns, so there is never anything to wait for.
 		/// </summary>
-		public bool LoadStill(string fileName, bool wait, uint timeoutMs)
-		{
-			if (!wait) return LoadStill(fileName);
-			using var done = new ManualResetEventSlim();
-			bool ok = LoadStill(fileName, done.Set);
-			return ok && done.Wait((int)Math.Min(timeoutMs, int.MaxValue));
-		}
-
-		public bool LoadStill(string fileName, bool wait, int timeoutMs) => LoadStill(fileName, wait, (uint)Math.Max(0, timeoutMs));
+		public bool LoadStill(string fileName, bool wait, uint timeoutMs) => LoadStill(fileName);
 
 		/// <summary>
 		/// True when the still named (by file name, any folder, any case) is on the layer.

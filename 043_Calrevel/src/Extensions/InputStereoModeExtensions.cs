@@ -1,4 +1,3 @@
-using System;
 using FENVAVEL.Data;
 
 namespace Calrevel.Extensions
@@ -10,28 +9,22 @@ namespace Calrevel.Extensions
     /// </summary>
     public static class InputStereoModeExtensions
     {
-        public static bool IsStereoPrimary(this InputStereoMode mode)
-        {
-            string name = mode.ToString();
-            return name.EndsWith("Left", StringComparison.Ordinal) || name == "SplitSdiRightEye" || name == "SdiTwoSampleInterleavedRightEye";
-        }
+        public static bool IsStereoPrimary(this InputStereoMode mode) =>
+            mode is InputStereoMode.ActiveLeft or InputStereoMode.PassiveLeft or InputStereoMode.SplitSdiRightEye or InputStereoMode.SdiTwoSampleInterleavedRightEye;
 
-        public static bool IsStereoAlternate(this InputStereoMode mode)
-        {
-            string name = mode.ToString();
-            return name.EndsWith("Right", StringComparison.Ordinal) || name == "SdiDualStreamRightEye";
-        }
+        public static bool IsStereoAlternate(this InputStereoMode mode) =>
+            mode is InputStereoMode.ActiveRight or InputStereoMode.PassiveRight or InputStereoMode.SdiDualStreamRightEye;
 
         /// <summary>
         /// The mode of the other eye's layer: Left becomes Right, the second-link SDI modes become
         /// SdiDualStreamRightEye; any other mode stays as it is.
         /// </summary>
-        public static InputStereoMode GetStereoAlternateEye(this InputStereoMode mode)
+        public static InputStereoMode GetStereoAlternateEye(this InputStereoMode mode) => mode switch
         {
-            string name = mode.ToString();
-            string alt = name.EndsWith("Left", StringComparison.Ordinal) ? name[..^4] + "Right"
-                : name is "SplitSdiRightEye" or "SdiTwoSampleInterleavedRightEye" ? "SdiDualStreamRightEye" : name;
-            return Enum.TryParse(alt, out InputStereoMode result) ? result : mode;
-        }
+            InputStereoMode.ActiveLeft => InputStereoMode.ActiveRight,
+            InputStereoMode.PassiveLeft => InputStereoMode.PassiveRight,
+            InputStereoMode.SplitSdiRightEye or InputStereoMode.SdiTwoSampleInterleavedRightEye => InputStereoMode.SdiDualStreamRightEye,
+            _ => mode,
+        };
     }
 }

@@ -41,17 +41,14 @@ namespace Calrevel.Hardware.DataIO
                 double y = type switch
                 {
                     BlendCalculationType.Gamma => Math.Pow(x, gamma > 0 ? gamma : 1),
-                    BlendCalculationType.Bezier => Bezier(x, bezier1, bezier2),
+                    BlendCalculationType.Bezier => Drawing.Transforms.Bezier((float)x, 0f, (float)bezier1, (float)bezier2, 1f),
                     BlendCalculationType.Velocity => (x * x * x - 2 * x * x + x) * velocity1 + (-2 * x * x * x + 3 * x * x) + (x * x * x - x * x) * velocity2,
-                    _ => Bezier(x, 1 / 3.0 - bezier1, 2 / 3.0 + bezier2),
+                    _ => Drawing.Transforms.Bezier((float)x, 0f, (float)(1 / 3.0 - bezier1), (float)(2 / 3.0 + bezier2), 1f),
                 };
                 y = Math.Clamp(invert ? 1 - y : y, 0, 1);
                 table[i] = (ushort)Math.Round(y * maxValue);
             }
             return table;
         }
-
-        private static double Bezier(double x, double c1, double c2) =>
-            3 * (1 - x) * (1 - x) * x * c1 + 3 * (1 - x) * x * x * c2 + x * x * x;
     }
 }
