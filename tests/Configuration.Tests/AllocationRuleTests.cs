@@ -56,4 +56,14 @@ public class AllocationRuleTests
 		ps.Position.Absolute = new RectangleI(100, 50, 3850, 1080);
 		Assert.Equal(new[] { new RectangleI(100, 50, 1920, 1080), new RectangleI(2030, 50, 1920, 1080) }, ps.GetCalculatedAbsPositions(null!));
 	}
+
+	[Theory]
+	[InlineData(3840, ChromaSampling.YCbCr420)]
+	[InlineData(1920, ChromaSampling.YCbCr422)]
+	public void SdiWiderThan2048Uses420(int width, ChromaSampling expected)
+	{
+		var channel = new ChannelProperties(0) { Connector = IoConnector.SDI12G };
+		channel.Position.Absolute = new RectangleI(0, 0, width, 2160);
+		Assert.Equal(expected, channel.ToOutputConfig().Chroma);
+	}
 }
