@@ -1,9 +1,24 @@
-// Stand-in for Prism.Events (Prism library, not served): PubSubEvent calling its subscribers on Publish.
+// Stand-in for Prism.Events (Prism library, not served): PubSubEvent calling its subscribers on Publish, and the aggregator holding one event per type.
 namespace Prism.Events
 {
     public interface IEventAggregator
     {
         TEventType GetEvent<TEventType>() where TEventType : EventBase, new();
+    }
+
+    public class EventAggregator : IEventAggregator
+    {
+        private readonly Dictionary<Type, EventBase> _events = new();
+
+        public TEventType GetEvent<TEventType>() where TEventType : EventBase, new()
+        {
+            lock (_events)
+            {
+                if (!_events.TryGetValue(typeof(TEventType), out var existing))
+                    _events[typeof(TEventType)] = existing = new TEventType();
+                return (TEventType)existing;
+            }
+        }
     }
 
     public abstract class EventBase
