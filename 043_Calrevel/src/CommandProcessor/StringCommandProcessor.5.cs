@@ -14,13 +14,13 @@ namespace Calrevel.CommandProcessor
 	/// </summary>
 	public partial class StringCommandProcessor
 	{
-		/// <summary>Reads the layer IDs from toks[start] on, moved by the legacy offset; null when one is not a number.</summary>
+		/// <summary>Reads the layer IDs from toks[start] on, moved by the legacy offset; null when one is not a number or not a layer.</summary>
 		private List<int> parseLayerIDs(string[] toks, int start)
 		{
 			var layers = new List<int>();
 			for (int i = start; i < toks.Length; i++)
 			{
-				if (!int.TryParse(toks[i], out int layerID))
+				if (!int.TryParse(toks[i], out int layerID) || sys.GetLayer(MixerBus.Program, layerID + LayerIdOffset) == null)
 					return null;
 				layers.Add(layerID + LayerIdOffset);
 			}
@@ -219,7 +219,7 @@ namespace Calrevel.CommandProcessor
 			return StringCommandError.Success;
 		}
 
-		// QRC <router> [output]: replies "<router> <output>:<input>..." (outputs numbered from 1, as RCR takes them)
+		// QRC <router> [output]: replies "<router> <output>:<input>..." (outputs numbered from 0, as RCR takes them)
 		private StringCommandError qrc_Handler(string cmd, ref string responseData)
 		{
 			string[] toks = cmd.Split(cmdDelimiter, 100);
@@ -240,7 +240,7 @@ namespace Calrevel.CommandProcessor
 				if (inputs == null)
 					return StringCommandError.ArgValue;
 				for (int i = 0; i < inputs.Length; i++)
-					resp.Append(cmdDelimiter[0]).Append(i + 1).Append(':').Append(inputs[i]);
+					resp.Append(cmdDelimiter[0]).Append(i).Append(':').Append(inputs[i]);
 			}
 			responseData = resp.ToString();
 			return StringCommandError.Success;

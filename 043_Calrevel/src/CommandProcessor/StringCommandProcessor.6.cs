@@ -52,6 +52,8 @@ namespace Calrevel.CommandProcessor
 			for (int i = 1; i < toks.Length; i++)
 				if (!int.TryParse(toks[i], out v[i - 1]))
 					return StringCommandError.ArgValue;
+			if (sys.GetLayer(MixerBus.Program, v[0] + LayerIdOffset) == null)
+				return StringCommandError.ArgValue;
 			try
 			{
 				editKeyFrame(v[0] + LayerIdOffset, (layer, kf) => action(v, kf));
