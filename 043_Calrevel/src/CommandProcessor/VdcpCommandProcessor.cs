@@ -104,7 +104,7 @@ namespace Calrevel.CommandProcessor
 		#region Props, Fields, Ctors
 		protected delegate StringCommandError CmdDelegate(byte[] cmd, ref byte[] response);
 
-		protected Calrevel.Common.MachineStatus machineStatus;
+		protected Calrevel.Common.MachineStatus machineStatus = new MachineStatus();
 
 		public MachineStatus CurrentStatus
 		{
@@ -361,7 +361,10 @@ namespace Calrevel.CommandProcessor
 				res = StringCommandError.Success;
 			}
 			else
+			{
+				portStatus2 |= PortErrorStatus2.IdNotFound;
 				res = StringCommandError.ArgValue;
+			}
 
 			response = GenerateResponse(VdcpCommand.PlayCue, VdcpResponse.Acknowledgement);
 			return res;
@@ -655,7 +658,7 @@ namespace Calrevel.CommandProcessor
 					break;
 				}
 			int result;
-			if (int.TryParse(str, out result))
+			if (int.TryParse(str, out result) && cachedCommandKeyList[result] != null)
 				return result;
 			return -1;
 		}
