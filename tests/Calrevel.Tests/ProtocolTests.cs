@@ -1,4 +1,9 @@
+using System.Text;
+using Calrevel.CommandKeys;
 using Calrevel.CommandProcessor;
+using Calrevel.Common;
+using Calrevel.Elements;
+using Calrevel.Peripherals.Routers;
 using Calrevel.SystemManager;
 using Xunit;
 
@@ -48,6 +53,42 @@ public class StringReplyTests
 }
 
 // SystemMgr listens for discovery packets: run inside netns-run.
+public class MasterStringCommandTests
+{
+	static StringCommandProcessor Start(SystemMgr sys)
+	{
+		var processor = new StringCommandProcessor();
+		processor.Startup(sys);
+		return processor;
+	}
+
+	[Fact]
+	public void LayerCommandsRefuseALayerThatDoesNotExist()
+	{
+		var processor = Start(VirtualSystem.Create(1));
+		foreach (var cmd in new[] { "RLK 999", "KSZ 640 999", "KBD 999 4", "TRN 1 0 999" })
+			Assert.Equal(StringCommandError.ArgValue, processor.ProcessCommand(cmd, out _));
+	}
+
+	[Fact]
+	public void QrcNumbersOutputsAsRcrTakesThem()
+	{
+		var sys = VirtualSystem.Create(0);
+		sys.RouterHAL = new RouterHAL();
+		sys.RouterHAL.Startup(true);
+		var data = new RouterData { Id = -1, RouterType = "Sierra_IP", IPAddress = "127.0.0.1", Inputs = 4, Outputs = 3 };
+		Assert.True(sys.RouterHAL.AddRouters(data));
+		var processor = Start(sys);
+
+		Assert.Equal(StringCommandError.Success, processor.ProcessCommand($"RCR {data.Id} 0 2 2 1", out _));
+		processor.ProcessCommand($"QRC {data.Id}", out string all);
+		processor.ProcessCommand($"QRC {data.Id} 2", out string one);
+		Assert.Equal($"0 {data.Id} 0:2 1:-1 2:1", all);
+		Assert.Equal($"0 {data.Id} 2:1", one);
+	}
+}
+
+// SystemMgr listens for discovery packets: run inside netns-run.
 public class MachineProtocolTests
 {
 	static readonly Lazy<SystemMgr> Sys = new(() =>
@@ -56,6 +97,8 @@ public class MachineProtocolTests
 	static byte[] Odetics(params byte[] cmd) => [.. cmd, (byte)cmd.Sum(b => b)];
 
 	static byte[] Vdcp(params byte[] cmd) => [0x02, (byte)cmd.Length, .. cmd, (byte)-cmd.Sum(b => b)];
+
+	static byte[] VdcpID(byte cmd1, byte cmd2, string id) => Vdcp([cmd1, cmd2, .. Encoding.ASCII.GetBytes(id.PadRight(8))]);
 
 	[Fact]
 	public void OdeticsCueIsAnsweredAndReadBackAsTimecode()
@@ -107,5 +150,20 @@ public class MachineProtocolTests
 		// An unknown command is acknowledged, and the next port status reports it as not supported.
 		Assert.Equal(new byte[] { 0x04 }, vdcp.ProcessCommand(Vdcp(0x20, 0x7E), null, out _));
 		Assert.Equal(Vdcp(0x30, 0x85, 0x04, 0x80, 0x00, 0x00), vdcp.ProcessCommand(Vdcp(0x30, 0x05, 0x04), null, out _));
+	}
+
+	[Fact]
+	public void VdcpNamesTheCuedIdAndFlagsAnUnknownOne()
+	{
+		Sys.Value.SetScript(3, new ScriptFile());
+		Sys.Value.SetCommandKey(new CommandKey(0, 0, "Intro", 3));
+		var vdcp = new VdcpCommandProcessor(Sys.Value);
+		// Page 0 key 0 is ID 1001; the active ID is asked before any port status.
+		Assert.Equal(new byte[] { 0x04 }, vdcp.ProcessCommand(VdcpID(0x20, 0x24, "1001"), null, out _));
+		Assert.Equal(Vdcp([0x30, 0x87, 0x00, .. Encoding.ASCII.GetBytes("1001Intr")]), vdcp.ProcessCommand(Vdcp(0x30, 0x07), null, out _));
+
+		vdcp.ProcessCommand(VdcpID(0x20, 0x24, "1002"), null, out var result);
+		Assert.Equal(StringCommandError.ArgValue, result);
+		Assert.Equal(Vdcp(0x30, 0x85, 0x04, 0x00, 0x02, 0x00), vdcp.ProcessCommand(Vdcp(0x30, 0x05, 0x04), null, out _));
 	}
 }
