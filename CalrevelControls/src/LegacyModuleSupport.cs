@@ -48,8 +48,9 @@ namespace Calrevel.Controls
 
         public void Startup()
         {
-            _started = true;
             addControls(collectControls());
+            _started = true;
+            foreach (IControl control in _controls.ToList()) control.Startup(_smc);
             _smc.LocalDrawingUpdate += Smc_LocalDrawingUpdate;
             _smc.RemoteDrawingUpdate += Smc_RemoteDrawingUpdate;
             _smc.DataObjectChanged += Smc_DataObjectChanged;
