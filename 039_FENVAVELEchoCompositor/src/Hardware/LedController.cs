@@ -95,7 +95,7 @@ class LedController
 
         // Number of LED registers available in the LED config; 0 if there is none, which turns
         // every LED off.
-        _ledCfgCount = ModelInfo.ConfigTypes[LogicalType.LED]
+        _ledCfgCount = ModelInfo.ConfigTypes.GetValueOrDefault(LogicalType.LED, [])
             .Where(x => x.Item1 == ConfigType.SystemLayerId_Number)
             .Select(x => x.Item2)
             .FirstOrDefault();
