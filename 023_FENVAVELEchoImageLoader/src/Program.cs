@@ -435,7 +435,16 @@ namespace FENVAVEL.Echo.ImageLoader
                 (x, y, width, height) = _slice.Value;
             }
 
-            ushort[]? pixelData = _currentImage.GetPixels().ToShortArray(x, y, width, height, PixelMapping.RGB) ?? Array.Empty<ushort>();
+            ushort[]? pixelData;
+            try
+            {
+                pixelData = _currentImage.GetPixels().ToShortArray(x, y, width, height, PixelMapping.RGB) ?? Array.Empty<ushort>();
+            }
+            catch (ArgumentException)
+            {
+                // Magick.NET throws for an area past the image's edge or of zero size.
+                pixelData = Array.Empty<ushort>();
+            }
 
             if (pixelData.Length == 0)
             {

@@ -99,8 +99,11 @@ public class ImageLoaderTests : IDisposable
     [Fact]
     public void SliceCropsTheImage()
     {
-        var (output, _) = Run("Path|img.png", "Slice|{32,0,16,1}", "Load|");
+        // A slice past the image's edge answers State|Error and the loader reads on.
+        var (output, errors) = Run("Path|img.png", "Slice|{56,0,16,1}", "Load|", "Slice|{32,0,16,1}", "Load|");
 
+        Assert.Equal(new[] { "Failed to get pixel data from img.png, {56,0,16,1}" }, errors);
+        Assert.Contains("State|Error", output);
         Assert.Contains("Slice|{32,0,16,1}", output);
         Assert.Equal("Size|64", output[^1]);
         var beats = Beats(1);
