@@ -80,8 +80,12 @@ namespace FENVAVEL.Data
 
         public static bool IsStereoscopic(this OutputMode mode)
         {
-            // Both passive eyes count as stereoscopic, along with active stereo.
-            return mode == OutputMode.ActiveStereo || mode == OutputMode.PassiveLeft || mode == OutputMode.PassiveRight;
+            // Both passive eyes count as stereoscopic, along with active stereo and the client's
+            // stereo modes (its eyes, plain or inverted, linked eyes, and both eyes on one output).
+            return mode == OutputMode.ActiveStereo || mode == OutputMode.PassiveLeft || mode == OutputMode.PassiveRight
+                || mode is OutputMode.StereoLeftEye or OutputMode.StereoLeftEyeInverted or OutputMode.StereoRightEye
+                    or OutputMode.StereoRightEyeInverted or OutputMode.StereoEyesLinked or OutputMode.Stereo
+                    or OutputMode.StereoHorizontal or OutputMode.StereoVertical;
         }
         public static bool IsPassiveStereo(this OutputMode mode)
         {

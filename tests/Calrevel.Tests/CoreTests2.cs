@@ -2,6 +2,7 @@ using Calrevel.CommandKeys;
 using Calrevel.Common;
 using Calrevel.Elements;
 using Calrevel.SystemManager;
+using FENVAVEL.Data;
 using FENVAVEL.Drawing;
 using Xunit;
 
@@ -108,5 +109,19 @@ public class CoreTests2
 		Assert.True(SpinWait.SpinUntil(() => layer.IsVisible, 2000));
 		Assert.Equal((-0.5f, 640), (layer.KeyFrame.HPos, layer.KeyFrame.HSize));
 		Assert.Equal(3, layer.LastScript);
+	}
+
+	[Fact]
+	public void ImportedStereoOutputsTurnNormalWithoutAStereoLicence()
+	{
+		var sys = VirtualSystem.Create(0);
+		Assert.False(sys.IsStereoLicensed);
+		var outputs = new SortedCollection<OutputConfig>();
+		foreach (var (id, mode) in new[] { (0, OutputMode.PassiveLeft), (1, OutputMode.StereoRightEyeInverted), (2, OutputMode.StereoHorizontal), (3, OutputMode.Scaled) })
+			outputs.Add(new OutputConfig { Id = id, Mode = mode });
+
+		sys.SetSystemConfiguration(DataTypes.OutputConfigs, new SystemConfiguration { OutputConfigs = outputs });
+
+		Assert.Equal(new[] { OutputMode.Normal, OutputMode.Normal, OutputMode.Normal, OutputMode.Scaled }, sys.OutputConfigs.Select(oc => oc.Mode));
 	}
 }
