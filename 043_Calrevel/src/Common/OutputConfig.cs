@@ -60,16 +60,16 @@ namespace Calrevel.Common
         public OutputMode Mode = OutputMode.Normal;
 
         /// <summary>
-        /// XmlSerializer writes the capability flags as a plain int under the element
+        /// XmlSerializer writes the capability flags as a plain long under the element
         /// "PermittedCapabilities". The enum-typed property itself is ignored, so renaming this
         /// element breaks reading previously saved data.
         /// </summary>
         [XmlElement("PermittedCapabilities")]
         [Browsable(false)]
-        public int RawPermittedCapabilities
+        public long RawPermittedCapabilities
         {
-            get => (int)PermittedCapabilities;
-            // Any int is accepted and cast unchecked, so combined flag bits round-trip unchanged.
+            get => (long)PermittedCapabilities;
+            // Any long is accepted and cast unchecked, so combined flag bits round-trip unchanged.
             set => PermittedCapabilities = (OutputCapability)value;
         }
 
