@@ -82,8 +82,8 @@ namespace Calrevel.Hardware.Packets
 
         public byte[] GetDataBytes(int startIndex, int length)
         {
-            // Here the offset is based on HEADERBYTES, whereas the other two byte methods use
-            // HEADERBYTES.
+            // As in the other two byte methods the data area starts after HEADERBYTES and the six
+            // leading words; startIndex counts words into it, length counts bytes.
             var byteOffset = HEADERBYTES + (2 * (DATASTART + startIndex));
             var returnValue = new byte[length];
 
