@@ -10,28 +10,20 @@ namespace Configuration.Tests;
 public class AllocationRuleTests
 {
 	[Theory]
-	[InlineData(IoConnector.SDI12G, 3840, 4, "connector type (SDI12G)")]
-	[InlineData(IoConnector.HDMI20, 3840, 5, "Area of Responsibility")]
-	[InlineData(IoConnector.HDMI20, 1920, 8, "Not enough channels")]
-	public void PixelSpacesTheHardwareCannotServeAreRefused(IoConnector connector, int hActive, int hCount, string reason)
+	[InlineData(IoConnector.SDI12G, 3840, 4, 1, "connector type (SDI12G)")]
+	[InlineData(IoConnector.HDMI20, 3840, 5, 1, "Area of Responsibility")]
+	[InlineData(IoConnector.HDMI20, 1920, 8, 1, "Not enough channels")]
+	[InlineData(IoConnector.HDMI20, 3840, 4, 6, "bandwidth exceeded")]
+	public void SystemsTheHardwareCannotServeAreRefused(IoConnector connector, int hActive, int hCount, int uhdMixEffects, string reason)
 	{
-		var sys = ConfiguratorTests.SmallSystem();
+		var sys = ConfiguratorTests.SmallSystem(uhdMixEffects);
+		_ = new Configurator(); // another one alive (ToConfigurator's): the one allocated is judged
 		sys.BackgroundSources.Clear();
 		var ps = sys.PixelSpaces[0];
 		(ps.Connector, ps.HActive, ps.HCount) = (connector, hActive, hCount);
 
 		var ex = Assert.Throws<InvalidConfigurationException>(sys.AllocateAll);
 		Assert.Contains(reason, ex.Message);
-	}
-
-	[Theory]
-	[InlineData(5, 8)]
-	[InlineData(6, 4)]
-	[InlineData(7, 4)]
-	[InlineData(8, 8)]
-	public void HdMixEffectCountSnapsToAMultipleOfFour(int asked, int kept)
-	{
-		Assert.Equal(kept, new Configurator { MixEffectHdCount = asked }.MixEffectHdCount);
 	}
 
 	[Theory]

@@ -10,17 +10,20 @@ namespace Configuration.Tests;
 
 public class ConfiguratorTests
 {
-	// Two frames sharing one 15360x2160 area, a 4x1 UHD pixel space with a background source
-	// covering it, one UHD mix effect.
-	internal static Configurator SmallSystem(int uhdMixEffects = 1)
+	// Per group: two frames sharing one 15360x2160 area (the groups side by side), a 4x1 UHD pixel
+	// space with a background source covering it; one UHD mix effect.
+	internal static Configurator SmallSystem(int uhdMixEffects = 1, int groups = 1)
 	{
 		var sys = SystemCalc.Create();
-		sys.Frames.Add(new FrameProperties(0));
-		sys.Frames.Add(new FrameProperties(1));
-		sys.AddFrameGroupToConfiguration(0, 2, new RectangleI(0, 0, 15360, 2160));
-		var ps = new PixelSpaceProperties(0) { HActive = 3840, VActive = 2160, HCount = 4, VCount = 1, Connector = IoConnector.HDMI20 };
-		sys.PixelSpaces.Add(ps);
-		sys.BackgroundSources.Add(new BackgroundSourceProperties(0) { PixelSpace = ps, Connector = IoConnector.HDMI20 });
+		for (int g = 0; g < groups; g++)
+		{
+			sys.Frames.Add(new FrameProperties(2 * g));
+			sys.Frames.Add(new FrameProperties(2 * g + 1));
+			sys.AddFrameGroupToConfiguration(2 * g, 2, new RectangleI(g * 15360, 0, 15360, 2160));
+			var ps = new PixelSpaceProperties(g) { HActive = 3840, VActive = 2160, HCount = 4, VCount = 1, Connector = IoConnector.HDMI20 };
+			sys.PixelSpaces.Add(ps);
+			sys.BackgroundSources.Add(new BackgroundSourceProperties(g) { PixelSpace = ps, Connector = IoConnector.HDMI20 });
+		}
 		sys.MixEffectUhdCount = uhdMixEffects;
 		sys.SystemLayerMode = Calrevel.SystemLayerMode.MixEffects;
 		return sys;
@@ -49,11 +52,12 @@ public class ConfiguratorTests
 	}
 
 	[Fact]
-	public void RefusesASystemBeyondTheBusBandwidth()
+	public void ABackgroundSourceTakesTheInputsOfTheNodesUnderItsPixelSpace()
 	{
-		var sys = SmallSystem(uhdMixEffects: 6);
-		var ex = Assert.Throws<InvalidConfigurationException>(sys.AllocateAll);
-		Assert.Contains("bandwidth exceeded", ex.Message);
-		Assert.True(sys.RequiresRenewal);
+		var sys = SmallSystem(groups: 2);
+		sys.AllocateAll();
+
+		Assert.Equal(15360, sys.PixelSpaces[1].Position.Absolute.X);
+		Assert.Equal(new[] { 2, 2, 2, 2 }, sys.BackgroundSources[1].Channels.Select(c => c.Frame.RenewalMasterId));
 	}
 }

@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using FENVAVEL.Data;
 using FENVAVEL.Drawing;
+using FENVAVEL.Drawing.Extensions;
 using FENVAVEL.Echo.Common;
 using FENVAVEL.Extensions;
 using Calrevel.Common;
@@ -142,6 +143,7 @@ namespace FENVAVEL.Echo.Configuration.Allocations
         /// </summary>
         public static void AllocateAll( Configurator sys )
 		{
+			_sys = sys;
 			ResetToUnallocatedState( sys );
 
 			AllocateFrameChannels( sys );
@@ -336,9 +338,10 @@ namespace FENVAVEL.Echo.Configuration.Allocations
 			for ( int x = 0; x < bs.HCount; x++ )
 			{
 				// Background grids are walked row-major, and each tile gets its relative rectangle
-				// from the source.
+				// from the source; the frame AORs are matched in canvas coordinates.
 				var rect = bs.GetRelativeRectangle( y, x );
-				var ch = GetNextAvailableHardwareChannel( sys, needed, rect, bs.Connector );
+				var area = rect.AbsoluteFrom( bs.PixelSpace?.Position.Absolute ?? RectangleI.Empty );
+				var ch = GetNextAvailableHardwareChannel( sys, needed, area, bs.Connector );
 				if( ch != null )
 				{
 					ch.Parent = bs;
@@ -354,8 +357,8 @@ namespace FENVAVEL.Echo.Configuration.Allocations
 				{
 					if ( sys.Channels.Count(c => c.Capabilities.HasFlag(needed)) == 0 )
 						throw new InvalidConfigurationException( $"No channels with the required capabilities ({needed}) are available in the system." );
-					if( sys.Channels.Count( c => !c.Frame.AOR.Relative.IntersectsWith( rect ) && !IsAorDynamic ) == 0 )
-						throw new InvalidConfigurationException( $"No channels with the required capabilities ({needed}) are available in the required Area of Responsibility {rect}." );
+					if( sys.Channels.Count( c => c.Frame.AOR.Relative.IntersectsWith( area ) || IsAorDynamic ) == 0 )
+						throw new InvalidConfigurationException( $"No channels with the required capabilities ({needed}) are available in the required Area of Responsibility {area}." );
 					if( sys.Channels.Count( c=> c.Connector == bs.Connector ) == 0 && bs.Connector != IoConnector.UNK )
 						throw new InvalidConfigurationException( $"No channels with the required connector type ({bs.Connector}) are available in the system.");
 					throw new InvalidConfigurationException( $"Not enough channels Uknown Error." );
@@ -798,7 +801,6 @@ namespace FENVAVEL.Echo.Configuration.Allocations
 					sys.AddFrameGroupToConfiguration( 2, 1, new RectangleI( 0,	 2160, 15360, 2160 ) );
 					sys.AddFrameGroupToConfiguration( 3, 1, new RectangleI( 15360, 2160, 15360, 2160 ) );
 					LabCfg_AddPixelspace_and_OpMon( sys, h: 8, v: 2, withOpMon: true  );
-					LabCfg_AddPixelspace_and_OpMon( sys, h: 2, v: 2, withOpMon: true  );
 					LabCfg_AddBackground( sys, sys.PixelSpaces[0], 1 );
 					LabCfg_AddMultiviewer( sys );
 					LabCfg_AddMultiviewer( sys );
