@@ -12,7 +12,9 @@ public class ConverterTests
 	public void SyrovioConfigurationAndBackKeepsTheValues()
 	{
 		var sys = ConfiguratorTests.SmallSystem();
-		sys.Frames[1].Unique = 2;
+		(sys.Frames[0].Unique, sys.Frames[1].Unique) = (1, 2);
+		sys.PixelSpaces[0].Connector = sys.BackgroundSources[0].Connector = IoConnector.SDI12G;
+		sys.Multiviewers.Add(new MultiviewerProperties(0) { Connector = IoConnector.DP14 });
 		sys.AllocateAll();
 
 		var syrovio = sys.ToSyrovioConfiguration();
@@ -29,6 +31,7 @@ public class ConverterTests
 		var orig = sys.PixelSpaces[0];
 		Assert.Equal((orig.Id, orig.Name, orig.Position.Absolute, orig.HCount, orig.VCount, orig.HActive, orig.VActive, orig.Connector, orig.WithPreview),
 			(ps.Id, ps.Name, ps.Position.Relative, ps.HCount, ps.VCount, ps.HActive, ps.VActive, ps.Connector, ps.WithPreview));
+		Assert.Equal(IoConnector.DP14, Assert.Single(back.Multiviewers).Connector);
 		var bg = Assert.Single(back.BackgroundSources);
 		Assert.Equal((0, 4, 1), (bg.PixelSpaceId, bg.HCount, bg.VCount));
 		Assert.Equal(4, back.Channels.Count(c => c.IsBackground && c.Parent == bg));

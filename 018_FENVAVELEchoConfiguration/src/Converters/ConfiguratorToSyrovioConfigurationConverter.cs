@@ -486,7 +486,7 @@ namespace FENVAVEL.Echo.Configuration.Converters
             return connector switch
             {
                 ConnectorType.HDMI => IoConnector.HDMI20,
-                ConnectorType.SDI12G => IoConnector.SDI12G,
+                ConnectorType.SDI or ConnectorType.SDI12G => IoConnector.SDI12G,
                 ConnectorType.DisplayPort => IoConnector.DP14,
                 _ => IoConnector.UNK,
             };

@@ -70,8 +70,8 @@ namespace FENVAVEL.Echo.Configuration.Converters
             }
             else if (channelProperties.UsedAs == ChannelCapFlags.Out_Multiviewer)
             {
-                outputConfig = new TiledOutputConfig();
-                outputConfig.Mode = OutputMode.Tiled;
+                outputConfig = new OpMonConfig();
+                outputConfig.Mode = OutputMode.Multiviewer;
             }
             else
             {
@@ -328,7 +328,7 @@ namespace FENVAVEL.Echo.Configuration.Converters
             if (capFlags == ChannelCapFlags.Out_OpMonitor)
                 return OutputMode.OpMon;
             if (capFlags == ChannelCapFlags.Out_Multiviewer)
-                return OutputMode.Tiled;
+                return OutputMode.Multiviewer;
             return OutputMode.Normal;
         }
 
