@@ -92,10 +92,10 @@ namespace FENVAVEL.Echo.Configuration
   
             get
             {
-                // An empty layout returns an empty rectangle without recomputing the position.
+                // An empty layout returns an empty rectangle; the channels' bounds are read
+                // without moving this layout's position.
                 if (Channels.Count == 0) return RectangleI.Empty;
-                Position.WrapChildren();
-                return Position.Absolute;
+                return RectangleI.Union(Channels.Select(c => c.Position.Absolute));
             }
             set
             {

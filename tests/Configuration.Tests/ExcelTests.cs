@@ -9,9 +9,10 @@ public class ExcelTests
 	[Fact]
 	public void ExportReadBackGivesTheSameConfiguration()
 	{
-		var sys = ConfiguratorTests.SmallSystem();
+		var sys = ConfiguratorTests.SmallSystem(groups: 2);
 		sys.PixelSpaces[0].HGap = 8;
 		sys.AllocateAll();
+		var placed = sys.PixelSpaces.Select(p => p.Position.Absolute).ToList();
 		var file = Path.Combine(Path.GetTempPath(), $"conf-{Guid.NewGuid():N}.xlsx");
 		try
 		{
@@ -23,10 +24,11 @@ public class ExcelTests
 			var frames = ExcelImporter.ImportFromExcel<FrameProperties>(file, "Frames");
 			Assert.Equal(sys.Frames.Select(f => (f.Id, f.Name, f.RenewalMasterId, f.AORString)),
 				frames.Select(f => (f.Id, f.Name, f.RenewalMasterId, f.AORString)));
-			var ps = Assert.Single(ExcelImporter.ImportFromExcel<PixelSpaceProperties>(file, "Pixelspaces"));
-			var orig = sys.PixelSpaces[0];
-			Assert.Equal((orig.Id, orig.Name, orig.HActive, orig.VActive, orig.HCount, orig.VCount, orig.HGap, orig.Connector, orig.FrameRate, orig.WithPreview),
-				(ps.Id, ps.Name, ps.HActive, ps.VActive, ps.HCount, ps.VCount, ps.HGap, ps.Connector, ps.FrameRate, ps.WithPreview));
+			var pss = ExcelImporter.ImportFromExcel<PixelSpaceProperties>(file, "Pixelspaces");
+			Assert.Equal(sys.PixelSpaces.Select(p => (p.Id, p.Name, p.HActive, p.VActive, p.HCount, p.VCount, p.HGap, p.Connector, p.FrameRate, p.WithPreview)),
+				pss.Select(p => (p.Id, p.Name, p.HActive, p.VActive, p.HCount, p.VCount, p.HGap, p.Connector, p.FrameRate, p.WithPreview)));
+			// exporting reads every property and moves no pixel space
+			Assert.Equal(placed, sys.PixelSpaces.Select(p => p.Position.Absolute));
 		}
 		finally
 		{
