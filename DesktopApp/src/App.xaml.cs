@@ -88,10 +88,9 @@ namespace FENVAVEL.Desktop
             container.RegisterSingleton<INameProvider, SyrovioMultiviewerLabelProvider>();
             container.RegisterSingleton<IMultiviewerLabelMaker, MultiviewerLabelMaker>();
             container.RegisterSingleton<ILayoutTool, LayoutTool>();
-            // TODO w22b: these three classes are written in w22b; the lead uncomments them at merge.
-            // container.RegisterSingleton<IApplicationService, ApplicationService>();
-            // container.RegisterSingleton<IAlignmentTool, AlignmentTool>();
-            // container.RegisterType<IConfigurationPageHelper, ConfigurationPageHelper>();
+            container.RegisterSingleton<IApplicationService, ApplicationService>();
+            container.RegisterSingleton<IAlignmentTool, AlignmentTool>();
+            container.RegisterType<IConfigurationPageHelper, ConfigurationPageHelper>();
 
             // The view first: it hands its menu and dock to the managers the view model's menus need.
             var shell = container.Resolve<ShellWindowView>();
