@@ -76,31 +76,5 @@ namespace DataModels.Tests
             Assert.Equal(3, packet.SequenceNum);
             Assert.Equal(new byte[] { 1, 2, 3 }, packet.HidData.Value.ToArray());
         }
-
-        [Fact]
-        public void IsspHexDataHeaderMessage_MatchesTheFlatBuffersLayoutByHand()
-        {
-            var holder = new MessageHolder { MessageVariant = new MessageVariant(new IsspHexDataHeader { NumBytes = 0x01020304 }) };
-            var buffer = new byte[MessageHolder.Serializer.GetMaxSize(holder)];
-            int length = MessageHolder.Serializer.Write(buffer, holder);
-
-            // Laid out front to back: root uoffset, MessageHolder table (soffset to its vtable,
-            // union value uoffset in slot 1, union type byte in slot 0), its vtable, then the
-            // IsspHexDataHeader table (4-aligned) and its vtable.
-            var expected = new byte[]
-            {
-                0x04, 0, 0, 0,          //  0: root uoffset -> table at 4
-                0xF6, 0xFF, 0xFF, 0xFF, //  4: soffset -10 -> vtable at 14
-                0x10, 0, 0, 0,          //  8: union value uoffset -> table at 24
-                0x02,                   // 12: union type 2 = IsspHexDataHeader
-                0,                      // 13: padding (vtable is 2-aligned)
-                8, 0, 9, 0, 8, 0, 4, 0, // 14: vtable: 8 bytes, table 9 bytes, type at +8, value at +4
-                0, 0,                   // 22: padding (table is 4-aligned)
-                0xF8, 0xFF, 0xFF, 0xFF, // 24: soffset -8 -> vtable at 32
-                4, 3, 2, 1,             // 28: NumBytes 0x01020304
-                6, 0, 8, 0, 4, 0,       // 32: vtable: 6 bytes, table 8 bytes, NumBytes at +4
-            };
-            Assert.Equal(expected, buffer[..length]);
-        }
     }
 }

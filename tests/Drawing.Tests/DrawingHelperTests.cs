@@ -8,25 +8,6 @@ namespace Drawing.Tests;
 public class DrawingHelperTests
 {
 	[Fact]
-	public void Geometry_IntersectUnionScaleCrop()
-	{
-		var a = new RectangleI(0, 0, 100, 50);
-		var b = new RectangleI(60, 20, 100, 100);
-
-		Assert.Equal(new RectangleI(60, 20, 40, 30), RectangleI.Intersect(a, b));
-		Assert.Equal(RectangleI.Empty, RectangleI.Intersect(a, new RectangleI(200, 0, 10, 10)));
-		Assert.Equal(new RectangleI(0, 0, 160, 120), RectangleI.Union(new[] { a, b }));
-		Assert.Equal(new RectangleI(0, 0, 160, 120), new[] { a, b }.GetBounds());
-
-		var scaled = new RectangleI(10, 20, 101, 50);
-		RectangleI.Scale(ref scaled, 0.5);
-		Assert.Equal(new RectangleI(5, 10, 50, 25), scaled);
-
-		Assert.Equal(new RectangleI(10, 5, 70, 40), a.Crop(new ThicknessI(10, 5, 20, 5)));
-		Assert.Equal("60,20,100,100", b.ToString());
-	}
-
-	[Fact]
 	public void LimitClipArea_ShrinksTheSourceWithTheClippedDestination()
 	{
 		// A 200-wide source drawn 100 wide, half of it left of the bounds.

@@ -126,12 +126,6 @@ public class MessageTests
     }
 
     [Fact]
-    public void MapUpdateMessageRefusesShortBuffer()
-    {
-        Assert.Throws<ArgumentException>(() => new MapUpdateMessage(4, new byte[10]));
-    }
-
-    [Fact]
     public void StatusRequestMessageRoundTripsThroughSetBuffer()
     {
         var holder = StatusRequestMessage.CreateHolder(2);

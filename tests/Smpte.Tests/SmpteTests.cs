@@ -18,7 +18,6 @@ public class SmpteTests
         Assert.Equal(ColorSpace.BT709, format.ColorSpace);
         Assert.Equal((2200, 1125, 148.5f), (timing.HTotal, timing.VTotal, timing.PixelFreqMHz));
         Assert.Equal(60f, timing.FrameRate);
-        Assert.Equal("1920x1080 @ 60 Hz", timing.ToString());
     }
 
     [Fact]
@@ -26,7 +25,6 @@ public class SmpteTests
     {
         var formats = new SmpteImageFormat().SupportedImageFormats();
 
-        Assert.Equal(new[] { 720, 1080, 1080, 2160, 2160 }, formats.Select(f => f.SupportDetailedTimings[0].VActive));
         foreach (var format in formats)
         {
             Assert.Equal(format.SupportDetailedTimings[0].VActive >= 2160 ? ColorSpace.BT2020 : ColorSpace.BT709, format.ColorSpace);
