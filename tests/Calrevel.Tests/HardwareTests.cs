@@ -139,20 +139,4 @@ public class ImageLoaderTests
 		WaitFor(() => loader.State == "Image Loaded");
 		Assert.True(loader.HasStateChanged);
 	}
-
-	[Fact]
-	public void LoaderReportsAMissingFileABadSizeAndATransferWithoutImage()
-	{
-		using var loader = new ImageLoader("/nonexistent/still.png", IPAddress.Loopback);
-		WaitFor(() => loader.State == "Error" && loader.Error != null);
-		Assert.Equal("File not found: /nonexistent/still.png", loader.Error);
-
-		loader.Resize = new SizeI(-1, 16);
-		WaitFor(() => loader.Error.StartsWith("Malform resize"));
-		Assert.Null(loader.Resize);
-
-		loader.Transfer();
-		WaitFor(() => loader.Error == "No image in DMA Buffer");
-		Assert.Equal("Error", loader.State);
-	}
 }

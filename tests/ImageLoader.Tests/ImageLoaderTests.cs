@@ -121,10 +121,10 @@ public class ImageLoaderTests : IDisposable
     [Fact]
     public void ErrorsAnswerStateErrorWithTheReasonOnStderr()
     {
-        var (output, errors) = Run("Bogus|1", "Path|missing.png", "Transfer|");
+        var (output, errors) = Run("Bogus|1", "Path|missing.png", "Resize|-1x16", "Transfer|");
 
         // An unknown command gets no reply at all.
-        Assert.Equal(new[] { "State|Idle", "State|Error", "State|Error" }, output);
-        Assert.Equal(new[] { "File not found: missing.png", "No image in DMA Buffer" }, errors);
+        Assert.Equal(new[] { "State|Idle", "State|Error", "State|Error", "State|Error" }, output);
+        Assert.Equal(new[] { "File not found: missing.png", "Malform resize syntax: \"-1x16\", should be WxH", "No image in DMA Buffer" }, errors);
     }
 }

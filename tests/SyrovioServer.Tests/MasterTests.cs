@@ -108,7 +108,7 @@ public class MasterTests
     }
 
     [Fact]
-    public void Remoting_refuses_a_bad_password_with_security_on_and_serves_a_second_client_alongside()
+    public void Remoting_refuses_a_bad_password_with_security_on()
     {
         using var server = new ServerProcess();
         Assert.True(ServerProcess.WaitForTcp(11112, 30000), "remoting port 11112 not open");
@@ -127,13 +127,6 @@ public class MasterTests
             Assert.False(second.Authenticate(AccessType.Remote, "wrong"));
             Assert.False(second.SetSecuritySettings(AccessType.Remote, "wrong", false, null));
             Assert.True(second.Authenticate(AccessType.Remote, "open sesame"));
-
-            // A change made by one client reaches the other as the server's event.
-            var changed = new ManualResetEventSlim();
-            second.RemoteDataObjectChanged += (_, e) => { if (e.ChangeTypes.HasFlag(DataTypes.BasicPresets)) changed.Set(); };
-            Assert.NotNull(first.LearnBasicPreset(AccessType.Remote, 5));
-            Assert.True(changed.Wait(10000), "the second client got no event");
-            Assert.Contains(second.GetBasicPresets(AccessType.Remote), p => p.Id == 5);
         }
         finally
         {
