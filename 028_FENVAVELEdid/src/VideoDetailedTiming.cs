@@ -33,7 +33,6 @@ namespace FENVAVEL.Edid
             VSync = vSync;
             VBack = vBack;
             VSyncPolarity = vSyncPolarity;
-            PixelRepetition = pixelRepetition;
             Interlaced = interlaced;
         }
 
@@ -52,7 +51,6 @@ namespace FENVAVEL.Edid
         public int VSync { get; set; }
         public int VBack { get; set; }
         public SyncPolarity VSyncPolarity { get; set; }
-        public int PixelRepetition { get; set; }
         public bool Interlaced { get; set; }
     }
 }

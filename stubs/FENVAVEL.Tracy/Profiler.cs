@@ -1,13 +1,6 @@
 // Stand-in for the FENVAVEL.Tracy profiler binding (not served): no Tracy profiler is attached here, so zones, frames, plots and messages are taken and dropped.
 namespace FENVAVEL.Tracy
 {
-    /// <summary>
-    /// Logger side of the binding; callers name it only.
-    /// </summary>
-    public interface ILogger
-    {
-    }
-
     public static class Profiler
     {
         public static bool Enable { get; set; }

@@ -17,9 +17,9 @@ namespace FlatSharp.Attributes
     [AttributeUsage(AttributeTargets.Enum)]
     public sealed class FlatBufferEnumAttribute : Attribute
     {
-        public FlatBufferEnumAttribute(Type underlyingType) => this.UnderlyingType = underlyingType;
-
-        public Type UnderlyingType { get; }
+        public FlatBufferEnumAttribute(Type underlyingType)
+        {
+        }
     }
 
     [AttributeUsage(AttributeTargets.Property)]

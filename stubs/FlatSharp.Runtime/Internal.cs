@@ -54,18 +54,9 @@ namespace FlatSharp.Internal
 
     public sealed class TableFieldContext
     {
-        public TableFieldContext(string fullName, bool isDeprecated, bool hasSortedVector)
-        {
-            this.FullName = fullName;
-            this.IsDeprecated = isDeprecated;
-            this.HasSortedVector = hasSortedVector;
-        }
+        public TableFieldContext(string fullName, bool isDeprecated, bool hasSortedVector) => this.FullName = fullName;
 
         public string FullName { get; }
-
-        public bool IsDeprecated { get; }
-
-        public bool HasSortedVector { get; }
     }
 
     public static class SerializationHelpers

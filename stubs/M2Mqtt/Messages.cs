@@ -49,14 +49,9 @@ namespace uPLibrary.Networking.M2Mqtt.Messages
 
     public class MqttMsgPublishedEventArgs : EventArgs
     {
-        public MqttMsgPublishedEventArgs(ushort messageId, bool isPublished)
-        {
-            MessageId = messageId;
-            IsPublished = isPublished;
-        }
+        public MqttMsgPublishedEventArgs(ushort messageId, bool isPublished) => MessageId = messageId;
 
         public ushort MessageId { get; }
-        public bool IsPublished { get; }
     }
 
     public class MqttMsgSubscribedEventArgs : EventArgs

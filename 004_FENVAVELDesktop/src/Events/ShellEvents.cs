@@ -33,11 +33,9 @@ namespace FENVAVEL.Desktop.Events
     /// <summary>Published when the services have stopped.</summary>
     public class ServicesStoppedEvent : PubSubEvent<object> { }
 
-    /// <summary>Names the server the services connect to.</summary>
+    /// <summary>Published with the server the services connect to; no subscriber reads it.</summary>
     public class ServicesStartingPayload
     {
-        public ServicesStartingPayload(string serverName) => ServerName = serverName;
-
-        public string ServerName { get; }
+        public ServicesStartingPayload(string serverName) { }
     }
 }

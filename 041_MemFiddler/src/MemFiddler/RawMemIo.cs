@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using FENVAVEL.Echo.Hardware.Linux;
-using ILogger = FENVAVEL.Tracy.ILogger;
 
 namespace MemFiddler;
 

@@ -5,13 +5,9 @@ namespace FENVAVEL.Desktop.Events
     // shell: members are added as callers need them
     public class TimingModelEventArgs : EventArgs
     {
-        public TimingModelEventArgs() { }
-
         /// <summary>
-        /// True when the EDID's name or usage changed, false for a timing change.
+        /// True when the EDID's name or usage changed, false for a timing change; no handler reads it.
         /// </summary>
-        public TimingModelEventArgs(bool nameOrUsageChanged) => NameOrUsageChanged = nameOrUsageChanged;
-
-        public bool NameOrUsageChanged { get; }
+        public TimingModelEventArgs(bool nameOrUsageChanged) { }
     }
 }
