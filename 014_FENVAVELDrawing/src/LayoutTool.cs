@@ -8,9 +8,13 @@ namespace FENVAVEL.Drawing;
 public class LayoutTool : ILayoutTool
 {
 	public void Arrange(LayoutOptions options, Rectangle[] rectangles)
-		=> ArrangeSnappedToHorizontalSpacing(options, rectangles, options.Spacing, options.Spacing);
+		=> Arrange(options, rectangles, options.Spacing, options.Spacing, false);
 
+	/// <summary>As Arrange, but each next left edge is rounded up to a multiple of horizontalSpacing.</summary>
 	public void ArrangeSnappedToHorizontalSpacing(LayoutOptions options, Rectangle[] rectangles, int horizontalSpacing, int verticalSpacing)
+		=> Arrange(options, rectangles, horizontalSpacing, verticalSpacing, horizontalSpacing > 0);
+
+	private static void Arrange(LayoutOptions options, Rectangle[] rectangles, int horizontalSpacing, int verticalSpacing, bool snap)
 	{
 		if (rectangles == null || rectangles.Length == 0) return;
 		int columns = options.Columns > 0 ? options.Columns : options.Rows > 0 ? (rectangles.Length + options.Rows - 1) / options.Rows : rectangles.Length;
@@ -34,6 +38,8 @@ public class LayoutTool : ILayoutTool
 			r.Y = y;
 			rectangles[i] = r;
 			x += r.Width + horizontalSpacing;
+			if (snap)
+				x = Math.Ceiling(x / horizontalSpacing) * horizontalSpacing;
 			rowHeight = Math.Max(rowHeight, r.Height);
 		}
 	}
