@@ -52,7 +52,8 @@ namespace FENVAVEL.Echo.LogicalFiddler.GUI
         private IEnumerable<Configuration> Selected => _configurations.SelectedRows.Cast<DataGridViewRow>().Select(r => (Configuration)r.DataBoundItem);
 
         /// <summary>
-        /// Every action is saved at once, so names and Apply ticks edited before it are kept too.
+        /// Names and Apply ticks edited are saved before each action (Apply reads its ticks from
+        /// the database), and the action after it.
         /// </summary>
         private void AddButton(FlowLayoutPanel panel, string text, Action action)
         {
@@ -61,6 +62,7 @@ namespace FENVAVEL.Echo.LogicalFiddler.GUI
             {
                 _configurations.EndEdit();
                 _blocks.EndEdit();
+                _dbCtx.SaveChanges();
                 if (_configurations.SelectedRows.Count > 0)
                     action();
                 _dbCtx.SaveChanges();

@@ -34,7 +34,7 @@ namespace FENVAVEL.Echo.LogicalFiddler.GUI
         private readonly ToolStripStatusLabel _connection = new("Disconnected");
         private readonly ToolStripStatusLabel _controller = new();
         private CommunicationClient? _client;
-        private byte[]? _configLayout;
+        private List<(ConfigType, byte, ushort, uint, byte)>? _configLayout;
 
         public MainForm(string server)
         {
@@ -120,12 +120,15 @@ namespace FENVAVEL.Echo.LogicalFiddler.GUI
         }
 
         /// <summary>
-        /// Blocks are built again only when the map (header and entries) changes; the values follow
-        /// through the client's block stream.
+        /// Blocks are built again only when the map's entries change (their valid flags aside, which
+        /// MemFiddler clears in each map it resends); the values follow through the client's block
+        /// stream.
         /// </summary>
         private void OnConfigMap(IPrimitiveAccessor map)
         {
-            var layout = Enumerable.Range(0, Math.Min(new ConfigMap(map).MapSize, map.Size)).Select(i => map.ReadUInt8(i)).ToArray();
+            var layout = new List<(ConfigType, byte, ushort, uint, byte)>();
+            foreach (var entry in new ConfigMap(map).Entries)
+                layout.Add((entry.Type, entry.NodeId, entry.Index, entry.Offset, entry.Count));
             if (_configLayout != null && layout.SequenceEqual(_configLayout))
                 return;
             _configLayout = layout;

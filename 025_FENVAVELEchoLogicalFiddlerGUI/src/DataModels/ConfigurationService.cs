@@ -58,11 +58,13 @@ namespace FENVAVEL.Echo.LogicalFiddler.GUI.DataModels
                 .Include(b => b.Fields)
                 .ToList();
 
-            // Size is 8 per block plus 2 per field value; two blocks with 3 and 5 fields need 16 +
-            // 16 = 32.
+            // A block takes its type's words per entry (named or not) times its entries.
+            int Words(ConfigBlock b) => ConfigTypeLookup.WordCount(b.Type) * b.Fields.Aggregate(0, (r, f) => Math.Max(r, f.SubBlockOffset + 1));
+
+            // Size is 8 per block plus 2 per word; two blocks of 3 and 5 words need 16 + 16 = 32.
             var updateHolder = ConfigUpdateMessage.CreateHolder(
                 8 * blocks.Count +
-                blocks.Aggregate(0, (r, b) => r + b.Fields.Count * 2)
+                blocks.Aggregate(0, (r, b) => r + Words(b) * 2)
             );
 
             // The whole update fits in one message, so it is both the first and the last update
@@ -74,7 +76,7 @@ namespace FENVAVEL.Echo.LogicalFiddler.GUI.DataModels
             {
                 // FrameID carries the node id and PortID the block index; an index above 255 is
                 // truncated by the byte cast.
-                var packet = new ConfigPacket(updateHolder.Message, block.Fields.Count)
+                var packet = new ConfigPacket(updateHolder.Message, Words(block))
                 {
                     Type = PacketType.Cfg,
                     ConfigType = (ushort)block.Type,
@@ -82,11 +84,11 @@ namespace FENVAVEL.Echo.LogicalFiddler.GUI.DataModels
                     PortID = (byte)block.Index
                 };
 
-                // Values are written ordered by sub-block offset and then field index, regardless
-                // of the order they were stored in.
-                foreach (var (i, field) in block.Fields.OrderBy(f => f.SubBlockOffset).ThenBy(f => f.Index).Select((@field, i) => (i, field)))
+                // Each value goes to its own word: its entry's first word plus its field index;
+                // unnamed words stay 0.
+                foreach (var field in block.Fields)
                 {
-                    packet[i] = field.Value;
+                    packet[field.SubBlockOffset * ConfigTypeLookup.WordCount(block.Type) + field.Index] = field.Value;
                 }
             }
 
