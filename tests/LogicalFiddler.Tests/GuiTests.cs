@@ -1,12 +1,13 @@
-using System.ComponentModel;
+using System.Diagnostics;
 using System.IO;
 using System.Reactive;
 using System.Reactive.Concurrency;
 using System.Reactive.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using FENVAVEL.Echo.Discovery;
 using FENVAVEL.Echo.Discovery.Offsets.Config;
 using FENVAVEL.Echo.Discovery.Protocol;
@@ -30,24 +31,78 @@ public class GuiTests
     [Fact]
     public void Apply_defaults_in_the_grid_menu_sends_the_register_map_defaults_for_every_entry()
     {
-        using var loop = new EventLoopScheduler();
-        var sent = new List<byte[]>();
-        var blocks = Blocks(loop, sent.Add, (ConfigType.BusControl, 1, 0, 2));
-        var view = new GridView();
-        using var grid = new GridControl { MainView = view, DataSource = new BindingList<ConfigFieldVM>([.. blocks.SelectMany(b => b.Fields)]) };
-        view.Columns.Add(new GridColumn { FieldName = "Name", VisibleIndex = 0 });
-        view.RefreshData();
-        var menu = new ConfigGridCtxMenu(view, new GridHitInfo { RowHandle = 3 });
-        menu.Init();
+        Program.DataFilePath = Path.Combine(Path.GetTempPath(), $"lf-{Guid.NewGuid()}.db");
+        using (var dbCtx = new ConfigContext(Program.DataFilePath))
+            dbCtx.Database.EnsureCreated();
+        using var form = new MainForm(Feed.Broker);
+        form.Show();
+        var feeder = Feed.Connect("compositor/config/updateMsg");
+        var update = Feed.Next(feeder, "compositor/config/updateMsg");
+        feeder.Publish("compositor/config/buffer", Feed.ConfigBuffer((ConfigType.BusControl, 1, 0, 2)), 1, false);
+        var rows = form.Controls.OfType<SplitContainer>().Single().Panel1.Controls.OfType<GridControl>().Single().Controls.OfType<DataGridView>().Single();
+        Until(() => rows.Rows.Count == 22);
 
-        var apply = menu.ToContextMenuStrip().Items.Cast<ToolStripItem>().Single(i => i.Text == "Apply Defaults to Block");
-        Feed.On(loop, () => { apply.PerformClick(); return 0; });
+        // A right click on the fourth row, then the menu item.
+        ContextMenuStrip? menu = null;
+        var filter = new Popups(m => menu ??= Control.FromHandle(m) as ContextMenuStrip);
+        Application.AddMessageFilter(filter);
+        var cell = rows.GetCellDisplayRectangle(0, 3, false);
+        typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)!
+            .Invoke(rows, [new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0)]);
+        Until(() => menu != null);
+        Application.RemoveMessageFilter(filter);
+        menu!.Items.Cast<ToolStripItem>().Single(i => i.Text == "Apply Defaults to Block").PerformClick();
 
-        foreach (var packet in new ConfigUpdateMessage(sent.Single()).Packets)
+        var packets = 0;
+        foreach (var packet in new ConfigUpdateMessage(Until(update)).Packets)
         {
+            packets++;
             for (var word = 0; word < 22; word++)
                 Assert.Equal(BusControl.GetDefault((ushort)(word % 11)), packet[word]);
         }
+
+        Assert.Equal(1, packets);
+        form.Close();
+        // The form's refresh rate is retained at the broker: cleared for the other tests.
+        feeder.Publish("compositor/config/refresh_rate", [], 1, true);
+        feeder.Disconnect();
+        File.Delete(Program.DataFilePath);
+    }
+
+    /// <summary>
+    /// Sees each window a message goes to, as the grid's row menu once it is shown.
+    /// </summary>
+    private sealed class Popups(Action<IntPtr> seen) : IMessageFilter
+    {
+        public bool PreFilterMessage(ref Message m)
+        {
+            seen(m.HWnd);
+            return false;
+        }
+    }
+
+    /// <summary>
+    /// Runs the window's messages until <paramref name="done"/>, within five seconds.
+    /// </summary>
+    private static void Until(Func<bool> done, [CallerLineNumber] int line = 0)
+    {
+        var watch = Stopwatch.StartNew();
+        while (!done())
+        {
+            if (watch.ElapsedMilliseconds > 5000)
+                throw new TimeoutException($"awaited on line {line}");
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+    }
+
+    /// <summary>
+    /// The task's result, running the window's messages until it is done.
+    /// </summary>
+    private static T Until<T>(Task<T> task, [CallerLineNumber] int line = 0)
+    {
+        Until(() => task.IsCompleted, line);
+        return task.GetAwaiter().GetResult();
     }
 
     [Fact]
@@ -63,8 +118,58 @@ public class GuiTests
         Assert.Equal(53 + 1, layer.Single(f => f.SubBlockOffset == 1 && f.Name == "AoiX").CurrentValue);
 
         Feed.On(loop, () => { blocks.Single(b => b.BlockType == ConfigType.Global).ApplyDefaults(); return 0; });
+        var packets = 0;
         foreach (var packet in new ConfigUpdateMessage(sent.Single()).Packets)
+        {
+            packets++;
             Assert.Equal(10, packet.DataWords);
+        }
+
+        Assert.Equal(1, packets);
+    }
+
+    [Fact]
+    public void Apply_sends_the_blocks_ticked_on_the_first_press_with_each_value_at_its_own_word()
+    {
+        Program.DataFilePath = Path.Combine(Path.GetTempPath(), $"lf-{Guid.NewGuid()}.db");
+        using var loop = new EventLoopScheduler();
+        // Output: 14 named fields in 30 words (Gamma is word 17); saved as the main form saves.
+        var blocks = Blocks(loop, _ => { }, (ConfigType.Global, 0, 0, 1), (ConfigType.Output, 1, 0, 2));
+        using (var dbCtx = new ConfigContext(Program.DataFilePath))
+        {
+            dbCtx.Database.EnsureCreated();
+            var cfg = new Configuration { Name = "saved" };
+            cfg.Initialize(blocks);
+            dbCtx.Configurations.Add(cfg);
+            dbCtx.SaveChanges();
+        }
+
+        using var client = new CommunicationClient(Feed.Broker);
+        Assert.True(client.Connect());
+        var feeder = Feed.Connect("compositor/config/updateMsg");
+        var update = Feed.Next(feeder, "compositor/config/updateMsg");
+        using var dlg = new ConfigurationsDlg(client, () => blocks);
+        dlg.Show();
+        var rows = dlg.Controls.OfType<SplitContainer>().Single().Panel2.Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>();
+        rows.Single(r => ((ConfigBlock)r.DataBoundItem).Type == ConfigType.Output).Cells[0].Value = true;
+        dlg.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "Apply").PerformClick();
+
+        // The buffer's words are numbered from 1; unnamed words go as 0.
+        var packets = 0;
+        foreach (var packet in new ConfigUpdateMessage(Until(update)).Packets)
+        {
+            packets++;
+            Assert.Equal((ushort)ConfigType.Output, packet.ConfigType);
+            Assert.Equal(60, packet.DataWords);
+            Assert.Equal(Output.Gamma + 1, packet[Output.Gamma]);
+            Assert.Equal(30 + Output.Gamma + 1, packet[30 + Output.Gamma]);
+            Assert.Equal(0, packet[Output.Gamma - 1]);
+        }
+
+        Assert.Equal(1, packets);
+        feeder.Disconnect();
+        dlg.Close();
+        File.Delete(Program.DataFilePath);
     }
 
     [Fact]
