@@ -179,7 +179,7 @@ namespace FENVAVEL.Desktop.ViewModels
 
         /// <summary>
         /// Builds the fixed top-level menus in display order: File, View, Layout, Server, Tools,
-        /// Help. Debug is appended at the end when enabled.
+        /// Options, Help. Debug is appended at the end when enabled.
         /// </summary>
         private ObservableCollection<IMenuItem> CreateMenuItems()
         {
@@ -190,6 +190,8 @@ namespace FENVAVEL.Desktop.ViewModels
                 _menuManager.MakeMenuItem(MenuResources.MenuLayout, null, null, null, false, false, null, MenuNames.Layout.ToString()),
                 _menuManager.MakeMenuItem(MenuResources.MenuServer, null, null, null, false, false, null, MenuNames.Server.ToString()),
                 _menuManager.MakeMenuItem(MenuResources.MenuTools, null, null, null, false, false, null, MenuNames.Tools.ToString()),
+                // MenuResources has no key for this menu: its text is its name.
+                _menuManager.MakeMenuItem(MenuNames.Options.ToString(), null, null, null, false, false, null, MenuNames.Options.ToString()),
                 _menuManager.MakeMenuItem(MenuResources.MenuHelp, null, null, null, false, false, null, MenuNames.Help.ToString())
             };
 
