@@ -13,7 +13,10 @@ namespace Calrevel.Controls
         event PropertyInfoHandler PropertyInfoClicked;
     }
 
-    public interface IControlPropertyInfoConsumer { }
+    public interface IControlPropertyInfoConsumer
+    {
+        void UserPropertyInfoClicked(InfoBase info);
+    }
 
     public interface IControlDrawingDataUpdateConsumer
     {

@@ -21,7 +21,8 @@ namespace Calrevel.Controls
 
     /// <summary>
     /// Hands the SystemManagerClient's messages to the collected controls on the UI thread: Startup and
-    /// Shutdown, drawing updates of the current access type, data object changes.
+    /// Shutdown, drawing updates, input and output configs applied and scripts run on the current access
+    /// type, data object changes, user option changes, and each provider's property info clicks.
     /// </summary>
     public class UIMessageRouter
     {
@@ -42,6 +43,7 @@ namespace Calrevel.Controls
             foreach (IControl control in controls.Where(c => !_controls.Contains(c)))
             {
                 _controls.Add(control);
+                if (control is IControlPropertyInfoProvider provider) provider.PropertyInfoClicked += Provider_PropertyInfoClicked;
                 if (_started) control.Startup(_smc);
             }
         }
@@ -54,6 +56,12 @@ namespace Calrevel.Controls
             _smc.LocalDrawingUpdate += Smc_LocalDrawingUpdate;
             _smc.RemoteDrawingUpdate += Smc_RemoteDrawingUpdate;
             _smc.DataObjectChanged += Smc_DataObjectChanged;
+            _smc.InputConfigLoaded += Smc_LocalInputConfigLoaded;
+            _smc.RemoteInputConfigLoaded += Smc_RemoteInputConfigLoaded;
+            _smc.OutputConfigLoaded += Smc_OutputConfigLoaded;
+            _smc.LocalScriptRun += Smc_LocalScriptRun;
+            _smc.RemoteScriptRun += Smc_RemoteScriptRun;
+            GlobalSettings.User.PropertyChanged += User_PropertyChanged;
         }
 
         public void Shutdown()
@@ -61,6 +69,12 @@ namespace Calrevel.Controls
             _smc.LocalDrawingUpdate -= Smc_LocalDrawingUpdate;
             _smc.RemoteDrawingUpdate -= Smc_RemoteDrawingUpdate;
             _smc.DataObjectChanged -= Smc_DataObjectChanged;
+            _smc.InputConfigLoaded -= Smc_LocalInputConfigLoaded;
+            _smc.RemoteInputConfigLoaded -= Smc_RemoteInputConfigLoaded;
+            _smc.OutputConfigLoaded -= Smc_OutputConfigLoaded;
+            _smc.LocalScriptRun -= Smc_LocalScriptRun;
+            _smc.RemoteScriptRun -= Smc_RemoteScriptRun;
+            GlobalSettings.User.PropertyChanged -= User_PropertyChanged;
             foreach (IControl control in _controls) control.Shutdown();
             _started = false;
         }
@@ -77,6 +91,40 @@ namespace Calrevel.Controls
 
         private void Smc_DataObjectChanged(object sender, DataObjectChangedEventArgs e) =>
             Dispatch<IControlClientDataObjectChangedConsumer>(c => c.OnDataObjectChanged(e));
+
+        private void Smc_LocalInputConfigLoaded(int layerId)
+        {
+            if (_smc.CurrentAccessType == AccessType.Local) Dispatch<IControlInputConfigEventConsumer>(c => c.OnInputConfigApplied(layerId));
+        }
+
+        private void Smc_RemoteInputConfigLoaded(int layerId)
+        {
+            if (_smc.CurrentAccessType == AccessType.Remote) Dispatch<IControlInputConfigEventConsumer>(c => c.OnInputConfigApplied(layerId));
+        }
+
+        // The client raises this for the current access type only and names no output: each output's config is handed on.
+        private void Smc_OutputConfigLoaded()
+        {
+            AccessType t = _smc.CurrentAccessType;
+            List<OutputConfig> configs = Enumerable.Range(0, _smc.GetOutputCount(t)).Select(id => _smc.GetOutputConfigFromOutput(t, id)).ToList();
+            Dispatch<IControlOutputConfigConsumer>(c => { for (int id = 0; id < configs.Count; id++) c.OnOutputConfigApplied(id, configs[id]); });
+        }
+
+        private void Smc_LocalScriptRun(object sender, int scriptId, int cue, bool complete)
+        {
+            if (_smc.CurrentAccessType == AccessType.Local) Dispatch<IControlScriptConsumer>(c => c.ScriptRun(scriptId, cue, complete));
+        }
+
+        private void Smc_RemoteScriptRun(object sender, int scriptId, int cue, bool complete)
+        {
+            if (_smc.CurrentAccessType == AccessType.Remote) Dispatch<IControlScriptConsumer>(c => c.ScriptRun(scriptId, cue, complete));
+        }
+
+        private void User_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e) =>
+            Dispatch<IControlUserOptionsChangedConsumer>(c => c.OnUserOptionsChanged());
+
+        private void Provider_PropertyInfoClicked(object sender, InfoBase info) =>
+            Dispatch<IControlPropertyInfoConsumer>(c => c.UserPropertyInfoClicked(info));
 
         private void Dispatch<T>(System.Action<T> action) =>
             _dispatcher.BeginInvoke(new System.Action(() => { foreach (T c in _controls.OfType<T>().ToList()) action(c); }));
