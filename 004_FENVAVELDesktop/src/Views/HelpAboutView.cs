@@ -12,6 +12,7 @@ namespace FENVAVEL.Desktop.Views
         public HelpAboutView()
         {
             Style = (Style)FindResource(typeof(RadWindow));
+            Prism.Mvvm.ViewModelLocator.SetAutoWireViewModel(this, true);
             InitializeComponent();
         }
 

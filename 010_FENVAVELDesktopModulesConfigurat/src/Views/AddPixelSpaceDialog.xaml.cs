@@ -13,6 +13,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.Views
             // Takes the implicit RadWindow style explicitly, since a derived window type does not
             // pick up a style keyed on its base type.
             Style = (Style)FindResource(typeof(RadWindow));
+            Prism.Mvvm.ViewModelLocator.SetAutoWireViewModel(this, true);
             InitializeComponent();
         }
 

@@ -17,6 +17,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.Views
             // The window style is looked up by its type key and set before InitializeComponent;
             // FindResource throws if no such resource exists.
             Style = (Style)FindResource(typeof(RadWindow));
+            Prism.Mvvm.ViewModelLocator.SetAutoWireViewModel(this, true);
 
             InitializeComponent();
         }

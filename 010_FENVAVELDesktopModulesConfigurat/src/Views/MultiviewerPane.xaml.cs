@@ -8,6 +8,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.Views
         public MultiviewerPane()
         {
             Style = (System.Windows.Style)FindResource(typeof(RadPane));
+            Prism.Mvvm.ViewModelLocator.SetAutoWireViewModel(this, true);
 
             InitializeComponent();
             // The tag must stay unique and stable across builds so saved layouts restore this

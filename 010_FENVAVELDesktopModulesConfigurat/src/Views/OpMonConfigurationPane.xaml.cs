@@ -10,6 +10,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.Views
             // The implicit RadPane style is applied explicitly before InitializeComponent, because
             // a subclass does not pick up a style keyed by its base type.
             Style = (System.Windows.Style)FindResource(typeof(RadPane));
+            Prism.Mvvm.ViewModelLocator.SetAutoWireViewModel(this, true);
 
             InitializeComponent();
             // The type name is the tag docking layout serialization uses to match this pane on

@@ -10,6 +10,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.Views {
             // Implicit styles match only the exact type, so this subclass fetches the RadPane
             // style explicitly.
             Style = (System.Windows.Style)FindResource(typeof(RadPane));
+            Prism.Mvvm.ViewModelLocator.SetAutoWireViewModel(this, true);
             InitializeComponent();
             RadComboBox comboBox = (RadComboBox)FindName("OutputsCB");
             // Items are shown ordered by their Id property, lowest first.

@@ -5,10 +5,11 @@ namespace FENVAVEL.Desktop.Modules.Configuration.Views.DebugAndTest
     public partial class ConfigurationDebuggerWindow : Window
     {
         /// <summary>
-        /// Only loads the XAML layout with the export-to-Excel checkbox.
+        /// Takes its view model from the view model locator.
         /// </summary>
         public ConfigurationDebuggerWindow()
         {
+            Prism.Mvvm.ViewModelLocator.SetAutoWireViewModel(this, true);
             InitializeComponent();
         }
     }
