@@ -254,17 +254,30 @@ namespace Calrevel.Controls.Diagnostics
 
 namespace Calrevel.Controls.Forms
 {
-    // shells of the server dialogs (their contents are absent)
+    // shells of the server dialogs (their contents are absent), but for the router the user enters
     public class HotSyncDialog : Form
     {
         public HotSyncDialog(SystemManagerClient smc) { }
     }
 
+    /// <summary>
+    /// The new router's settings in a property grid; OK closes with DialogResult.OK and GetRouterData returns them.
+    /// </summary>
     public class NewRouterForm : Form
     {
         private readonly RouterData _routerData = new RouterData();
 
-        public NewRouterForm(SystemManagerClient smc) { }
+        public NewRouterForm(SystemManagerClient smc)
+        {
+            var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+            var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Dock = DockStyle.Bottom };
+            Text = "New Router";
+            Controls.Add(new PropertyGrid { SelectedObject = _routerData, Dock = DockStyle.Fill });
+            Controls.Add(ok);
+            Controls.Add(cancel);
+            AcceptButton = ok;
+            CancelButton = cancel;
+        }
 
         public RouterData GetRouterData() => _routerData;
     }
