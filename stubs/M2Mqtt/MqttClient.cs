@@ -149,7 +149,18 @@ namespace uPLibrary.Networking.M2Mqtt
                 .WithQualityOfServiceLevel((MqttQualityOfServiceLevel)qosLevel)
                 .WithRetainFlag(retain)
                 .Build();
-            _client.PublishAsync(applicationMessage, CancellationToken.None).ContinueWith(t =>
+            Task<MqttClientPublishResult> publish;
+            try
+            {
+                publish = _client.PublishAsync(applicationMessage, CancellationToken.None);
+            }
+            catch (Exception e)
+            {
+                // MQTTnet throws at once when not connected: that outcome is reported by the event too.
+                publish = Task.FromException<MqttClientPublishResult>(e);
+            }
+
+            publish.ContinueWith(t =>
             {
                 var published = t.Status == TaskStatus.RanToCompletion && t.Result.IsSuccess;
                 Raise(() => MqttMsgPublished?.Invoke(this, new MqttMsgPublishedEventArgs(id, published)));
