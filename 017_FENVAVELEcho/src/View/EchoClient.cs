@@ -139,6 +139,12 @@ namespace FENVAVEL.Echo.View
                 Log.Trace("SystemData_PropertyChanged");
             }
 
+            // CopyFrom replaces a list whose length changed with new items: hook them too.
+            if (sender?.GetType().GetProperty(e.PropertyName!)?.GetValue(sender) is System.Collections.IList list)
+            {
+                SubscribeForPropertyChanged(list);
+            }
+
             if (!_isUpdating)
             {
                 ApplyChanges();
@@ -164,7 +170,8 @@ namespace FENVAVEL.Echo.View
             if (!_client.IsConnected)
             {
                 // On disconnect the view models fall back to defaults, so the UI stops showing
-                // stale node values.
+                // stale node values; the throttles must not drop them after the node's last update.
+                _lastDataReceived = _lastStatusReceived = 0;
                 OnSystemDataReceived(CreateDefaultSystemData());
                 OnSystemStatusReceived(CreateDefaultSystemStatus());
             }
