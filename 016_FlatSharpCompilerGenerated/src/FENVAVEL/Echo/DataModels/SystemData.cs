@@ -238,7 +238,8 @@ namespace FENVAVEL.Echo.DataModels
         /// A node's default configuration: numInputs input and numOutputs output edges numbered
         /// from 0, the given numbers of 100G and 1G interfaces, and the node's identity. Each
         /// edge's streams get multicast addresses mediaFirstOctet.configId.channel.edge, the
-        /// channel being 0 video, 1 audio, 2 data, 3 thumbnail.
+        /// channel being 0 video, 1 audio, 2 data, 3 thumbnail. Each output has eight audio channels,
+        /// taking input channels 0 to 7.
         /// </summary>
         public SystemData(int numInputs, int numOutputs, int numInterfaces100G, int numInterfaces1G, Guid nodeId, int configId, byte mediaFirstOctet, Version firmwareVersion, string nodeName)
         {
@@ -265,6 +266,7 @@ namespace FENVAVEL.Echo.DataModels
                 Name = new StringFixed32($"Output {i + 1}"),
                 KNodeId = new Uuid(),
                 ONodeId = new Uuid(),
+                EaChannels = Enumerable.Range(0, 8).Select(c => new AudioChannel { InputChNr = (byte)c }).ToList(),
             }).ToList();
             this.Interfaces100G = Enumerable.Range(0, numInterfaces100G).Select(_ => new Interface { Name = new StringFixed16() }).ToList();
             this.Interfaces1G = Enumerable.Range(0, numInterfaces1G).Select(_ => new Interface { Name = new StringFixed16() }).ToList();
