@@ -116,8 +116,9 @@ namespace FENVAVEL.Echo.DiagnosticsView.ViewModels
 
             if (_configurations.Contains(SelectedConfig))
             {
-                _configurations.Remove(SelectedConfig);
-                Configurations = _configurations.ToList();
+                // A new list without it: the list the view holds is not changed under it (the view
+                // kept showing the last configuration removed).
+                Configurations = _configurations.Where(c => c != SelectedConfig).ToList();
             }
         }
 

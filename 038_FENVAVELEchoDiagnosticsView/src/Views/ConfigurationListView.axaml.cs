@@ -23,6 +23,12 @@ namespace FENVAVEL.Echo.DiagnosticsView.Views
             this.DataContext = _vm = new ConfigurationListViewModel();
         }
         
+        private void Add_Click(object sender, RoutedEventArgs e)
+        {
+            // Add takes the name typed above the buttons (a binding can call only a method of no or one object parameter).
+            _vm?.Add(this.FindControl<TextBox>("ConfigName")?.Text);
+        }
+
         private void ListBox_DoubleTapped(object sender, RoutedEventArgs e)
         {
             // Only double-taps on an item's text or a list item load a configuration.
