@@ -9,8 +9,12 @@ namespace FENVAVEL.Echo.DiagnosticsView.Converters;
 /// </summary>
 public class EnumValuesConverter : IValueConverter
 {
+    private static readonly System.Collections.Concurrent.ConcurrentDictionary<Type, Array> Values = new();
+
+    // One array per enum type: a new array on each value change would reset the ComboBox, which
+    // then wrote its old selection back over the new value.
     public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        => value is Enum ? Enum.GetValues(value.GetType()) : null;
+        => value is Enum ? Values.GetOrAdd(value.GetType(), Enum.GetValues) : null;
 
     public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         => throw new NotImplementedException();
