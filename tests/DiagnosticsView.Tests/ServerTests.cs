@@ -10,6 +10,7 @@ using FENVAVEL.Echo.DataModels;
 using FENVAVEL.Echo.DiagnosticsView;
 using FENVAVEL.Echo.DiagnosticsView.ViewModels;
 using FENVAVEL.Echo.DiagnosticsView.Views;
+using FENVAVEL.Echo.Network;
 using FENVAVEL.Echo.View.Controls;
 using Xunit;
 
@@ -17,22 +18,29 @@ namespace DiagnosticsView.Tests;
 
 /// <summary>
 /// The window's server simulator button starts the Echo server in-process; the window connects to
-/// it on 127.0.0.1 and shows and edits its data.
+/// it on 127.0.0.1 and shows and edits its data. Each test disconnects and stops the server again.
 /// </summary>
-public class ServerTests
+public class ServerTests : IDisposable
 {
-    private static (MainWindow, ConnectionViewModel) OpenAndConnect()
+    private readonly MainWindow _window = new();
+    private readonly ConnectionViewModel _connection;
+
+    public ServerTests()
     {
-        var window = new MainWindow();
-        window.Show();
-        var vm = (ConnectionViewModel)window.GetVisualDescendants().OfType<ConnectionView>().Single().DataContext!;
-        if (!vm.IsServerRunning)
-            vm.ServerCommand.Execute().Subscribe();
-        vm.NodeIpAddress = "127.0.0.1";
-        if (!vm.IsClientConnected)
-            vm.ConnectCommand.Execute().Subscribe();
+        _window.Show();
+        _connection = (ConnectionViewModel)_window.GetVisualDescendants().OfType<ConnectionView>().Single().DataContext!;
+        _connection.ServerCommand.Execute().Subscribe();
+        _connection.NodeIpAddress = "127.0.0.1";
+        _connection.ConnectCommand.Execute().Subscribe();
         Assert.True(Program.EchoClient.IsConnected);
-        return (window, vm);
+    }
+
+    public void Dispose()
+    {
+        if (_connection.IsClientConnected)
+            _connection.ConnectCommand.Execute().Subscribe();
+        _connection.ServerCommand.Execute().Subscribe();
+        _window.Close();
     }
 
     private static void WaitUntil(Func<bool> condition)
@@ -66,48 +74,80 @@ public class ServerTests
         throw new TimeoutException("The server broadcast no matching SystemData.");
     }
 
-    [AvaloniaFact]
-    public void EdgesViewShowsServerEdgesAndAnEditReachesTheServer()
+    /// <summary>
+    /// What another client sends the server.
+    /// </summary>
+    private static void SendToServer(SystemData data)
     {
-        var (window, _) = OpenAndConnect();
-        var server = WaitForServerData(d => true);
-        var nameBox = window.GetVisualDescendants().OfType<EdgeInPropertiesView>().First().GetVisualDescendants().OfType<TextBoxEx>().First();
-        WaitUntil(() => nameBox.Text == server.EdgeInputs[0].Name.ToString());
+        var buffer = new byte[16384];
+        using var udp = new UdpClient(AddressFamily.InterNetwork);
+        udp.Send(buffer, SystemData.Serializer.Write(buffer, data), new IPEndPoint(IPAddress.Loopback, Program.SystemSettings.ServerControlPort));
+    }
 
-        nameBox.Text = "Camera 7";
-        nameBox.RaiseEvent(new KeyEventArgs { RoutedEvent = InputElement.KeyDownEvent, Key = Key.Enter });
-
-        WaitForServerData(d => d.EdgeInputs[0].Name.ToString() == "Camera 7");
-        window.Close();
+    private static void Enter(TextBoxEx box, string text)
+    {
+        box.Text = text;
+        box.RaiseEvent(new KeyEventArgs { RoutedEvent = InputElement.KeyDownEvent, Key = Key.Enter });
     }
 
     [AvaloniaFact]
-    public void ThumbnailsViewShowsASubscriptionTheServerGets()
+    public void EdgesViewShowsServerEdgesAndAnEditReachesTheServer()
     {
-        var (window, _) = OpenAndConnect();
+        var server = WaitForServerData(d => true);
+        var nameBox = _window.GetVisualDescendants().OfType<EdgeInPropertiesView>().First().GetVisualDescendants().OfType<TextBoxEx>().First();
+        WaitUntil(() => nameBox.Text == server.EdgeInputs[0].Name.ToString());
+
+        Enter(nameBox, "Camera 7");
+
+        WaitForServerData(d => d.EdgeInputs[0].Name.ToString() == "Camera 7");
+    }
+
+    /// <summary>
+    /// A subscription another client makes reaches the view as a new list, whose items are edited.
+    /// </summary>
+    [AvaloniaFact]
+    public void ThumbnailSubscriptionTheServerGetsShowsAndItsEditReachesTheServer()
+    {
         var data = WaitForServerData(d => true);
         data.ThumbnailSubscriptions = [new ThumbnailSubscription { MulticastIp = data.EdgeInputs[1].TMulticastIp }];
-        var buffer = new byte[16384];
-        using (var udp = new UdpClient(AddressFamily.InterNetwork))
-            udp.Send(buffer, SystemData.Serializer.Write(buffer, data), new IPEndPoint(IPAddress.Loopback, Program.SystemSettings.ServerControlPort));
+        SendToServer(data);
         WaitForServerData(d => d.ThumbnailSubscriptions.Count == 1);
 
-        window.GetVisualDescendants().OfType<ToggleButton>().Single(b => (string)b.Content! == "Thumbnails").IsChecked = true;
-        WaitUntil(() => window.GetVisualDescendants().OfType<ThumbnailSubscriptionView>().Count() == 1);
-        window.Close();
+        _window.GetVisualDescendants().OfType<ToggleButton>().Single(b => (string)b.Content! == "Thumbnails").IsChecked = true;
+        WaitUntil(() => _window.GetVisualDescendants().OfType<ThumbnailSubscriptionView>().Count() == 1);
+        var ipBox = _window.GetVisualDescendants().OfType<ThumbnailSubscriptionView>().Single().GetVisualDescendants().OfType<TextBoxEx>().Single();
+        Enter(ipBox, data.EdgeInputs[2].TMulticastIp.ToIPAddress().ToString());
+
+        WaitForServerData(d => d.ThumbnailSubscriptions.Count == 1 && d.ThumbnailSubscriptions[0].MulticastIp == data.EdgeInputs[2].TMulticastIp);
     }
 
     [AvaloniaFact]
     public void StatusViewShowsTheBroadcastStatus()
     {
-        var (window, _) = OpenAndConnect();
-        var status = window.GetVisualDescendants().OfType<ToggleButton>().Single(b => (string)b.Content! == "System Status");
+        var status = _window.GetVisualDescendants().OfType<ToggleButton>().Single(b => (string)b.Content! == "System Status");
         status.IsChecked = true;
         Dispatcher.UIThread.RunJobs();
 
-        var device = window.GetVisualDescendants().OfType<SystemStatusView>().Single();
+        var device = _window.GetVisualDescendants().OfType<SystemStatusView>().Single();
         var vm = (StatusViewModel)device.DataContext!;
         WaitUntil(() => vm.SystemStatus.DeviceStatus != null && vm.Device.Any(r => r.Values[0] != null && !Equals(r.Values[0], 0)));
-        window.Close();
+    }
+
+    /// <summary>
+    /// Disconnect right after the node's data came in puts back the defaults (the throttle on
+    /// incoming data must not drop them).
+    /// </summary>
+    [AvaloniaFact]
+    public void DisconnectRightAfterTheNodesDataClearsIt()
+    {
+        var data = WaitForServerData(d => true);
+        data.EdgeInputs[0].Name = new StringFixed32("Camera 8");
+        SendToServer(data);
+        WaitUntil(() => Program.EchoClient.SystemData.EdgeInputs[0].Name == "Camera 8");
+
+        _connection.ConnectCommand.Execute().Subscribe();
+
+        Assert.Equal("Connect", _connection.ConnectButtonText);
+        Assert.Equal("Input 1", Program.EchoClient.SystemData.EdgeInputs[0].Name);
     }
 }
