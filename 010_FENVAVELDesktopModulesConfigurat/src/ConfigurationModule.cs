@@ -4,6 +4,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration
     using FENVAVEL.Desktop.Contracts.Services;
     using FENVAVEL.Desktop.Core;
     using FENVAVEL.Desktop.Events;
+    using FENVAVEL.Desktop.Modules.Configuration.ViewModels;
     using FENVAVEL.Desktop.Modules.Configuration.Views;
     using FENVAVEL.Desktop.Modules.Configuration.Views.DebugAndTest;
     using FENVAVEL.Logging;
@@ -195,7 +196,8 @@ namespace FENVAVEL.Desktop.Modules.Configuration
             {
                 var configManagerView = new ConfigurationManagerPane()
                 {
-                    Owner = Application.Current.MainWindow
+                    Owner = Application.Current.MainWindow,
+                    DataContext = _container.Resolve<IConfigurationPageHelper>()
                 };
                 configManagerView.ShowDialog();
             }
