@@ -84,22 +84,26 @@ namespace FENVAVEL.Concurrency.ActiveObject
                 return;
 
             _currentlyWorking = true;
-
-            // The strategy is asked again after each action, so work added meanwhile is scheduled
-            // by priority.
-            while (_work.Sum(l => l.Value.Count) > 0)
+            try
             {
-                var lowCount = _work[WorkPriority.Low].Count;
-                var mediumCount = _work[WorkPriority.Medium].Count;
-                var highCount = _work[WorkPriority.High].Count;
+                // The strategy is asked again after each action, so work added meanwhile is scheduled
+                // by priority.
+                while (_work.Sum(l => l.Value.Count) > 0)
+                {
+                    var lowCount = _work[WorkPriority.Low].Count;
+                    var mediumCount = _work[WorkPriority.Medium].Count;
+                    var highCount = _work[WorkPriority.High].Count;
 
-                var priority = _priorityStrategy.GetQueueToWorkNext(lowCount, mediumCount, highCount);
+                    var priority = _priorityStrategy.GetQueueToWorkNext(lowCount, mediumCount, highCount);
 
-                var action = _work[priority].Dequeue();
-                action();
+                    var action = _work[priority].Dequeue();
+                    action();
+                }
             }
-
-            _currentlyWorking = false;
+            finally
+            {
+                _currentlyWorking = false;
+            }
         }
     }
 }
