@@ -81,14 +81,15 @@ namespace FENVAVEL.Concurrency
 
         private void ProcessActions()
         {
-            while (IsRunning)
+            var self = System.Threading.Thread.CurrentThread;
+            while (IsRunning && _thread == self)
             {
                 // IsRunning is checked again after waking because Stop also signals the event.
-                if (_autoEvent.WaitOne() && IsRunning)
+                if (_autoEvent.WaitOne() && IsRunning && _thread == self)
                 {
                     // IsRunning is tested before each item, so Stop abandons the rest of the
                     // batch.
-                    while (_queue.IsEmpty == false && IsRunning && _queue.TryDequeue(out var item))
+                    while (_queue.IsEmpty == false && IsRunning && _thread == self && _queue.TryDequeue(out var item))
                     {
                         try
                         {
@@ -106,6 +107,10 @@ namespace FENVAVEL.Concurrency
                     }
                 }
             }
+
+            // A replaced processor hands any wake it took on to the current one.
+            if (_thread != self)
+                _autoEvent.Set();
         }
 
         private class ActionItem
