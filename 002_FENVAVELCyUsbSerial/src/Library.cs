@@ -66,7 +66,7 @@ public static class Library
             {
                 // Each interface adds exactly one entry, CDC or Vendor SPI/I2C or Disabled, so the
                 // list index equals the interface number used by OpenI2c. Vendor interfaces of any
-                // other type add nothing, which would shift later indices.
+                // other type add their own type, so later indices stay aligned.
                 switch (devInfo.DeviceClass[i])
                 {
                     case DeviceClass.CDC:
@@ -82,6 +82,9 @@ public static class Library
                             case DeviceType.I2C:
                                 device.InterfaceFunctionality.Add(DeviceType.I2C);
                                 device.IsI2c = true;
+                                break;
+                            default:
+                                device.InterfaceFunctionality.Add(devInfo.DeviceType[i]);
                                 break;
                         }
                         break;
@@ -126,6 +129,7 @@ public static class Library
         // Cleared before exit so OpenI2c rejects calls even if CyLibraryExit fails. Devices
         // already opened keep their handles.
         _attachedDevices = [];
+        _openDevices.Clear();
         var statusCode = CyLibraryExit();
         if (statusCode != 0)
         {
