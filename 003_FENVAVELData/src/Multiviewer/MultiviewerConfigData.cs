@@ -38,9 +38,14 @@ public class MultiviewerConfigData
         hashCode = hashCode * -1521134295 + OutputPortId.GetHashCode();
         hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(Name);
         hashCode = hashCode * -1521134295 + BackgroundColor.GetHashCode();
-        // Views adds the collection object's own GetHashCode result, not a hash built from its
-        // elements.
-        hashCode = hashCode * -1521134295 + EqualityComparer<IEnumerable<MultiviewerViewData>>.Default.GetHashCode(Views);
+        // Views adds a hash built from its elements, in sequence order.
+        if (Views != null)
+        {
+            foreach (var view in Views)
+            {
+                hashCode = hashCode * -1521134295 + EqualityComparer<MultiviewerViewData>.Default.GetHashCode(view);
+            }
+        }
         return hashCode;
     }
 }
