@@ -91,7 +91,19 @@ namespace FENVAVEL.Data
             && SyncType == ot.SyncType
             && SupportedOutputStandards == ot.SupportedOutputStandards;
 
-        public override int GetHashCode() => base.GetHashCode();
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                int hash = Id;
+                hash = hash * 31 + (Name?.GetHashCode() ?? 0);
+                hash = hash * 31 + HActive;
+                hash = hash * 31 + VActive;
+                hash = hash * 31 + HTotal;
+                hash = hash * 31 + VTotal;
+                return hash;
+            }
+        }
 
         public override string ToString() => Name;
 
