@@ -31,7 +31,7 @@ namespace FENVAVEL.Data
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return FrameId.GetHashCode() ^ (Port.GetHashCode() * 397);
         }
 
         public override string ToString()
