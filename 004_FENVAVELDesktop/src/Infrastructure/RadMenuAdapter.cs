@@ -145,7 +145,7 @@ namespace FENVAVEL.Desktop.Infrastructure
 
     public void SetCheckMarksAfterMenuItemsHaveBeenCreated()
     {
-      foreach (var menuItemWithCheckMark in _menuItemsToSetCheckMarkForAfterMenuItemsHaveBeenAdded)
+      foreach (var menuItemWithCheckMark in _menuItemsToSetCheckMarkForAfterMenuItemsHaveBeenAdded.ToList())
         SetCheckmarkOnMenuItem(menuItemWithCheckMark, isChecked: true);
     }
 
@@ -173,7 +173,10 @@ namespace FENVAVEL.Desktop.Infrastructure
       }
       else
       {
-        _menu.Items.Add(newMenuItem);
+        if (_menu.ItemsSource is ObservableCollection<IMenuItem> boundTopLevelMenuItems)
+          boundTopLevelMenuItems.Add(newMenuItem);
+        else
+          _menu.Items.Add(newMenuItem);
         _menuItems.Add(newMenuItem.Id, newMenuItem);
         result = newMenuItem;
       }
