@@ -27,10 +27,10 @@ namespace FENVAVEL.Desktop.Services
         private const int EndOfTranslationAnimation = 990;
         private readonly ResourceDictionary _popupResources;
         /// <summary>
-        /// Keyed by view model type, so only one open window per view model type is possible;
-        /// Dictionary.Add throws on a second one.
+        /// Keyed by view model type; holds the most recently opened window for each view model type.
         /// </summary>
         private readonly Dictionary<Type, RadWindow> windows;
+        private readonly List<RadWindow> openWindows = new List<RadWindow>();
         private readonly IRegionManager _regionManager;
         private PopupView popupView;
 
@@ -105,9 +105,10 @@ namespace FENVAVEL.Desktop.Services
         private RadWindow SetupBasePopupWindow(IPopupViewModel popupViewModel, bool useMainWindowForOwner = false)
         {
             var radWindow = new RadWindow();
-            // Registering before setup means a duplicate view model type throws here, before any
-            // window is configured.
-            windows.Add(popupViewModel.GetType(), radWindow);
+            // Registered before setup; a second window of the same view model type replaces the
+            // dictionary entry and both stay tracked in openWindows.
+            windows[popupViewModel.GetType()] = radWindow;
+            openWindows.Add(radWindow);
 
             // This value is computed but never used.
             var mainWindowLocation = Application.Current.MainWindow.PointToScreen(new Point(0, 0));
@@ -146,16 +147,22 @@ namespace FENVAVEL.Desktop.Services
             var viewModel = popup.Content;
             // Removes the entry when the user closes the window directly, so the same view model
             // type can open a popup again.
-            windows.Remove(viewModel.GetType());
+            RadWindow registered;
+            if (windows.TryGetValue(viewModel.GetType(), out registered) && registered == popup)
+                windows.Remove(viewModel.GetType());
+            openWindows.Remove(popup);
             ((IPopupViewModel)viewModel).ClosePopupEvent -= popupViewModel_ClosePopupEvent;
         }
 
         private void popupViewModel_ClosePopupEvent(object sender, EventArgs e)
         {
-            var popup = windows[sender.GetType()];
+            var popup = openWindows.First(w => w.Content == sender);
             // The entry is removed and the handler detached before Close, because window_Closed
             // also removes by type and detaches.
-            windows.Remove(sender.GetType());
+            RadWindow registered;
+            if (windows.TryGetValue(sender.GetType(), out registered) && registered == popup)
+                windows.Remove(sender.GetType());
+            openWindows.Remove(popup);
             ((IPopupViewModel)sender).ClosePopupEvent -= popupViewModel_ClosePopupEvent;
             popup.Close();
         }
