@@ -173,12 +173,14 @@ namespace FENVAVEL.Desktop.Services
 
             if (Dock != null)
             {
+                FileStream stream = null;
+                FileStream viewStateStream = null;
                 try
                 {
                     // Both files are overwritten; for a layout id the name comes out as
                     // "DockingLayout-" followed by the Guid in its default hyphenated form plus
                     // ".xml".
-                    var stream = File.Create(Path.Combine(_dockLayoutPath, string.Format(DOCK_LAYOUT_FORMAT_STRING, layoutId)));
+                    stream = File.Create(Path.Combine(_dockLayoutPath, string.Format(DOCK_LAYOUT_FORMAT_STRING, layoutId)));
                     Dock.SaveLayout(stream);
 
                     // Create a dictionary to hold the view state of the various dock panes
@@ -196,7 +198,7 @@ namespace FENVAVEL.Desktop.Services
                     }
 
                     XmlSerializer xmlSerializer = new XmlSerializer();
-                    var viewStateStream = File.Create(Path.Combine(_dockLayoutPath, string.Format(DOCK_PANE_VIEWSTATE_FORMAT_STRING, layoutId)));
+                    viewStateStream = File.Create(Path.Combine(_dockLayoutPath, string.Format(DOCK_PANE_VIEWSTATE_FORMAT_STRING, layoutId)));
                     xmlSerializer.Serialize(viewStateStream, viewStateDictionary);
 
                     // Flushing and closing happen off the calling thread; the streams stay open
@@ -228,6 +230,8 @@ namespace FENVAVEL.Desktop.Services
                 catch (Exception ex)
                 {
                     _logger.Error(ex, "Failed to save dock layout.");
+                    stream?.Close();
+                    viewStateStream?.Close();
 
                     // Settles callers that joined this save while it was starting, then clears the
                     // gate so later saves are not blocked.
