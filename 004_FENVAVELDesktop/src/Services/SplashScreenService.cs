@@ -52,7 +52,8 @@ namespace FENVAVEL.Desktop.Services
                         catch (Exception ex)
                         {
                             threadException = ex;
-                            splashThreadException.Set();
+                            // Start has already returned after the ready event, so the failure is reported here.
+                            Debug.WriteLine($"Splash screen failed to start: {ex}");
 
                             // Shutting down makes Dispatcher.Run return so the thread exits.
                             dispatcher.InvokeShutdown();
@@ -64,9 +65,17 @@ namespace FENVAVEL.Desktop.Services
                 catch (Exception ex)
                 {
                     threadException = ex;
-                    splashThreadException.Set();
-                    // Sets ready as well so the waiting caller is released on every failure.
-                    splashThreadReady.Set();
+                    try
+                    {
+                        splashThreadException.Set();
+                        // Sets ready as well so the waiting caller is released on every failure.
+                        splashThreadReady.Set();
+                    }
+                    catch (ObjectDisposedException)
+                    {
+                        // Start has already returned, so the failure is reported here.
+                        Debug.WriteLine($"Splash screen failed: {ex}");
+                    }
                 }
             });
 
