@@ -26,13 +26,12 @@ namespace FENVAVEL.Desktop.Contracts.Services.UIProperties
 				associatedStrings.Add(typeof(Calrevel.Controls.EffectInfo));
 				associatedStrings.Add(typeof(Calrevel.Controls.EffectEditInfo));
 			}
-			else if (infoBase is Calrevel.Controls.SourceInfo || infoBase is Calrevel.Controls.LayerSelectionInfo)
+			else if (infoBase is Calrevel.Controls.SourceInfo || infoBase is Calrevel.Controls.LayerSelectionInfo || infoBase is Calrevel.Controls.SyrovioInputConfigInfo)
 			{
 				panelBase = new LayerPropertiesPanel(eventAggregator);
 				associatedStrings.Add(typeof(Calrevel.Controls.SourceInfo));
 				associatedStrings.Add(typeof(Calrevel.Controls.LayerSelectionInfo));
-				// SyrovioInputConfigInfo is listed with this panel even though it does not select
-				// it, so such an item finds no panel here.
+				// SyrovioInputConfigInfo is also shown by this panel.
 				associatedStrings.Add(typeof(Calrevel.Controls.SyrovioInputConfigInfo));
 			}
 			else if (infoBase is Calrevel.Controls.PixelSpaceInfo)
@@ -110,7 +109,7 @@ namespace FENVAVEL.Desktop.Contracts.Services.UIProperties
 			}
 			else if (infoBase is Calrevel.Controls.BackgroundContentInfo)
 			{
-				// BackgroundContentInfo is handled here but is not in
+				// BackgroundContentInfo is handled here and in
 				// GetAllPropertyPanelsAndAndAssociatedStrings.
 				panelBase = new BackgroundContentPropertyPanel();
 				associatedStrings.Add(typeof(Calrevel.Controls.BackgroundContentInfo));
@@ -219,6 +218,11 @@ namespace FENVAVEL.Desktop.Contracts.Services.UIProperties
 			types.Add(new PropertyPanelBaseAndAssociatedTypes(new FrameConfigPanel(), new[]
 			{
 				typeof(Calrevel.Controls.FrameConfigInfo)
+			}));
+
+			types.Add(new PropertyPanelBaseAndAssociatedTypes(new BackgroundContentPropertyPanel(), new[]
+			{
+				typeof(Calrevel.Controls.BackgroundContentInfo)
 			}));
 
 			return types;
