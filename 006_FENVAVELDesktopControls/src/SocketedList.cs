@@ -222,6 +222,10 @@ namespace FENVAVEL.Desktop.Controls
             //must initialize headings before applying template so that headings will be available as bindings
             ColumnHeadings = InitializeColumnHeadings();
             RowHeadings = InitializeRowHeadings();
+            if (SelectedColumnIndex >= 0 && SelectedColumnIndex < ColumnHeadings.Count)
+                ColumnHeadings[SelectedColumnIndex].IsSelected = true;
+            if (SelectedRowIndex >= 0 && SelectedRowIndex < RowHeadings.Count)
+                RowHeadings[SelectedRowIndex].IsSelected = true;
 
             // The headings are assigned before base.OnApplyTemplate, so template bindings to them
             // resolve when the template is built.
@@ -294,8 +298,8 @@ namespace FENVAVEL.Desktop.Controls
         }
 
         /// <summary>
-        /// Containers get reused, so each preparation adds another subscription to the same
-        /// container's events. Sizing happens here so that newly realized containers match the
+        /// Containers get reused, so each preparation removes any earlier subscription before
+        /// subscribing to the container's events. Sizing happens here so that newly realized containers match the
         /// current viewport.
         /// </summary>
         protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
@@ -304,6 +308,8 @@ namespace FENVAVEL.Desktop.Controls
             var container = element as SocketedListItem;
             if (container != null)
             {
+                container.ItemMovedEvent -= SocketedListItem_ItemMovedEvent;
+                container.ItemDroppedEvent -= SocketedListItem_ItemDroppedEvent;
                 container.ItemMovedEvent += SocketedListItem_ItemMovedEvent;
                 container.ItemDroppedEvent += SocketedListItem_ItemDroppedEvent;
                 ResizeContainer(container);
