@@ -66,9 +66,9 @@ public class GridPaper : FrameworkElement {
     protected override void OnRender(DrawingContext drawingContext) {
         base.OnRender(drawingContext);
 
-        // A zero or negative cell size would make the loops below run forever, so drawing is
+        // A zero or negative cell size or zoom would make the loops below run forever, so drawing is
         // skipped in that case.
-        if(CellSize.Width > 0 && CellSize.Height > 0) {
+        if(CellSize.Width > 0 && CellSize.Height > 0 && Zoom > 0) {
             // One guideline slot per cell across the width; slots that no line reaches stay zero.
             double[] guidelinesX = new double[(int)Math.Ceiling(ActualWidth / CellSize.Width * Zoom)];
             double[] guidelinesY = new double[(int)Math.Ceiling(ActualHeight / CellSize.Height * Zoom)];
