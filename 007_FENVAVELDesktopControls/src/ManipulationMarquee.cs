@@ -626,6 +626,7 @@ namespace FENVAVEL.Desktop.Controls
 		private void OnPropertyChanged(string propertyName)
 		{
 			PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+			InvalidateVisual();
 		}
 	}
 }
