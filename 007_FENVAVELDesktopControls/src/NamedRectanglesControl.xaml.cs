@@ -143,8 +143,8 @@ public partial class NamedRectanglesControl : UserControl {
                 // Position rounds down and size rounds up, so scaled regions never shrink and
                 // adjacent ones touch or overlap rather than leave gaps. For example, X 3 with
                 // width 3 at scale 0.5 gives X 1 and width 2.
-                fr.X = (int)Math.Floor(r.X * scale);
-                fr.Y = (int)Math.Floor(r.Y * scale);
+                fr.X = (int)Math.Floor((r.X - actualBounds.X) * scale);
+                fr.Y = (int)Math.Floor((r.Y - actualBounds.Y) * scale);
                 fr.Width = (int)Math.Ceiling(r.Width * scale);
                 fr.Height = (int)Math.Ceiling(r.Height * scale);
             }
