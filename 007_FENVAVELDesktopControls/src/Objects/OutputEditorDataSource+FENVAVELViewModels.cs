@@ -44,7 +44,8 @@ namespace FENVAVEL.Desktop.Controls.Objects
                 Rect result = new(CanvasBounds.Size);
                 // The offset is applied before scaling, so it is scaled too. Offset (10,20) at
                 // Scale 0.5 gives origin (5,10).
-                result.Offset(LocationOffset);
+                if (!result.IsEmpty)
+                    result.Offset(LocationOffset);
                 result.Scale(Scale, Scale);
                 return result;
             }

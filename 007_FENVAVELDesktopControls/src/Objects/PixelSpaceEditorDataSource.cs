@@ -140,7 +140,8 @@ namespace FENVAVEL.Desktop.Controls.Objects {
                 // The offset is applied before scaling, so it is scaled too: size 1920x1080,
                 // offset (100,40), Scale 0.5 gives (50,20,960,540).
                 Rect b = new Rect(CanvasBounds.Size);
-                b.Offset(LocationOffset);
+                if (!b.IsEmpty)
+                    b.Offset(LocationOffset);
                 b.Scale(Scale, Scale);
                 return b;
             }
