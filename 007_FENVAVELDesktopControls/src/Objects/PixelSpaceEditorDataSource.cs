@@ -103,7 +103,7 @@ namespace FENVAVEL.Desktop.Controls.Objects {
         public Rect SimulatedPixelSpaceBounds {
             get {
                 Rect bounds = Rect.Empty;
-                foreach (var r in _outputs) {
+                foreach (var r in _pixelSpaces) {
                     bounds.Union(r.SimulatedBounds);
                 }
                 return bounds;
@@ -160,11 +160,11 @@ namespace FENVAVEL.Desktop.Controls.Objects {
         public void UpdateCanvasBounds(int width, int height) {
             _viWidth = width;
             _viHeight = height;
+            // CanvasBounds is the union of the canvas frames, not width by height.
+            CanvasBounds = AggregateCanvasBounds();
             foreach(var r in _pixelSpaces) {
                 r.PixelSpaceClipBounds = CanvasBounds;
             }
-            // CanvasBounds is the union of the canvas frames, not width by height.
-            CanvasBounds = AggregateCanvasBounds();
             // These are computed properties, so setting CanvasBounds does not notify them.
             RaisePropertyChanged("SimulatedCanvasBounds");
             RaisePropertyChanged("SimulatedCanvasBoundsWithOffset");
