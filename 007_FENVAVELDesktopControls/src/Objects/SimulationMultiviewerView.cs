@@ -167,7 +167,11 @@ namespace FENVAVEL.Desktop.Controls.Objects
         public Rect PixelSpaceClipBounds
         {
             get => _pixelSpaceClipBounds;
-            set => SetProperty(ref _pixelSpaceClipBounds, value, PIXELSPACE_CLIP_BOUNDS_KEY);
+            set
+            {
+                if (SetProperty(ref _pixelSpaceClipBounds, value, PIXELSPACE_CLIP_BOUNDS_KEY))
+                    RaisePropertyChanged(nameof(SimulatedPixelSpaceClipBounds));
+            }
         }
 
         /// <summary>
