@@ -356,8 +356,9 @@ namespace FENVAVEL.Desktop.Controls.Objects
                 {
                     foreach (var outputBound in OutputBounds)
                     {
-                        outputBound.Scale(Scale, Scale);
-                        bounds.Add(outputBound);
+                        Rect scaledBound = outputBound;
+                        scaledBound.Scale(Scale, Scale);
+                        bounds.Add(scaledBound);
                     }
                 }
                 return bounds;
