@@ -873,7 +873,8 @@ namespace FENVAVEL.Desktop.Controls
             List<IVisualizedRectangle> movedLayers = new List<IVisualizedRectangle>();
             foreach (IVisualizedRectangle simLayer in SelectedItems)
             {
-                Rect newBounds = new Rect(simLayer.Bounds.X + (newSelectionBounds.X - _manipulationStartSelectionBounds.X), simLayer.Bounds.Y + (newSelectionBounds.Y - _manipulationStartSelectionBounds.Y), simLayer.Bounds.Width, simLayer.Bounds.Height);
+                Rect layerBounds = simLayer.Bounds.ApplyCropping(simLayer.CropValues);
+                Rect newBounds = new Rect(layerBounds.X + (newSelectionBounds.X - _manipulationStartSelectionBounds.X), layerBounds.Y + (newSelectionBounds.Y - _manipulationStartSelectionBounds.Y), layerBounds.Width, layerBounds.Height);
                 ApplyNewBoundsToLayer(simLayer, newBounds);
                 movedLayers.Add(simLayer);
             }
@@ -925,6 +926,7 @@ namespace FENVAVEL.Desktop.Controls
             foreach (IVisualizedRectangle simLayer in layersToResize)
             {
                 Vector placeWithinBounds = new Vector();
+                Rect layerBounds = simLayer.Bounds.ApplyCropping(simLayer.CropValues);
 
                 switch (point)
                 {
@@ -932,43 +934,43 @@ namespace FENVAVEL.Desktop.Controls
                         // For Left, the reference point is the start right edge, which stays
                         // fixed. The offset is negative, and since sizeChange grows as the left
                         // edge moves out, the layer moves left in proportion.
-                        placeWithinBounds = new Vector(simLayer.Bounds.Left - _manipulationStartSelectionBounds.Right, 0);
+                        placeWithinBounds = new Vector(layerBounds.Left - _manipulationStartSelectionBounds.Right, 0);
                         break;
 
                     case ManipulationPoint.Top:
-                        placeWithinBounds = new Vector(0, simLayer.Bounds.Top - _manipulationStartSelectionBounds.Bottom);
+                        placeWithinBounds = new Vector(0, layerBounds.Top - _manipulationStartSelectionBounds.Bottom);
                         break;
 
                     case ManipulationPoint.Right:
-                        placeWithinBounds = new Vector(simLayer.Bounds.Left - _manipulationStartSelectionBounds.Left, 0);
+                        placeWithinBounds = new Vector(layerBounds.Left - _manipulationStartSelectionBounds.Left, 0);
                         break;
 
                     case ManipulationPoint.Bottom:
-                        placeWithinBounds = new Vector(0, simLayer.Bounds.Top - _manipulationStartSelectionBounds.Top);
+                        placeWithinBounds = new Vector(0, layerBounds.Top - _manipulationStartSelectionBounds.Top);
                         break;
 
                     case ManipulationPoint.TopLeft:
-                        placeWithinBounds = (simLayer.Bounds.TopLeft - _manipulationStartSelectionBounds.BottomRight);
+                        placeWithinBounds = (layerBounds.TopLeft - _manipulationStartSelectionBounds.BottomRight);
                         break;
 
                     case ManipulationPoint.TopRight:
-                        placeWithinBounds = (simLayer.Bounds.TopLeft - _manipulationStartSelectionBounds.BottomLeft);
+                        placeWithinBounds = (layerBounds.TopLeft - _manipulationStartSelectionBounds.BottomLeft);
                         break;
 
                     case ManipulationPoint.BottomRight:
-                        placeWithinBounds = (simLayer.Bounds.TopLeft - _manipulationStartSelectionBounds.TopLeft);
+                        placeWithinBounds = (layerBounds.TopLeft - _manipulationStartSelectionBounds.TopLeft);
                         break;
 
                     case ManipulationPoint.BottomLeft:
-                        placeWithinBounds = (simLayer.Bounds.TopLeft - _manipulationStartSelectionBounds.TopRight);
+                        placeWithinBounds = (layerBounds.TopLeft - _manipulationStartSelectionBounds.TopRight);
                         break;
                 }
 
                 Rect newBounds = new Rect(
-                    simLayer.Bounds.X + placeWithinBounds.X/_manipulationStartSelectionBounds.Width*sizeChange.X,
-                    simLayer.Bounds.Y + placeWithinBounds.Y/_manipulationStartSelectionBounds.Height*sizeChange.Y,
-                    simLayer.Bounds.Width*scaleChange.X,
-                    simLayer.Bounds.Height*scaleChange.Y);
+                    layerBounds.X + placeWithinBounds.X/_manipulationStartSelectionBounds.Width*sizeChange.X,
+                    layerBounds.Y + placeWithinBounds.Y/_manipulationStartSelectionBounds.Height*sizeChange.Y,
+                    layerBounds.Width*scaleChange.X,
+                    layerBounds.Height*scaleChange.Y);
                 newBounds.X = Math.Ceiling(newBounds.X);
                 newBounds.Y = Math.Ceiling(newBounds.Y);
                 newBounds.Width = Math.Ceiling(newBounds.Width);
@@ -1669,13 +1671,13 @@ namespace FENVAVEL.Desktop.Controls
 
         /// <summary>
         /// Bounds stored on the layer include the cropped-away margins; newBounds is the visible
-        /// area, so the crop amounts are taken off the location. The width here is reduced by the
-        /// crop, as the code stands.
+        /// area, so the crop amounts are taken off the location. The width and height here are
+        /// increased by the crop.
         /// </summary>
         private void ApplyNewBoundsToLayer(IVisualizedRectangle layer, Rect newBounds)
         {
-            double newWidth = newBounds.Width - (layer.CropValues.Left + layer.CropValues.Right);
-            double newHeight = newBounds.Height - (layer.CropValues.Top + layer.CropValues.Bottom);
+            double newWidth = newBounds.Width + (layer.CropValues.Left + layer.CropValues.Right);
+            double newHeight = newBounds.Height + (layer.CropValues.Top + layer.CropValues.Bottom);
 
             Rect boundsMinusCropping = new Rect(newBounds.X - layer.CropValues.Left,
                 newBounds.Y - layer.CropValues.Top, newWidth, newHeight);
@@ -2290,7 +2292,7 @@ namespace FENVAVEL.Desktop.Controls
         {
             if ((double) value <= 0)
             {
-                return 1;
+                return 1.0;
             }
             else
             {
@@ -2305,7 +2307,7 @@ namespace FENVAVEL.Desktop.Controls
         {
             if ((double)value <= 0)
             {
-                return 1;
+                return 1.0;
             }
             else
             {
