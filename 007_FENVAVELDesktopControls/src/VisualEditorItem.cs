@@ -53,7 +53,7 @@ namespace FENVAVEL.Desktop.Controls
             }
 
             // Adjust the mouse start point to relate to VisualParent.
-            _lastMousePosition = PointToScreen(e.GetPosition(VisualParent as IInputElement));
+            _lastMousePosition = (VisualParent as UIElement ?? this).PointToScreen(e.GetPosition(VisualParent as IInputElement));
 
             // Capture the mouse, so any mouse events are handled in this item
             CaptureMouse();
@@ -115,7 +115,7 @@ namespace FENVAVEL.Desktop.Controls
                 // Outside the parent's bounds the move is refused and the No cursor shows it.
                 if (currentMousePosition.X > 0 && currentMousePosition.Y > 0 && currentMousePosition.X < container.ActualWidth && currentMousePosition.Y < container.ActualHeight)
                 {
-                    var currentScreenPos = PointToScreen(currentMousePosition);
+                    var currentScreenPos = container.PointToScreen(currentMousePosition);
                     // A drag starts only after at least 3 screen units of travel, so small jitter
                     // during a click does not move items.
                     if (!this._isInMovementMode && (Point.Subtract(this._lastMousePosition.Value, currentScreenPos).Length >= 3))
