@@ -43,7 +43,7 @@ namespace FENVAVEL.Desktop.Controls
 
         public static readonly System.Windows.DependencyProperty GridArrangeCommandProperty = DependencyProperty.Register("GridArrangeCommand", typeof(ICommand), typeof(VisualEditorToolbar), new PropertyMetadata(null, OnGridArrangeCommandPropertyChanged));
 
-        public static readonly System.Windows.DependencyProperty RemoveSpacingCommandProperty = DependencyProperty.Register("RemoveSpacingCommand", typeof(ICommand), typeof(VisualEditorToolbar), new PropertyMetadata(null));
+        public static readonly System.Windows.DependencyProperty RemoveSpacingCommandProperty = DependencyProperty.Register("RemoveSpacingCommand", typeof(ICommand), typeof(VisualEditorToolbar), new PropertyMetadata(null, OnRemoveSpacingCommandPropertyChanged));
 
         public static readonly System.Windows.DependencyProperty StackCommandProperty = DependencyProperty.Register("StackCommand", typeof(ICommand), typeof(VisualEditorToolbar), new PropertyMetadata(null, OnStackCommandPropertyChanged));
 
@@ -436,6 +436,11 @@ namespace FENVAVEL.Desktop.Controls
         }
 
         private static void OnGridArrangeCommandPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            ReevaluatedToolbarVisibilityIfIsToolbar(d);
+        }
+
+        private static void OnRemoveSpacingCommandPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             ReevaluatedToolbarVisibilityIfIsToolbar(d);
         }
