@@ -215,7 +215,7 @@ namespace FENVAVEL.Desktop.Data
 
         /// <summary>
         /// Order matters: Start is copied before End so the derived Width is computed from the new
-        /// Start. Width is not copied directly because End derives it.
+        /// Start. Width is not copied directly; it is recomputed from the copied Start and End.
         /// </summary>
         public void CopyFrom(IBlendEdgeModel otherModel)
         {
@@ -233,6 +233,7 @@ namespace FENVAVEL.Desktop.Data
             // Start.
             BlackLevelRampStart = otherModel.BlackLevelRampStart; 
             BlackLevelRampEnd = otherModel.BlackLevelRampEnd; 
+            BlackLevelRampWidth = BlackLevelRampEnd - BlackLevelRampStart;
             BlackLevelRampRound1 = otherModel.BlackLevelRampRound1; 
             BlackLevelRampRound2 = otherModel.BlackLevelRampRound2; 
         }
