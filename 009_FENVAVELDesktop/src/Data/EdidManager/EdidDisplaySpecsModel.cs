@@ -307,9 +307,9 @@ namespace FENVAVEL.Desktop.Data.EdidManager
 
 		public VideoDetailedTiming DtOfFirstTrue4KSvdAtFrameRate(float frameRate)
 		{
-            // A zero extension frame rate gives an empty timing.
-            return Math.Abs(EdidVideoExtensionBlock.ExtensionFrameRate) > 0 ? 
-                MyEdidHelper.VideoDetailedTimingOfTrue4KAt(EdidVideoExtensionBlock.ExtensionFrameRate) : new VideoDetailedTiming();
+            // A zero requested frame rate gives an empty timing.
+            return Math.Abs(frameRate) > 0 ? 
+                MyEdidHelper.VideoDetailedTimingOfTrue4KAt(frameRate) : new VideoDetailedTiming();
 		}
 
 		public IVideoExtensionBlock EdidVideoExtensionBlock
