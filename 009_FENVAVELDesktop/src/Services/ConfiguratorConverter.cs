@@ -392,6 +392,7 @@ namespace FENVAVEL.Desktop.Services
 			psProp.HGap = ps.HSpacing;
 			psProp.VGap = ps.VSpacing;
 			psProp.WithPreview = ps.Preview;
+			psProp.Position.Relative = new RectangleI(ps.X, ps.Y, ps.Width, ps.Height);
 
 			if (backgroundSources != null)
 			{
