@@ -111,7 +111,7 @@ public class ServiceConnectionManager : IServiceConnectionManager
 		TaskCompletionSource<bool> taskCompletionSource = new TaskCompletionSource<bool>();
 		if (!AreServicesRunning)
 		{
-			// This work is not awaited and its tasks are not waited on.
+			// This work is not awaited; its outcome is reported through the completion source.
 			Task.Run(() =>
 			{
 				_eventAggregator.GetEvent<ServicesStartingEvent>().Publish(new ServicesStartingPayload(serverConnectionInfo.Host));
@@ -122,6 +122,12 @@ public class ServiceConnectionManager : IServiceConnectionManager
 				{
 					tasks.Add(service.Start());
 				}
+
+				Task.WaitAll(tasks.ToArray(), 10000);
+				AreServicesRunning = true;
+				IsConnectionVirtual = false;
+
+				taskCompletionSource.SetResult(true);
 			});
 		}
 		else
