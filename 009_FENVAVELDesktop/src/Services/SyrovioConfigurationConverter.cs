@@ -83,7 +83,12 @@ namespace FENVAVEL.Desktop.Services
 				PixelSpaces = configurationModel.PixelSpaces.Select(p => p.ToPixelSpace()).ToList(),
 				PreviewEnabledPixelSpaces = configurationModel.PixelSpaces.Where(p => p.Preview).Select(p => p.Id).ToList(),
 				MixEffects = configurationModel.MixEffects.Select(m => m.ToMixEffectConfig(configurationModel.LayerMode)).ToList(),
-				BackgroundContents = configurationModel.PixelSpaces.SelectMany(p => p.BackgroundSources.Select(b => b.ToBackgroundSource(ref bgSourceInputId))).ToList(),
+				BackgroundContents = configurationModel.PixelSpaces.SelectMany(p => p.BackgroundSources.Select(b =>
+				{
+					var bs = (BackgroundSource)b.ToBackgroundSource(ref bgSourceInputId);
+					bs.PixelSpaceID = p.Id;
+					return (BackgroundContent)bs;
+				})).ToList(),
 				Routers = configurationModel.Routers.Select(r => r.ToRouterData()).ToList(),
 				DataTypesToClear = configurationModel.Elements.ToDataTypes()
 			};
@@ -140,6 +145,7 @@ namespace FENVAVEL.Desktop.Services
 				Id = config.Id,
 				IpAddress = config.IPAddress.IsNullOrEmpty() ? "< Virtual Frame >" : config.IPAddress,
 				HardwareModel = config.Model,
+				HardwareRevision = config.ModelRevision,
 				LayerCount = modelInfo.Layers,
 				InputCount = modelInfo.Inputs,
 				OutputCount = modelInfo.Outputs,
@@ -157,6 +163,7 @@ namespace FENVAVEL.Desktop.Services
 			var config = new FrameConfig
 			{
 				Id = model.Id,
+				IPAddress = model.IpAddress == "< Virtual Frame >" ? null : model.IpAddress,
 				Model = model.HardwareModel,
 				ModelRevision = model.HardwareRevision,
 				FrameAOR = new RectangleI(model.X, model.Y, model.Width, model.Height)
