@@ -297,9 +297,11 @@ namespace FENVAVEL.Desktop.Services
             foreach (var f in _configurator.Frames)
             {
                 // Frames after the removed one shift down by one, so ids stay contiguous.
-                // RenewalMasterId values are not renumbered here.
+                // RenewalMasterId values above the removed id shift down with them.
                 if (f.Id > frameProperties.Id)
                     f.Id--;
+                if (f.RenewalMasterId > frameProperties.Id)
+                    f.RenewalMasterId--;
             }
         });
 
