@@ -37,6 +37,8 @@ namespace FENVAVEL.Desktop.Services
 
         private IObservable<DrawingData> _drawingDataObservable;
 
+        private IDisposable _drawingDataSubscription;
+
         private IEnumerable<OutputData> _cachedPendingOutputs;
 
         private readonly BehaviorSubject<IEnumerable<IOutputModel>> _outputsUpdated = new BehaviorSubject<IEnumerable<IOutputModel>>(Enumerable.Empty<IOutputModel>());
@@ -94,7 +96,7 @@ namespace FENVAVEL.Desktop.Services
             var currentAccessType = smc.CurrentAccessType;
             // Throttle passes a value only after 500 ms without a newer update, so rapid drawing
             // updates collapse into their last value before the comparison.
-            _drawingDataObservable
+            _drawingDataSubscription = _drawingDataObservable
             .Select(x => (IList<(int, int, int, bool)>)x.Outputs.Select(o => (o.FrameID, o.ID, o.PortId, o.IsFrameLocked)).ToList())
             .Throttle(TimeSpan.FromMilliseconds(500))
             .Where(x =>
@@ -117,6 +119,8 @@ namespace FENVAVEL.Desktop.Services
                 s.OutputConfigLoaded -= Smc_OutputConfigLoaded;
                 s.DataObjectChanged -= Smc_DataObjectChanged;
             });
+            _drawingDataSubscription?.Dispose();
+            _drawingDataSubscription = null;
             _drawingDataObservable = null;
             // Replaced rather than cleared, so a list already handed to the filter above is never
             // changed in place.
