@@ -309,8 +309,8 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
                 // in from the left of a 200-wide selection that grows by 100 moves 25.
                 var dX = Convert.ToInt32((sPos.X / oldWidth) * sSize.X);
                 // A frame not on the selection's left edge whose shift rounds to 0 is still moved
-                // by one width step. A frame on the left edge stays put.
-                dX = dX != 0 || frame.X == SelectionBounds.Left ? dX : (int)RectangleWidthStepSize;
+                // by one width step in the resize direction. A frame on the left edge stays put.
+                dX = dX != 0 || frame.X == SelectionBounds.Left ? dX : Math.Sign(sSize.X) * (int)RectangleWidthStepSize;
                 frame.X += dX;
                 // Scales width by new/old selection width, so 200 to 300 turns an 80-wide frame
                 // into 120. A zero width is treated as 1 first.
@@ -359,7 +359,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
 
                 var dY = Convert.ToInt32((sPos.Y / oldHeight) * sSize.Y);
                 // Same rule as for width, using the top edge and the height step.
-                dY = dY != 0 || frame.Y == SelectionBounds.Top ? dY : (int)RectangleHeightStepSize;
+                dY = dY != 0 || frame.Y == SelectionBounds.Top ? dY : Math.Sign(sSize.Y) * (int)RectangleHeightStepSize;
                 frame.Y += dY;
                 // Scales height by new/old selection height, treating a zero height as 1.
                 frame.Height = Convert.ToInt32(Math.Max(frame.Height, 1) * resizeScale.Y);
