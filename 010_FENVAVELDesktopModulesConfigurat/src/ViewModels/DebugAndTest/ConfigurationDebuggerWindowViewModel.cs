@@ -242,8 +242,8 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels.DebugAndTest
 
             // Update Bandwidth Metrics
             BandwidthMetrics[0].Value = maxBandwidth; // Max Bandwidth
-            BandwidthMetrics[1].Value = totalBandwidthUsed; // Used Bandwidth
-            BandwidthMetrics[2].Value = maxBandwidth - totalBandwidthUsed; // Available
+            BandwidthMetrics[2].Value = totalBandwidthUsed; // Used Bandwidth
+            BandwidthMetrics[3].Value = maxBandwidth - totalBandwidthUsed; // Available
 
             // Update Resource Metrics
             ResourceMetrics[0].Value = sys.InputsUsed;
