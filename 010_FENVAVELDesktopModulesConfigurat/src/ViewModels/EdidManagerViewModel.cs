@@ -545,10 +545,14 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
 
             // This runs as soon as the confirm popup is requested, before the operator answers,
             // and the rebuild clears the filtered list and picks a first input again.
+            var checkedInputs = InputModelList.Where(x => x.IsSelectedForEdidAssignment).ToList();
             RebuildInputModelFilteredList();
             // The profile is looked up again by id so the selection points at the instance that is
             // now in the list.
             SelectedEdidManagerModel = EdidManagerModelList.FirstOrDefault(x => id == x.MyMainEdidDisplaySpecsModel?.Id);
+            foreach (var input in InputModelList)
+                input.IsSelectedForEdidAssignment = checkedInputs.Contains(input);
+            EvaluateSelectedEdidAllowToAssignToInput();
         }
 
         private async void ApplyEdidDialogResultHandler(bool result)
@@ -632,7 +636,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
             var message = string.Format(ConfigurationStringResources.RemoveEdidConfirmation_Body, SelectedEdidManagerModel.MyMainEdidDisplaySpecsModel.Name);
 
             //possibility to still have inputs using it - let the user know this
-            if (InputModelList.Any(x => x.EdidManagerModel.MyMainEdidDisplaySpecsModel?.Id == selectedEdidId))
+            if (InputModelList.Any(x => x.EdidManagerModel?.MyMainEdidDisplaySpecsModel?.Id == selectedEdidId))
             {
                 message += Environment.NewLine + Environment.NewLine + ConfigurationStringResources.RemoveEdidConfirmation_Body_AssociatedInputsExist;
             }
@@ -852,7 +856,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
             //get a list of all inputs using the selected EDID
             // if this is zero a new list will do
             var inputsUsingTheSelectedEdid =
-                InputModelList.Where(x => x.EdidManagerModel.MyMainEdidDisplaySpecsModel?.Id == id).ToList();
+                InputModelList.Where(x => x.EdidManagerModel?.MyMainEdidDisplaySpecsModel?.Id == id).ToList();
 
             // If no input uses the profile, All returns true and the message is cleared. If any
             // input holds a different model instance for this id, the status is marked changed.
