@@ -589,7 +589,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
 						pgmPs.Label = new MultiviewerLabelModel { Position = MultiviewerLabelPosition.BottomIn, BackgroundColor = new Color(0xFF646464) };
 						pgmPs.ShowPixelSpaceName = true;
 
-						updateList.Add(pvwPs);
+						updateList.Add(pgmPs);
 					}
 				}
 
