@@ -300,12 +300,12 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
         }
 
         /// <summary>
-        /// The variable named numBgSources actually holds the non-background count, the same figure
-        /// as LiveInputCount, and it feeds the "Mix Effects and Layers" segment.
+        /// The variable named numBgSources actually holds the count of used inputs that are not
+        /// background sources, and it feeds the "Mix Effects and Layers" segment.
         /// </summary>
         private void UpdateInputBar()
         {
-            var numBgSources = _sys.Inputs.Count - _sys.BackgroundInputsUsed;
+            var numBgSources = _sys.InputsUsed - _sys.BackgroundInputsUsed;
 
             InputBar.Clear();
 
