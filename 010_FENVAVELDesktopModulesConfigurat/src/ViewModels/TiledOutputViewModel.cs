@@ -281,6 +281,8 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
                 {
                     quad.Tiles.ForEach(t => t.IsSingle = true);
                     quad.IsFull = false;
+                    quad.SourceId = -1;
+                    quad.SourceName = null;
 
                     RestoreQuads(Quads.Where(q => q.Id != quad.Id));
                     IsFull = false;
