@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows;
 using Telerik.Windows.Controls;
 using FENVAVEL.Desktop.Contracts.Data.EdidManager;
@@ -48,9 +49,9 @@ namespace FENVAVEL.Desktop.Modules.Configuration.Views
 
                 foreach (var s in combo.SelectedItems)
                 {
-                    // float.Parse uses the current culture, so whether an item like "59.94" parses
-                    // depends on the decimal separator; any unparsable item throws.
-                    selections.Add(float.Parse(s.ToString()));
+                    // float.Parse uses the invariant culture, so an item like "59.94" parses
+                    // regardless of the regional decimal separator; any unparsable item throws.
+                    selections.Add(float.Parse(s.ToString(), CultureInfo.InvariantCulture));
                 }
                 // An empty selection still sends an empty list.
                 _selectedEdidManagerModel.Update4KFrameRates(selections);
