@@ -281,7 +281,7 @@ namespace FENVAVEL.Desktop.Modules.Properties.Models
         /// </summary>
         private bool IsDuplicateName(string value)
         {
-            return _pixelSpaces.Count(pixelspace => pixelspace.Name?.Equals(value) ?? false) > 0;
+            return Count > 1 || _pixelSpaces.Count(pixelspace => pixelspace.Name?.Equals(value) ?? false) > 0;
         }
 
         private void OnInvalidNameValue(NameValidationEnum nameValidation)
