@@ -47,20 +47,29 @@ namespace FENVAVEL.Desktop.Modules.Properties.ViewModels
         /// <summary>
         /// The flag blocks re-entry while an edit is in progress and blocks echoes of service
         /// updates. Outputs are cloned before sending so the service never holds the live bound
-        /// models. If EditOutput throws, the flag stays set and later edits are dropped.
+        /// models. If EditOutput throws, that edit is dropped and the flag is still cleared.
         /// </summary>
         private async void Outputs_OutputChanged(object sender, PropertyChangedEventArgs e)
         {
             if (!_updatingOutputs)
             {
                 _updatingOutputs = true;
-                if (sender is IOutputModel output)
-                    await _outputsService.EditOutput(new List<IOutputModel> { output.Clone() });
-                else if(sender is OutputModelsAggregate outputs)
-                    await _outputsService.EditOutput(outputs.Select<IOutputModel, IOutputModel>(x => x.Clone()).ToList());
-                else if(sender is IEnumerable<IOutputModel> outputList)
-                    await _outputsService.EditOutput(outputList.Select<IOutputModel, IOutputModel>(x => x.Clone()).ToList());
-                _updatingOutputs = false;
+                try
+                {
+                    if (sender is IOutputModel output)
+                        await _outputsService.EditOutput(new List<IOutputModel> { output.Clone() });
+                    else if(sender is OutputModelsAggregate outputs)
+                        await _outputsService.EditOutput(outputs.Select<IOutputModel, IOutputModel>(x => x.Clone()).ToList());
+                    else if(sender is IEnumerable<IOutputModel> outputList)
+                        await _outputsService.EditOutput(outputList.Select<IOutputModel, IOutputModel>(x => x.Clone()).ToList());
+                }
+                catch (Exception)
+                {
+                }
+                finally
+                {
+                    _updatingOutputs = false;
+                }
             }
         }
 
