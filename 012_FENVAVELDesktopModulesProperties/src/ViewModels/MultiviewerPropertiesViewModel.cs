@@ -40,7 +40,7 @@ namespace FENVAVEL.Desktop.Modules.Properties.ViewModels
             _eventAggregator = eventAggregator;
 
             // _multiviewers stays null until the first update arrives, so a view selection before
-            // then would throw in FirstOrDefault.
+            // then is ignored.
             _multiviewerService.MultiviewersUpdated.ObserveOn(schedulers.Foreground).Subscribe(HandleMultiviewersUpdated);
 
             MultiviewerSelected = _multiviewerSelected.AsObservable();
@@ -79,7 +79,7 @@ namespace FENVAVEL.Desktop.Modules.Properties.ViewModels
                 // The view is copied rather than shared, so each view model listens only to its
                 // own instance. The handler is moved off the old instance first to avoid leaking
                 // it.
-                CurrentView = multiviewerPropertiesViewModel.CurrentView.Copy();
+                CurrentView = multiviewerPropertiesViewModel.CurrentView?.Copy();
 
                 if (CurrentView != null)
                     CurrentView.PropertyChanged += CurrentView_PropertyChanged;
@@ -125,7 +125,7 @@ namespace FENVAVEL.Desktop.Modules.Properties.ViewModels
         /// </summary>
         private void OnMultiviewerViewSelected(Contracts.Services.MultiviewerViewSelectedEventPayload payload)
         {
-            var multiviewer = _multiviewers.FirstOrDefault(x => x.Id == payload.MultiviewerId);
+            var multiviewer = _multiviewers?.FirstOrDefault(x => x.Id == payload.MultiviewerId);
             if (multiviewer is not null)
             {
                 var multiviewerView = multiviewer.MultiviewerViews.FirstOrDefault(x => x.Id == payload.ViewId);
