@@ -196,7 +196,7 @@ namespace FENVAVEL.Desktop.Modules.Workspaces.Services
 
         public async Task LoadWorkspaceLayout(WorkspaceModel workspace)
         {
-            if (!_dockingManager.LoadDockLayout(workspace.Id))
+            if (!_dockingManager.LoadDockLayout(workspace.CurrentStateId))
             {
                 _dockingManager.ResetDockLayout(workspace.Id);
             }
