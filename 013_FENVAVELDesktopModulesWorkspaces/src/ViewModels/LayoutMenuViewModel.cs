@@ -109,7 +109,16 @@ namespace FENVAVEL.Desktop.Modules.Workspaces.ViewModels
 
         private void LayoutCustomLayoutEditName(WorkspaceModel layout)
         {
-            PromptForLayoutName(StringResources.EditLayoutHeader, StringResources.EnterAName, name => layout.Name = name);
+            PromptForLayoutName(StringResources.EditLayoutHeader, StringResources.EnterAName, async (name) =>
+            {
+                var existing = _workspacesService.CachedWorkspaces.FirstOrDefault(i => i.Name == name && !ReferenceEquals(i, layout));
+                if (existing != null)
+                {
+                    existing.PropertyChanged -= Workspace_PropertyChanged;
+                    await _workspacesService.DeleteWorkspace(existing);
+                }
+                layout.Name = name;
+            });
         }
 
         private async Task LayoutSaveAsDefaultCommand()
