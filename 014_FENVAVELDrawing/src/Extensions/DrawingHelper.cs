@@ -286,13 +286,13 @@ public static class DrawingHelper
 				// Resize to fit within minimum width
 				if (minWidth > 0)
 				{
-					newWidth = minWidth;
-					// Any positive minWidth drives the width, even when only the height was too
-					// small.
+					newWidth = Math.Max(width, minWidth);
+					// The width never drops below its current value, even when only the height
+					// was too small.
 					newHeight = (int)(newWidth / ratio);
 
-					// Clamps the height down to minHeight when the derived height overshoots it.
-					if (minHeight > 0 && newHeight > minHeight)
+					// Raises the height to minHeight when the derived height falls short of it.
+					if (minHeight > 0 && newHeight < minHeight)
 					{
 						newHeight = minHeight;
 						newWidth = (int)(minHeight * ratio);
@@ -374,8 +374,8 @@ public static class DrawingHelper
 	}
 
 	/// <summary>
-	/// Integer variant: the ratios use integer division, so a source smaller than its destination
-	/// gives a ratio of 0 and leaves the source unchanged.
+	/// Integer variant: the ratios are fractional and the source adjustments are truncated to
+	/// whole pixels.
 	/// </summary>
 	public static (RectangleI visible, RectangleI destination) LimitClipAreaToWithinDestinationBounds(
 		RectangleI sourceClipArea,
@@ -387,16 +387,15 @@ public static class DrawingHelper
 		if (visibleDestinationClipArea.Width != destinationClipArea.Width || visibleDestinationClipArea.Height != destinationClipArea.Height)
 		{
 			// Calculate ratio between source and destination
-			int xRatio = sourceClipArea.Width / destinationClipArea.Width;
-			// For example, a 250-wide source on a 100-wide destination gives an xRatio of 2, not
-			// 2.5.
-			int yRatio = sourceClipArea.Height / destinationClipArea.Height;
+			double xRatio = (double)sourceClipArea.Width / destinationClipArea.Width;
+			// For example, a 250-wide source on a 100-wide destination gives an xRatio of 2.5.
+			double yRatio = (double)sourceClipArea.Height / destinationClipArea.Height;
 
 			// Make adjustments to the source clip area to stay inside the destination clip area bounds
-			if (destinationClipArea.X < 0) sourceClipArea.X += Math.Abs(destinationClipArea.X * xRatio);
-			if (destinationClipArea.Y < 0) sourceClipArea.Y += Math.Abs(destinationClipArea.Y * yRatio);
-			if (visibleDestinationClipArea.Width < destinationClipArea.Width) sourceClipArea.Width -= (destinationClipArea.Width - visibleDestinationClipArea.Width) * xRatio;
-			if (visibleDestinationClipArea.Height < destinationClipArea.Height) sourceClipArea.Height -= (destinationClipArea.Height - visibleDestinationClipArea.Height) * yRatio;
+			if (destinationClipArea.X < 0) sourceClipArea.X += (int)Math.Abs(destinationClipArea.X * xRatio);
+			if (destinationClipArea.Y < 0) sourceClipArea.Y += (int)Math.Abs(destinationClipArea.Y * yRatio);
+			if (visibleDestinationClipArea.Width < destinationClipArea.Width) sourceClipArea.Width -= (int)((destinationClipArea.Width - visibleDestinationClipArea.Width) * xRatio);
+			if (visibleDestinationClipArea.Height < destinationClipArea.Height) sourceClipArea.Height -= (int)((destinationClipArea.Height - visibleDestinationClipArea.Height) * yRatio);
 		}
 
 		return (sourceClipArea, visibleDestinationClipArea);
@@ -429,6 +428,8 @@ public static class DrawingHelper
 		ushort g = color.G;
 		ushort b = color.B;
 		ushort a = color.A;
+		bool f16 = image.ColorType == SKColorType.RgbaF16;
+		ushort sr = ToStored(r, f16), sg = ToStored(g, f16), sb = ToStored(b, f16), sa = ToStored(a, f16);
 
 		float fA = a / (float)ushort.MaxValue;
 
@@ -451,19 +452,19 @@ public static class DrawingHelper
 						ushort* pixel = (ushort*)(ptr + (x * bpp));
 						// A transparent pixel takes the colour as-is, which skips a blend.
 						if (pixel[3] == 0) {
-							*pixel = r; pixel[1] = g; pixel[2] = b; pixel[3] = a;
+							*pixel = sr; pixel[1] = sg; pixel[2] = sb; pixel[3] = sa;
 						} else {
-							float sA = pixel[3] / (float)ushort.MaxValue;
+							float sA = FromStored(pixel[3], f16) / (float)ushort.MaxValue;
 							// Porter-Duff "over" alpha: with a pixel alpha of 0.5 and a colour
 							// alpha of 0.5, the result is 0.75.
 							float dA = sA + fA - (sA * fA);
 							float oAF = fA / dA;
 							float oAB = (sA * (1 - fA)) / dA;
 
-							*pixel = (ushort)Math.Round(r * oAF + *pixel * oAB);
-							pixel[1] = (ushort)Math.Round(g * oAF + pixel[1] * oAB);
-							pixel[2] = (ushort)Math.Round(b * oAF + pixel[2] * oAB);
-							pixel[3] = (ushort)Math.Round(dA * ushort.MaxValue);
+							*pixel = ToStored((ushort)Math.Round(r * oAF + FromStored(*pixel, f16) * oAB), f16);
+							pixel[1] = ToStored((ushort)Math.Round(g * oAF + FromStored(pixel[1], f16) * oAB), f16);
+							pixel[2] = ToStored((ushort)Math.Round(b * oAF + FromStored(pixel[2], f16) * oAB), f16);
+							pixel[3] = ToStored((ushort)Math.Round(dA * ushort.MaxValue), f16);
 						}
 					}
 				}
@@ -476,7 +477,7 @@ public static class DrawingHelper
 					unsafe
 					{
 						ushort* pixel = (ushort*)(ptr + (x * bpp));
-						*pixel = r; pixel[1] = g; pixel[2] = b; pixel[3] = a;
+						*pixel = sr; pixel[1] = sg; pixel[2] = sb; pixel[3] = sa;
 					}
 				}
 			});
@@ -494,6 +495,19 @@ public static class DrawingHelper
 
 		return;
 	}
+
+#if NET5_0_OR_GREATER
+	private static ushort ToStored(ushort value, bool half)
+		=> half ? BitConverter.HalfToUInt16Bits((Half)(value / (float)ushort.MaxValue)) : value;
+
+	private static ushort FromStored(ushort stored, bool half)
+		=> half ? (ushort)Math.Round((float)BitConverter.UInt16BitsToHalf(stored) * (double)ushort.MaxValue) : stored;
+#else
+	// netstandard2.0 has no Half: the channels stay as they are there.
+	private static ushort ToStored(ushort value, bool half) => value;
+
+	private static ushort FromStored(ushort stored, bool half) => stored;
+#endif
 
 	/// <summary>
 	/// Writes a 4-sample, 16-bit big-endian RGBA TIFF in a single strip, scanline by scanline.
