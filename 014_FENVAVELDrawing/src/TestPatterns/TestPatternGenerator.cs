@@ -527,9 +527,9 @@ namespace FENVAVEL.Drawing.TestPatterns
 				}
 
 				SKColor grayColor = new SKColor(color, color, color);
-				// Each step is one seventh of the summed bar widths. Zero steps divide by zero
-				// here. A step width of zero ends the method, which avoids an endless loop.
-				int localWidth = barWidth * 7 / testPattern.GrayScaleSteps;
+				// Each step is one seventh of the summed bar widths. A non-positive step count
+				// gives a step width of zero, which ends the method and avoids an endless loop.
+				int localWidth = testPattern.GrayScaleSteps > 0 ? barWidth * 7 / testPattern.GrayScaleSteps : 0;
 				if (localWidth == 0)
 				{
 					return;
@@ -669,8 +669,12 @@ namespace FENVAVEL.Drawing.TestPatterns
 			int divisions = 0;
 
 			int fullWidth = Convert.ToInt32(size.Width);
-			// Unlike the other greyscale modes, there is no guard against a non-positive step
-			// count here, so zero steps divide by zero.
+			// As in the other greyscale modes, a non-positive step count is changed to 1.
+			if (testPattern.GrayScaleSteps <= 0)
+			{
+				testPattern.GrayScaleSteps = 1;
+			}
+
 			int barWidth = fullWidth / testPattern.GrayScaleSteps;
 			if (fullWidth % testPattern.GrayScaleSteps > 0)
 			{
@@ -801,8 +805,8 @@ namespace FENVAVEL.Drawing.TestPatterns
 				int value = 0;
 				// The 13 blocks cover the width, each 1/13 of it, at a fixed height of 300 pixels
 				// from one sixth of the way down. The labels run from 3.0 down to 0.6, which is
-				// the tabled value over 10.
-				int width = (int)(size.Width / 13f);
+				// the tabled value over 10. Each block is at least one pixel wide.
+				int width = Math.Max(1, (int)(size.Width / 13f));
 				while (currentX < size.Width)
 				{
 					switch (divisions)
@@ -963,7 +967,7 @@ namespace FENVAVEL.Drawing.TestPatterns
 		private static void DrawText(SKCanvas canvas, TestPattern testPattern, SKSizeI size)
 		{
 			string stringText = testPattern.Text;
-			if (string.IsNullOrEmpty(stringText))
+			if (string.IsNullOrWhiteSpace(stringText))
 			{
 				return;
 			}
