@@ -96,26 +96,34 @@ namespace FENVAVEL.Echo.Common
 
             Product = components[0];
             Application = components[1];
+            var countIndex = 3;
             if (components.Length > 2)
             {
-                IOInterface = components[2];
+                if (components[2].StartsWith("REV") || IsCount(components[2]))
+                {
+                    countIndex = 2;
+                }
+                else
+                {
+                    IOInterface = components[2];
+                }
             }
             
-            if (components.Length > 3)
+            if (components.Length > countIndex)
             {
                 // "PRODUCT-APP-IO-4X4-REV1" gives Inputs 4 and Outputs 4. A part like "12X" has
                 // only one number, so both stay 0. A non-numeric fourth part such as "D0" sets
                 // nothing.
-                if (components[3].Contains("X"))
+                if (components[countIndex].Contains("X"))
                 {
-                    var inputsOutputs = components[3].Split(new[] { 'X' }, StringSplitOptions.RemoveEmptyEntries);
+                    var inputsOutputs = components[countIndex].Split(new[] { 'X' }, StringSplitOptions.RemoveEmptyEntries);
                     if (inputsOutputs.Length > 1 && byte.TryParse(inputsOutputs[0], out var inputs) && byte.TryParse(inputsOutputs[1], out var outputs))
                     {
                         Inputs = inputs;
                         Outputs = outputs;
                     }
                 }
-                else if (byte.TryParse(components[3], out var channelCount))
+                else if (byte.TryParse(components[countIndex], out var channelCount))
                 {
                     Channels = channelCount;
                 }
@@ -186,6 +194,12 @@ namespace FENVAVEL.Echo.Common
             }
 
             return _hashCode;
+        }
+
+        private static bool IsCount(string component)
+        {
+            var parts = component.Split(new[] { 'X' }, StringSplitOptions.RemoveEmptyEntries);
+            return byte.TryParse(component, out _) || (parts.Length == 2 && byte.TryParse(parts[0], out _) && byte.TryParse(parts[1], out _));
         }
 
         #endregion Public Methods and Operators
