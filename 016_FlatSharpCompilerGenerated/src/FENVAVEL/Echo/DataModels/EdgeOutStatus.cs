@@ -65,9 +65,9 @@ namespace FENVAVEL.Echo.DataModels
             this.VUnpackerSeqNumErrorCount = other.VUnpackerSeqNumErrorCount;
             this.TWidth = other.TWidth;
             this.THeight = other.THeight;
-            // A null list on other is skipped, so this record keeps whatever list it already had.
+            // A null list on other sets this record's list to null as well.
             // Only a non-null list is copied or cloned, and it is the only member not assigned
-            // unconditionally.
+            // directly.
             if (other.MThumbnailCompositesStatus is not null)
             {
                 // When this list is null, ?.Count yields null, and null never equals an int count,
@@ -80,6 +80,10 @@ namespace FENVAVEL.Echo.DataModels
                     MThumbnailCompositesStatus.CopyFrom(other.MThumbnailCompositesStatus);
                 else
                     this.MThumbnailCompositesStatus = other.MThumbnailCompositesStatus.Clone();
+            }
+            else
+            {
+                this.MThumbnailCompositesStatus = null;
             }
             this.VChId = other.VChId;
             this.VChEn = other.VChEn;
@@ -382,7 +386,7 @@ namespace FENVAVEL.Echo.DataModels
             hashCode.Add(this.VUnpackerSeqNumErrorCount);
             hashCode.Add(this.TWidth);
             hashCode.Add(this.THeight);
-            hashCode.Add(this.MThumbnailCompositesStatus);
+            hashCode.Add(this.MThumbnailCompositesStatus?.Count ?? 0);
             hashCode.Add(this.VChId);
             hashCode.Add(this.VChEn);
             hashCode.Add(this.VPktBufferSize);
