@@ -22,7 +22,7 @@ namespace FlatSharp.Compiler.Generated.N09823355A45FC3B27C49EC72042134F5F26A2B45
         internal static int GetMaxSize(global::System.Collections.Generic.IList<global::FENVAVEL.Echo.DataModels.ThumbnailSubscription>? value)
         {
             var count = value.Count;
-            int maxSize = 4 + 10;
+            int maxSize = 4 + 10 + (4 * count);
         
             if (value is global::FENVAVEL.Echo.DataModels.ThumbnailSubscription[] __typedArray)
             {

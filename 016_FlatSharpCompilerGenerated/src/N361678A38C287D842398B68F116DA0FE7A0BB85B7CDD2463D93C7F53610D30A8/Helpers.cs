@@ -20,7 +20,7 @@ namespace FlatSharp.Compiler.Generated.N361678A38C287D842398B68F116DA0FE7A0BB85B
         {
             int count = value.Count;
             // A fixed 14 bytes on top of the items, so an empty list still reports 14.
-            int num = (4*3) + 2;
+            int num = (4*3) + 2 + (4 * count);
             // Array and List get typed loops to avoid interface calls; the default case walks the
             // indexer up to the count read above.
             switch(value)

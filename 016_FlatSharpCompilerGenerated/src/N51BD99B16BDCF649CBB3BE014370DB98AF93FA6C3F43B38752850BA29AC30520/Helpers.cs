@@ -24,8 +24,8 @@ namespace FlatSharp.Compiler.Generated.N51BD99B16BDCF649CBB3BE014370DB98AF93FA6C
         {
             int count = value.Count;
             // The fixed base of 14 is counted once for the whole list, so an empty list still
-            // reports 14. Each item then adds its own maximum size on top of it.
-            int max = 14;
+            // reports 14. Each item then adds its 4-byte slot and its own maximum size on top of it.
+            int max = 14 + (4 * count);
 
             // The array, List and fallback branches do the same work and differ only in the static
             // type used for indexing. A change to one branch must be copied to the other two.

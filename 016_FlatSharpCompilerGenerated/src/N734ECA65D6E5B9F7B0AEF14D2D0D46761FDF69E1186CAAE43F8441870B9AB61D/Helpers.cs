@@ -16,7 +16,7 @@ namespace FlatSharp.Compiler.Generated.N734ECA65D6E5B9F7B0AEF14D2D0D46761FDF69E1
         internal static int GetMaxSize(System.Collections.Generic.IList<FENVAVEL.Echo.DataModels.InterfaceStatus100G /* 3[ 16 ]:Ref - ( Table ) - InterfaceStatus100G */> value)
         {
             int count = value.Count;
-            int sum = 14;
+            int sum = 14 + (4 * count);
 
             // We special case common implementations for performance.
             FENVAVEL.Echo.DataModels.InterfaceStatus100G[] asArray = value as FENVAVEL.Echo.DataModels.InterfaceStatus100G[];

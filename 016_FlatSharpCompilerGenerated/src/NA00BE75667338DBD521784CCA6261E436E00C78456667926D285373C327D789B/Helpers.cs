@@ -378,7 +378,7 @@ namespace FlatSharp.Compiler.Generated.NA00BE75667338DBD521784CCA6261E436E00C784
         internal static int GetMaxSize(IList<global::FENVAVEL.Echo.DataModels.Interface> value)
         {
             var count = value.Count;
-            int maxSize = 14;
+            int maxSize = 14 + (4 * count);
             // The array and List branches index the concrete type directly. All three loops
             // compute the same sum, so any change to one must be made in all three.
             if (value is global::FENVAVEL.Echo.DataModels.Interface[] array)

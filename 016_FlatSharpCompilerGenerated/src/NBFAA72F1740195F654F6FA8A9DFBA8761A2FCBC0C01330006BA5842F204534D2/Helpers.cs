@@ -6,9 +6,9 @@ namespace FlatSharp.Compiler.Generated.NBFAA72F1740195F654F6FA8A9DFBA8761A2FCBC0
         internal static int GetMaxSize(System.Collections.Generic.IList<FENVAVEL.Echo.DataModels.EdgeOut> value)
         {
             var count = value.Count;
-            // Base size added once for the vector itself, before any item sizes. An empty list
-            // returns 14, and two items sizing 40 each give 14 + 40 + 40 = 94.
-            int maxSize = 14;
+            // Base size added once for the vector itself, plus a 4-byte slot per item, before any
+            // item sizes. An empty list returns 14, and two items sizing 40 each give 14 + 8 + 80 = 102.
+            int maxSize = 14 + (4 * count);
 
             // Arrays and List<T> are matched first so the loop indexes the concrete type. The
             // final branch does the same work through IList<T>, using the count read once above.
