@@ -19,8 +19,10 @@ namespace FlatSharp.Compiler.Generated.NA0674C1CCE810E2BB0BA9066FD0BCDBE647869FD
         {
             var count = value.Count;
             // The fixed part is always 14, whatever the count, so an empty list estimates to 14.
-            // Each element then adds whatever the element helper reports for it.
+            // Each element then adds its 4-byte offset slot plus whatever the element helper
+            // reports for it.
             int maxSize = 4 + 10 + /* pad to vtable */ + 0; // 14
+            maxSize += 4 * count;
             // The array and List<T> branches index the concrete type directly instead of going
             // through the interface. All three branches give the same total.
             if (value is global::FENVAVEL.Echo.DataModels.HidPacket[] array)
