@@ -13,10 +13,11 @@ namespace FlatSharp.Compiler.Generated.NE1F92088F0DD74F6B83E1F9C974A92E4CD0B4758
             global::System.Collections.Generic.IList<FENVAVEL.Echo.DataModels.EdgeIn> value)
         {
             var count = value.Count;
-            // The list's size bound starts at a fixed base of 14, so an empty list returns 14.
+            // The list's size bound starts at a fixed base of 14 plus a 4-byte slot per item, so
+            // an empty list returns 14.
             // Each item's own bound is then added, and the total is an upper limit, not the exact
             // size written.
-            var maxSize = 14;
+            var maxSize = 14 + (4 * count);
 
             // The array and List branches do the same work as the general branch but index the
             // concrete type directly.
