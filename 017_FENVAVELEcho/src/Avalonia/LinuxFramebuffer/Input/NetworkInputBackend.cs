@@ -127,13 +127,13 @@ namespace FENVAVEL.Echo.LinuxFramebuffer.Input
 
         private HidReceiver? _hidReceiver;
         /// <summary>
-        /// Last modifier byte seen. A packet whose modifier byte differs from this is treated as a
-        /// modifier change only; its key bytes are not examined.
+        /// Last modifier byte seen. A packet whose modifier byte differs from this is first handled
+        /// as a modifier change; its key bytes are examined once the modifiers match.
         /// </summary>
         private KeyModifier _pressedModifier;
         /// <summary>
-        /// HID key codes currently held down. Each packet reports at most one press or one release,
-        /// so this list converges on the packet's key set over several packets.
+        /// HID key codes currently held down. Each pass over a packet handles at most one press or
+        /// one release, so this list converges on the packet's key set over several passes.
         /// </summary>
         private List<byte> _pressedKeys = new List<byte>();
         private bool _ctrl;
@@ -189,7 +189,17 @@ namespace FENVAVEL.Echo.LinuxFramebuffer.Input
             }
             else if (hidPacket.Type == HidDeviceType.Keyboard)
             {
-                HandleKeyboard(hidPacket);
+                KeyModifier lastModifier;
+                int lastKeyCount;
+
+                // Each pass emits one transition; repeat until the state matches the packet.
+                do
+                {
+                    lastModifier = _pressedModifier;
+                    lastKeyCount = _pressedKeys.Count;
+                    HandleKeyboard(hidPacket);
+                }
+                while (lastModifier != _pressedModifier || lastKeyCount != _pressedKeys.Count);
             }
         }
 
@@ -270,7 +280,7 @@ namespace FENVAVEL.Echo.LinuxFramebuffer.Input
 
         /// <summary>
         /// Byte 0 is the modifier bitmask and key codes start at byte 2. Only one transition is
-        /// emitted per packet: a modifier change if there is one, otherwise the first new key or
+        /// emitted per call: a modifier change if there is one, otherwise the first new key or
         /// the first released key.
         /// </summary>
         private void HandleKeyboard(HidPacket packet)
@@ -287,9 +297,8 @@ namespace FENVAVEL.Echo.LinuxFramebuffer.Input
             if (_pressedModifier != pressedModifier)
             {
                 // Walks the flags in ascending bit order and stops at the first one that changed.
-                // If several modifiers change in one packet, only one event is sent, but
-                // _pressedModifier still takes the whole new byte, so the other transitions are
-                // lost.
+                // Only that flag is recorded in _pressedModifier, so further modifier changes in
+                // the same packet are handled on later passes.
                 foreach (KeyModifier modifier in Enum.GetValues(typeof(KeyModifier)).Cast<KeyModifier>())
                 {
                     if (pressedModifier.HasFlag(modifier))
@@ -301,6 +310,7 @@ namespace FENVAVEL.Echo.LinuxFramebuffer.Input
 
                         type = RawKeyEventType.KeyDown;
                         key = GetKey(modifier);
+                        _pressedModifier |= modifier;
                         break;
                     }
                     else
@@ -309,12 +319,16 @@ namespace FENVAVEL.Echo.LinuxFramebuffer.Input
                         {
                             type = RawKeyEventType.KeyUp;
                             key = GetKey(modifier);
+                            _pressedModifier &= ~modifier;
                             break;
                         }
                     }
                 }
 
-                _pressedModifier = pressedModifier;
+                if (key == Key.None)
+                {
+                    _pressedModifier = pressedModifier;
+                }
             }
             else
             {
@@ -421,8 +435,8 @@ namespace FENVAVEL.Echo.LinuxFramebuffer.Input
             // characters.
             if (!_ctrl && type == RawKeyEventType.KeyDown)
             {
-                // Caps Lock inverts Shift, for example Caps Lock with Shift gives lowercase.
-                if (InputUtils.GetKeyText(key, _capsLock ? !_shift : _shift, out var keyChar))
+                // Caps Lock inverts Shift for letters, for example Caps Lock with Shift gives lowercase.
+                if (InputUtils.GetKeyText(key, _capsLock && key >= Key.A && key <= Key.Z ? !_shift : _shift, out var keyChar))
                 {
                     ScheduleInput(new RawTextInputEventArgs(KeyboardDevice!, time, _inputRoot, keyChar));
                 }
