@@ -993,7 +993,7 @@ public class EdgeOutStatusViewModel : ViewModelBase
         // both have the same length. Two null lists are equal, and a null and an empty list are
         // not. Entries are then compared pairwise by position through the item view model's
         // Equals.
-        if (MThumbnailCompositesStatus?.Count != model.MThumbnailCompositesStatus?.Count || Enumerable.Range(0, MThumbnailCompositesStatus?.Count ?? 0).Any(i => !MThumbnailCompositesStatus[i].Equals(model.MThumbnailCompositesStatus[i]))) { return false; }
+        if (MThumbnailCompositesStatus?.Count != model.MThumbnailCompositesStatus?.Count || Enumerable.Range(0, MThumbnailCompositesStatus?.Count ?? 0).Any(i => !(MThumbnailCompositesStatus[i]?.Equals(model.MThumbnailCompositesStatus[i]) ?? model.MThumbnailCompositesStatus[i] is null))) { return false; }
         if (VChId != model.VChId) { return false; }
         if (VChEn != model.VChEn) { return false; }
         if (VPktBufferSize != model.VPktBufferSize) { return false; }
