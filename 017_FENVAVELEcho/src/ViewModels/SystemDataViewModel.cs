@@ -264,31 +264,31 @@ public class SystemDataViewModel : ViewModelBase
         }
         
         // Check the list next.
-        if (EdgeInputs?.Count != model.EdgeInputs?.Count || Enumerable.Range(0, EdgeInputs?.Count ?? 0).Any(i => !EdgeInputs[i].Equals(model.EdgeInputs[i])))
+        if (EdgeInputs?.Count != model.EdgeInputs?.Count || Enumerable.Range(0, EdgeInputs?.Count ?? 0).Any(i => !(EdgeInputs[i]?.Equals(model.EdgeInputs[i]) ?? model.EdgeInputs[i] == null)))
         {
             return false;
         }
 
         // Check the list next.
-        if (EdgeOutputs?.Count != model.EdgeOutputs?.Count || Enumerable.Range(0, EdgeOutputs?.Count ?? 0).Any(i => !EdgeOutputs[i].Equals(model.EdgeOutputs[i])))
+        if (EdgeOutputs?.Count != model.EdgeOutputs?.Count || Enumerable.Range(0, EdgeOutputs?.Count ?? 0).Any(i => !(EdgeOutputs[i]?.Equals(model.EdgeOutputs[i]) ?? model.EdgeOutputs[i] == null)))
         {
             return false;
         }
 
         // Check the list next.
-        if (Interfaces100G?.Count != model.Interfaces100G?.Count || Enumerable.Range(0, Interfaces100G?.Count ?? 0).Any(i => !Interfaces100G[i].Equals(model.Interfaces100G[i])))
+        if (Interfaces100G?.Count != model.Interfaces100G?.Count || Enumerable.Range(0, Interfaces100G?.Count ?? 0).Any(i => !(Interfaces100G[i]?.Equals(model.Interfaces100G[i]) ?? model.Interfaces100G[i] == null)))
         {
             return false;
         }
 
         // Check the list next.
-        if (Interfaces1G?.Count != model.Interfaces1G?.Count || Enumerable.Range(0, Interfaces1G?.Count ?? 0).Any(i => !Interfaces1G[i].Equals(model.Interfaces1G[i])))
+        if (Interfaces1G?.Count != model.Interfaces1G?.Count || Enumerable.Range(0, Interfaces1G?.Count ?? 0).Any(i => !(Interfaces1G[i]?.Equals(model.Interfaces1G[i]) ?? model.Interfaces1G[i] == null)))
         {
             return false;
         }
 
         // Check the list next.
-        if (ThumbnailSubscriptions?.Count != model.ThumbnailSubscriptions?.Count || Enumerable.Range(0, ThumbnailSubscriptions?.Count ?? 0).Any(i => !ThumbnailSubscriptions[i].Equals(model.ThumbnailSubscriptions[i])))
+        if (ThumbnailSubscriptions?.Count != model.ThumbnailSubscriptions?.Count || Enumerable.Range(0, ThumbnailSubscriptions?.Count ?? 0).Any(i => !(ThumbnailSubscriptions[i]?.Equals(model.ThumbnailSubscriptions[i]) ?? model.ThumbnailSubscriptions[i] == null)))
         {
             return false;
         }
