@@ -101,19 +101,19 @@ namespace FENVAVEL.Echo.ViewModels
             }
             // Counts are compared first so the index loop can never run past either list; two null
             // lists give equal null counts and a zero-length loop.
-            if (EdgeInputs?.Count != model.EdgeInputs?.Count || Enumerable.Range(0, EdgeInputs?.Count ?? 0).Any(i => !EdgeInputs![i].Equals(model.EdgeInputs![i])))
+            if (EdgeInputs?.Count != model.EdgeInputs?.Count || Enumerable.Range(0, EdgeInputs?.Count ?? 0).Any(i => EdgeInputs![i]?.Equals(model.EdgeInputs![i]) != true))
             {
                 return false;
             }
-            if (EdgeOutputs?.Count != model.EdgeOutputs?.Count || Enumerable.Range(0, EdgeOutputs?.Count ?? 0).Any(i => !EdgeOutputs![i].Equals(model.EdgeOutputs![i])))
+            if (EdgeOutputs?.Count != model.EdgeOutputs?.Count || Enumerable.Range(0, EdgeOutputs?.Count ?? 0).Any(i => EdgeOutputs![i]?.Equals(model.EdgeOutputs![i]) != true))
             {
                 return false;
             }
-            if (Interfaces100G?.Count != model.Interfaces100G?.Count || Enumerable.Range(0, Interfaces100G?.Count ?? 0).Any(i => !Interfaces100G![i].Equals(model.Interfaces100G![i])))
+            if (Interfaces100G?.Count != model.Interfaces100G?.Count || Enumerable.Range(0, Interfaces100G?.Count ?? 0).Any(i => Interfaces100G![i]?.Equals(model.Interfaces100G![i]) != true))
             {
                 return false;
             }
-            if (Interfaces1G?.Count != model.Interfaces1G?.Count || Enumerable.Range(0, Interfaces1G?.Count ?? 0).Any(i => !Interfaces1G![i].Equals(model.Interfaces1G![i])))
+            if (Interfaces1G?.Count != model.Interfaces1G?.Count || Enumerable.Range(0, Interfaces1G?.Count ?? 0).Any(i => Interfaces1G![i]?.Equals(model.Interfaces1G![i]) != true))
             {
                 return false;
             }
