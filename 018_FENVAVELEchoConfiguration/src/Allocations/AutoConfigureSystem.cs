@@ -55,20 +55,23 @@ namespace FENVAVEL.Echo.Configuration.Allocations
             // - Required number of background sources
             // - Required number of layers
             // - Required number of canvas outputs
+            int remainingBgSources = totalBgSourcesNeeded;
             foreach (var frameGroup in frameGroups)
             {
                 // Frames belong to a group by RenewalMasterId equal to the group key.
                 var framesInGroup = sys.Frames.Where(f => f.RenewalMasterId == frameGroup.Item1).ToList();
                 
-                // The same system-wide totals are tested against every group, so each group alone
-                // must fit the full demand.
-                if (!CanAllocateInFrameGroup(framesInGroup, totalBgSourcesNeeded, totalLayersNeeded, outputsPerGroup))
+                // Background sources are spread across groups; each group takes what fits beside
+                // its own layers and outputs.
+                int bgSourcesInGroup = Math.Max(0, Math.Min(remainingBgSources, framesInGroup.Count * 4 - totalLayersNeeded));
+                if (!CanAllocateInFrameGroup(framesInGroup, bgSourcesInGroup, totalLayersNeeded, outputsPerGroup))
                 {
                     return false;
                 }
+                remainingBgSources -= bgSourcesInGroup;
             }
             
-            return true;
+            return remainingBgSources == 0;
         }
 
         /// <summary>
