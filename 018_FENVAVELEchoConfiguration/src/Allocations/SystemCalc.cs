@@ -216,11 +216,11 @@ namespace FENVAVEL.Echo.Configuration.Allocations
 						ch.UsedAs = needed;
 						ch.Parent = ps;
 						ch.Resolution = new SizeI( 1920, 1080 );
-						ch.FrameRate = _sys.FrameRate;
-						ch.IsFractional = _sys.IsFractional;
+						ch.FrameRate = sys.FrameRate;
+						ch.IsFractional = sys.IsFractional;
 						opMon.SetChannelProperties( ch );
 						// The channel's final rate comes from the configurator passed in,
-						// overwriting the values taken from the stored instance.
+						// the same values that were copied to the op monitor.
 						ch.FrameRate = sys.FrameRate;
 						ch.IsFractional = sys.IsFractional;
 
