@@ -158,13 +158,12 @@ public class Configurator
     private List<ChannelProperties> allUsages;
     
     /// <summary>
-    /// The cache is filled once and never rebuilt here, so channels added later do not appear until
-    /// allUsages is null again.
+    /// The list is rebuilt on each read, so channels added later appear.
     /// </summary>
     public List<ChannelProperties> AllUsages {
         get
         {
-            if (allUsages == null) {
+            {
                 allUsages = new List<ChannelProperties>();
                 allUsages.AddRange(Outputs);
                 allUsages.AddRange(Inputs);
