@@ -251,7 +251,7 @@ namespace FENVAVEL.Echo.Configuration.Converters
                         VActive = ps.VActive,
                         WithPreview = syrovioConfig.PreviewEnabledPixelSpaces?.Contains(ps.Id) ?? false,
                     };
-                    psProp.Position.Relative = ps.Rect;
+                    psProp.Position.Absolute = ps.Rect;
                     // This must run after Rect and the count values are set, because it overwrites
                     // them when a matching Normal output exists.
                     UpdatePixelSpaceProperties(psProp, ps.Rect, syrovioConfig.OutputConfigurations);
@@ -328,8 +328,9 @@ namespace FENVAVEL.Echo.Configuration.Converters
             {
                 foreach (MixEffectConfig mixEffectBase in syrovioConfig.MixEffects)
                 {
-                    // Only id, name, resolution and type are copied. Background mix effects become
-                    // plain MixEffectConfig entries.
+                    // Only id, name, resolution and type are copied. Background mix effects are
+                    // skipped because the forward conversion generates them again.
+                    if (mixEffectBase is BackgroundMixEffectConfig) continue;
                     MixEffectConfig mixEffectConfig = new MixEffectConfig();
                     mixEffectConfig.Id = mixEffectBase.Id;
                     mixEffectConfig.Name = mixEffectBase.Name;
