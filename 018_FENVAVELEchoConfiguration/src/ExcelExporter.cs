@@ -224,11 +224,12 @@ namespace FENVAVEL.Echo.Configuration
         }
 
         /// <summary>
-        /// Enums, nested classes and collections are not counted as simple, so they are expanded
-        /// until maxDepth is reached.
+        /// Nested classes and collections are not counted as simple, so they are expanded until
+        /// maxDepth is reached. Enums are simple and take one column.
         /// </summary>
         private static bool IsSimpleType(Type type) =>
             type.IsPrimitive ||
+            type.IsEnum ||
             type == typeof(string) ||
             type == typeof(DateTime) ||
             type == typeof(decimal) ||
