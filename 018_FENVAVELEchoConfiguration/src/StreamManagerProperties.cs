@@ -166,7 +166,7 @@ namespace FENVAVEL.Echo.Configuration
         /// <summary>
         /// Same formula as StreamProperties.GetBandwidth, in Gbps.
         /// </summary>
-        public double BandwidthUsed => _streamProperties.Sum(s => s.Width * s.Height * s.FrameRate / 1_000_000_000.0);
+        public double BandwidthUsed => _streamProperties.Sum(s => (double)s.Width * s.Height * s.FrameRate / 1_000_000_000.0);
 
         public override string ToString() => this.GetLogicalName();
     }
