@@ -92,7 +92,7 @@ namespace FENVAVEL.Echo.Configuration
         {
             // simple multiple of width and height, might need to consider the bandwidth on the selected
             // output type (e.g. directly on 12g-sdi, or as part of QuadLink output)
-            return Width * Height * FrameRate / 1_000_000_000.0;
+            return (double)Width * Height * FrameRate / 1_000_000_000.0;
         }
 
         public override string ToString() => this.GetLogicalName();
