@@ -706,6 +706,12 @@ namespace FENVAVEL.Echo.Discovery
                 }
                 yield return item;
             }
+
+            while (last.HasValue && dim.HasValue && last.Value.id + 1 < dim.Value)
+            {
+                last = (last.Value.logicalType, last.Value.blockType, (byte)(last.Value.id + 1), last.Value.count, last.Value.isStream);
+                yield return last.Value;
+            }
         }
 
         /// <summary>
