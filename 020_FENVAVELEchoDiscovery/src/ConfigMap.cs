@@ -206,7 +206,7 @@ namespace FENVAVEL.Echo.Discovery
             else
             {
                 writer.Write(string.Join(sep, values));
-                for (int v = 0; v < Headers.Length - values.Length - 2; v++)
+                for (int v = 0; v < Headers.Length - values.Length - 1; v++)
                 {
                     writer.Write(sep);
                 }
