@@ -173,7 +173,8 @@ namespace FENVAVEL.Echo.Discovery.Protocol
                 // enumeration ends.
                 if (packets.Length < 8)
                 {
-                    Pool.Return(Current);
+                    if (Current != null)
+                        Pool.Return(Current);
                     Current = null;
                     return false;
                 }
@@ -203,7 +204,12 @@ namespace FENVAVEL.Echo.Discovery.Protocol
             /// Dispose returns Current even after MoveNext has already returned it at the end, so
             /// Current is null by then.
             /// </summary>
-            public void Dispose() => Pool.Return(Current);
+            public void Dispose()
+            {
+                if (Current != null)
+                    Pool.Return(Current);
+                Current = null;
+            }
         }
     }
 }
