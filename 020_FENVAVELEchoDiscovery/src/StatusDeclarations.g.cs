@@ -118,7 +118,7 @@ namespace FENVAVEL.Echo.Discovery
             else
             {
                 writer.Write(String.Join(sep, values));
-                for (var i = 0; i < Headers.Length - values.Length - 2; i++)
+                for (var i = 0; i < Headers.Length - values.Length - 1; i++)
                     writer.Write(sep);
                 writer.WriteLine(sep + "0");
             }
