@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Globalization;
 using System.IO.MemoryMappedFiles;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.InteropServices;
@@ -78,7 +79,8 @@ namespace FENVAVEL.Echo.Hardware
                 {
                     // Without a parsable HIGHADDR parameter one 4 KiB page is mapped.
                     uint size = 4096;
-                    if (module.Parameters.TryGetValue("HIGHADDR", out var highaddrString) && uint.TryParse(highaddrString, out var highaddr))
+                    if (module.Parameters.TryGetValue("HIGHADDR", out var highaddrString) && (uint.TryParse(highaddrString, out var highaddr)
+                        || (highaddrString.StartsWith("0x", StringComparison.OrdinalIgnoreCase) && uint.TryParse(highaddrString.Substring(2), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out highaddr))))
                     {
                         // HIGHADDR is inclusive, so base 0x1000 with HIGHADDR 0x1FFF gives 0x1000
                         // bytes.
