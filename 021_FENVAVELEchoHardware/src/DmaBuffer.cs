@@ -12,6 +12,7 @@ namespace FENVAVEL.Echo.Hardware
     {
         private readonly MemoryMappedViewAccessor _view;
         private readonly int _bufferStart;
+        private readonly int _sliceOffset;
 
         /// <summary>
         /// 
@@ -27,6 +28,7 @@ namespace FENVAVEL.Echo.Hardware
         {
             _view = view ?? throw new ArgumentNullException(nameof(view));
             _bufferStart = bufferStart;
+            _sliceOffset = sliceOffset;
             // Views that do not start on a 4-byte boundary are rejected.
             if(_view.PointerOffset % 4 != 0)
             {
@@ -68,7 +70,7 @@ namespace FENVAVEL.Echo.Hardware
                     {
                         return false;
                     }
-                    var srcPos = src._bufferStart;
+                    var srcPos = src._bufferStart + src._sliceOffset;
                     var copiedTotal = 0;
                     // Raw bytes including beat headers are copied in pieces of at most the rented
                     // array length, which can exceed 1024.
@@ -76,7 +78,7 @@ namespace FENVAVEL.Echo.Hardware
                     {
                         var copySize = Math.Min(buff.Length, bytesRequested - copiedTotal);
                         src._view.ReadArray(srcPos + copiedTotal, buff, 0, copySize);
-                        _view.WriteArray(_bufferStart + copiedTotal, buff, 0, copySize);
+                        _view.WriteArray(_bufferStart + _sliceOffset + copiedTotal, buff, 0, copySize);
                         copiedTotal += copySize;
                     }
                 }
