@@ -11,6 +11,7 @@ namespace FENVAVEL.Echo.Hardware
     {
         private readonly IntPtr _mmapAddress;
         private readonly int _bufferStart;
+        private readonly int _sliceOffset;
 
         /// <summary>
         /// 
@@ -25,6 +26,7 @@ namespace FENVAVEL.Echo.Hardware
             : base(sliceOffset, sizeBytes)
         {
             _bufferStart = bufferStart;
+            _sliceOffset = sliceOffset;
             _mmapAddress = mmapAddress;
             // Unlike DmaBuffer, the pointer's alignment is not checked.
             if (initializeBuffer && sizeBytes % CompositorHardwareConstants.DATA_BEAT_SIZE_BYTES > 0)
@@ -52,8 +54,9 @@ namespace FENVAVEL.Echo.Hardware
                 {
                     return false;
                 }
-                // Copying starts at each mapping's base and ignores buffer start and slice offset.
-                CopyNativeToNative(src._mmapAddress, _mmapAddress, bytesRequested);
+                // Copying starts at each buffer's data region: mapping base plus buffer start plus slice offset.
+                CopyNativeToNative(new IntPtr(src._mmapAddress.ToInt64() + src._bufferStart + src._sliceOffset),
+                    new IntPtr(_mmapAddress.ToInt64() + _bufferStart + _sliceOffset), bytesRequested);
                 // msync flushes the whole destination buffer size, not only the bytes copied.
                 Sync();
                 return true;
