@@ -11,6 +11,7 @@ namespace FENVAVEL.Echo.Hardware
     {
         private readonly MemoryMappedFile _mappedFile;
         private readonly MemoryMappedViewAccessor _view;
+        private readonly long _offset;
 
         public MemoryMappedBuffer(MemoryMappedFile mappedFile, long offset, long size)
         {
@@ -18,6 +19,7 @@ namespace FENVAVEL.Echo.Hardware
             // The view is never disposed by this class, so each instance and each slice holds its
             // own view open.
             _view = _mappedFile.CreateViewAccessor(offset, size);
+            _offset = offset;
         }
 
         /// <summary>
@@ -73,9 +75,9 @@ namespace FENVAVEL.Echo.Hardware
             // Offset equal to Capacity is refused, so a tail slice is never empty.
             if (offset < _view.Capacity)
             {
-                // PointerOffset is added so the new view starts at the same absolute file
+                // This view's file offset is added so the new view starts at the same absolute file
                 // position; slices nest without piling up offsets.
-                result = new MemoryMappedBuffer(_mappedFile, (int)(_view.PointerOffset + offset), (int)(_view.Capacity - offset));
+                result = new MemoryMappedBuffer(_mappedFile, _offset + offset, (int)(_view.Capacity - offset));
                 return true;
             }
 
@@ -88,7 +90,7 @@ namespace FENVAVEL.Echo.Hardware
             // and pass.
             if (offset + size <= _view.Capacity)
             {
-                result = new MemoryMappedBuffer(_mappedFile, (int)(_view.PointerOffset + offset), size);
+                result = new MemoryMappedBuffer(_mappedFile, _offset + offset, size);
                 return true;
             }
 
