@@ -194,8 +194,13 @@ namespace FENVAVEL.Echo.Hardware
 
         public override int GetHashCode()
         {
-            // Hash uses the Memory value rather than the bytes.
-            return -148943943 + m_raw.GetHashCode();
+            // Hash uses the bytes, matching Equals.
+            int hash = -148943943;
+            foreach (byte b in m_raw.Span)
+            {
+                hash = unchecked(hash * 31 + b);
+            }
+            return hash;
         }
 
         public const int HEADERBYTES = 8;
