@@ -93,8 +93,7 @@ namespace FENVAVEL.Echo.Hardware
 
                 try
                 {
-                    // Available is taken before the receive so its size can be compared with the
-                    // datagram that follows.
+                    // Available is taken before the receive.
                     int numAvail = _viReceiveSocket.Available;
 
                     packetSize = _viReceiveSocket.ReceiveFrom(
@@ -102,26 +101,26 @@ namespace FENVAVEL.Echo.Hardware
                     );
                     senderEp = (IPEndPoint)remote;
 
-                    // A datagram whose size equals the bytes queued before it is skipped.
-                    if (packetSize == numAvail)
+                    // An empty datagram carries no VI number and is skipped.
+                    if (packetSize <= 0)
                     {
                         continue;
                     }
 
-                    // Otherwise reading starts at numAvail bytes into the buffer, when that index
-                    // lies inside it.
+                    // The VI number always sits at the start of the received datagram.
                     if (numAvail > 0 && _receiveBuffer.Length > numAvail)
                     {
-                        recvStartAt = numAvail;
+                        recvStartAt = 0;
                     }
                 }
                 catch (Exception ex)
                 {
-                    // Exceptions after Shutdown cleared the flag are expected and not logged; any
-                    // exception ends the thread.
+                    // Exceptions after Shutdown cleared the flag are expected and not logged and
+                    // end the thread; other exceptions are logged and receiving continues.
                     if (_viReceiveThreadRun)
                     {
                         Log.Warn($"Exception receiving UDP vertical interval message:\n{ex}");
+                        continue;
                     }
                     break;
                 }
@@ -172,7 +171,7 @@ namespace FENVAVEL.Echo.Hardware
 
         private bool _viReceiveThreadRun = true;
         /// <summary>
-        /// Datagrams longer than 1024 bytes make ReceiveFrom throw, which stops the thread.
+        /// Datagrams longer than 1024 bytes make ReceiveFrom throw; the datagram is dropped and logged.
         /// </summary>
         private readonly byte[] _receiveBuffer = new byte[1024];
     }
