@@ -146,9 +146,13 @@ namespace FENVAVEL.Echo.Hardware
 
                 if (!_cacheLookup.TryGetValue((statusType, index), out mapCoords))
                 {
-                    // The indexer is used directly, so a model and version pair with no
-                    // declaration causes the lookup to throw rather than return false.
-                    foreach (var blk in StatusDeclarations.Blocks[(_model, version)])
+                    // A model and version pair with no declaration has no blocks, so the method
+                    // returns false.
+                    if (!StatusDeclarations.Blocks.TryGetValue((_model, version), out var blocks))
+                    {
+                        return false;
+                    }
+                    foreach (var blk in blocks)
                     {
                         var (type, blkIndex, blkStart) = blk;
                         if (type == statusType && blkIndex == index)
