@@ -75,9 +75,9 @@ namespace FENVAVEL.Echo.ImageLoader
         static ValueTuple<int, int, uint, uint>? _slice = null;
         /// <summary>
         /// The value is kept in a ushort. LoadIntoDma keeps only its low 12 bits and shifts them up
-        /// by 3 again before writing the header.
+        /// by 3 before writing the header.
         /// </summary>
-        static ushort _contentId = 0xe0 << 3;
+        static ushort _contentId = 0xe0;
         static string _filepath = string.Empty;
         static int _txTimeout = 1000;
 
@@ -101,9 +101,9 @@ namespace FENVAVEL.Echo.ImageLoader
             }
 
 
-            // The mutex is disposed when this block ends, so it only keeps a second copy from
-            // starting within the same second rather than for the whole run.
-            using (Mutex mutex = new Mutex(false, @"Global\DMA-STILL-LOAD"))
+            // The mutex is kept until Main returns, so a second copy cannot start while this one
+            // runs.
+            using Mutex mutex = new Mutex(false, @"Global\DMA-STILL-LOAD");
             {
                 // we're locking on naked mutex since we have no UI
                 if (!mutex.WaitOne(TimeSpan.FromSeconds(1)))
@@ -112,6 +112,7 @@ namespace FENVAVEL.Echo.ImageLoader
                     Log.Error(msg);
                     Console.WriteLine(msg);
                     Exit(ExitCode.DuplicateProcess);
+                    return;
                 }
             }
 
@@ -175,15 +176,17 @@ namespace FENVAVEL.Echo.ImageLoader
                 {
                     Log.Error(e, @"Failed to initialize DevMem, " + e.Message);
                     Exit(ExitCode.InitializationError);
+                    return;
                 }
 
                 // When this fails, Exit only records the exit code and does not end the process,
-                // so the code after it still runs with the unset core.
+                // so Main returns right after it.
                 if (!DevMem.OpenCore("fenvavel.int:user:rd_dma2pbus_tx:1.0",
                     m => m.FullName.EndsWith("dma_still_load"), out FpgaCore core))
                 {
                     Log.Error("Can't find dma_still_load DMA core");
                     Exit(ExitCode.InitializationError);
+                    return;
                 }
                 else
                 {
