@@ -352,7 +352,7 @@ public class CommunicationClient : ISubject<MsgHolder<ConfigUpdateMessage>, Bloc
                     {
                         // Only attempted while connected. A failure is logged and cleanup goes on
                         // to unsubscribe and disconnect.
-                        _mqtt.Publish("compositor/config/refresh_rate", [], MqttMsgBase.QOS_LEVEL_AT_MOST_ONCE, false);
+                        _mqtt.Publish("compositor/config/refresh_rate", [], MqttMsgBase.QOS_LEVEL_AT_MOST_ONCE, true);
                     }
                     catch (Exception ex)
                     {
