@@ -24,6 +24,7 @@ namespace FENVAVEL.Echo.Network
         protected bool _disposed;
         protected bool _isDisconnecting;
         private bool _isConnected;
+        private bool _closeRequested;
 
         public event Action ConnectionChanged;
         public event Action<string, byte[]> MessageReceived;
@@ -117,6 +118,7 @@ namespace FENVAVEL.Echo.Network
             // Dropping any previous client first keeps its handlers from firing on this instance
             // after the swap.
             Close();
+            _closeRequested = false;
             _brokerAddress = brokerAddress;
             _client = new MqttClient(brokerAddress);            
             // A fresh random client id per connection, so two instances on one broker never share
@@ -141,6 +143,7 @@ namespace FENVAVEL.Echo.Network
 
         public void Close()
         {
+            _closeRequested = true;
             if (_client != null)
             {
                 // Raised while tearing down so a ConnectionClosed raised by our own Disconnect
@@ -195,11 +198,11 @@ namespace FENVAVEL.Echo.Network
 
         /// <summary>
         /// Each failure schedules the next attempt one second later, so retries continue until a
-        /// connect succeeds or Close is running.
+        /// connect succeeds or Close has been called.
         /// </summary>
         protected async void AttemptReconnectAsync()
         {
-            if (_isDisconnecting) 
+            if (_isDisconnecting || _closeRequested || _disposed) 
                 return;
             try
             {
