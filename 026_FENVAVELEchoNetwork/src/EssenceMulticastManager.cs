@@ -53,6 +53,7 @@ namespace FENVAVEL.Echo.Network
             {
                 // Only interfaces that already have a manager are refreshed; new interfaces get a
                 // manager the first time a subscription names them.
+                lock (_lock)
                 foreach (var ifaceName in _interfaceManagers.Keys)
                 {
                     foreach (var netintf in NetworkUtils.GetValidNetworkInterfaces())
@@ -73,6 +74,7 @@ namespace FENVAVEL.Echo.Network
 
         public void UpdateSubscriptions(Dictionary<string, IReadOnlyList<IPAddress>> subscriptions)
         {
+            lock (_lock)
             foreach (var item in subscriptions.ToStructEnumerable())
             {
                 var interfaceName = item.Key;
