@@ -84,7 +84,7 @@ namespace FENVAVEL.Echo.Network
                 }
 
                 _socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-                _socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.IpTimeToLive, true);
+                _socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
 
                 var unicastAddress = NetInterface.GetIPProperties().UnicastAddresses?.FirstOrDefault(p => p.Address.IsInterNetworkGlobal());
                 // No global address means no socket binding; JoinGroup then only records groups
