@@ -35,7 +35,7 @@ namespace FENVAVEL.Echo.Network
         {
             _group = group;
             _receiver = new UdpClient(group.AddressFamily);
-            _receiver.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.IpTimeToLive, true);
+            _receiver.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             GroupEndpoint = new IPEndPoint(group, port);
             // Windows binds to the wildcard address on the port, since it does not accept a
             // multicast address as the bind address; elsewhere binding to the group limits
