@@ -108,14 +108,14 @@ namespace FENVAVEL.Echo.Network
                             switch (localAddress.AddressFamily)
                             {
                                 case AddressFamily.InterNetwork:
-                                    sender.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.IpTimeToLive, true);
+                                    sender.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
                                     sender.Client.Bind(sourceEP);
                                     // The IPv4 option expects the interface index in network byte
                                     // order; the IPv6 option below takes it as is.
                                     sender.Client.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.MulticastInterface, IPAddress.HostToNetworkOrder(nicProperties.GetIPv4Properties().Index));
                                     break;
                                 case AddressFamily.InterNetworkV6:
-                                    sender.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.IpTimeToLive, true);
+                                    sender.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
                                     sender.Client.Bind(sourceEP);
                                     sender.Client.SetSocketOption(SocketOptionLevel.IPv6, SocketOptionName.MulticastInterface, nicProperties.GetIPv6Properties().Index);
                                     break;
