@@ -57,7 +57,7 @@ namespace FENVAVEL.Echo.Network
 
         public static IEnumerable<IPAddress> Get100GInterfaceIPAddresses()
         {
-            return NetworkInterfaces.Where(ni => ni.IsConnected && !ni.IPAddress.IsEmpty())
+            return NetworkInterfaces.Where(ni => ni.IsConnected && !ni.IPAddress.IsEmpty() && ni.NetSpeed == NetSpeed.Gbps100)
                                     .Select(ni => ni.IPAddress)
                                     .ToList();
         }
