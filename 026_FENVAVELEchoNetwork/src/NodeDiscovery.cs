@@ -103,11 +103,10 @@ namespace FENVAVEL.Echo.Network
 
         public void Dispose()
         {
-            if(!IsRunning) {
-                return;
+            if(IsRunning) {
+                Stop();
             }
 
-            Stop();
             _serviceDiscovery.Dispose();
 
             NetworkChange.NetworkAddressChanged -= NetworkChanged;
@@ -133,8 +132,8 @@ namespace FENVAVEL.Echo.Network
         public IPAddress[] GetReachableIPAddresses(string productApplication)
         {
             return _nodes.Values.Where(n => n.ModelId.Application == productApplication)
-                                .SelectMany(i => i.IPAddresses.Where(ip => ip.Value)
-                                                              .Select(ip => ip.Key))
+                                .SelectMany(i => { lock (i) { return i.IPAddresses.Where(ip => ip.Value)
+                                                              .Select(ip => ip.Key).ToList(); } })
                                 .ToArray();
         }
 
