@@ -475,6 +475,7 @@ namespace FENVAVEL.Echo.Network
 			int byteCnt = 0;
 			byte[] byteBuffer = new byte[8192];
 
+			lock (_lock)
 			try
 			{
 				byte[] sizeBytes = new byte[8];
@@ -524,6 +525,7 @@ namespace FENVAVEL.Echo.Network
 			int byteCnt = 0;
 			byte[] byteBuffer = new byte[8192];
 
+			lock (_lock)
 			try
 			{
 				byte[] sizeBytes = new byte[8];
@@ -952,6 +954,7 @@ namespace FENVAVEL.Echo.Network
 
 							byteCnt = ReceiveBytes(isFirst ? sendCommand : string.Empty, ref byteBuffer, false);
 							destination.Write(byteBuffer, 0, byteCnt);
+							bytesRemaining -= byteCnt;
 
 							break;
 						}
@@ -971,7 +974,7 @@ namespace FENVAVEL.Echo.Network
 
 					} while (byteCnt > 0 && bytesRemaining > 0);
 
-					return true;
+					return bytesRemaining == 0;
 				}
 				catch(Exception ex)
 				{
