@@ -311,7 +311,9 @@ namespace FENVAVEL.Echo.Network
 
                             if (!string.IsNullOrEmpty(socketData))
                             {
-                                if (!IsValidPath(socketData))
+                                var pathPart = command == "CREE" && socketData.LastIndexOf(':') > 0 ? socketData.Substring(0, socketData.LastIndexOf(':')) : socketData;
+
+                                if (!IsValidPath(pathPart))
                                 {
                                     Log.Warn("Invalid characters in path: " + socketData);
                                     networkStream.WriteByte(0);
@@ -321,7 +323,7 @@ namespace FENVAVEL.Echo.Network
                                 {
                                     socketData = Path.Combine(_rootPath, socketData);
 
-                                    if (!IsWithinRoot(socketData))
+                                    if (!IsWithinRoot(Path.Combine(_rootPath, pathPart)))
                                     {
                                         Log.Warn("Path outside of root folder: " + socketData);
                                         networkStream.WriteByte(0);
