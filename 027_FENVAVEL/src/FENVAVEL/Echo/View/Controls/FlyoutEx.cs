@@ -19,7 +19,7 @@ public class FlyoutEx : Flyout
     protected override bool ShowAtCore(Control placementTarget, bool showAtPointer = false)
     {
         // Binds to the first placement target only; later calls reuse it. If the first target is
-        // not a ToggleButton, the IsChecked read below throws on null.
+        // not a ToggleButton, the flyout opens without the IsChecked condition.
         if (_toggleButton == null)
         {
             if ((_toggleButton = placementTarget as ToggleButton) != null)
@@ -27,6 +27,6 @@ public class FlyoutEx : Flyout
         }
 
         // Opens only while the toggle is checked.
-        return _toggleButton.IsChecked.GetValueOrDefault() && base.ShowAtCore(placementTarget, showAtPointer);
+        return (_toggleButton == null || _toggleButton.IsChecked.GetValueOrDefault()) && base.ShowAtCore(placementTarget, showAtPointer);
     }
 }
