@@ -253,11 +253,13 @@ public class GridEx : Grid
 		else if( change.Property.Name == nameof( ContentHorizontalAlignment ) )
 		{
 			UpdateContentHorizontalAlignment();
+			RestoreUserIndices();
 			UpdateChildren( Children );
 		}
 		else if( change.Property.Name == nameof( ContentVerticalAlignment ) )
 		{
 			UpdateContentVerticalAlignment();
+			RestoreUserIndices();
 			UpdateChildren( Children );
 		}
 	}
@@ -548,6 +550,17 @@ public class GridEx : Grid
 			|| control is Avalonia.Controls.ComboBox
 			|| control is Avalonia.Controls.NumericUpDown
 			|| control is IStretchableControl;
+	}
+
+	private void RestoreUserIndices()
+	{
+		foreach( Avalonia.Controls.Control child in Children )
+		{
+			Avalonia.Controls.Grid.SetColumn( child, ( Avalonia.Controls.Grid.GetColumn( child ) - 1 ) / 2 );
+			Avalonia.Controls.Grid.SetColumnSpan( child, ( Avalonia.Controls.Grid.GetColumnSpan( child ) + 1 ) / 2 );
+			Avalonia.Controls.Grid.SetRow( child, ( Avalonia.Controls.Grid.GetRow( child ) - 1 ) / 2 );
+			Avalonia.Controls.Grid.SetRowSpan( child, ( Avalonia.Controls.Grid.GetRowSpan( child ) + 1 ) / 2 );
+		}
 	}
 
 	private void UpdateRowSpacing()
