@@ -22,7 +22,10 @@ namespace FENVAVEL.Echo.View.Controls.PropertyGrid.Converters
 			// ToString().
 			if (value is Enum)
 			{
-				var attrs = (System.ComponentModel.DescriptionAttribute[])((Enum)value).GetType().GetField(value.ToString())
+				var field = ((Enum)value).GetType().GetField(value.ToString());
+				if (field == null)
+					return value.ToString();
+				var attrs = (System.ComponentModel.DescriptionAttribute[])field
 					.GetCustomAttributes(typeof(System.ComponentModel.DescriptionAttribute), false);
 				// Falls back to the member name when there is no DescriptionAttribute or its text
 				// is empty.
