@@ -27,9 +27,9 @@ public class NumericAddConverter : IValueConverter
         else if (targetType == typeof(int))
             result = (int)value + int.Parse(parameter.ToString());
         else if (targetType == typeof(short))
-            result = (short)value + short.Parse(parameter.ToString());
+            result = (short)((short)value + short.Parse(parameter.ToString()));
         else if (targetType == typeof(byte))
-            result = (byte)value + byte.Parse(parameter.ToString());
+            result = (byte)((byte)value + byte.Parse(parameter.ToString()));
         else
             throw new NotImplementedException(targetType.ToString());
 
