@@ -164,14 +164,16 @@ namespace FENVAVEL.Edid.CEA
         /// <summary>
         /// Walks the headers from the start address up to start plus size. Each block advances by
         /// its own length plus 1. Any unknown tag, unknown extended tag or invalid block stops the
-        /// walk and returns false, leaving the fields already assigned in place. Results from
-        /// earlier runs stay set, because only the address list and the count are reset. The
-        /// list-typed fields are appended to, so parsing twice duplicates their entries.
+        /// walk and returns false, leaving the fields already assigned in place. Single-block
+        /// results from earlier runs stay set, because only the address list, the count and the
+        /// list-typed fields are reset.
         /// </summary>
         public bool Parse()
         {
             if (BeginningDBAddresses != null)
                 BeginningDBAddresses.Clear();
+            VendorSpecificDataBlocks?.Clear();
+            InfoFrameDataBlocks?.Clear();
             _numActiveBlocks = 0;
             
             int address;
