@@ -164,10 +164,10 @@ namespace FENVAVEL.Edid.CEA
                 },
                 {
                     (CeaVic) 44,
-                    new CeaVideoFormat(720, 576, VideoScanType.Interlaced, 100, PictureAspectRatio.AR_4_3)
+                    new CeaVideoFormat(1440, 576, VideoScanType.Interlaced, 100, PictureAspectRatio.AR_4_3)
                 },
                 {
-                    (CeaVic) 45, new CeaVideoFormat(720, 576, VideoScanType.Interlaced, 100, PictureAspectRatio.AR_16_9)
+                    (CeaVic) 45, new CeaVideoFormat(1440, 576, VideoScanType.Interlaced, 100, PictureAspectRatio.AR_16_9)
                 },
                 {
                     (CeaVic) 46,
@@ -843,7 +843,7 @@ namespace FENVAVEL.Edid.CEA
             /* index (104) */
             new VideoDetailedTiming(858, 138, 525, 45f, 125.874f, 239.76f, 108f, 16, 62, 60, N, 9, 6, 30, N, 7, false),
             /* index (105) */
-            new VideoDetailedTiming(1716, 276, 525, 22.5f, 62.937f, 239.763f, 108f, 16, 62, 60, N, 9, 6, 30, N, 7, true)
+            new VideoDetailedTiming(1716, 276, 525, 22.5f, 62.937f, 239.763f, 108f, 38, 124, 114, N, 4, 3, 15, N, 4, true)
         };
 
         /// <summary>
