@@ -34,9 +34,8 @@ namespace FENVAVEL.Edid.CEA
         /// </summary>
         public bool IsSourceProductDescInfoFrame
         {
-            // The version check is joined by OR, so any version-1 frame passes even when its type
-            // or length differ.
-            get { return ((this.InfoFrameType == CeaInfoFrameType.SourceProductDesc && this.Length == SPD_LENGTH) || this.Version == CeaInfoFrameVersion.Version1); }
+            // The type, length and version must all match.
+            get { return ((this.InfoFrameType == CeaInfoFrameType.SourceProductDesc && this.Length == SPD_LENGTH) && this.Version == CeaInfoFrameVersion.Version1); }
             set
             {
                 // Setting false leaves the type, length and version bytes unchanged.
@@ -61,9 +60,9 @@ namespace FENVAVEL.Edid.CEA
             }
             set
             {
-                // Exactly 8 bytes are copied, so the value must encode to at least 8 ASCII bytes
-                // or the copy throws; longer values are cut to 8.
-                Array.Copy(Encoding.ASCII.GetBytes(value), 0, _raw, _startAddress + 3, VendorNameLength);
+                // Exactly 8 bytes are copied; shorter values are padded with zero bytes and
+                // longer values are cut to 8.
+                Array.Copy(Encoding.ASCII.GetBytes(value.PadRight(VendorNameLength, '\0')), 0, _raw, _startAddress + 3, VendorNameLength);
             }
         }
 
@@ -79,9 +78,9 @@ namespace FENVAVEL.Edid.CEA
             }
             set
             {
-                // As with the vendor name, the value must encode to at least 16 bytes; extra
+                // As with the vendor name, shorter values are padded to 16 bytes; extra
                 // characters are dropped.
-                Array.Copy(Encoding.ASCII.GetBytes(value), 0, _raw, _startAddress + 11, ProductDescLength);
+                Array.Copy(Encoding.ASCII.GetBytes(value.PadRight(ProductDescLength, '\0')), 0, _raw, _startAddress + 11, ProductDescLength);
             }
         }
 
