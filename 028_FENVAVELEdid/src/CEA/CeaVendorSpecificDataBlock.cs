@@ -41,11 +41,11 @@ namespace FENVAVEL.Edid.CEA
                 int ieeeOUI = 0;
                 if (IsVenderSpecificDataBlock)
                 {
-                    // The OUI is stored least significant byte first: bytes 1,2,3 hold bits 23..16
-                    // lowest... e.g. bytes 03 0C 00 give 0x000C03.
-                    ieeeOUI = _raw[_startAddress + 3];
+                    // The OUI is stored least significant byte first: bytes 1,2,3 hold bits 7..0,
+                    // 15..8 and 23..16, e.g. bytes 03 0C 00 give 0x000C03; the setter writes the same order.
+                    ieeeOUI = _raw[_startAddress + 1];
                     ieeeOUI += _raw[_startAddress + 2] << 8;
-                    ieeeOUI += _raw[_startAddress + 1] << 16;
+                    ieeeOUI += _raw[_startAddress + 3] << 16;
                 }
                 return ieeeOUI;
             }
@@ -55,9 +55,9 @@ namespace FENVAVEL.Edid.CEA
                 // OUI bytes, so any payload must be set afterwards.
                 if (value > 0)
                 {
-                    _raw[_startAddress + 1] = (byte)((value >> 16) & 0xFF);
+                    _raw[_startAddress + 1] = (byte)(value & 0xFF);
                     _raw[_startAddress + 2] = (byte)((value >> 8) & 0xFF);
-                    _raw[_startAddress + 3] = (byte)(value & 0xFF);
+                    _raw[_startAddress + 3] = (byte)((value >> 16) & 0xFF);
                     this.DataSizeInBytes = 3;
                 }
             }
