@@ -206,11 +206,10 @@ namespace FENVAVEL.Edid.CEA
             set
             {
                 // Null, empty or oversized lists are ignored and the block stays as it was.
-                if (value == null || value.Count == 0 || value.Count > 128) return;
+                if (value == null || value.Count == 0 || value.Count > 31) return;
                 if (_shortVideoDescriptors == null) { _shortVideoDescriptors = new List<CeaVicNativePair>(); } else { _shortVideoDescriptors.Clear(); }
                 this.TagCode = CeaDBTagCode.Video;
-                // Only 5 bits are kept for the size, so more than 31 entries wrap, e.g. 33 entries
-                // store a size of 1.
+                // Only 5 bits are kept for the size, so at most 31 entries fit.
                 this.DataSizeInBytes = (byte)(value.Count & 0x1F);
                 // The writer starts at the tag byte and steps forward before each write, so the
                 // first descriptor lands at offset 1.
