@@ -33,9 +33,9 @@ namespace FENVAVEL.Edid.CEA
         {
             get
             {
-                // Rates divisible by 6 are taken as exact; others are scaled by 1000/1001-style
+                // Rates not divisible by 6 are taken as exact; others are scaled by 1000/1001-style
                 // 0.1%, e.g. 30 gives 29.97.
-                if (FrameRate % 6 == 0) { return this.FrameRate; }
+                if (FrameRate % 6 != 0) { return this.FrameRate; }
                 else { return (float)(FrameRate - FrameRate * 0.001); }
             }
         }
