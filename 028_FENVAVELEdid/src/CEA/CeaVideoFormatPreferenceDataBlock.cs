@@ -37,11 +37,11 @@ namespace FENVAVEL.Edid.CEA
             get
             {
                 List<VideoFormatPreference> vfps = new List<VideoFormatPreference>();
-                // Preferences start at byte 3, after the tag and extended tag; the last byte index
-                // is size + 1 because the size excludes the tag byte.
+                // Preferences start at offset 2, after the tag and extended tag; i runs one ahead
+                // of the offset, so the last index is size + 1 because the size excludes the tag byte.
                 for (int i = 3; i <= this.DataSizeInBytes + 1; i++)
                 {
-                    byte b = this._raw[_startAddress + i];
+                    byte b = this._raw[_startAddress + i - 1];
                     if (b >= 1 && b <= 127)
                     {
                         // The first preference gets index 1 (byte 3 minus 2).
@@ -78,12 +78,12 @@ namespace FENVAVEL.Edid.CEA
                     {
                         // Entries are placed by their own index, so the indices should run from 1
                         // with no gaps to match the size count.
-                        _raw[_startAddress + vfp.NthPreference + 2] = (byte)(vfp.KthDtdPrefered + 128);
+                        _raw[_startAddress + vfp.NthPreference + 1] = (byte)(vfp.KthDtdPrefered + 128);
                         DataSizeInBytes++;
                     }
                     else if ((byte)vfp.VicPrefered > 0 && vfp.KthDtdPrefered == 0)
                     {
-                        _raw[_startAddress + vfp.NthPreference + 2] = (byte)vfp.VicPrefered;
+                        _raw[_startAddress + vfp.NthPreference + 1] = (byte)vfp.VicPrefered;
                         DataSizeInBytes++;
                     }
                 }
