@@ -72,12 +72,13 @@ namespace FENVAVEL.Edid.CEA
                 // Size covers the extended tag plus enough bitmap bytes for the largest position,
                 // e.g. max 10 gives 2 + 1 = 3.
                 DataSizeInBytes = (byte)(2 + value.Max() / 8);
+                for (int k = 0; k <= value.Max() / 8; k++)
+                    this._raw[_startAddress + 2 + k] = 0;
                 foreach (int posInSvds in value)
                 {
                     int i = posInSvds / 8;
                     int j = posInSvds % 8;
-                    // Bits are only set, never cleared, so earlier map bits remain unless the
-                    // bytes are zeroed first.
+                    // Bits are only set here; the bitmap bytes were zeroed above.
                     this._raw[_startAddress + 2 + i] |= (byte)(1 << j);
                 }
             }
