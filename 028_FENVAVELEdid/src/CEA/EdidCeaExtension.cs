@@ -156,6 +156,7 @@ namespace FENVAVEL.Edid.CEA
                         if (!AddYcc420DDBFor4KUHD())
                         {
                             Array.Copy(backup, 0, _raw, _startAddress, 128);
+                            Parse();
                         }
                     }
                     else
@@ -166,6 +167,7 @@ namespace FENVAVEL.Edid.CEA
                             || !RemoveYcc420VDB())
                         {
                             Array.Copy(backup, 0, _raw, _startAddress, 128);
+                            Parse();
                         }
                     }
                 }
@@ -194,15 +196,19 @@ namespace FENVAVEL.Edid.CEA
                 {
                     if (value == true)
                     {
-                        // The result of Add4KSvd is not checked, so no rollback happens on this
-                        // path.
-                        Add4KSvd();
+                        // A failed Add4KSvd restores the snapshot, as on the removal path.
+                        if (!Add4KSvd())
+                        {
+                            Array.Copy(backup, 0, _raw, _startAddress, 128);
+                            Parse();
+                        }
                     }
                     else
                     {
                         if (!RemoveAllSVDHigherThan1080P())
                         {
                             Array.Copy(backup, 0, _raw, _startAddress, 128);
+                            Parse();
                         }
                     }
                 }
@@ -211,7 +217,14 @@ namespace FENVAVEL.Edid.CEA
 
         public List<float> FrameRatesOfTrue4K
         {
-            get => DataBlocks.FrameRatesOfTrue4K;
+            get
+            {
+                if ((DataBlocks == null && !this.Parse()) || DataBlocks == null)
+                {
+                    return new List<float>();
+                }
+                return DataBlocks.FrameRatesOfTrue4K;
+            }
             set
             {
                 byte[] backup = new byte[128];
@@ -219,6 +232,7 @@ namespace FENVAVEL.Edid.CEA
                 if (!JustKeep4KVicWithSelectedFrameRates(value))
                 {
                     Array.Copy(backup, 0, this._raw, this._startAddress, 128);
+                    this.Parse();
                 }
             }
         }
@@ -227,7 +241,7 @@ namespace FENVAVEL.Edid.CEA
         {
             get
             {
-                if (DataBlocks == null && !this.Parse())
+                if ((DataBlocks == null && !this.Parse()) || DataBlocks == null)
                 {
                     return -1;
                 }
@@ -235,7 +249,7 @@ namespace FENVAVEL.Edid.CEA
             }
             set
             {
-                if (DataBlocks == null && !this.Parse())
+                if ((DataBlocks == null && !this.Parse()) || DataBlocks == null)
                 {
                     return;
                 }
@@ -247,7 +261,7 @@ namespace FENVAVEL.Edid.CEA
         {
             get 
             {
-                if (DataBlocks == null && !this.Parse())
+                if ((DataBlocks == null && !this.Parse()) || DataBlocks == null)
                 {
                     return null;
                 }
@@ -513,6 +527,14 @@ namespace FENVAVEL.Edid.CEA
             }
 
             var param = GetDataBlockParamsFromExtension(this);
+            if (param == null)
+            {
+                if (IsDataBlockProvided)
+                {
+                    return false;
+                }
+                param = new CeaDataBlockParams();
+            }
             // The VICs in the YCbCr 4:2:0 map are read before the video block is replaced, because
             // the map indexes into the old SVD order.
             var ycc420MDBVicPairs = param.GetCeaVicNativePairFromSupportedYcc420MDB();
@@ -582,6 +604,14 @@ namespace FENVAVEL.Edid.CEA
                 return true;
             }
             var param = GetDataBlockParamsFromExtension(this);
+            if (param == null)
+            {
+                if (IsDataBlockProvided)
+                {
+                    return false;
+                }
+                param = new CeaDataBlockParams();
+            }
 
             if (param.VicNatives == null)
             {
@@ -661,6 +691,21 @@ namespace FENVAVEL.Edid.CEA
             // positions computed in the replacement line up.
             param.AddVicOfTrue4KWithHigher50Hz(originalVics);
             param.AddVicOfUHDWithHigher50Hz(originalVics);
+            var vicBytes = new byte[param.VicNatives.Count + 1];
+            var dbSVD = new CeaVideoDataBlock(ref vicBytes, 0);
+            dbSVD.IsVideoDataBlock = true;
+            dbSVD.ShortVideoDescriptors = param.VicNatives;
+            if (DataBlocks?.VideoDataBlock?.BlockLength > 0)
+            {
+                if (!ReplaceOldDBWithNewDB(vicBytes, DataBlocks?.VideoDataBlock?.StartAddress ?? 0, DataBlocks?.VideoDataBlock.BlockLength ?? 0))
+                {
+                    return false;
+                }
+            }
+            else if (!AddDataBlockBeforeDetailDataBlock(vicBytes))
+            {
+                return false;
+            }
             return ReplaceYcc420MDBWithNewVicNativesAndMaps(param.VicNatives, originalVics);
         }
 
@@ -711,6 +756,10 @@ namespace FENVAVEL.Edid.CEA
             var ycc420db = new CeaYCC420VideoDataBlock(ref bytes, 0);
             ycc420db.IsYCC420VideoDataBlock = true;
             ycc420db.SVDsSupportYCC420 = param.SVDsSupportYCC420;
+            if (DataBlocks?.YCC420VideoDataBlock?.BlockLength > 0)
+            {
+                return ReplaceOldDBWithNewDB(bytes, DataBlocks?.YCC420VideoDataBlock?.StartAddress ?? 0, DataBlocks?.YCC420VideoDataBlock.BlockLength ?? 0);
+            }
             return AddDataBlockBeforeDetailDataBlock(bytes);
         }
 
@@ -732,10 +781,13 @@ namespace FENVAVEL.Edid.CEA
                     {
                         if (param.LocInSVDListOfVideoDataBlockSupportYCC420 != null)
                         {
-                            // The positions index into the original SVD list, so they are not
-                            // renumbered after removals here; only entries for dropped formats are
-                            // cleared.
-                            param.LocInSVDListOfVideoDataBlockSupportYCC420.RemoveAll(x => x == count); 
+                            // The entry for a dropped format is cleared and later positions move
+                            // down by one, so they index the shortened SVD list.
+                            var cur = fixedVics.Count;
+                            param.LocInSVDListOfVideoDataBlockSupportYCC420 = param.LocInSVDListOfVideoDataBlockSupportYCC420
+                                .Where(x => x != cur)
+                                .Select(x => x > cur ? x - 1 : x)
+                                .ToList();
                         }
                     }
                     else
@@ -871,6 +923,7 @@ namespace FENVAVEL.Edid.CEA
             // descriptors into the checksum byte.
             if (pos < this._startAddress
                 || dbBytes.Length > PaddingLength
+                || DTDOffsetInBytes + dbBytes.Length > 108
                 || !CeaDataBlockCollection.Parse(dbBytes))
             {
                 return false;
