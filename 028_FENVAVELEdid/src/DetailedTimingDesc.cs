@@ -80,6 +80,7 @@ namespace FENVAVEL.Edid
             this.MarginRqd = marginRqd;
             this.IsCVTSupported = isCVTSupported;
             this.IsPrefered = isPrefered;
+            this.StereoViewingSupport = stereoViewingSupport;
             this.IsNotSupportBT2020RGB = notSupportBt2020RGB;
             this.IsNotSupportBT2020YCC = notSupportBT2020YCC;
 
