@@ -456,11 +456,11 @@ namespace FENVAVEL.Edid.DisplayID
 
                     var vBackPorch = VBlank - VFrontPorch - VSyncWidth;
 
-                    // Border is taken as half the blanking here, not read from the descriptor.
-                    var hBorder = HBlank / 2;
+                    // Back porch is derived from blanking, front porch and sync width, as vertically.
+                    var hBackPorch = HBlank - HFrontPorch - HSyncWidth;
 
                     _detailedTiming = new VideoDetailedTiming(htotal, HBlank, vtotal, VBlank, hrr, vrr, pixelfrequency,
-                        HFrontPorch, HSyncWidth, hBorder, HSyncPolarity, VFrontPorch, VSyncWidth, vBackPorch,
+                        HFrontPorch, HSyncWidth, hBackPorch, HSyncPolarity, VFrontPorch, VSyncWidth, vBackPorch,
                         VSyncPolarity, 0, false);
 
                     _propertiesChanged = false;
