@@ -31,13 +31,13 @@ namespace FENVAVEL.Edid.DisplayID
         /// </value>
         public int PixelClockFrequencyHz
         {
-            // Unlike Type I, no plus one: raw 7425 reads as 74,250,000 Hz.
+            // Stored as 10 kHz units minus one: raw 7424 reads as 74,250,000 Hz.
             get => 10000 * ((_raw[_startAddress] & 0xFF) + ((_raw[_startAddress + 1] & 0xFF) << 8) +
-                            ((_raw[_startAddress + 2] & 0xFF) << 16));
+                            ((_raw[_startAddress + 2] & 0xFF) << 16) + 1);
             set
             {
                 // Values below 1 are not rejected; truncation rounds down to a 10 kHz step.
-                var v = value / 10000;
+                var v = value / 10000 - 1;
 
                 _raw[_startAddress] = (byte)(v & 0xFF);
                 _raw[_startAddress + 1] = (byte)((v >> 8) & 0xFF);
@@ -371,9 +371,9 @@ namespace FENVAVEL.Edid.DisplayID
 
                 var vBackPorch = VBlanking - VFrontPorch - VSyncPulseWidth;
 
-                // Border is taken as half the blanking here, not read from the descriptor.
+                // Back porch is derived from blanking, front porch and sync width.
                 return new VideoDetailedTiming(htotal, HBlanking, vtotal, VBlanking, hrr, vrr, pixelfrequency,
-                    HFrontPorch, HSyncPulseWidth, HBlanking / 2, HSyncPolarity, VFrontPorch, VSyncPulseWidth,
+                    HFrontPorch, HSyncPulseWidth, HBlanking - HFrontPorch - HSyncPulseWidth, HSyncPolarity, VFrontPorch, VSyncPulseWidth,
                     vBackPorch, VSyncPolarity, 0, false);
             }
         }
