@@ -209,6 +209,13 @@ namespace FENVAVEL.Edid.DisplayID
         /// </summary>
         public bool Parse()
         {
+            ProductIdDB = null; DisplayParamDB = null; ColorCharactDB = null;
+            DetailedTimingTypeIDB = null; DetailedTimingTypeIIDB = null; ShortTimingTypeIIIDB = null;
+            ShortTimingTypeIVDB = null; VesaStandardTimingDB = null; CeaStanardTimingDB = null;
+            VideTimingRangeLimitsDB = null; ProductSerialNumDB = null; GeneralASCIIStringDB = null;
+            DisplayDeviceDB = null; InterfacePowerSequencingDB = null; DisplayInterfaceDB = null;
+            StereoDisplayInterfaceDB = null; VendorSpecificDB = null; TransferCharacteristicsDB = null;
+
             if (SectionSize == 0 || _startAddress < 0 || EndAddress >= _raw.Length)
             {
                 return false;
@@ -274,9 +281,8 @@ namespace FENVAVEL.Edid.DisplayID
                     case DIDDataBlockTag.InterfacePowerSequencing:   // 9.6.3
                         InterfacePowerSequencingDB = new DIDDBInterfacePowerSequencing(ref _raw, address);
                         _numActiveBlocks++;
-                        // Unlike the other cases, the 3 header bytes are not added here, so the
-                        // next address depends on BytesOfPayload covering them.
-                        address += InterfacePowerSequencingDB.BytesOfPayload;
+                        // As in the other cases, the 3 header bytes are added to the payload.
+                        address += (InterfacePowerSequencingDB.BytesOfPayload + 3);
                         break;
                     case DIDDataBlockTag.ProductId:                  // 9.2.1
                         ProductIdDB = new DIDDBProductIdent(ref _raw, address);
@@ -286,7 +292,7 @@ namespace FENVAVEL.Edid.DisplayID
                     case DIDDataBlockTag.ProductSerialNum:           // 9.2.12
                         ProductSerialNumDB = new DIDDBProductSerialNum(ref _raw, address);
                         _numActiveBlocks++;
-                        address += ProductSerialNumDB.BytesOfPayload;
+                        address += (ProductSerialNumDB.BytesOfPayload + 3);
                         break;
                     case DIDDataBlockTag.ShortTimingIII:             // 9.7.1.3
                         ShortTimingTypeIIIDB = new DIDDBShortTimingTypeIII(ref _raw, address);
@@ -439,7 +445,7 @@ namespace FENVAVEL.Edid.DisplayID
         {
             // Clears everything after the 4-byte header up to 128 bytes and keeps the header
             // fields.
-            for (int index = 4; index < DIDSection.FixedLengthOfSection; index++)
+            for (int index = 4; index < DIDSection.FixedLengthOfSection - 1; index++)
             {
                 _raw[index + _startAddress] = 0;
             }
