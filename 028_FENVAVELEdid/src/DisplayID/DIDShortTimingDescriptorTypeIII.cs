@@ -138,6 +138,10 @@ namespace FENVAVEL.Edid.DisplayID
                         return (HActive * 9) / 16;
                     case DIDAspectRatio.AR_16_10:
                         return (HActive * 5) / 8;
+                    case DIDAspectRatio.AR_64_27:
+                        return (HActive * 27) / 64;
+                    case DIDAspectRatio.AR_256_135:
+                        return (HActive * 135) / 256;
                     default:
                         // An unknown aspect ratio gives a height of 0.
                         return 0;
