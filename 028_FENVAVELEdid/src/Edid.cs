@@ -591,6 +591,10 @@ namespace FENVAVEL.Edid
                 Log.Warn("This {0} bytes array is not valid EDID data.", new object[] {buffer.Length});
                 return false;
             }
+            _preferredDetailedTiming = null;
+            _frameRate = -60f;
+            _cvtGenerator = null;
+            InitCVTGenerator();
             return true;
         }
 
