@@ -25,8 +25,8 @@ namespace FENVAVEL.Edid
         Int32 lines = value / 2 - 1;
 
         _raw[_startAddress + 0] = (Byte)(lines & 0xFF);
-        // The high nibble is only ORed in, so bits left over from an earlier value are never
-        // cleared.
+        // The high nibble is cleared before the new bits are ORed in.
+        _raw[_startAddress + 1] &= 0x0F;
         _raw[_startAddress + 1] |= (Byte)((lines & 0x0F00) >> 4);
       }
     }
