@@ -82,11 +82,15 @@ namespace FENVAVEL.Edid
       }
       set
       {
+        for (Int32 i = 6; i < 11; i++)
+          _raw[_startAddress + i] = 0x00;
+        _raw[_startAddress + 11] &= 0x0F;
+
         foreach (EstablishedTimingIII ets in value)
         {
           Int32 byteNum = (Int32)ets / 8;
           Int32 offset = (Int32)ets % 8;
-          // Bits are only set, never cleared, so the new list is merged with the existing bits.
+          // Existing timing bits are cleared above, so only the new list is advertised.
           _raw[_startAddress + byteNum + 6] |= (Byte)(1 << (7 - offset));
         }
       }
