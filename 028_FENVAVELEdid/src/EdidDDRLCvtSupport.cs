@@ -34,9 +34,9 @@ namespace FENVAVEL.Edid
                 }
                 else
                 {
-                    // Clearing writes 0xFF, not zero. Any tag other than 0x04 also reads as
-                    // unsupported.
-                    _raw[_startAddress] = 0xFF;
+                    // Clearing writes zero, the default timing tag. Any tag other than 0x04 also
+                    // reads as unsupported.
+                    _raw[_startAddress] = 0x00;
                 }
             }
         }
