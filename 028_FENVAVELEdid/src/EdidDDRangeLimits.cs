@@ -298,7 +298,7 @@ namespace FENVAVEL.Edid
           EdidDDRLCvtSupport additionalSetting = (EdidDDRLCvtSupport)AdditionalVideoTimingSupport;
           // The ceiling is written first, because the precision is then computed as the ceiling
           // minus the requested value.
-          this.MaxPixelClockMHzRndUpTo10 = (Int32)value;
+          this.MaxPixelClockMHzRndUpTo10 = (Int32)Math.Ceiling(value);
           additionalSetting.AdditionalPixelClkPrecision = this.MaxPixelClockMHzRndUpTo10 - value;
         }
         else
