@@ -71,11 +71,14 @@ namespace FENVAVEL.Edid
         }
 
         /// <summary>
-        /// The hash comes from object identity, not from the bytes that Equals compares.
+        /// The hash comes from the same 18 bytes that Equals compares.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            int hash = 17;
+            for (int i = 0; i < Length; i++)
+                hash = unchecked(hash * 31 + _raw[_startAddress + i]);
+            return hash;
         }
     }
 }
