@@ -378,6 +378,7 @@ namespace FENVAVEL.Edid
                 if (CeaEdidExtensionBlocks == null) return;
                 if (CeaEdidExtensionBlocks.Count == 0)
                     AddFactoryExtensionBlock(2, EdidExtensionTag.CEA_EXT);
+                if (CeaEdidExtensionBlocks.Count == 0) return;
                 // always change CEA-ext-1 SVD by default for compatibility
                 CeaEdidExtensionBlocks[0].FrameRateOfFirstTrue4KSVD = value;
             }
