@@ -49,6 +49,7 @@ namespace FENVAVEL.Functional
 				return (obj, name, val) =>
 				{
 					var parameters = new object[propertyToConstructor.Length];
+					var changed = false;
 
 					for (var i = 0; i < parameters.Length; i++)
 					{
@@ -56,12 +57,35 @@ namespace FENVAVEL.Functional
 						// Only the named property gets the new value; all others are copied from
 						// the current object.
 						if (p.Name == name)
+						{
 							parameters[i] = val(p.GetValue(obj, null));
+							changed = true;
+						}
 						else
 							parameters[i] = p.GetValue(obj, null);
 					}
 
-					return constructor.Invoke(parameters);
+					var result = constructor.Invoke(parameters);
+
+					// Writable properties that are not constructor parameters are copied (or
+					// changed) through their setters.
+					foreach (var p in properties.Except(propertyToConstructor))
+					{
+						if (!p.CanWrite || p.GetIndexParameters().Length != 0)
+							continue;
+						if (p.Name == name)
+						{
+							p.SetValue(result, val(p.GetValue(obj, null)), null);
+							changed = true;
+						}
+						else
+							p.SetValue(result, p.GetValue(obj, null), null);
+					}
+
+					if (!changed)
+						throw new ArgumentException($"Unable to set property '{name}' on the copy");
+
+					return result;
 				};
 			});
 
