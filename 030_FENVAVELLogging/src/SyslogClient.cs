@@ -104,13 +104,15 @@ public class SyslogClient : IDisposable
                 _udpClient.JoinMulticastGroup(_multicastAddress);
             }
 
-            Thread processorThread = new(ProcessSyslogEvents)
+            UdpClient udpClient = _udpClient!;
+            Thread processorThread = new(() => ProcessSyslogEvents(udpClient))
             {
                 Name = "ProcessSyslogEvents",
                 IsBackground = true,
                 Priority = ThreadPriority.BelowNormal
             };
 
+            IsRunning = true;
             processorThread.Start();
         }
         catch (Exception ex)
@@ -170,18 +172,17 @@ public class SyslogClient : IDisposable
         _udpClient?.DropMulticastGroup(multicastAddress);
     }
 
-    private void ProcessSyslogEvents()
+    private void ProcessSyslogEvents(UdpClient udpClient)
     {
         Thread.Sleep(100);
 
         IPEndPoint remoteEndPoint = new(0, 0);
-        IsRunning = true;
 
         try
         {
-            while (IsRunning)
+            while (IsRunning && udpClient == _udpClient)
             {
-                byte[] data = _udpClient!.Receive(ref remoteEndPoint);
+                byte[] data = udpClient.Receive(ref remoteEndPoint);
 
                 // Without a LogReceived subscriber, datagrams are discarded and are not written to
                 // the log file either.
@@ -218,10 +219,10 @@ public class SyslogClient : IDisposable
                             if (DateTime.TryParse(basicTimeMatch.Value, out DateTime ts))
                                 timestamp = ts;
 
-                            // The index moves past the timestamp only when the match starts at
-                            // character 4, directly after a two-digit PRI such as "<13>".
+                            // The index moves past the timestamp only when the match starts
+                            // directly after the PRI, such as "<13>" or "<134>".
                             // Otherwise the timestamp stays ahead of the source text.
-                            if (basicTimeMatch.Index == 4)
+                            if (basicTimeMatch.Index == index)
                                 index = basicTimeMatch.Index + basicTimeMatch.Length + 1;
                         }
 
@@ -275,7 +276,7 @@ public class SyslogClient : IDisposable
         {
             // After Stop, the closed socket makes Receive throw. IsRunning is false then, so no
             // warning is logged.
-            if (IsRunning)
+            if (IsRunning && udpClient == _udpClient)
                 Log.Warn(ex, "Error while receiving SysLog event: " + ex.Message);
         }
     }
