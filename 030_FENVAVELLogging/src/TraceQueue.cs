@@ -736,7 +736,12 @@ public class TraceQueue : ILogger
                 }
                 catch (Exception ex)
                 {
-                    Log(nameof(TraceQueue), LogLevel.Error, ex, "Failed to create log directory");
+                    // Only log one error per session to prevent flooding
+                    if (!_writeExceptionLogged)
+                    {
+                        _writeExceptionLogged = true;
+                        Log(nameof(TraceQueue), LogLevel.Error, ex, "Failed to create log directory");
+                    }
                 }
             }
             catch (Exception ex)
