@@ -64,7 +64,7 @@ public class UartMsgIo
         if (!_receivingMessage) { return; }
 
         int bytesAccessible = _port!.BytesToRead;
-        if (bytesAccessible < 4)
+        if (bytesAccessible == 0 && _messageBytesRemaining > 0)
         {
             Console.WriteLine("DataReceive triggered with # bytes available: " + bytesAccessible);
             return;
@@ -84,6 +84,10 @@ public class UartMsgIo
         {
             _receivingMessage = false;
             UartMsgReceived?.Invoke(this, new UartMsgReceivedEventArgs(_packetReadBuffer!));
+            if (_port != null && _port.BytesToRead > 0)
+            {
+                DataReceived(sender, e);
+            }
         }
     }
 
