@@ -161,8 +161,8 @@ namespace FENVAVEL.Extensions
     }
 
     /// <summary>
-    /// The graph walk keeps no visited set, so a cycle in the object graph keeps recursing until
-    /// the stack overflows.
+    /// An object already recorded for its type is not walked again, so a cycle in the object graph
+    /// ends the recursion.
     /// </summary>
     static void FindReferenceObjects(object obj, Dictionary<Type, List<MemberInfo>> typeMembers, Dictionary<Type, List<object>> typeObjects)
     {
@@ -179,6 +179,9 @@ namespace FENVAVEL.Extensions
         objects = new List<object>();
         typeObjects[type.Type] = objects;
       }
+
+      if (objects.Any(o => ReferenceEquals(o, obj)))
+        return;
 
       // Objects are grouped by exact runtime type, so only lists of the same type are compared
       // later.
@@ -235,14 +238,14 @@ namespace FENVAVEL.Extensions
         return true;
 
       if (typeMembers.TryGetValue(type.Type, out List<MemberInfo> members))
-        return members.Count > 0;
+        return members is null || members.Count > 0;
 
-      // Caches the list only if no recursive call already filled it; a type that reaches itself
-      // through its members may see an empty or partial list at that point.
+      // A null entry marks the type as in progress; a type that reaches itself through its members
+      // counts as modifiable at that point instead of recursing again.
+      typeMembers[type.Type] = null;
       List<MemberInfo> typeMembersList = type.GetMembers().Where(m => IsModifiableType(TypeContext.GetContext(m.GetValueType()), typeMembers)).ToList();
 
-      if (!typeMembers.ContainsKey(type.Type))
-        typeMembers[type.Type] = typeMembersList;
+      typeMembers[type.Type] = typeMembersList;
 
       // Returns true even when the member list is empty, so the object itself is still recorded
       // and can be matched by identity.
