@@ -1594,7 +1594,8 @@ public class XmlSerializer : ISerializer
 
       if (genericDef != typeof(Nullable<>))
       {
-        name = (genericDef == typeof(IEnumerable<>) ? "List" : type.Name.Substring(0, type.Name.IndexOf('`'))) + "Of" + name;
+        int tickIndex = type.Name.IndexOf('`');
+        name = (genericDef == typeof(IEnumerable<>) ? "List" : tickIndex < 0 ? type.Name : type.Name.Substring(0, tickIndex)) + "Of" + name;
       }
 
       for (int i = 1; i < genericArgs.Length; i++)

@@ -592,7 +592,8 @@ namespace FENVAVEL.Extensions
                 // Generic names carry a backtick arity suffix, e.g. "Dictionary`2", which is cut
                 // before the arguments are appended, giving Dictionary<string,int>. Nested generic
                 // types are not handled specially.
-                var genericName = type.Name.Substring(0, type.Name.IndexOf('`'));
+                var tickIndex = type.Name.IndexOf('`');
+                var genericName = tickIndex < 0 ? type.Name : type.Name.Substring(0, tickIndex);
 
                 genericName += '<';
 
