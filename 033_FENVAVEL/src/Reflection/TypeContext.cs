@@ -21,6 +21,7 @@ namespace FENVAVEL.Reflection
 
         private readonly Dictionary<Type,ConstructorMap[]> _constructorMaps = new Dictionary<Type,ConstructorMap[]>();
         private readonly Dictionary<Type,MemberMap[]> _membersMaps = new Dictionary<Type,MemberMap[]>();
+        private readonly Dictionary<Type,ConstructorInfo> _constructors = new Dictionary<Type,ConstructorInfo>();
 
         static TypeContext()
         {
@@ -38,10 +39,9 @@ namespace FENVAVEL.Reflection
             if (type == null)
                 throw new ArgumentNullException(nameof(type));
 
-            // Locks on the Type object itself, so two threads asking for the same type serialise
-            // here. Calls for different types can still reach the shared dictionary at the same
-            // moment.
-            lock (type)
+            // Locks on the shared dictionary itself, so all callers serialise here whatever type
+            // they ask for.
+            lock (_contexts)
             {
                 // One context is built per type and then reused. Every cached trait and map below
                 // lives on that single shared instance.
@@ -139,7 +139,7 @@ namespace FENVAVEL.Reflection
             if (!context.Equals(otherContext))
             {
                 // In this case it can't be nullable because it has been normalised to it's non nullable type.
-                ITypeConverter converter = GetConverter(context.Type, otherContext.Type);
+                ITypeConverter converter = GetConverter(otherContext.Type, context.Type);
 
                 if (converter != null)
                 {
@@ -766,12 +766,15 @@ namespace FENVAVEL.Reflection
                 return Activator.CreateInstance(Type);
 
             // Without a default constructor, arguments are taken from the source by matching
-            // names. _constructor is set as a side effect of building the constructor maps, so it
-            // is read only after GetConstructorArgs has run.
+            // names. The chosen constructor is recorded per source type as a side effect of
+            // building the constructor maps, so it is read only after GetConstructorArgs has run.
             object[] args = GetConstructorArgs(sourceContext, sourceInstance, selfInstance, constructorArgs);
+            ConstructorInfo constructor;
+            lock (_constructorMaps)
+                _constructors.TryGetValue(sourceContext.Type, out constructor);
 
-            if (_constructor != null)
-                return _constructor.Invoke(args);
+            if (constructor != null)
+                return constructor.Invoke(args);
 
             return Activator.CreateInstance(Type, args);
         }
@@ -788,14 +791,15 @@ namespace FENVAVEL.Reflection
 
         ConstructorMap[] GetConstructorMaps(TypeContext sourceContext)
         {
-            // Maps are cached per source type on the destination context, but the lock is taken on
-            // the source context.
-            lock (sourceContext)
+            // Maps are cached per source type on the destination context, and the lock is taken on
+            // that cache.
+            lock (_constructorMaps)
             {
                 if (!_constructorMaps.TryGetValue(sourceContext.Type, out ConstructorMap[] maps))
                 {
                     IEnumerable<MemberInfo> sourceMembers = sourceContext.GetMembers();
                     List<Tuple<Type,string,MemberInfo>> constructorParameters = null;
+                    ConstructorInfo selected = null;
 
                     // Find the constructor with the fewest parameters that cannot be 
                     // assigned from the source members.
@@ -821,7 +825,7 @@ namespace FENVAVEL.Reflection
                         }
 
                         constructorParameters = cps;
-                        _constructor = constructor;
+                        selected = constructor;
                     }
 
                     if(constructorParameters != null)
@@ -865,12 +869,12 @@ namespace FENVAVEL.Reflection
                     }
 
                     _constructorMaps.Add(sourceContext.Type, maps);
+                    _constructors.Add(sourceContext.Type, selected);
                 }
                 return maps;
             }
         }
 
-        ConstructorInfo _constructor;
         object[] GetConstructorArgs(TypeContext sourceContext, object sourceInstance, object selfInstance, object[] constructorArgs)
         {
             // When copying a type onto itself, the source doubles as the self instance for
@@ -1189,7 +1193,7 @@ namespace FENVAVEL.Reflection
 
         MemberMap[] GetMembersMaps(TypeContext destinationContext)
         {
-            lock (destinationContext)
+            lock (_membersMaps)
             {
                 if (!_membersMaps.TryGetValue(destinationContext.Type, out MemberMap[] maps))
                 {
