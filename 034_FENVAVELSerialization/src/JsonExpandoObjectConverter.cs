@@ -120,9 +120,9 @@ namespace FENVAVEL.Serialization
                     {
                         if (list.TryGetValue(i, out var itemInList))
                         {
-                            // The runtime type is passed so derived members are written; a null
-                            // item falls back to object and writes null.
-                            System.Text.Json.JsonSerializer.Serialize(writer, itemInList, itemInList?.GetType() ?? typeof(object), options);
+                            // Nested index-keyed dictionaries are written as arrays; other items pass
+                            // their runtime type, and a null item falls back to object and writes null.
+                            WriteArrayItem(writer, itemInList, options);
                         }
                         else
                         {
@@ -139,6 +139,31 @@ namespace FENVAVEL.Serialization
             }
 
             writer.WriteEndObject();
+        }
+
+        private static void WriteArrayItem(Utf8JsonWriter writer, object value, JsonSerializerOptions options)
+        {
+            if (value is IDictionary<int, object> list)
+            {
+                writer.WriteStartArray();
+                var count = list.Count == 0 ? 0 : list.Keys.Max() + 1;
+                for (var i = 0; i < count; i++)
+                {
+                    if (list.TryGetValue(i, out var itemInList))
+                    {
+                        WriteArrayItem(writer, itemInList, options);
+                    }
+                    else
+                    {
+                        writer.WriteNullValue();
+                    }
+                }
+                writer.WriteEndArray();
+            }
+            else
+            {
+                System.Text.Json.JsonSerializer.Serialize(writer, value, value?.GetType() ?? typeof(object), options);
+            }
         }
     }
 }
