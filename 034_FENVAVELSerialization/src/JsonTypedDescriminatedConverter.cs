@@ -22,7 +22,7 @@ namespace FENVAVEL.Serialization
 
         public override bool CanConvert(Type typeToConvert)
         {
-            return typeof(BaseType).IsAssignableFrom(typeToConvert);
+            return typeToConvert == typeof(BaseType);
         }
 
         public override BaseType Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
@@ -69,7 +69,7 @@ namespace FENVAVEL.Serialization
 
             // The runtime type is passed, so the inner object is read by the normal serializer for
             // that type.
-            var obj = System.Text.Json.JsonSerializer.Deserialize(ref reader, objType, options) as BaseType;
+            var obj = System.Text.Json.JsonSerializer.Deserialize(ref reader, objType, InnerOptions(objType, options)) as BaseType;
 
             // Consumes the wrapper's closing brace so the reader ends on EndObject as the caller
             // expects.
@@ -90,11 +90,30 @@ namespace FENVAVEL.Serialization
             writer.WritePropertyName("$value");
 
             // Serializing as the concrete type writes the inner object without wrapping it again.
-            System.Text.Json.JsonSerializer.Serialize(writer, value, value.GetType(), options);
+            System.Text.Json.JsonSerializer.Serialize(writer, value, value.GetType(), InnerOptions(value.GetType(), options));
 
             writer.WriteEndObject();
         }
 
         private static readonly Dictionary<string, Type> DerivedTypes;
+
+        private static JsonSerializerOptions InnerOptions(Type type, JsonSerializerOptions options)
+        {
+            if (type != typeof(BaseType))
+            {
+                return options;
+            }
+
+            var inner = new JsonSerializerOptions(options);
+            for (var i = inner.Converters.Count - 1; i >= 0; i--)
+            {
+                if (inner.Converters[i] is JsonTypedDescriminatedConverter<BaseType>)
+                {
+                    inner.Converters.RemoveAt(i);
+                }
+            }
+
+            return inner;
+        }
     }
 }
