@@ -342,7 +342,7 @@ public class XmlSerializer : ISerializer
 
       string directoryName = Path.GetDirectoryName(file);
 
-      if (!Directory.Exists(directoryName))
+      if (!string.IsNullOrEmpty(directoryName) && !Directory.Exists(directoryName))
       {
         Directory.CreateDirectory(directoryName);
       }
@@ -937,6 +937,7 @@ public class XmlSerializer : ISerializer
 
       try
       {
+        tempInstance = null;
         var key = ReadValue(keyElement, TypeContext.GetContext(keyInfo), null, ref tempInstance);
 
         if (key != null)
@@ -949,6 +950,7 @@ public class XmlSerializer : ISerializer
           {
             if (valueInstanceType == InstanceTypes.BaseType || existing == null)
             {
+              tempInstance = null;
               var value = ReadValue(valueElement, valueType, null, ref tempInstance);
 
               if (dictionary.Contains(key))
@@ -1023,6 +1025,7 @@ public class XmlSerializer : ISerializer
 
         try
         {
+          tempInstance = null;
           addMethod.Invoke(list, new object[] { ReadValue(child, TypeContext.GetContext(childType), null, ref tempInstance) });
         }
         catch
@@ -1067,6 +1070,7 @@ public class XmlSerializer : ISerializer
 
       try
       {
+        tempInstance = null;
         list.Add(ReadValue(child, TypeContext.GetContext(childType), null, ref tempInstance));
       }
       catch
