@@ -222,6 +222,10 @@ namespace FENVAVEL.Sys.FileIo
         public void Move(Folder fromFolder, Folder toFolder)
         {
             Copy(fromFolder, toFolder);
+
+            foreach (var subfolder in GetAllSubfolders(fromFolder).ToList())
+                MoveAllFiles(subfolder, GetSubFolder(toFolder, subfolder.Name));
+
             Delete(fromFolder);
         }
 
@@ -276,7 +280,22 @@ namespace FENVAVEL.Sys.FileIo
             // name gives the same path.
             Func<Folder, bool> isDirectSubfolder = f => GetSubFolder(folder, f.Name).Value == f.Value;
 
-            return _files.Keys.Where(f => isDirectSubfolder(f.Folder)).Select(f => f.Folder).Concat(_additionalFolders.Where(isDirectSubfolder)).Distinct();
+            return _files.Keys.Select(f => GetDirectSubfolderOnPath(folder, f.Folder)).Where(f => f != null).Concat(_additionalFolders.Where(isDirectSubfolder)).Distinct();
+        }
+
+        private Folder GetDirectSubfolderOnPath(Folder folder, Folder descendant)
+        {
+            if (!descendant.Value.StartsWith(folder.Value))
+                return null;
+
+            var segment = descendant.Value.Substring(folder.Value.Length)
+                .Split(new[] { Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar }, StringSplitOptions.RemoveEmptyEntries)
+                .FirstOrDefault();
+            if (segment == null)
+                return null;
+
+            var candidate = GetSubFolder(folder, segment);
+            return descendant.Value.StartsWith(candidate.Value) ? candidate : null;
         }
 
         public bool DoesFolderExist(Folder folder)
