@@ -529,12 +529,16 @@ namespace FENVAVEL.Sys.Network
 				{
 					try
 					{
-						// dnsSearchOrder is accepted but never applied on this path; only the
-						// address, mask and gateway are sent to netsh.
+						// Only the address, mask and gateway are sent to netsh; dnsSearchOrder
+						// is applied afterwards through WMI.
 						if (!NetShSetStaticIP4Address(desc, ipv4, subnetMask, gateway))
 						{
 							Log.Warn("Set network IP address failed.");
 							return SetToStaticIpResult.Failed;
+						}
+						if (!string.IsNullOrEmpty(dnsSearchOrder) && !setStaticIPv4DNSWindows(desc, dnsSearchOrder))
+						{
+							Log.Warn("Set network DNS failed.");
 						}
 						Log.Info("Updated to static IP address {0}, Subnet Mask {1}!", ipv4, subnetMask);
 
@@ -581,7 +585,7 @@ namespace FENVAVEL.Sys.Network
 				string output = netshCmd(command);
 				// Any non-blank output that does not contain "ok" counts as failure; output that
 				// is blank once line breaks are removed counts as success.
-				if (!string.IsNullOrWhiteSpace(output.Replace(Environment.NewLine, "")) && !output.Contains("ok"))
+				if (!string.IsNullOrWhiteSpace(output.Replace(Environment.NewLine, "")) && output.IndexOf("ok", StringComparison.OrdinalIgnoreCase) < 0)
 				{
 					Log.Info($"Adapter {adapterDesc} failed to set ipv4 gateway none: {output}");
 					return false;
@@ -599,7 +603,7 @@ namespace FENVAVEL.Sys.Network
 			{
 				// "addr=all" removes every IPv4 DNS server configured on the interface.
 				string output = netshCmd("interface ipv4 delete dns " + " name=\"" + adapter.Name + "\" addr=all");
-				if (!string.IsNullOrWhiteSpace(output.Replace(Environment.NewLine, "")) && !output.Contains("ok"))
+				if (!string.IsNullOrWhiteSpace(output.Replace(Environment.NewLine, "")) && output.IndexOf("ok", StringComparison.OrdinalIgnoreCase) < 0)
 				{
 					Log.Info($"Adapter {adapterDesc} failed to set ipv4 gateway none: {output}");
 					return false;
@@ -938,7 +942,7 @@ namespace FENVAVEL.Sys.Network
 				cmd += @" """ + adapter.Name + @""" ";
 				cmd = cmd + " nexthop=" + nexthop.ToString();
 				string output = netshCmd(cmd);
-				if (!string.IsNullOrWhiteSpace(output.Replace(Environment.NewLine, "")) && !output.Contains("ok"))
+				if (!string.IsNullOrWhiteSpace(output.Replace(Environment.NewLine, "")) && output.IndexOf("ok", StringComparison.OrdinalIgnoreCase) < 0)
 				{
 					Log.Info($"Adapter {adapterDesc} failed to add ipv6 gateway ({nexthop.ToString()}) : {output}");
 					return false;
@@ -970,7 +974,7 @@ namespace FENVAVEL.Sys.Network
 				cmd += @" """ + adapter.Name + @""" ";
 				cmd = cmd + " nexthop=" + nexthop.ToString();
 				string output = netshCmd(cmd);
-				if (!string.IsNullOrWhiteSpace(output.Replace(Environment.NewLine, "")) && !output.Contains("ok"))
+				if (!string.IsNullOrWhiteSpace(output.Replace(Environment.NewLine, "")) && output.IndexOf("ok", StringComparison.OrdinalIgnoreCase) < 0)
 				{
 					Log.Info($"Adapter {adapterDesc} failed to delete ipv6 gateway ({nexthop.ToString()}) : {output}");
 					return false;
