@@ -129,6 +129,8 @@ namespace FENVAVEL.Sys.Process.ProcessManager
                 catch (Exception e)
                 {
                     Log.Warn(e, "Failed to kill {0} cleanly, will try killing all processes with the same name.", Name);
+
+                    Cleanup();
                 }
 
                 // Runs even after a clean kill, so this also removes other processes that share
@@ -229,7 +231,14 @@ namespace FENVAVEL.Sys.Process.ProcessManager
                 if (restartAfterNoneClean)
                 {
                     Log.Debug("Restarting process '{0}'", Name);
-                    StartNewTargetProcess();
+                    try
+                    {
+                        StartNewTargetProcess();
+                    }
+                    catch (Exception e)
+                    {
+                        Log.Warn(e, "Failed to restart process '{0}'.", Name);
+                    }
                 }
             }
         }
