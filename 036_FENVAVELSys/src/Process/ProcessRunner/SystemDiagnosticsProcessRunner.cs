@@ -44,8 +44,9 @@ namespace FENVAVEL.Sys.Process.ProcessRunner
 
             // Both streams are read to the end before waiting, so the call blocks until the child
             // closes its output.
+            var standardErrorTask = sysDiagProcess.StandardError.ReadToEndAsync();
             var standardOut = sysDiagProcess.StandardOutput.ReadToEnd();
-            var standardError = sysDiagProcess.StandardError.ReadToEnd();
+            var standardError = standardErrorTask.Result;
 
             // WaitForExit comes after the reads so ExitCode is available once the streams have
             // drained.
@@ -103,7 +104,6 @@ namespace FENVAVEL.Sys.Process.ProcessRunner
             if(attachToStandardInput != null)
             {
                 sysDiagProcess.StartInfo.RedirectStandardInput = true;
-                attachToStandardInput(sysDiagProcess.StandardInput);
             }
 
             if (exitedCallback != null)
@@ -127,6 +127,11 @@ namespace FENVAVEL.Sys.Process.ProcessRunner
             if (errorOutputCallback != null)
             {
                 sysDiagProcess.BeginErrorReadLine();
+            }
+
+            if (attachToStandardInput != null)
+            {
+                attachToStandardInput(sysDiagProcess.StandardInput);
             }
 
             return process;
