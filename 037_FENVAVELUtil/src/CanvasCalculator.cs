@@ -13,7 +13,9 @@ namespace FENVAVEL.Util
         public bool IsValid(BitDepth bit, int width, int height)
         {
             var limits = GetCanvasLimits(bit);
-            return (height >= limits.MinHeight &&
+            return (width >= limits.MinWidth &&
+                    width <= limits.MaxWidth &&
+                    height >= limits.MinHeight &&
                     height <= limits.MaxHeight &&
                     width*height <= limits.MaxArea);
         }
