@@ -11,7 +11,7 @@ namespace FENVAVEL.Util
         public int MinHeight => 720;
         public int MaxWidth => 109824;
         public int MaxHeight => 6480;
-        public int MaxPixels { get; }
+        public int MaxPixels => MaxWidth * MaxHeight;
 
         #endregion
     }
