@@ -255,7 +255,7 @@ namespace FENVAVEL.Echo.DiagnosticsView
                 return;
 
             _isRunning = false;
-            Log.Debug("Echo Diagnostics is shutting down.");
+            Log?.Debug("Echo Diagnostics is shutting down.");
             EchoClient?.Close();
             CloseServer();
             
