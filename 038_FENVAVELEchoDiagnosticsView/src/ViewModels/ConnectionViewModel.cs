@@ -108,7 +108,12 @@ internal class ConnectionViewModel : ViewModelBase
 		// Only nodes matching this filter are offered; the same list drives the reconnect check
 		// below.
 		var addresses = sender.GetReachableIPAddresses("EVLEDEX");
-		NodeIpAddresses = addresses.Select(ip => ip.ToString()).ToArray();
+		var nodeIpAddresses = addresses.Select(ip => ip.ToString()).ToArray();
+		Avalonia.Threading.Dispatcher.UIThread.InvokeAsync(() =>
+			{
+				NodeIpAddresses = nodeIpAddresses;
+			},
+			Avalonia.Threading.DispatcherPriority.Normal);
 
 		// Reconnects only after a connection this view made was lost without a user disconnect,
 		// and only once the same address is reachable again.
