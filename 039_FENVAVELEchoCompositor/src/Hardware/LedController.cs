@@ -26,7 +26,7 @@ class LedController
 
         public static implicit operator LedDefinition((string Name, Action<ushort> UpdateCommand) args)
             {
-            return new LedDefinition { Name = args.Name, UpdateCommand = args.UpdateCommand };
+            return new LedDefinition { Name = args.Name, UpdateCommand = args.UpdateCommand, CurrentState = ushort.MaxValue };
             }
         }
 
