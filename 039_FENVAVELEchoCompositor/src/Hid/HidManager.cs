@@ -181,33 +181,40 @@ public class HidManager
         }
 
         // Send HID overall status to RPU
-        var hwDesc = _hal.BusStatus.HardwareModelAndVersion;
-
-        var offReport = new StatusChunk(_stsChunkBuffer) { NodeIdx = (byte)_hal.NodeID, Length = 4 };
-        offReport.Data[3] = 0;
-        offReport.Data[2] = 0;
-        offReport.Data[1] = 0;
-        offReport.Data[0] = UsbCMode == UsbCPortMode.KvmTestMode ? (byte)1 : (byte)0;
-
-        var chunkFound = false;
-
-        if (StatusDeclarations.Blocks.TryGetValue(hwDesc, out var blocks))
+        try
         {
-            foreach (var (blockName, index, offset) in blocks)
+            var hwDesc = _hal.BusStatus.HardwareModelAndVersion;
+
+            var offReport = new StatusChunk(_stsChunkBuffer) { NodeIdx = (byte)_hal.NodeID, Length = 4 };
+            offReport.Data[3] = 0;
+            offReport.Data[2] = 0;
+            offReport.Data[1] = 0;
+            offReport.Data[0] = UsbCMode == UsbCPortMode.KvmTestMode ? (byte)1 : (byte)0;
+
+            var chunkFound = false;
+
+            if (StatusDeclarations.Blocks.TryGetValue(hwDesc, out var blocks))
             {
-                if (blockName == StatusType.HidPortUsbMode && index == 0)
+                foreach (var (blockName, index, offset) in blocks)
                 {
-                    chunkFound = true;
-                    offReport.Offset = (ushort)(offset + 84);
+                    if (blockName == StatusType.HidPortUsbMode && index == 0)
+                    {
+                        chunkFound = true;
+                        offReport.Offset = (ushort)(offset + 84);
+                    }
                 }
             }
-        }
 
-        if (chunkFound)
+            if (chunkFound)
+            {
+                _rpuClient.Send(_stsChunkBuffer, _rpuStsEndpoint);
+                if ((int)TraceQueue.Level > 4)
+                    Log.Trace($"Status buffer: Device.UsbCMode => {offReport.Data[0]}");
+            }
+        }
+        catch (Exception e)
         {
-            _rpuClient.Send(_stsChunkBuffer, _rpuStsEndpoint);
-            if ((int)TraceQueue.Level > 4)
-                Log.Trace($"Status buffer: Device.UsbCMode => {offReport.Data[0]}");
+            Log.Warn(e, $"Error while sending HID status: {e.Message}");
         }
     }
 
