@@ -143,6 +143,17 @@ public class HidReceiver
         catch (Exception e)
         {
             Log.Warn($"Error while receiving HID data: {e.Message}");
+
+            try
+            {
+                if (_isRunning && udpData.Client.Client != null)
+                    udpData.Client.BeginReceive(ReceiveHidData, udpData);
+            }
+            catch (ObjectDisposedException) { }
+            catch (Exception ex)
+            {
+                Log.Warn($"Error while restarting HID receive: {ex.Message}");
+            }
         }
     }
 
