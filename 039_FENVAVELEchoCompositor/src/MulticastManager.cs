@@ -77,11 +77,14 @@ namespace FENVAVEL.Echo.Compositor
         // After a new socket appears, every group already joined is joined again so the new
         // interface receives it too. The list is swapped out first because
         // JoinGroupIfNotAlreadyJoined skips addresses already in it.
-        var old = _subscribedAddresses;
-        _subscribedAddresses = new List<uint>();
-        foreach (var a in old)
+        lock (_lock)
         {
-          JoinGroupIfNotAlreadyJoined(a);
+          var old = _subscribedAddresses;
+          _subscribedAddresses = new List<uint>();
+          foreach (var a in old)
+          {
+            JoinGroupIfNotAlreadyJoined(a);
+          }
         }
       }
     }
@@ -90,8 +93,11 @@ namespace FENVAVEL.Echo.Compositor
     {
       // Leaving runs before joining, so a group dropped here and still listed is simply joined
       // again, never left after being joined.
-      LeaveGroupsNoLongerInUse(systemData);
-      JoinGroupsNewlyInUse(systemData);
+      lock (_lock)
+      {
+        LeaveGroupsNoLongerInUse(systemData);
+        JoinGroupsNewlyInUse(systemData);
+      }
     }
 
     private void LeaveGroupsNoLongerInUse(SystemData systemData)
@@ -188,7 +194,7 @@ namespace FENVAVEL.Echo.Compositor
     {
       // 0.0.0.0 as a multicast address means there is no multicast address
       // See Extensions.ToIPAddress() for why
-      if (groupAddressAsInt.Equals(0) || _subscribedAddresses.Contains(groupAddressAsInt) || _sockets.Count == 0)
+      if (groupAddressAsInt.Equals(0) || _subscribedAddresses.Contains(groupAddressAsInt))
       {
         return; // Nothing to do, we're already subscribed
       }
