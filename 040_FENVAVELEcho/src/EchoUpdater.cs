@@ -230,7 +230,7 @@ namespace FENVAVEL.Echo
                     Thread.Sleep(1000);
 
                     // verify remote firmware file
-                    var hashVerify = File.ReadAllText(_hashFile).Trim();
+                    var hashVerify = File.ReadAllText(_hashFile).Trim().ToLower();
                     var hash = qftClient.GetSHA256Hash(efw);
                     string hashSum = BitConverter.ToString(hash, 0, hash.Length).Replace("-", string.Empty).ToLower();
                     if (hashVerify != hashSum)
