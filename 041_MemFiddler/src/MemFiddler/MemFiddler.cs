@@ -475,10 +475,12 @@ namespace MemFiddler
             _viBroadcaster?.Shutdown();
 
             _winRxDmaThreadRun = false;
+            _winRxDmaStartCopy.Set();
             _winRxDmaThread?.Join();
             _winRxDmaThread = null;
 
             _statusSendThreadRun = false;
+            _statusSendEvent.Set();
             _statusSendThread?.Join();
             _statusSendThread = null;
 
@@ -653,7 +655,7 @@ namespace MemFiddler
 
         void setTxDmaBufferAddress(int configBufferIndex)
         {
-            uint regValue = (uint)(((configBufferIndex == 0 ? 0x7FC00000 : 0x7FC60000) >> 12) & 0xFFFFFF);
+            uint regValue = (uint)(((configBufferIndex == 0 ? 0x7FC60000 : 0x7FC00000) >> 12) & 0xFFFFFF);
             _mmapViewTxDma.Write(TX_DMA_DDR_READ_START_OFFSET, regValue);
             _mmapViewTxDma.Write(TX_DMA_SYNC_OFFSET, (uint)1);
         }
@@ -1417,12 +1419,18 @@ namespace MemFiddler
                 break;
             case "compositor/config/updateMap":
                 {
-                    _messageQueue.Enqueue((MessageSource.LogicalFiddler, e.Message, e.Message.Length));
+                    if (e.Message.Length >= 15 && new MapUpdateMessage(e.Message.AsMemory()).TotalSize <= e.Message.Length)
+                    {
+                        _messageQueue.Enqueue((MessageSource.LogicalFiddler, e.Message, e.Message.Length));
+                    }
                 }
                 break;
             case "compositor/config/updateMsg":
                 {
-                    _messageQueue.Enqueue((MessageSource.LogicalFiddler, e.Message, e.Message.Length));
+                    if (e.Message.Length >= 13 && new ConfigUpdateMessage(e.Message.AsMemory(), false).TotalSize <= e.Message.Length)
+                    {
+                        _messageQueue.Enqueue((MessageSource.LogicalFiddler, e.Message, e.Message.Length));
+                    }
                 }
                 break;
             default:
