@@ -113,6 +113,8 @@ class RawMemIo : IMemIo
         if (_mappedAddress == -1)
         {
             Console.WriteLine($"Failed to mmap 0x{sysMemAddress:X8}: {Marshal.GetLastPInvokeError()}");
+            _mappedAddress = IntPtr.Zero;
+            throw new Exception($"Error mapping 0x{sysMemAddress:X8} from /dev/mem.");
         }
 
         // Only this one page is mapped, so any access through the returned pointer must end within
