@@ -110,8 +110,8 @@ internal class Program
         }
         catch (System.Exception ex)
         {
-            // HResult becomes the process exit code.
-            exitCode = ex.HResult;
+            // HResult becomes the process exit code, or 1 when its low byte would read as success.
+            exitCode = (ex.HResult & 0xFF) != 0 ? ex.HResult : 1;
             Log.Fatal(ex, "Server Error: " + ex.Message);
             return;
         }
@@ -241,9 +241,10 @@ internal class Program
             if (FENVAVEL.Echo.Hardware.DevMem.OpenCore("fenvavel.int:user:stream_generate_top:1.0", m => m.FullName.EndsWith("stream_generator"), out _streamGeneratorCore))
             {
                 Log.Info($"Using stream_generate_top @ 0x{_streamGeneratorCore.Info.BaseAddress:X8} for reading information about Node ID");
-                _onesBaseFrameId = OnesBasedFrameId();
-                if (_onesBaseFrameId > 0)
+                byte onesBasedFrameId = OnesBasedFrameId();
+                if (onesBasedFrameId > 0)
                 {
+                    _onesBaseFrameId = onesBasedFrameId;
                     Log.Info($"Got FrameId of {_onesBaseFrameId - 1} from hardware");
                     // Hardware is one-based with 0 meaning unknown; a reading of 3 gives FrameID
                     // 2. On 0 the saved FrameID is left as it was.
