@@ -91,7 +91,20 @@ namespace Calrevel.CommandKeys
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + Id;
+                hash = hash * 31 + KeyID;
+                hash = hash * 31 + Page;
+                hash = hash * 31 + (DisplayText?.GetHashCode() ?? 0);
+                hash = hash * 31 + ScriptID;
+                hash = hash * 31 + (int)ScriptType;
+                hash = hash * 31 + ClockSourceId;
+                hash = hash * 31 + (LearnedInProgram ? 1 : 0);
+                hash = hash * 31 + (HasCustomColor ? 1 : 0);
+                return hash;
+            }
         }
 
         #endregion
