@@ -220,6 +220,7 @@ namespace Calrevel.CommandProcessor
             catch (Exception ex)
             {
                 TraceQueue.Error(this, "Exception processing characters: " + ex.Message);
+                currentCommand.Clear();
                 result = StringCommandError.Execution;
                 // Any exception, including a command shorter than a handler reads, is answered as
                 // an overrun error.

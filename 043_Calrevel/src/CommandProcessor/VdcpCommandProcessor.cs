@@ -280,6 +280,7 @@ namespace Calrevel.CommandProcessor
 					TraceQueue.Error(this, e, "Exception processing characters: " + e.Message);
 
 					// The buffer's borked at this point, so don't process any more bytes.
+					currentCommand.Clear();
 					bytesProcessed = length;
 					result = StringCommandError.Execution;
 					return GenerateResponse(VdcpCommand.AckNakOnly, VdcpResponse.OverrunError);
