@@ -250,16 +250,22 @@ namespace Calrevel.CommandProcessor
 
                 StringCommandError result;
                 int count;
+                int offset = 0;
 
-                byte[] response = callingEntry.Processor.ProcessChars(callingEntry.ReceiveBuffer, 0, bytesReceived, sys, out result, out count);
-                if ((response != null) && (response.Length > 0))
+                do
                 {
-                    callingEntry.Client.Send(response);
+                    byte[] response = callingEntry.Processor.ProcessChars(callingEntry.ReceiveBuffer, offset, bytesReceived - offset, sys, out result, out count);
+                    if ((response != null) && (response.Length > 0))
+                    {
+                        callingEntry.Client.Send(response);
+                    }
+                    if (result != StringCommandError.None)
+                    {
+                        TraceQueue.Warn(this, "Received " + result.ToString() + " failure code from current command processor");
+                    }
+                    offset += count;
                 }
-                if (result != StringCommandError.None)
-                {
-                    TraceQueue.Warn(this, "Received " + result.ToString() + " failure code from current command processor");
-                }
+                while ((offset < bytesReceived) && (count > 0));
             }
             catch (Exception ex)
             {
@@ -316,7 +322,7 @@ namespace Calrevel.CommandProcessor
                                 }
                                 offset += count;
                             }
-                            while ((offset < bytesReceived) || (count == 0));
+                            while ((offset < bytesReceived) && (count > 0));
                         }
                     }
                 }
