@@ -92,7 +92,9 @@ namespace Calrevel.CommandProcessor
                 TraceQueue.Warn(this, "Failed to build slide target");
                 return null;
             }
-            return BuildEffect(sys, def);
+            Effect ef = BuildEffect(sys, def);
+            mixOnDuration = def.MixDuration;
+            return ef;
         }
 
 		/// <summary>
