@@ -834,7 +834,7 @@ namespace Calrevel.CommandProcessor
 
 				// The layer ID is shifted back by LayerIdOffset, and the status is always reported
 				// as Unknown.
-				sb.AppendFormat("{0} {1} {2}", layer.LayerID + LayerIdOffset, (int)inputConfig.Connector, (int)status);
+				sb.AppendFormat("{0} {1} {2}", layer.LayerID - LayerIdOffset, (int)inputConfig.Connector, (int)status);
 
 				responseData = sb.ToString();
 
