@@ -242,9 +242,9 @@ namespace Calrevel.CommandProcessor
 
 				try
 				{
-					// The byte count tells the command size, so do this only at the beginning of the command.
+					// Reset the expected size at the beginning of the command; the byte count sets it.
 					if (currentCommand.Count == 0)
-						expectedBytes = buffer[1] + 3;
+						expectedBytes = 0;
 
 					// Now we need to move through the message character by character.
 					for (int i = startIndex; i < startIndex + length; i++)
@@ -260,6 +260,10 @@ namespace Calrevel.CommandProcessor
 
 						// We load the command one byte at a time.
 						currentCommand.Add(b);
+
+						// The byte count tells the command size.
+						if (currentCommand.Count == 2)
+							expectedBytes = b + 3;
 
 						// If we have all the expected bytes, process the command.
 						if (currentCommand.Count == expectedBytes)
@@ -390,6 +394,7 @@ namespace Calrevel.CommandProcessor
 			else
 			{
 				portStatus2 |= PortErrorStatus2.IdNotFound;
+				response = GenerateResponse(VdcpCommand.CueData, VdcpResponse.Acknowledgement);
 				return StringCommandError.ArgValue;
 			}
 		}
@@ -610,6 +615,8 @@ namespace Calrevel.CommandProcessor
 			// Generate the response for long form commands.
 			if (msb == (0x30))
 			{
+				if (data == null)
+					data = new byte[0];
 				byte[] response = new byte[5 + data.Length];
 				lsb |= (1 << 7);
 
