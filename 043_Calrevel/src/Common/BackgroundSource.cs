@@ -18,8 +18,8 @@ namespace Calrevel.Common
         public Dictionary<int, BackgroundSourceInput> BackgroundInputs { get; set; } = new Dictionary<int, BackgroundSourceInput>();
 
         /// <summary>
-        /// Compares grid counts, crop and inputs by key; HActive and VActive are left out, while
-        /// GetHashCode uses them.
+        /// Compares grid counts, active size, crop and inputs by key, matching the fields
+        /// GetHashCode uses.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -27,7 +27,7 @@ namespace Calrevel.Common
             if (bs == null)
                 return false;
 
-            if (HCount != bs.HCount || VCount != bs.VCount)
+            if (HCount != bs.HCount || VCount != bs.VCount || HActive != bs.HActive || VActive != bs.VActive)
                 return false;
             if (Crop != bs.Crop)
                 return false;
