@@ -341,12 +341,12 @@ namespace Calrevel.Common
                         }
                     }
                 }
-                this.progressReceived += value;
+                progressReceived += value;
             }
             remove
             {
-                this.progressReceived -= value;
-                if (this.progressReceived == null)
+                progressReceived -= value;
+                if (progressReceived == null)
                 {
                     if (rxClient != null)
                     {
@@ -366,7 +366,7 @@ namespace Calrevel.Common
                 }
             }
         }
-        private event BackupRestoreEventHandler progressReceived;
+        private static event BackupRestoreEventHandler progressReceived;
         protected void onReceive(IAsyncResult ar)
         {
             // Stops the receive loop once the socket has been closed.
@@ -396,8 +396,18 @@ namespace Calrevel.Common
             }
             finally
             {
-                // Always re-arms the receive, so one bad packet does not end listening.
-                rxClient.BeginReceive(onReceive, null);
+                // Re-arms the receive while the socket is open, so one bad packet does not end listening.
+                var client = rxClient;
+                if (client != null && client.Client != null)
+                {
+                    try
+                    {
+                        client.BeginReceive(onReceive, null);
+                    }
+                    catch (ObjectDisposedException)
+                    {
+                    }
+                }
             }
         }
     }
