@@ -168,8 +168,10 @@ namespace Calrevel.Common
                 if (path.StartsWith(dataRoot))
                 {
                     // The Substring skips the data root plus one separator character, so a path
-                    // equal to the root alone, with nothing after it, would throw.
-                    convertedPath = String.Join(remotePlatformSlash ,
+                    // equal to the root alone maps straight to the remote data root.
+                    convertedPath = path.Length == dataRoot.Length
+                        ? Constants.GetDataRoot(remotePlatform)
+                        : String.Join(remotePlatformSlash ,
                         new[] { Constants.GetDataRoot(remotePlatform) }
                             .Concat(path.Substring(dataRoot.Length + 1)
                                 .Split(localPlatformSlash)));
