@@ -1493,7 +1493,7 @@ namespace Calrevel.Common
 				var newID = 0;
 				// The new router takes the lowest id not already used by any router, for example 2
 				// when ids 0, 1 and 3 exist.
-				while (routers.Any(r => r.Id == newID))
+				while (routers.Any(r => r.Id == newID) || toAdd.Any(r => r.Id == newID))
 					newID++;
 
 				// The output count uses the same program/preview and PIP doubling rule as
