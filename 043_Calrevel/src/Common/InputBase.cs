@@ -16,7 +16,7 @@ public class InputBase : FrameBufferCtrl, FENVAVEL.IIdentifiable<int>, IHardware
 {
     protected SystemManager.SystemMgr _sys;
     protected EdidData _edid;
-    protected InputConfig _inputConfig = new InputConfig();
+    protected InputConfig _inputConfig;
     protected BackgroundSourceInput _bgSourceConfig;
 
     private IVideoContent _currentContent;
@@ -40,7 +40,8 @@ public class InputBase : FrameBufferCtrl, FENVAVEL.IIdentifiable<int>, IHardware
         var modelInfo2 = modelInfo;
         var connector = modelInfo2.Connector;
         Connector = connector;
-        // InputConfig is a value that can be copied, so Connector is written into the local copy.
+        // A fresh InputConfig is created here, and Connector is written into it.
+        _inputConfig = new InputConfig();
         _inputConfig.Connector = Connector;
     }
 
