@@ -127,6 +127,10 @@ namespace Calrevel.Common
 			VActive				= other.VActive;
 			AspectRatio			= other.AspectRatio;
 			HActive				= other.HActive;
+			HTotal				= other.HTotal;
+			VTotal				= other.VTotal;
+			HDelay				= other.HDelay;
+			VDelay				= other.VDelay;
 
 			StereoMode			= other.StereoMode;
 			StereoFirstEye		= other.StereoFirstEye;
