@@ -1086,14 +1086,14 @@ namespace Calrevel.Common
         {
           if (!useFirstValid)
           {
-            // The target height uses the base aspect ratio without AspectRatioOffset, and the same
-            // applies to each width derived from it.
-            targetWindowHeight = kf.HSize / (float)layer.AspectRatio;
+            // The target height uses the rendered aspect ratio including AspectRatioOffset, and the
+            // same applies to each width derived from it.
+            targetWindowHeight = kf.HSize / (float)(layer.AspectRatio + kf.AspectRatioOffset);
             useFirstValid = true;
           }
           else
           {
-            kf.HSize = System.Math.Min(layer.MaximumSize.Width, (int)(targetWindowHeight * layer.AspectRatio));
+            kf.HSize = System.Math.Min(layer.MaximumSize.Width, (int)(targetWindowHeight * (layer.AspectRatio + kf.AspectRatioOffset)));
             resultOfKfs.Add(id, kf);
           }
         }
@@ -1256,7 +1256,7 @@ namespace Calrevel.Common
 
       // Every window from the second on is spaced by the VPos gap between the first two. The
       // second window's position is recomputed in the same way.
-      delta = System.Math.Abs(l1.KeyFrame.VPos - l2.KeyFrame.VPos);
+      delta = l2.KeyFrame.VPos - l1.KeyFrame.VPos;
       leftOver = l1.KeyFrame.VPos;
 
       var resultOfKfs = new SortedList<int, KeyFrame>(layerIDs.Count);
@@ -1414,8 +1414,11 @@ namespace Calrevel.Common
         rows = (int)dim;
         columns = (int)dim;
 
-        if (options.LayerCount % columns != 0)
+        if (rows * columns < options.LayerCount)
           columns++;
+
+        if (rows * columns < options.LayerCount)
+          rows++;
       }
 
       int newHSize = getHSize(options);
@@ -1539,7 +1542,14 @@ namespace Calrevel.Common
         if (options.VResizeSetting == LayerAlignmentVResizing.FitToPixelSpace)
         {
           PixelSpace ps = layer.PixelSpace;
-          float singleWindowHeight = ((float)ps.Rect.Height / (float)options.ArraySize.Height);
+          int gridRows = options.ArraySize.Height;
+          if (gridRows == 0 && options.ArraySize.Width == 0)
+          {
+            gridRows = (int)System.Math.Sqrt(options.LayerCount);
+            if (gridRows * (gridRows + 1) < options.LayerCount)
+              gridRows++;
+          }
+          float singleWindowHeight = ((float)ps.Rect.Height / (float)gridRows);
           aspectRatio = hSize / singleWindowHeight;
           return true;
         }
@@ -1584,7 +1594,14 @@ namespace Calrevel.Common
         {
           // Fitting width divides the canvas width evenly across the columns. For example, 1920 /
           // 4 gives 480 per window.
-          return layer.PixelSpace.Rect.Width / options.ArraySize.Width;
+          int gridColumns = options.ArraySize.Width;
+          if (gridColumns == 0 && options.ArraySize.Height == 0)
+          {
+            gridColumns = (int)System.Math.Sqrt(options.LayerCount);
+            if (gridColumns * gridColumns < options.LayerCount)
+              gridColumns++;
+          }
+          return layer.PixelSpace.Rect.Width / gridColumns;
         }
 
         if (options.HResizeSetting == LayerAlignmentHResizing.LargestLayer)
