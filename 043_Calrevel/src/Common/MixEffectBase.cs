@@ -422,10 +422,9 @@ namespace Calrevel.Common
         {
             if (content is Source source)
             {
-                // Here RouterInput indexes the HAL inputs list directly, while
-                // GetInputChannelForContent matches FrameID and PortID instead; an out-of-range
-                // index throws.
-                var cfg = _sys?.HAL?.Inputs?[source.RouterInput]?.InputConfig;
+                // A direct-to-layer source's RouterInput is the HAL input id; a routed source's
+                // HAL input is found by FrameID and PortID, as in GetInputChannelForContent.
+                var cfg = (source.DirectToLayer ? _sys?.HAL?.Inputs?[source.RouterInput] : GetInputChannelForContent(source))?.InputConfig;
                 if (cfg != null) return cfg.AspectRatio;
 
                 // Used when the HAL entry has no config yet.
