@@ -59,4 +59,15 @@ public class ConcurrencyTests
         var notStarted = new StandardActiveObject("idle", new AllHighFirstThenMediumThenLowPriorityStrategy());
         Assert.ThrowsAny<Exception>(() => notStarted.Enqueue(() => { }));
     }
+
+    [Fact]
+    public void CallingThreadActiveObject_RunsLaterWorkAfterWorkThatThrowsUncaught()
+    {
+        var activeObject = new ExecuteInCallingThreadActiveObject(new AllHighFirstThenMediumThenLowPriorityStrategy());
+        Assert.Throws<InvalidOperationException>(() => activeObject.Enqueue(() => throw new InvalidOperationException(), false));
+
+        bool ran = false;
+        activeObject.Enqueue(() => ran = true);
+        Assert.True(ran);
+    }
 }
