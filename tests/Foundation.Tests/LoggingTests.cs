@@ -28,6 +28,28 @@ public class LoggingTests
         Assert.Equal(0, receiver.Available);
     }
 
+    [Fact]
+    public void SyslogClient_ReadsSenderAndTextAfterAThreeDigitPriority()
+    {
+        ushort port;
+        using (var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            port = (ushort)((IPEndPoint)probe.Client.LocalEndPoint!).Port;
+        using var client = new SyslogClient(port: port);
+        SyslogEvent? received = null;
+        using var done = new ManualResetEventSlim();
+        client.LogReceived += (_, e) => { received = e; done.Set(); };
+        client.Start();
+
+        // facility local0 (16) * 8 + severity informational (6) = 134
+        using var sender = new UdpClient();
+        byte[] datagram = Encoding.ASCII.GetBytes("<134>Oct 11 22:14:15 myhost app: link up");
+        sender.Send(datagram, datagram.Length, new IPEndPoint(IPAddress.Loopback, port));
+
+        Assert.True(done.Wait(10000));
+        Assert.Equal("app", received!.Sender);
+        Assert.Equal("link up", received.Message);
+    }
+
     [Theory]
     [InlineData(LogLevel.Information, SyslogLevel.Informational)]
     [InlineData(LogLevel.Fatal, SyslogLevel.Critical)]
