@@ -60,4 +60,13 @@ public class SerializationTests
         Assert.Equal(7, back.Count);
         Assert.Equal([0.5], back.Values);
     }
+
+    [Fact]
+    public void JsonSerializer_RoundTripsNestedArraysOfAnExpandoObject()
+    {
+        var serializer = new JsonSerializer();
+        var expando = serializer.Deserialize<System.Dynamic.ExpandoObject>(System.Text.Encoding.UTF8.GetBytes("{\"m\":[[1,2],[3]]}"));
+
+        Assert.Equal("{\"m\":[[1,2],[3]]}", System.Text.Encoding.UTF8.GetString(serializer.Serialize(expando)));
+    }
 }
