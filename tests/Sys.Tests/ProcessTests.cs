@@ -19,6 +19,28 @@ public class ProcessTests
     }
 
     [Fact]
+    public void Runner_ReturnsStandardErrorLargerThanThePipeBuffer()
+    {
+        var run = Task.Run(() => new SystemDiagnosticsProcessRunner().Run("/bin/sh", new Args("-c \"yes e 2>/dev/null | head -c 200000 >&2; echo out\"")));
+
+        Assert.True(run.Wait(10000));
+        Assert.Equal("out\n", run.Result.StandardOutput);
+        Assert.Equal(200000, run.Result.StandardError.Length);
+    }
+
+    [Fact]
+    public void Runner_RunAsyncWritesToStandardInput()
+    {
+        string? echoed = null;
+        using var done = new ManualResetEventSlim();
+        new SystemDiagnosticsProcessRunner().RunAsync("/bin/cat", standardOutputCallback: l => { echoed = l; done.Set(); },
+            attachToStandardInput: w => { w.WriteLine("hello"); w.Close(); });
+
+        Assert.True(done.Wait(10000));
+        Assert.Equal("hello", echoed);
+    }
+
+    [Fact]
     public void Manager_ReportsTheExitOfItsProcess()
     {
         // A script of a unique name, so killing "running instances" by name touches nothing else.
