@@ -19,6 +19,25 @@ public class DrawingHelperTests
 	}
 
 	[Fact]
+	public void LimitClipArea_UsesTheFractionalSourceToDestinationRatio()
+	{
+		// A 250-wide source drawn 100 wide: 2.5 source pixels a destination pixel.
+		var (source, _) = DrawingHelper.LimitClipAreaToWithinDestinationBounds(
+			new RectangleI(0, 0, 250, 100), new RectangleI(-50, 0, 100, 50), new RectangleI(0, 0, 1000, 1000));
+
+		Assert.Equal(new RectangleI(125, 0, 125, 100), source);
+	}
+
+	[Fact]
+	public void UpscaleToMinimumSize_KeepingAspectRatio_MeetsBothMinimums()
+	{
+		// Wide and too low: grows until the height is met.
+		Assert.Equal(new SizeI(800, 200), DrawingHelper.UpscaleToMinimumSize(400, 100, 200, 200, true));
+		// Tall and too narrow: grows until the width is met.
+		Assert.Equal(new SizeI(200, 800), DrawingHelper.UpscaleToMinimumSize(100, 400, 200, 200, true));
+	}
+
+	[Fact]
 	public void Tiff_SaveAndLoad_RoundTripsThePixels()
 	{
 		using var bitmap = new SKBitmap(4, 3);
