@@ -58,6 +58,20 @@ public class TestPatternGeneratorTests
 	}
 
 	[Fact]
+	public void ZeroGrayScaleSteps_SplitAndPlugeGrayscaleStillDraw()
+	{
+		var split = new TestPattern { Mode = TestPatternMode.SplitGrayscale, GrayScaleSteps = 0 };
+		using SKBitmap a = _generator.GetBitmap(split, 64, 100);
+		// One step: black above the gap, its inverse below.
+		Assert.Equal(SKColors.Black, a.GetPixel(5, 10));
+		Assert.Equal(SKColors.White, a.GetPixel(5, 90));
+
+		var pluge = new TestPattern { Type = TestPatternType.ColorBarsGrayscaleLower, GrayScaleSteps = 0 };
+		using SKBitmap b = _generator.GetBitmap(pluge, 70, 30);
+		Assert.Equal(SKColors.White, b.GetPixel(5, 5));
+	}
+
+	[Fact]
 	public void InvalidRequests_AreRejectedBeforeDrawing()
 	{
 		var pattern = new TestPattern();
