@@ -1,4 +1,5 @@
 using System.Net;
+using FENVAVEL.Echo.Common;
 using FENVAVEL.Echo.Network;
 using FENVAVEL.Network.Mdns;
 using Xunit;
@@ -29,6 +30,15 @@ public class DiscoveryTests
         Assert.Equal("node-a", node.Name);
         Assert.Equal(4, node.ModelId.Inputs);
         Assert.Equal(new Version(1, 2, 3), node.Version);
+    }
+
+    [Fact]
+    public void ModelIdWithoutIoInterfaceKeepsItsCountsThroughText()
+    {
+        var parsed = new ModelId(new ModelId("E4K", "KVM", null, 4, 4, 1).ToString());
+
+        Assert.Null(parsed.IOInterface);
+        Assert.Equal((4, 4, 1), ((int)parsed.Inputs, (int)parsed.Outputs, (int)parsed.Rev));
     }
 
     [Fact]
