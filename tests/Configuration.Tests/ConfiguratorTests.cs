@@ -52,6 +52,13 @@ public class ConfiguratorTests
 	}
 
 	[Fact]
+	public void AWideStreamsBandwidthDoesNotWrap()
+	{
+		// 16 UHD tiles side by side at 60 Hz: 61440 * 2160 * 60 pixels a second
+		Assert.Equal(7.962624, new StreamProperties { Width = 61440, Height = 2160 }.GetBandwidth(null), 6);
+	}
+
+	[Fact]
 	public void ABackgroundSourceTakesTheInputsOfTheNodesUnderItsPixelSpace()
 	{
 		var sys = SmallSystem(groups: 2);
