@@ -59,6 +59,14 @@ public class ConfiguratorTests
 	}
 
 	[Fact]
+	public void AWideStreamCountsWholeInTheStreamManagersBandwidth()
+	{
+		var streams = new StreamManagerProperties();
+		streams.AddStreamProperties("group", new List<StreamProperties> { new() { Width = 61440, Height = 2160 } });
+		Assert.Equal(7.962624, streams.BandwidthUsed, 6);
+	}
+
+	[Fact]
 	public void ABackgroundSourceTakesTheInputsOfTheNodesUnderItsPixelSpace()
 	{
 		var sys = SmallSystem(groups: 2);
