@@ -1,6 +1,8 @@
 using System.Buffers.Binary;
 using System.Diagnostics;
 using System.IO.Compression;
+using System.Net;
+using System.Net.Sockets;
 using FENVAVEL.Data;
 using FENVAVEL.Echo.Discovery;
 using FENVAVEL.Echo.Discovery.Protocol;
@@ -202,5 +204,34 @@ public class VerticalInterruptTests
         Assert.InRange(ratio, 0.25, 1.4);
         // Ticks that arrive while handlers run merge into one event; Startup may add one at start.
         Assert.InRange(Volatile.Read(ref events), (int)ticks / 2, (int)ticks + 1);
+    }
+
+    [Fact]
+    public void UdpVerticalInterruptAlreadyQueuedIsNotLost()
+    {
+        var vi = new UdpBroadcastRxVerticalInterrupt(new IPEndPoint(IPAddress.Loopback, 55575), 55576);
+        var seen = new List<ulong>();
+        using var first = new ManualResetEventSlim();
+        using var release = new ManualResetEventSlim();
+        vi.VerticalInterrupt += n =>
+        {
+            lock (seen) seen.Add(n);
+            first.Set();
+            release.Wait(5000);
+        };
+        using var sender = new UdpClient();
+        void Send(ulong n) => sender.Send(BitConverter.GetBytes(n), 8, new IPEndPoint(IPAddress.Loopback, 55575));
+
+        vi.Startup();
+        Send(1);
+        Assert.True(first.Wait(5000));
+        // VI 2 waits in the socket while the handler of VI 1 still runs.
+        Send(2);
+        Thread.Sleep(200);
+        release.Set();
+        SpinWait.SpinUntil(() => { lock (seen) return seen.Count == 2; }, 2000);
+        vi.Shutdown();
+
+        Assert.Equal(new ulong[] { 1, 2 }, seen);
     }
 }
