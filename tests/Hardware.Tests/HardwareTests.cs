@@ -1,6 +1,7 @@
 using System.Buffers.Binary;
 using System.Diagnostics;
 using System.IO.Compression;
+using System.IO.MemoryMappedFiles;
 using System.Net;
 using System.Net.Sockets;
 using FENVAVEL.Data;
@@ -233,5 +234,23 @@ public class VerticalInterruptTests
         vi.Shutdown();
 
         Assert.Equal(new ulong[] { 1, 2 }, seen);
+    }
+}
+
+public class MappedBufferTests
+{
+    [Fact]
+    public void SliceOfAViewPastTheFileStartReachesTheSameBytes()
+    {
+        using var file = MemoryMappedFile.CreateNew(null, 0x30000);
+        var buffer = new MemoryMappedBuffer(file, 0x10000, 0x100);
+
+        Assert.True(buffer.TrySlice(0x10, out var tail));
+        ((MemoryMappedBuffer)tail).Write(0, 0xA5A5A5A5u);
+        Assert.True(buffer.TrySlice(0x20, 4, out var word));
+        ((MemoryMappedBuffer)word).Write(0, 0x5A5A5A5Au);
+
+        Assert.Equal(0xA5A5A5A5u, buffer.ReadUInt32(0x10));
+        Assert.Equal(0x5A5A5A5Au, buffer.ReadUInt32(0x20));
     }
 }
