@@ -97,6 +97,16 @@ public class ImageLoaderTests : IDisposable
     }
 
     [Fact]
+    public void LoadWithoutContentIdTagsTheBeatsWithTheDefaultId()
+    {
+        // 043 never sends ContentId, so every still carries the default id 0xE0.
+        var (output, _) = Run("Path|img.png", "Slice|{0,0,16,1}", "Load|");
+
+        Assert.Equal("Size|64", output[^1]);
+        Assert.Equal(0xE0u, Header(Beats(1), 0) >> 3);
+    }
+
+    [Fact]
     public void SliceCropsTheImage()
     {
         // A slice past the image's edge answers State|Error and the loader reads on.
