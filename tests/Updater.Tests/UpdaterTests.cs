@@ -98,6 +98,18 @@ public class UpdaterTests : IDisposable
     }
 
     [Fact]
+    public void ChecksumFileInUpperCaseVerifiesTheUpload()
+    {
+        var root = Node("127.0.0.1");
+        File.WriteAllText(_firmware + ".sha256sum", Sha256(_firmware).ToUpperInvariant());
+
+        var output = Run(_firmware, "127.0.0.1");
+
+        Assert.Contains("Firmware uploaded to node 127.0.0.1.", output);
+        Assert.True(File.Exists(Path.Combine(root, "fw.efw")));
+    }
+
+    [Fact]
     public void UnreachableNodeIsReportedAndTheOthersAreUpdated()
     {
         var root = Node("127.0.0.1");
