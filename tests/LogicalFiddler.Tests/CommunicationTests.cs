@@ -36,6 +36,21 @@ public class CommunicationTests
     }
 
     [Fact]
+    public async Task Disposing_clears_the_retained_refresh_rate_for_later_subscribers()
+    {
+        var client = new CommunicationClient(Feed.Broker);
+        Assert.True(client.Connect());
+        client.RefreshRateMs = 250;
+        client.Dispose();
+
+        var late = Feed.Connect();
+        var rate = Feed.Next(late, "compositor/config/refresh_rate");
+        late.Subscribe(["compositor/config/refresh_rate"], [1]);
+        await Assert.ThrowsAsync<TimeoutException>(() => rate);
+        late.Disconnect();
+    }
+
+    [Fact]
     public async Task Editing_a_field_publishes_its_block_with_the_live_words_as_update_message()
     {
         using var loop = new EventLoopScheduler();
