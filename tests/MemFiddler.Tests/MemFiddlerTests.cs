@@ -106,6 +106,17 @@ public class MemFiddlerTests : IClassFixture<MemFiddlerFixture>
     }
 
     [Fact]
+    public async Task EmptyMapUpdateOverMqttDoesNotStallLaterConfigUpdates()
+    {
+        var client = Connect("compositor/config/buffer");
+        client.Publish("compositor/config/updateMap", [], MqttMsgBase.QOS_LEVEL_AT_LEAST_ONCE, false);
+        client.Disconnect();
+        await Task.Delay(300);
+
+        await ConfigUpdateOverUdpLandsInConfigBuffer();
+    }
+
+    [Fact]
     public async Task MalformedRequestGoesUnansweredAndUnalignedReadKeepsItsValue()
     {
         var first = Request("echo/fiddler/3/memPacket", "echo/fiddler/3/memPacketResponse", new byte[] { 0xFF, 0xFF, 0xFF });
