@@ -1,4 +1,5 @@
 using System.Net;
+using System.Net.Sockets;
 using System.Security.Cryptography;
 using FENVAVEL.Echo.Network;
 using Xunit;
@@ -52,5 +53,43 @@ public class QftTests : IDisposable
     {
         var target = Path.Combine(_local, "missing.bin");
         Assert.False(_client.ReceiveFile("missing.bin", target));
+    }
+
+    [Fact]
+    public void RetrieveCutShortByTheServerFails()
+    {
+        // A server that announces 20000 bytes, sends 10000 of them and closes the connection.
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var server = Task.Run(() =>
+        {
+            using var peer = listener.AcceptTcpClient();
+            var stream = peer.GetStream();
+            while (true)
+            {
+                var command = "";
+                for (int b; (b = stream.ReadByte()) != '\r';)
+                {
+                    if (b < 0) return;
+                    command += (char)b;
+                }
+
+                stream.Write(command[..5] switch
+                {
+                    "?CRE0" => BitConverter.GetBytes(20000L),
+                    "?CRE2" => new byte[10000],
+                    "?CREJ" => new byte[16],
+                    _ => new byte[] { 1 },
+                });
+                if (command.StartsWith("?CRE2")) return;
+            }
+        });
+
+        var client = new QFTClient();
+        Assert.True(client.Connect(IPAddress.Loopback, (ushort)((IPEndPoint)listener.LocalEndpoint).Port));
+        Assert.False(client.ReceiveFile("big.bin", Path.Combine(_local, "big.bin")));
+        client.Close();
+        server.Wait();
+        listener.Stop();
     }
 }
