@@ -23,4 +23,21 @@ public class MqttTests : IClassFixture<BrokerFixture>
         Assert.False(connection.IsConnected);
         Assert.ThrowsAny<Exception>(() => connection.Connect(address.ToString(), false));
     }
+
+    [Fact]
+    public void CloseStopsTheKeepAliveRetries()
+    {
+        var address = IPAddress.Parse("10.99.0.2");
+        using var connection = new EchoMqttConnection();
+        connection.Connect(address.ToString(), true);
+        connection.Close();
+
+        var broker = Netns.StartMosquitto(address);
+        Thread.Sleep(3000);
+        var connected = connection.IsConnected;
+        broker.Kill();
+        broker.WaitForExit();
+
+        Assert.False(connected);
+    }
 }
