@@ -101,4 +101,20 @@ public class EdidTests
 
         Assert.Throws<FileNotFoundException>(() => new EdidData(Path.Combine(Path.GetTempPath(), "no-such-edid.bin")));
     }
+
+    [Fact]
+    public void DmtAndCeaTablePorchesAndSyncsAddUpToTheBlanking()
+    {
+        foreach (var dmt in FENVAVEL.Edid.DisplayID.VesaDefaultDMTimings.StandardDMTimings.Values)
+        {
+            var t = dmt.DetailedTiming;
+            Assert.True(t.HBlank == t.HFront + t.HSync + t.HBack && t.VBlank == t.VFront + t.VSync + t.VBack, dmt.Name);
+            Assert.InRange(t.PixelClockMHz * 1e6 / (t.HTotal * t.VTotal), dmt.FrameRate - 1, dmt.FrameRate + 1);
+        }
+        foreach (var t in CeaDefaultVideoFormats.CeaDefaultVicAndDetailedTimings.Values.SelectMany(x => x).Where(x => x != null))
+        {
+            Assert.Equal(t.HBlank, t.HFront + t.HSync + t.HBack);
+            Assert.Equal((int)t.VBlank, t.VFront + t.VSync + t.VBack); // per field: 22.5 lines hold 22 plus a half line
+        }
+    }
 }
