@@ -117,4 +117,19 @@ public class EdidTests
             Assert.Equal((int)t.VBlank, t.VFront + t.VSync + t.VBack); // per field: 22.5 lines hold 22 plus a half line
         }
     }
+
+    [Fact]
+    public void HdmiVendorBlockOuiIsReadAndRebuiltLeastSignificantByteFirst()
+    {
+        var edid = new EdidData(EdidSample.Edid_4K_CEA_LargeRL_RGBOnly.ToArray());
+        var ext = edid.ExtendedData.CeaEdidExtensionBlocks.Single();
+        var param = ext.GetDataBlockParamsFromExtension(ext);
+
+        Assert.Equal(0x000C03, param.IeeeOUIAndPayloads.Single().Item1);
+        param.AddHDMIVSDB();
+        Assert.Single(param.IeeeOUIAndPayloads);
+
+        Assert.True(ext.CreateDataBlocks(param) && ext.Parse());
+        Assert.Equal(new byte[] { 0x03 << 5 | 5, 0x03, 0x0C, 0x00, 0x10, 0x00 }, edid.Raw.Skip(140).Take(6));
+    }
 }
