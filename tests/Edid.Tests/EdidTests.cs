@@ -132,4 +132,13 @@ public class EdidTests
         Assert.True(ext.CreateDataBlocks(param) && ext.Parse());
         Assert.Equal(new byte[] { 0x03 << 5 | 5, 0x03, 0x0C, 0x00, 0x10, 0x00 }, edid.Raw.Skip(140).Take(6));
     }
+
+    [Fact]
+    public void DisplayIdTypeITimingBackPorchIsBlankingMinusFrontPorchAndSync()
+    {
+        var edid = new EdidData(EdidSample.Edid_4K_DID_LargeRL.ToArray());
+
+        var timing = edid.VideoDetailedTimingOfTrue4KAt(60);
+        Assert.Equal((304, 88, 88, 128), (timing.HBlank, timing.HFront, timing.HSync, timing.HBack));
+    }
 }
