@@ -141,4 +141,21 @@ public class EdidTests
         var timing = edid.VideoDetailedTimingOfTrue4KAt(60);
         Assert.Equal((304, 88, 88, 128), (timing.HBlank, timing.HFront, timing.HSync, timing.HBack));
     }
+
+    [Fact]
+    public void DisplayIdSectionParsesBlocksAfterAProductSerialNumberBlock()
+    {
+        var src = EdidSample.Edid_4K_DID_LargeRL;
+        var raw = new byte[128];
+        Array.Copy(src, 129, raw, 0, 4);
+        raw[1] += 7;
+        new byte[] { 0x0A, 0, 4, 1, 2, 3, 4 }.CopyTo(raw, 4);
+        Array.Copy(src, 133, raw, 11, src[130]);
+        var section = new FENVAVEL.Edid.DisplayID.DIDSection(ref raw, 0);
+        section.UpdateChecksum();
+
+        Assert.True(section.Parse());
+        Assert.NotNull(section.ProductSerialNumDB);
+        Assert.True(section.HasTrue4K);
+    }
 }
