@@ -158,4 +158,15 @@ public class EdidTests
         Assert.NotNull(section.ProductSerialNumDB);
         Assert.True(section.HasTrue4K);
     }
+
+    [Fact]
+    public void ReadingADataBlockCollectionTwiceKeepsOneVendorBlock()
+    {
+        var raw = new byte[] { 0x03 << 5 | 5, 0x03, 0x0C, 0x00, 0x10, 0x00 };
+        var blocks = new CeaDataBlockCollection(ref raw, 0, raw.Length);
+
+        Assert.False(blocks.HasTrue4KSVD);
+        Assert.False(blocks.HasTrue4KSVD);
+        Assert.Single(blocks.VendorSpecificDataBlocks);
+    }
 }
