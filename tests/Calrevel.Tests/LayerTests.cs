@@ -1,4 +1,5 @@
 using Calrevel.Common;
+using Calrevel.SystemManager;
 using FENVAVEL.Drawing;
 using Xunit;
 
@@ -57,5 +58,22 @@ public class LayerTests
 		Assert.False(layer.EffectRunning);
 		Assert.Equal(1, completed);
 		Assert.Equal(800, layer.KeyFrame.HSize);
+	}
+
+	[Fact]
+	public void GridOfAutomaticSizeFitsThreeLayersInTwoColumns()
+	{
+		var sys = VirtualSystem.Create(3);
+		for (int i = 0; i < 3; i++)
+			VirtualSystem.Show(sys, i, new KeyFrame { HSize = 400 });
+		new LayerAlignment<SystemMgr>(sys).ApplyLayerAlignment(new LayerAlignmentOptions
+		{
+			AlignEffect = AlignmentEffect.StackGrid, LayerIDs = [0, 1, 2], HResizeSetting = LayerAlignmentHResizing.FitToPixelSpace, Duration = 0
+		});
+		var kfs = Enumerable.Range(0, 3).Select(i => sys.HAL.Layers[i].KeyFrame).ToList();
+		Assert.All(kfs, kf => Assert.Equal(960, kf.HSize));
+		// Two columns: the third layer starts the second row, one window height (1 of the -1..1 range) under the first.
+		Assert.Equal((-0.5f, 0.5f, -0.5f), (kfs[0].HPos, kfs[1].HPos, kfs[2].HPos));
+		Assert.Equal(1f, kfs[2].VPos - kfs[0].VPos, 3);
 	}
 }
