@@ -140,6 +140,18 @@ public class MachineProtocolTests
 	}
 
 	[Fact]
+	public void VdcpFramesEachCommandOfOneReadByItsOwnByteCount()
+	{
+		var vdcp = new VdcpCommandProcessor(Sys.Value);
+		// A port status request and then a shorter command, as one serial read delivers them.
+		byte[] read = [.. Vdcp(0x30, 0x05, 0x01), .. Vdcp(0x20, 0x7E)];
+		Assert.Equal(Vdcp(0x30, 0x85, 0x01, 0x01, 0x01), vdcp.ProcessChars(read, 0, read.Length, null, out _, out int used));
+		Assert.Equal(6, used);
+		Assert.Equal(new byte[] { 0x04 }, vdcp.ProcessChars(read, used, read.Length - used, null, out var result, out used));
+		Assert.Equal((StringCommandError.Success, 5), (result, used));
+	}
+
+	[Fact]
 	public void VdcpNaksABadChecksumAndFlagsAnUnsupportedCommand()
 	{
 		var vdcp = new VdcpCommandProcessor(Sys.Value);
