@@ -71,6 +71,34 @@ public class MasterStringCommandTests
 	}
 
 	[Fact]
+	public void TcpControlPortAnswersEachCommandOfOnePacket()
+	{
+		var sys = VirtualSystem.Create(1);
+		// The TCP control port is served by a hardware server only.
+		sys.SystemSettings.IsVirtualServer = false;
+		var port = new SerialCommandProcessor();
+		Assert.True(port.Startup(sys));
+		try
+		{
+			var address = FENVAVEL.Sys.Network.NetworkStatusMgr.GetFirstLocalIPAddress() ?? System.Net.IPAddress.Loopback;
+			using var tcp = new System.Net.Sockets.TcpClient(address.ToString(), sys.FrameConfiguration.TcpControlPort);
+			var stream = tcp.GetStream();
+			stream.ReadTimeout = 5000;
+			stream.Write(Encoding.ASCII.GetBytes("RLC\r\nRLC\r\n"));
+			// Each command is answered with its reply and a '>' prompt.
+			var replies = "";
+			var buffer = new byte[256];
+			for (int n; replies.Count(c => c == '>') < 2 && (n = stream.Read(buffer)) > 0;)
+				replies += Encoding.ASCII.GetString(buffer, 0, n);
+			Assert.Equal("\r\n0 1>\r\n0 1>", replies);
+		}
+		finally
+		{
+			port.Shutdown();
+		}
+	}
+
+	[Fact]
 	public void QrcNumbersOutputsAsRcrTakesThem()
 	{
 		var sys = VirtualSystem.Create(0);
