@@ -342,7 +342,7 @@ public class XmlSerializer : ISerializer
 
       string directoryName = Path.GetDirectoryName(file);
 
-      if (!Directory.Exists(directoryName))
+      if (!string.IsNullOrEmpty(directoryName) && !Directory.Exists(directoryName))
       {
         Directory.CreateDirectory(directoryName);
       }
@@ -937,6 +937,7 @@ public class XmlSerializer : ISerializer
 
       try
       {
+        tempInstance = null;
         var key = ReadValue(keyElement, TypeContext.GetContext(keyInfo), null, ref tempInstance);
 
         if (key != null)
@@ -949,6 +950,7 @@ public class XmlSerializer : ISerializer
           {
             if (valueInstanceType == InstanceTypes.BaseType || existing == null)
             {
+              tempInstance = null;
               var value = ReadValue(valueElement, valueType, null, ref tempInstance);
 
               if (dictionary.Contains(key))
@@ -1023,6 +1025,7 @@ public class XmlSerializer : ISerializer
 
         try
         {
+          tempInstance = null;
           addMethod.Invoke(list, new object[] { ReadValue(child, TypeContext.GetContext(childType), null, ref tempInstance) });
         }
         catch
@@ -1067,6 +1070,7 @@ public class XmlSerializer : ISerializer
 
       try
       {
+        tempInstance = null;
         list.Add(ReadValue(child, TypeContext.GetContext(childType), null, ref tempInstance));
       }
       catch
@@ -1594,7 +1598,8 @@ public class XmlSerializer : ISerializer
 
       if (genericDef != typeof(Nullable<>))
       {
-        name = (genericDef == typeof(IEnumerable<>) ? "List" : type.Name.Substring(0, type.Name.IndexOf('`'))) + "Of" + name;
+        int tickIndex = type.Name.IndexOf('`');
+        name = (genericDef == typeof(IEnumerable<>) ? "List" : tickIndex < 0 ? type.Name : type.Name.Substring(0, tickIndex)) + "Of" + name;
       }
 
       for (int i = 1; i < genericArgs.Length; i++)

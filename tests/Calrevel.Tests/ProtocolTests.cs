@@ -71,6 +71,34 @@ public class MasterStringCommandTests
 	}
 
 	[Fact]
+	public void TcpControlPortAnswersEachCommandOfOnePacket()
+	{
+		var sys = VirtualSystem.Create(1);
+		// The TCP control port is served by a hardware server only.
+		sys.SystemSettings.IsVirtualServer = false;
+		var port = new SerialCommandProcessor();
+		Assert.True(port.Startup(sys));
+		try
+		{
+			var address = FENVAVEL.Sys.Network.NetworkStatusMgr.GetFirstLocalIPAddress() ?? System.Net.IPAddress.Loopback;
+			using var tcp = new System.Net.Sockets.TcpClient(address.ToString(), sys.FrameConfiguration.TcpControlPort);
+			var stream = tcp.GetStream();
+			stream.ReadTimeout = 5000;
+			stream.Write(Encoding.ASCII.GetBytes("RLC\r\nRLC\r\n"));
+			// Each command is answered with its reply and a '>' prompt.
+			var replies = "";
+			var buffer = new byte[256];
+			for (int n; replies.Count(c => c == '>') < 2 && (n = stream.Read(buffer)) > 0;)
+				replies += Encoding.ASCII.GetString(buffer, 0, n);
+			Assert.Equal("\r\n0 1>\r\n0 1>", replies);
+		}
+		finally
+		{
+			port.Shutdown();
+		}
+	}
+
+	[Fact]
 	public void QrcNumbersOutputsAsRcrTakesThem()
 	{
 		var sys = VirtualSystem.Create(0);
@@ -137,6 +165,18 @@ public class MachineProtocolTests
 		Assert.Equal(StringCommandError.Success, result);
 		// Long form reply: the command's high bit set, the request type, then state "stopped".
 		Assert.Equal(Vdcp(0x30, 0x85, 0x01, 0x01, 0x01), reply);
+	}
+
+	[Fact]
+	public void VdcpFramesEachCommandOfOneReadByItsOwnByteCount()
+	{
+		var vdcp = new VdcpCommandProcessor(Sys.Value);
+		// A port status request and then a shorter command, as one serial read delivers them.
+		byte[] read = [.. Vdcp(0x30, 0x05, 0x01), .. Vdcp(0x20, 0x7E)];
+		Assert.Equal(Vdcp(0x30, 0x85, 0x01, 0x01, 0x01), vdcp.ProcessChars(read, 0, read.Length, null, out _, out int used));
+		Assert.Equal(6, used);
+		Assert.Equal(new byte[] { 0x04 }, vdcp.ProcessChars(read, used, read.Length - used, null, out var result, out used));
+		Assert.Equal((StringCommandError.Success, 5), (result, used));
 	}
 
 	[Fact]

@@ -101,4 +101,72 @@ public class EdidTests
 
         Assert.Throws<FileNotFoundException>(() => new EdidData(Path.Combine(Path.GetTempPath(), "no-such-edid.bin")));
     }
+
+    [Fact]
+    public void DmtAndCeaTablePorchesAndSyncsAddUpToTheBlanking()
+    {
+        foreach (var dmt in FENVAVEL.Edid.DisplayID.VesaDefaultDMTimings.StandardDMTimings.Values)
+        {
+            var t = dmt.DetailedTiming;
+            Assert.True(t.HBlank == t.HFront + t.HSync + t.HBack && t.VBlank == t.VFront + t.VSync + t.VBack, dmt.Name);
+            Assert.InRange(t.PixelClockMHz * 1e6 / (t.HTotal * t.VTotal), dmt.FrameRate - 1, dmt.FrameRate + 1);
+        }
+        foreach (var t in CeaDefaultVideoFormats.CeaDefaultVicAndDetailedTimings.Values.SelectMany(x => x).Where(x => x != null))
+        {
+            Assert.Equal(t.HBlank, t.HFront + t.HSync + t.HBack);
+            Assert.Equal((int)t.VBlank, t.VFront + t.VSync + t.VBack); // per field: 22.5 lines hold 22 plus a half line
+        }
+    }
+
+    [Fact]
+    public void HdmiVendorBlockOuiIsReadAndRebuiltLeastSignificantByteFirst()
+    {
+        var edid = new EdidData(EdidSample.Edid_4K_CEA_LargeRL_RGBOnly.ToArray());
+        var ext = edid.ExtendedData.CeaEdidExtensionBlocks.Single();
+        var param = ext.GetDataBlockParamsFromExtension(ext);
+
+        Assert.Equal(0x000C03, param.IeeeOUIAndPayloads.Single().Item1);
+        param.AddHDMIVSDB();
+        Assert.Single(param.IeeeOUIAndPayloads);
+
+        Assert.True(ext.CreateDataBlocks(param) && ext.Parse());
+        Assert.Equal(new byte[] { 0x03 << 5 | 5, 0x03, 0x0C, 0x00, 0x10, 0x00 }, edid.Raw.Skip(140).Take(6));
+    }
+
+    [Fact]
+    public void DisplayIdTypeITimingBackPorchIsBlankingMinusFrontPorchAndSync()
+    {
+        var edid = new EdidData(EdidSample.Edid_4K_DID_LargeRL.ToArray());
+
+        var timing = edid.VideoDetailedTimingOfTrue4KAt(60);
+        Assert.Equal((304, 88, 88, 128), (timing.HBlank, timing.HFront, timing.HSync, timing.HBack));
+    }
+
+    [Fact]
+    public void DisplayIdSectionParsesBlocksAfterAProductSerialNumberBlock()
+    {
+        var src = EdidSample.Edid_4K_DID_LargeRL;
+        var raw = new byte[128];
+        Array.Copy(src, 129, raw, 0, 4);
+        raw[1] += 7;
+        new byte[] { 0x0A, 0, 4, 1, 2, 3, 4 }.CopyTo(raw, 4);
+        Array.Copy(src, 133, raw, 11, src[130]);
+        var section = new FENVAVEL.Edid.DisplayID.DIDSection(ref raw, 0);
+        section.UpdateChecksum();
+
+        Assert.True(section.Parse());
+        Assert.NotNull(section.ProductSerialNumDB);
+        Assert.True(section.HasTrue4K);
+    }
+
+    [Fact]
+    public void ReadingADataBlockCollectionTwiceKeepsOneVendorBlock()
+    {
+        var raw = new byte[] { 0x03 << 5 | 5, 0x03, 0x0C, 0x00, 0x10, 0x00 };
+        var blocks = new CeaDataBlockCollection(ref raw, 0, raw.Length);
+
+        Assert.False(blocks.HasTrue4KSVD);
+        Assert.False(blocks.HasTrue4KSVD);
+        Assert.Single(blocks.VendorSpecificDataBlocks);
+    }
 }

@@ -1,6 +1,9 @@
 using System.Buffers.Binary;
 using System.Diagnostics;
 using System.IO.Compression;
+using System.IO.MemoryMappedFiles;
+using System.Net;
+using System.Net.Sockets;
 using FENVAVEL.Data;
 using FENVAVEL.Echo.Discovery;
 using FENVAVEL.Echo.Discovery.Protocol;
@@ -202,5 +205,52 @@ public class VerticalInterruptTests
         Assert.InRange(ratio, 0.25, 1.4);
         // Ticks that arrive while handlers run merge into one event; Startup may add one at start.
         Assert.InRange(Volatile.Read(ref events), (int)ticks / 2, (int)ticks + 1);
+    }
+
+    [Fact]
+    public void UdpVerticalInterruptAlreadyQueuedIsNotLost()
+    {
+        var vi = new UdpBroadcastRxVerticalInterrupt(new IPEndPoint(IPAddress.Loopback, 55575), 55576);
+        var seen = new List<ulong>();
+        using var first = new ManualResetEventSlim();
+        using var release = new ManualResetEventSlim();
+        vi.VerticalInterrupt += n =>
+        {
+            lock (seen) seen.Add(n);
+            first.Set();
+            release.Wait(5000);
+        };
+        using var sender = new UdpClient();
+        void Send(ulong n) => sender.Send(BitConverter.GetBytes(n), 8, new IPEndPoint(IPAddress.Loopback, 55575));
+
+        vi.Startup();
+        Send(1);
+        Assert.True(first.Wait(5000));
+        // VI 2 waits in the socket while the handler of VI 1 still runs.
+        Send(2);
+        Thread.Sleep(200);
+        release.Set();
+        SpinWait.SpinUntil(() => { lock (seen) return seen.Count == 2; }, 2000);
+        vi.Shutdown();
+
+        Assert.Equal(new ulong[] { 1, 2 }, seen);
+    }
+}
+
+public class MappedBufferTests
+{
+    [Fact]
+    public void SliceOfAViewPastTheFileStartReachesTheSameBytes()
+    {
+        using var file = MemoryMappedFile.CreateNew(null, 0x30000);
+        var buffer = new MemoryMappedBuffer(file, 0x10000, 0x100);
+
+        Assert.True(buffer.TrySlice(0x10, out var tail));
+        ((MemoryMappedBuffer)tail).Write(0, 0xA5A5A5A5u);
+        Assert.True(buffer.TrySlice(0x20, 4, out var word));
+        ((MemoryMappedBuffer)word).Write(0, 0x5A5A5A5Au);
+
+        Assert.Equal(0xA5A5A5A5u, buffer.ReadUInt32(0x10));
+        Assert.Equal(0x5A5A5A5Au, buffer.ReadUInt32(0x20));
     }
 }
