@@ -106,36 +106,7 @@ namespace FENVAVEL.Serialization
 
                 // Only IDictionary<int, object> values are written as JSON arrays; ordinary lists
                 // go to the serializer instead.
-                var list = itemValue as IDictionary<int, object>;
-
-                if (list != null)
-                {
-                    writer.WriteStartArray();
-
-                    // Length is the highest key plus one, so keys {0, 2} give count 3 and key 1 is
-                    // written as null.
-                    var count = list.Count == 0 ? 0 : list.Keys.Max() + 1;
-
-                    for (var i = 0; i < count; i++)
-                    {
-                        if (list.TryGetValue(i, out var itemInList))
-                        {
-                            // Nested index-keyed dictionaries are written as arrays; other items pass
-                            // their runtime type, and a null item falls back to object and writes null.
-                            WriteArrayItem(writer, itemInList, options);
-                        }
-                        else
-                        {
-                            writer.WriteNullValue();
-                        }
-                    }
-
-                    writer.WriteEndArray();
-                }
-                else
-                {
-                    System.Text.Json.JsonSerializer.Serialize(writer, itemValue, itemValue?.GetType() ?? typeof(object), options);
-                }
+                WriteArrayItem(writer, itemValue, options);
             }
 
             writer.WriteEndObject();
@@ -146,11 +117,16 @@ namespace FENVAVEL.Serialization
             if (value is IDictionary<int, object> list)
             {
                 writer.WriteStartArray();
+
+                // Length is the highest key plus one, so keys {0, 2} give count 3 and key 1 is
+                // written as null.
                 var count = list.Count == 0 ? 0 : list.Keys.Max() + 1;
                 for (var i = 0; i < count; i++)
                 {
                     if (list.TryGetValue(i, out var itemInList))
                     {
+                        // Nested index-keyed dictionaries are written as arrays; other items pass
+                        // their runtime type, and a null item falls back to object and writes null.
                         WriteArrayItem(writer, itemInList, options);
                     }
                     else
