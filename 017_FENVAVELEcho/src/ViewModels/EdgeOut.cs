@@ -128,8 +128,8 @@ namespace FENVAVEL.Echo.ViewModels
             if ((Chroma)VChroma != model.VChroma)
                 return false;
             // Lists are equal when both are null, or when they have the same count and each pair
-            // matches; two null elements match. A null
-            // list on either side with a non-null list on the other gives unequal counts.
+            // matches; two null elements match. A null list on either side with a non-null list on
+            // the other gives unequal counts.
             if (ThumbnailComposites?.Count != model.ThumbnailComposites?.Count || Enumerable.Range(0, ThumbnailComposites?.Count ?? 0).Any(i => !(ThumbnailComposites[i]?.Equals(model.ThumbnailComposites[i]) ?? model.ThumbnailComposites[i] == null)))
                 return false;
             if (KPort != model.KPort)
