@@ -291,8 +291,9 @@ namespace Calrevel.Common
             OpMonProgramPixelSpaceId = other.OpMonProgramPixelSpaceId;
             OpMonPreviewPixelSpaceId = other.OpMonPreviewPixelSpaceId;
             BackgroundColor = other.BackgroundColor;
-            // OsdThemeId is copied here, but OsdThemeIdOpMon is neither copied nor compared.
+            // OsdThemeId and OsdThemeIdOpMon are copied here; OsdThemeIdOpMon is not compared.
             OsdThemeId = other.OsdThemeId;
+            OsdThemeIdOpMon = other.OsdThemeIdOpMon;
             // Element-wise copy keeps this array instance, and it assumes other holds at least as
             // many entries.
             for (int i = 0; i < LargeTileSourceIds.Length; ++i)
@@ -313,9 +314,6 @@ namespace Calrevel.Common
 
         #region ICloneable<OpMonConfig> Members
 
-        /// <summary>
-        /// The constructor copies the base state only; the OpMon fields keep their defaults.
-        /// </summary>
         OpMonConfig ICloneable<OpMonConfig>.Clone() => Clone() as OpMonConfig;
 
         #endregion
@@ -355,8 +353,11 @@ namespace Calrevel.Common
             hashCode = hashCode * -1521134295 + OpMonProgramPixelSpaceId.GetHashCode();
             hashCode = hashCode * -1521134295 + OpMonPreviewPixelSpaceId.GetHashCode();
             hashCode = hashCode * -1521134295 + BackgroundColor.GetHashCode();
-            // Default array hashing uses the reference, while Equals compares the contents.
-            hashCode = hashCode * -1521134295 + EqualityComparer<int[]>.Default.GetHashCode(LargeTileSourceIds);
+            // Array entries are hashed by content, matching Equals.
+            foreach (int largeTileSourceId in LargeTileSourceIds)
+            {
+                hashCode = hashCode * -1521134295 + largeTileSourceId.GetHashCode();
+            }
             hashCode = hashCode * -1521134295 + LargeTileSize.GetHashCode();
             hashCode = hashCode * -1521134295 + LargeTileOffset.GetHashCode();
             hashCode = hashCode * -1521134295 + LargeTileRowStart.GetHashCode();
