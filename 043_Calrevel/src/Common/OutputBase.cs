@@ -220,9 +220,9 @@ namespace Calrevel.Common
 
         protected virtual void PreConfigApplied(OutputConfig newConfig)
         {
-            // Forces the connector back to the port's own connector, since the copy that follows
+            // Forces the incoming connector to the port's own connector, since the copy that follows
             // would otherwise overwrite it.
-            _config.Connector = Connector;
+            newConfig.Connector = Connector;
         }
 
         protected virtual void PostConfigApplied()
