@@ -90,6 +90,12 @@ namespace Calrevel.Common
 				Bus = other.Bus;
 			}
 			Rect = other.Rect;
+			HCount = other.HCount;
+			VCount = other.VCount;
+			HActive = other.HActive;
+			VActive = other.VActive;
+			HGap = other.HGap;
+			VGap = other.VGap;
 			Name = other.Name;
 			HideLayers = other.HideLayers;
 			Stereoscopic = other.Stereoscopic;
