@@ -61,7 +61,7 @@ namespace Calrevel.Common
 			else
 				return false;
 		}
-		public override int GetHashCode() => base.GetHashCode();
+		public override int GetHashCode() => unchecked(((Id * 31 + LookupID) * 31 + (Name?.GetHashCode() ?? 0)) * 31 + Type.GetHashCode());
 
 		public Register Clone() => new Register(this);
 		#endregion
