@@ -10,9 +10,9 @@ namespace Calrevel.Common
     public class SlaveLayerConfig : IIdentifiable<int>, ICloneable<SlaveLayerConfig>
     {
         /// <summary>
-        /// Only the parameterless constructor keeps this 3. The other constructors set Id.
+        /// Only the parameterless constructor keeps this -1. The other constructors set Id.
         /// </summary>
-        public int Id { get; set; } = 3;
+        public int Id { get; set; } = -1;
         public string Content = string.Empty;
         public int PixelSpaceID = 0;
         public float HOffset = 0;
