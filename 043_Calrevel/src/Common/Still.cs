@@ -55,7 +55,7 @@ namespace Calrevel.Common
 
         public Still Clone()
         {
-            return new Still(FileName);
+            return new Still { FileName = FileName };
         }
 
         public void CopyFrom(Still other)
