@@ -217,7 +217,7 @@ namespace Calrevel.Common.Tiling
 				}
 				else if (i >= other.Quarters.Length || other.Quarters[i] == null)
 				{
-					Quarters[i] = new TileGroupConfig { Id = QuarterGroupId(Id, i), SourceId = TileGroupConfig.NoSourceId };
+					Quarters[i] = new TileGroupConfig { Id = QuarterGroupId(Id, i), SourceId = TileGroupConfig.NoSourceId, X = (i % 2), Y = (i / 4) % 2 };
 				}
 				else
 				{
@@ -252,7 +252,7 @@ namespace Calrevel.Common.Tiling
 				}
 				else if (i >= other.Halves.Length || other.Halves[i] == null)
 				{
-					Halves[i] = new TileGroupConfig { Id = HalfGroupId(Id, i), SourceId = TileGroupConfig.NoSourceId };
+					Halves[i] = new TileGroupConfig { Id = HalfGroupId(Id, i), SourceId = TileGroupConfig.NoSourceId, WidthInTiles = 2, HeightInTiles = 2, X = (i % 2) * 2, Y = (i / 2) * 2 };
 				}
 				else
 				{
@@ -266,7 +266,7 @@ namespace Calrevel.Common.Tiling
 			}
 			else
 			{
-				Full = other.Full?.Clone() ?? new TileGroupConfig { Id = FullGroupId(Id), SourceId = TileGroupConfig.NoSourceId };
+				Full = other.Full?.Clone() ?? new TileGroupConfig { Id = FullGroupId(Id), SourceId = TileGroupConfig.NoSourceId, WidthInTiles = 4, HeightInTiles = 4 };
 			}
 		}
 
@@ -293,8 +293,10 @@ namespace Calrevel.Common.Tiling
 				hashCode = hashCode * -1521134295 + Full.GetHashCode();
 			}
 
-			hashCode = hashCode * -1521134295 + EqualityComparer<TileGroupConfig[]>.Default.GetHashCode(Halves);
-			hashCode = hashCode * -1521134295 + EqualityComparer<TileGroupConfig[]>.Default.GetHashCode(Quarters);
+			foreach (var g in Halves ?? Array.Empty<TileGroupConfig>())
+				hashCode = hashCode * -1521134295 + (g?.GetHashCode() ?? 0);
+			foreach (var g in Quarters ?? Array.Empty<TileGroupConfig>())
+				hashCode = hashCode * -1521134295 + (g?.GetHashCode() ?? 0);
 			return hashCode;
 		}
 
@@ -440,6 +442,7 @@ namespace Calrevel.Common.Tiling
 						var idx = startGroupIndex + i;
 						result |= Quarters[idx].SourceId != sourceIds[i] ? ApplyResult.SourceChange : ApplyResult.NoChange;
 						Quarters[idx].SourceId = sourceIds[i];
+						result |= !Quarters[idx].Active ? ApplyResult.SizeChange : ApplyResult.NoChange;
 						Quarters[idx].Active = true;
 
 						// Both the quarter's parent half and the full group are switched off so

@@ -139,7 +139,7 @@ namespace Calrevel.Common.Tiling
 			{
 				// A missing full group is replaced by an empty one with no source, keyed to this
 				// preset's Id.
-				Full = other.Full?.Clone() ?? new TileGroupConfig { Id = TiledOutputConfig.FullGroupId(Id), SourceId = TileGroupConfig.NoSourceId };
+				Full = other.Full?.Clone() ?? new TileGroupConfig { Id = TiledOutputConfig.FullGroupId(Id), SourceId = TileGroupConfig.NoSourceId, WidthInTiles = 4, HeightInTiles = 4 };
 			}
 
 			// Guarantees four half slots before the loop, which fills any null ones.
@@ -158,7 +158,7 @@ namespace Calrevel.Common.Tiling
 				}
 				else if (i >= other.Halves.Length || other.Halves[i] == null)
 				{
-					Halves[i] = new TileGroupConfig { Id = TiledOutputConfig.HalfGroupId(Id, i), SourceId = TileGroupConfig.NoSourceId };
+					Halves[i] = new TileGroupConfig { Id = TiledOutputConfig.HalfGroupId(Id, i), SourceId = TileGroupConfig.NoSourceId, WidthInTiles = 2, HeightInTiles = 2, X = (i % 2) * 2, Y = (i / 2) * 2 };
 				}
 				else
 				{
@@ -183,7 +183,7 @@ namespace Calrevel.Common.Tiling
 				}
 				else if (i >= other.Quarters.Length || other.Quarters[i] == null)
 				{
-					Quarters[i] = new TileGroupConfig { Id = TiledOutputConfig.QuarterGroupId(Id, i), SourceId = TileGroupConfig.NoSourceId };
+					Quarters[i] = new TileGroupConfig { Id = TiledOutputConfig.QuarterGroupId(Id, i), SourceId = TileGroupConfig.NoSourceId, X = (i % 2), Y = (i / 4) % 2 };
 				}
 				else
 				{
@@ -212,7 +212,7 @@ namespace Calrevel.Common.Tiling
 			}
 			else
 			{
-				Full = other.Full?.Clone() ?? new TileGroupConfig { Id = TiledOutputConfig.FullGroupId(Id), SourceId = TileGroupConfig.NoSourceId };
+				Full = other.Full?.Clone() ?? new TileGroupConfig { Id = TiledOutputConfig.FullGroupId(Id), SourceId = TileGroupConfig.NoSourceId, WidthInTiles = 4, HeightInTiles = 4 };
 			}
 
 			if (Halves.Length < 4)
@@ -230,7 +230,7 @@ namespace Calrevel.Common.Tiling
 				}
 				else if (i >= other.Halves.Length || other.Halves[i] == null)
 				{
-					Halves[i] = new TileGroupConfig { Id = TiledOutputConfig.HalfGroupId(Id, i), SourceId = TileGroupConfig.NoSourceId };
+					Halves[i] = new TileGroupConfig { Id = TiledOutputConfig.HalfGroupId(Id, i), SourceId = TileGroupConfig.NoSourceId, WidthInTiles = 2, HeightInTiles = 2, X = (i % 2) * 2, Y = (i / 2) * 2 };
 				}
 				else
 				{
@@ -253,7 +253,7 @@ namespace Calrevel.Common.Tiling
 				}
 				else if (i >= other.Quarters.Length || other.Quarters[i] == null)
 				{
-					Quarters[i] = new TileGroupConfig { Id = TiledOutputConfig.QuarterGroupId(Id, i), SourceId = TileGroupConfig.NoSourceId };
+					Quarters[i] = new TileGroupConfig { Id = TiledOutputConfig.QuarterGroupId(Id, i), SourceId = TileGroupConfig.NoSourceId, X = (i % 2), Y = (i / 4) % 2 };
 				}
 				else
 				{
