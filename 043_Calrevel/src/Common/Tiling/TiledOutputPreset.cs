@@ -288,16 +288,32 @@ namespace Calrevel.Common.Tiling
 		public override int GetHashCode()
 		{
 			var hashCode = -1923777923;
-			hashCode = hashCode * -1521134295 + base.GetHashCode();
+			hashCode = hashCode * -1521134295 + typeof(TiledOutputPreset).GetHashCode();
 			hashCode = hashCode * -1521134295 + OsdThemeId.GetHashCode();
 			if (Full != null)
 			{
 				hashCode = hashCode * -1521134295 + Full.GetHashCode();
 			}
 
-			hashCode = hashCode * -1521134295 + EqualityComparer<TileGroupConfig[]>.Default.GetHashCode(Halves);
-			hashCode = hashCode * -1521134295 + EqualityComparer<TileGroupConfig[]>.Default.GetHashCode(Quarters);
+			hashCode = hashCode * -1521134295 + SequenceHash(Halves);
+			hashCode = hashCode * -1521134295 + SequenceHash(Quarters);
 			return hashCode;
+		}
+
+		private static int SequenceHash(TileGroupConfig[] items)
+		{
+			var hash = 0;
+			if (items == null)
+			{
+				return hash;
+			}
+
+			foreach (var item in items)
+			{
+				hash = hash * -1521134295 + (item?.GetHashCode() ?? 0);
+			}
+
+			return hash;
 		}
 	}
 }
