@@ -89,6 +89,8 @@ namespace Calrevel.Common.Tiling
         {
             var clone = new TilingConfig();
             clone.CopyFrom(this);
+            clone.MaxActiveFulls = MaxActiveFulls;
+            clone.MaxActiveHalves = MaxActiveHalves;
             return clone;
         }
 
