@@ -214,7 +214,7 @@ namespace Calrevel.Common
         {
             // Frames become milliseconds by truncation. At 30 fps, 15 frames gives 500 ms.
             int ms = (int)((float)frames / (float)framesPerSec() * 1000f);
-            return new TimeSpan(hours, minutes, seconds, ms);
+            return new TimeSpan(0, hours, minutes, seconds, ms);
         }
 
         public DateTime ToDateTime()
@@ -508,7 +508,7 @@ namespace Calrevel.Common
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return hours ^ (minutes << 6) ^ (seconds << 12) ^ (frames << 18);
         }
 
         public static TimeCode Parse(FrameRate rate, string s)
@@ -641,10 +641,10 @@ namespace Calrevel.Common
             TimeCode newTC = new TimeCode();
             // The result takes the left operand's rate.
             newTC.fps = timeCode1.fps;
-            newTC.Frames = timeCode1.Frames + timeCode2.Frames;
-            newTC.Seconds = timeCode1.Seconds + timeCode2.Seconds;
-            newTC.Minutes = timeCode1.Minutes + timeCode2.Minutes;
             newTC.Hours = timeCode1.Hours + timeCode2.Hours;
+            newTC.Minutes = timeCode1.Minutes + timeCode2.Minutes;
+            newTC.Seconds = timeCode1.Seconds + timeCode2.Seconds;
+            newTC.Frames = timeCode1.Frames + timeCode2.Frames;
 
             return newTC;
         }
