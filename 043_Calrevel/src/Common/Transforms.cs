@@ -17,8 +17,8 @@ namespace Calrevel.Common {
 		/// </summary>
 		public static void Transform(Effect e, LayerBase layer, int curKey, int curPos) {
 			// Blends the segment that ends at curKey, using the keyframe before it, curKey itself
-			// and the two after it. Returns without change when curKey is past the list's count.
-			if (curKey > e.KeyFrames.Count) return;
+			// and the two after it. Returns without change when curKey reaches the list's count.
+			if (curKey >= e.KeyFrames.Count) return;
 
 			// Calculate keyframe indexes that need to be referenced
 			KeyFrame startKey = e.KeyFrames[e.PrevFrame(curKey)];
@@ -226,6 +226,8 @@ namespace Calrevel.Common {
 				else if (endKey.CloneMode == CloneMode.Mirror) {
 					kf.CloneMode = CloneMode.Mirror;
 					kf.SetCloneOffsets([kf.MirrorOffset]);
+					start[0] = kf.MirrorOffset;
+					end[0] = kf.MirrorOffset;
 				}
 			}
 			else if (startKey.CloneMode == CloneMode.Offset) {
