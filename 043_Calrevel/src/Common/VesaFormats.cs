@@ -149,6 +149,7 @@ namespace Calrevel.Common
 			descriptor.HSyncPolarity = generator.HSyncPolarity;
 			descriptor.Interlaced = generator.Interlaced;
 			descriptor.HSyncWidth = generator.HSyncWidth;
+			descriptor.HFrontPorch = generator.HFrontPorch;
 			// The generator's pixel frequency is in MHz, while the descriptor takes Hz. For
 			// example, 148.5 becomes 148500000, truncated.
 			descriptor.PixelClockFrequencyHz = (int)(generator.ActualPixelFrequency * 1000000);
@@ -156,6 +157,7 @@ namespace Calrevel.Common
 			descriptor.VBlank = generator.VBlanking;
 			descriptor.VSyncPolarity = generator.VSyncPolarity;
 			descriptor.VSyncWidth = (int)Math.Round(generator.VSyncWidth);
+			descriptor.VFrontPorch = (int)Math.Round(generator.VFrontPorch);
 			// Written back explicitly, since the descriptor may be a copy of the stored block.
 			edid.Set18ByteDescriptor(descriptor, descriptionBlockIndex); 
 		}
