@@ -2639,7 +2639,7 @@ namespace Calrevel.Controller
                 seg.SetButton(1, string.Empty, propCol, propCol, !freeze);
                 seg.SetButton(2, "TBLK", propCol, propCol, !thruBlack);
                 seg.SetButton(3, string.Empty, propCol, propCol, !colocated);
-                freeze = IsLayerFrozen(selectedDevice.BotLayer);
+                freeze = selectedDevice != null && IsLayerFrozen(selectedDevice.BotLayer);
                 seg.SetButton(8, "SHFT", propCol, propCol, !shift);
                 seg.SetButton(9, "FRZ", propCol, propCol, !freeze);
                 seg.SetButton(10, "MRPH", propCol, propCol, !shaping);
