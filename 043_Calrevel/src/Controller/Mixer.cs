@@ -367,9 +367,12 @@ namespace Calrevel.Controller
                 //8. Unhide the Program layer.
 
                 PixelSpace pgmPixelSpace = sysMgr.PreviewPixelSpaces.GetPreviewPixelSpace(layer.PixelSpace.Id);
-                layer.ApplyPixelSpace(pgmPixelSpace);
+                if (pgmPixelSpace != null)
+                    {
+                    layer.ApplyPixelSpace(pgmPixelSpace);
 
-                layer.IsVisible = true;
+                    layer.IsVisible = true;
+                    }
                 }
             }
 
