@@ -43,7 +43,7 @@ namespace Calrevel.Controller.Net
 
         private string localIP = String.Empty;
 
-        private int uiCmdSkip = 0;
+        private Hashtable uiCmdSkips = new Hashtable();
 
         public ConsoleServer()
         {
@@ -272,7 +272,7 @@ namespace Calrevel.Controller.Net
                 }
 
                 if (statusPacket.Revision == 0 || statusPacket.Revision == 1)
-                    uiCmdSkip = 0;
+                    uiCmdSkips[ipAddress] = 0;
 
                 IPPortStatus encStat = new IPPortStatus(data, 20);
                 if (encStat.Status == PortStatus.Mod_EncAnalogD)
@@ -299,10 +299,10 @@ namespace Calrevel.Controller.Net
                     // process UI commands sent with packet...
                     if (statusPacket.UICmdCount > 0)
                     {
-                        int startCmd = uiCmdSkip;
+                        int startCmd = uiCmdSkips.ContainsKey(ipAddress) ? (int)uiCmdSkips[ipAddress] : 0;
                         int stopCmd = statusPacket.UICmdCount;
 
-                        for (int i = 0; i < uiCmdSkip; i++)
+                        for (int i = 0; i < startCmd; i++)
                         {
                             UICueCmd tmp = statusPacket.GetUICmd(i);
                             string skip = string.Format(
@@ -347,7 +347,7 @@ namespace Calrevel.Controller.Net
 
                         txIt = true;
                     }
-                    this.uiCmdSkip = statusPacket.UICmdCount;
+                    this.uiCmdSkips[ipAddress] = (int)statusPacket.UICmdCount;
 
                     con.LastUDPRevision = statusPacket.Revision;
                 }
