@@ -121,6 +121,9 @@ namespace Calrevel.Drawing {
         AbsolutePositionSize CloneWithParent(AbsolutePositionSize parent)
         {
             var clone = parent == null ? new AbsolutePositionSize() : new AbsolutePositionSize(parent);
+            clone.Relative = Relative;
+            clone.Crop = Crop;
+            clone.ArrayPos = ArrayPos;
             clone._children = _children.Select(c => c.CloneWithParent(clone)).ToList();
             return clone;
         }
@@ -144,13 +147,21 @@ namespace Calrevel.Drawing {
             if (other == this) return true;
             // Compares the parent chain recursively and the children in order.
             return (this.Relative == other.Relative) && (this.Crop == other.Crop)
-                && (_parent?.Equals(other._parent) ?? other._parent == null)
-                && _children.SequenceEqual(other._children);
+                && SameUp(_parent, other._parent)
+                && _children.Count == other._children.Count && _children.Zip(other._children, (a, b) => SameDown(a, b)).All(s => s);
         }
+
+        static bool SameUp(AbsolutePositionSize a, AbsolutePositionSize b) =>
+            a == null || b == null ? a == b
+            : a.Relative == b.Relative && a.Crop == b.Crop && a._children.Count == b._children.Count && SameUp(a._parent, b._parent);
+
+        static bool SameDown(AbsolutePositionSize a, AbsolutePositionSize b) =>
+            a.Relative == b.Relative && a.Crop == b.Crop && a._children.Count == b._children.Count
+            && a._children.Zip(b._children, (x, y) => SameDown(x, y)).All(s => s);
 
         public override int GetHashCode() {
             var hashCode = 2058229263;
-            hashCode = hashCode * -1521134295 + EqualityComparer<List<AbsolutePositionSize>>.Default.GetHashCode(_children);
+            hashCode = hashCode * -1521134295 + _children.Count.GetHashCode();
             hashCode = hashCode * -1521134295 + Absolute.GetHashCode();
             hashCode = hashCode * -1521134295 + Relative.GetHashCode();
             hashCode = hashCode * -1521134295 + EqualityComparer<AbsolutePositionSize>.Default.GetHashCode(Parent);
