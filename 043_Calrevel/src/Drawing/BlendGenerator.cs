@@ -79,7 +79,7 @@ namespace Calrevel.Drawing
                     {
                         // The canvas is disposed straight away because each generate step opens
                         // its own canvas on the same bitmap.
-                        canvas.Clear(SkiaSharp.SKColors.Black);
+                        canvas.Clear((options & BlendImageOptions.GenerateBlackLevel) > 0 ? SkiaSharp.SKColors.Transparent : SkiaSharp.SKColors.Black);
                     }
 
                     if ((options & BlendImageOptions.GenerateBlend) > 0)
@@ -157,6 +157,7 @@ namespace Calrevel.Drawing
             int height = bitmap.Height;
             using (SkiaSharp.SKCanvas g = new SkiaSharp.SKCanvas(bitmap))
             {
+                bool cleared = false;
                 foreach (BlendEdgeLocation edge in Enum.GetValues(typeof(BlendEdgeLocation)))
                 {
                     // get the edge here making sure nothing is out of sync
@@ -169,10 +170,11 @@ namespace Calrevel.Drawing
                         ushort[] table = DataIOProcessor.GetTable(Blend.BlendCalcType, blendedge.BlendSize, blendedge.BlendSize, 255f, blendedge.GammaControl1, blendedge.BezierControl1, blendedge.BezierControl2,
                                             blendedge.VelocityControl1, blendedge.VelocityControl2, true);
 
-                        // Clearing here wipes the whole bitmap, including any edge already drawn
-                        // by an earlier pass of this loop, so only the last enabled edge stays in
-                        // the image.
-                        g.Clear(SkiaSharp.SKColors.Transparent);
+                        // Cleared once, before the first enabled edge: edges drawn earlier stay,
+                        // and with no enabled edge the image keeps its black default.
+                        if (!cleared)
+                            g.Clear(SkiaSharp.SKColors.Transparent);
+                        cleared = true;
 
                         // draw the blend value
                         for (int i = 0; i < table.Length; i++)
@@ -257,6 +259,8 @@ namespace Calrevel.Drawing
                     {
                         // convert to image coordinates using the helper functions in order to simplify math
                         var points = TranslateBlackLevelPoints(edge, blendedge, i, data.Length, 1, area);
+                        if (points.start.X >= 0 && points.start.X < data.Length)
+                            data[points.start.X] = curve[i];
                 
                     }
 
@@ -270,14 +274,12 @@ namespace Calrevel.Drawing
         /// </summary>
         protected void GenerateBlackLevel(SkiaSharp.SKBitmap bitmap)
         {
-            // The black-level pass clears the bitmap first, so when both options are set any blend
-            // drawn earlier is erased.
+            // The black-level pass draws over the existing bitmap, so when both options are set any
+            // blend drawn earlier is kept.
             int width = bitmap.Width;
             int height = bitmap.Height;
             using (SkiaSharp.SKCanvas g = new SkiaSharp.SKCanvas(bitmap))
             {
-                g.Clear(SkiaSharp.SKColors.Transparent);
-
                 // retrieve the edges at this time to make sure nothing is out of sync.
                 BlendEdge top = Blend.GetEdge(BlendEdgeLocation.Top, Rotation);
                 BlendEdge left = Blend.GetEdge(BlendEdgeLocation.Left, Rotation);
