@@ -72,7 +72,7 @@ namespace Calrevel.Drawing
             }
             else
             {
-                if (t < 1d - b)
+                if (t <= 1d - b)
                 {
                     return scale * (2 * t - a);
                 }
@@ -101,9 +101,9 @@ namespace Calrevel.Drawing
             // full speed.
             var velocity = distance / ((((acct) / 2) + (dcct / 2) + fltt));
 
-            float acc_acceleration = (float)(velocity / (acct));
+            float acc_acceleration = acct == 0f ? 0f : (float)(velocity / (acct));
 
-            float dec_acceleration = (float)(velocity / (dcct));
+            float dec_acceleration = dcct == 0f ? 0f : (float)(velocity / (dcct));
 
             float acc_distance = (float)(0.5 * acc_acceleration * Math.Pow(acct, 2));
 
