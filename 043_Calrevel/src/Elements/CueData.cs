@@ -102,6 +102,7 @@ namespace Calrevel.Elements
             if (Description != compare.Description) return false;
             if (TriggerTime != compare.TriggerTime) return false;
             if (TriggerType != compare.TriggerType) return false;
+            if (JumpType != compare.JumpType) return false;
             if (JumpTo != compare.JumpTo) return false;
             if (TriggerDaysOfWeek != compare.TriggerDaysOfWeek) return false;
             if (FunctionKeyIDs.Count != compare.FunctionKeyIDs.Count) return false;
