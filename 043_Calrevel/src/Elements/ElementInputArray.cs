@@ -159,7 +159,12 @@ namespace Calrevel.Elements
                 if ( newLayer != null )
                     layers[i] = newLayer;
                 else
+                {
+                    keyframes.RemoveAt( i );
+                    contentDatas.RemoveAt( i );
+                    preSinkMatched.RemoveAt( i );
                     layers.RemoveAt( i-- );
+                }
             }
 
             var layersAlreadySet = new List<bool>();
