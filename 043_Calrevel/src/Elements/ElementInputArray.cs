@@ -204,7 +204,7 @@ namespace Calrevel.Elements
                         // Only the longest lock delay is kept. Delays of 500 and 1200 ms give a
                         // single 1200 ms wait rather than 1700.
                         if ( !src.UseBackup || src.BackupType == SourceBackup.Source )
-                            preManipulateLoadDelay = Math.Max( preManipulateLoadDelay, sys.GetInputConfig( src.InputConfigID ).GetDelayForInputLock() );
+                            preManipulateLoadDelay = Math.Max( preManipulateLoadDelay, sys.GetInputConfig( src.InputConfigID )?.GetDelayForInputLock() ?? 0 );
                     }
                 }
                 layer.ApplyKeyFrame( keyframes[loadeach] );

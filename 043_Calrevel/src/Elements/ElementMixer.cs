@@ -662,7 +662,7 @@ namespace Calrevel.Elements
                 }
                 else
                 {
-                    Sleep(sys.GetInputConfig(src.InputConfigID).GetDelayForInputLock());
+                    Sleep(sys.GetInputConfig(src.InputConfigID)?.GetDelayForInputLock() ?? 0);
                 }
             }
 

@@ -252,7 +252,7 @@ namespace Calrevel.Elements
 
             // This is the wait after a successful patch, so the input can lock before the caller
             // goes on.
-            int patchLockDelay = sys.GetInputConfig(source.InputConfigID).GetDelayForInputLock();
+            int patchLockDelay = sys.GetInputConfig(source.InputConfigID)?.GetDelayForInputLock() ?? 0;
             const int intervalDelay = 60;
             const int maxPatchAttempts = 10;
 
