@@ -719,8 +719,10 @@ namespace Calrevel.Elements
 				{
 					int newX = element.StartCue + deltaX;
 					int newY = element.StartLayer + deltaY;
-					// Unlike the collection overload, this one does not check for negatives. The
-					// casts to ushort wrap negative values.
+					// Like the collection overload, a move that would go below 0 skips only that
+					// element.
+					if (newX < 0 || newY < 0)
+						continue; // element can't be starting anywhere less than 0
 					element.StartCue = (ushort)newX;
 					element.StartLayer = (ushort)newY;
 				}
@@ -1160,6 +1162,7 @@ namespace Calrevel.Elements
 		public void Run(SystemMgr sys, int scriptID, int cue, bool enableTriggers = true)
 		{
 			_lastScriptID = scriptID;
+			int runGeneration = Interlocked.Increment(ref _runGeneration);
 
 			CueData cueData = GetCueData(cue);
 			CueData prevCueData = GetCueData(cue - 1);
@@ -1277,7 +1280,7 @@ namespace Calrevel.Elements
 					sys.ScriptManager.AddRunningScript(this);
 				}
 			}
-			else if (cueData != null && cueData.TriggerType == CueTrigger.None && sys.ScriptManager.IsScriptRunning(this))
+			else if (cueData != null && (cueData.TriggerType == CueTrigger.None || !enableTriggers) && sys.ScriptManager.IsScriptRunning(this))
 			{
 				sys.ScriptManager.RemoveRunningScript(this);
 			}
@@ -1436,8 +1439,8 @@ namespace Calrevel.Elements
 			if (mixingLayers.Count > 0 || layersToRun.Count > 0)
 			{
 				// The work runs off the calling thread because it polls until mix-offs finish. The
-				// closure reads _lastScriptID again after that wait, so a later Run call with a
-				// different script ID stops this one from starting its layers.
+				// closure reads _lastScriptID and the run count again after that wait, so any later
+				// Run call stops this one from starting its layers.
 				Task.Run(() =>
 				{
 					while (mixingLayers.Any(l => l.IsMixingOff))
@@ -1445,7 +1448,7 @@ namespace Calrevel.Elements
 
 					// _lastScriptID is static and is shared by every ScriptFile instance, so a Run
 					// on any script in the process counts as the latest run here.
-					if (scriptID == _lastScriptID)
+					if (scriptID == _lastScriptID && runGeneration == Volatile.Read(ref _runGeneration))
 					{
 						if (layersToRun.Count > 0)
 						{
@@ -1600,6 +1603,7 @@ namespace Calrevel.Elements
 		}
 
 		private static int _lastScriptID = -1;
+		private static int _runGeneration = 0;
 
 
 
