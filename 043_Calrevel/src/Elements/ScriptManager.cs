@@ -315,7 +315,9 @@ namespace Calrevel.Elements
                                     int offCueExtent = srcElement.OffCue - destElement.OffCue;
                                     if (offCueExtent > 0)
                                     {
+                                        multiScript.RemoveElement(destElement.GetSortKey());
                                         destElement.NumCues = (ushort)(destElement.NumCues + offCueExtent);
+                                        multiScript.AddElement(destElement);
                                     }
                                     bool isMixer = srcElement is ElementMixer;
                                     // The last cue of the source is not copied. For a mixer,
