@@ -151,7 +151,20 @@ namespace Calrevel.FunctionKeys
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + Id;
+				hash = hash * 31 + KeyID;
+				hash = hash * 31 + Page;
+				hash = hash * 31 + (Name != null ? Name.GetHashCode() : 0);
+				if (AbsoluteLayers != null)
+				{
+					foreach (int layer in AbsoluteLayers)
+						hash = hash * 31 + layer;
+				}
+				return hash;
+			}
 		}
 
 		/// <summary>
