@@ -164,12 +164,8 @@ namespace Calrevel.Hardware.Diagnostics
 			{
 				if (ToXml(stream))
 				{
-					// Rewind after writing so the reader starts at the beginning.
-					stream.Position = 0;
-					using (StreamReader reader = new StreamReader(stream, Encoding.ASCII))
-					{
-						return reader.ReadToEnd();
-					}
+					// ToArray still returns the written bytes after the writer has closed the stream.
+					return Encoding.ASCII.GetString(stream.ToArray());
 				}
 			}
 			// An empty string means serialization failed and the warning has already been logged.
