@@ -254,11 +254,23 @@ namespace Calrevel.Hardware.Diagnostics
                         TraceQueue.Warn(this, s);
                     }
 
-                    bool success;
+                    bool success = false;
+                    bool lockTaken = false;
 
-                    lock (lockObject)
+                    // Stops waiting for the lock once running is cleared, because Shutdown holds
+                    // the lock while it joins this thread.
+                    while (running && !lockTaken)
+                        Monitor.TryEnter(lockObject, 100, ref lockTaken);
+                    if (!lockTaken)
+                        continue;
+
+                    try
                     {
                         success = frameDiagnostics.UpdateSingleModule(sys, nextPortToPoll);
+                    }
+                    finally
+                    {
+                        Monitor.Exit(lockObject);
                     }
 
                     if (!success)
