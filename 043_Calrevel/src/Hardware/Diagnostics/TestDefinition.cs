@@ -251,6 +251,7 @@ namespace Calrevel.Hardware.Diagnostics
             lastRunStatus = source.lastRunStatus;
             lastRunTime = source.lastRunTime;
             type = source.type;
+            category = source.category;
             // This shares the list reference, so later changes to either definition's results show
             // in both.
             lastTestRunInfo = source.lastTestRunInfo;
