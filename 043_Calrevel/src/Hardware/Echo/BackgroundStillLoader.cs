@@ -421,10 +421,19 @@ namespace Calrevel.Hardware.Echo
 				Log.Info("Finished loading of " + Path.GetFileName(args.Filename));
 				var fbIdxes = args.Slices.Select(x => (x.InputId, x.FbIdx)).ToList();
 
+				bool stillQueued;
 				lock (_loadedLock)
 				{
-					_bgsToLoadedStills[(args.BgsId, args.StillId)] = (LoadResult.Loaded, fbIdxes);
+					// A still removed while queued or loading is no longer Queued; its buffers are
+					// then returned by the finally block instead of being marked Loaded.
+					stillQueued = _bgsToLoadedStills.TryGetValue((args.BgsId, args.StillId), out var current)
+						&& current.Item1 == LoadResult.Queued;
+					if (stillQueued)
+						_bgsToLoadedStills[(args.BgsId, args.StillId)] = (LoadResult.Loaded, fbIdxes);
 				}
+
+				if (!stillQueued)
+					yield break;
 
 				ReleaseFrameBufferCtrls(args);
 
