@@ -1865,14 +1865,14 @@ namespace Calrevel.Hardware.Echo
                             TraceQueue.Warn(this, "Failed to allocate a new slot for EDID with ID {0}, max supported EDIDs is {1}", edid.Id, MaxSupportedEdids);
                             return SetEdidResult.MaxUserEdidsReached;
                         }
+                        _activeEdidInputIndexessByEdidID.RemoveAt(_activeEdidInputIndexessByEdidID.IndexOfValue(cachedIndex));
                     }
                 }
                 _activeEdidsByInputIndex[cachedIndex] = serializedEdid;
                 _activeEdidInputIndexessByEdidID[edid.Id] = cachedIndex;
-                // If the slot is already queued, the queued entry is kept. A second write to the
-                // same slot before the next vertical interrupt does not replace the data sent.
-                if (!_activeEdidsToWriteToHardware.ContainsKey(cachedIndex))
-                    _activeEdidsToWriteToHardware.Add(cachedIndex, serializedEdid);
+                // If the slot is already queued, the queued entry is replaced. A second write to the
+                // same slot before the next vertical interrupt replaces the data sent.
+                _activeEdidsToWriteToHardware[cachedIndex] = serializedEdid;
             }
             return SetEdidResult.Success;
         }
