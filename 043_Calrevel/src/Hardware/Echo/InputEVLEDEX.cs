@@ -221,8 +221,8 @@ namespace Calrevel.Hardware.Echo
                 }
                 else
                 {
-                    halfTileContent = _hal.StreamControl[TileGroupType.Half, 0].FirstOrDefault();
-                    fullTileContent = _hal.StreamControl[TileGroupType.Full, 0].FirstOrDefault();
+                    halfTileContent = _hal.StreamControl[TileGroupType.Half, Id].FirstOrDefault();
+                    fullTileContent = _hal.StreamControl[TileGroupType.Full, Id].FirstOrDefault();
                     // A zero full-tile content ID means no tile shows this input.
                     if(fullTileContent == 0)
                     {
