@@ -92,13 +92,17 @@ namespace Calrevel.IO
                         // An entry's Length is its uncompressed size, so this compares it against
                         // the file's size on disk.
                         if (item == null
-                            || item.LastWriteTime.DateTime != fileInfo.LastWriteTime
+                            || item.LastWriteTime.DateTime != ToZipTime(fileInfo.LastWriteTime)
                             || item.Length != fileInfo.Length)
                         {
                             // The old entry is deleted first so the archive does not end up
                             // holding two entries with the same name.
                             item?.Delete();
                             ZipArchiveEntry zipItem = zA.CreateEntry(file.Key, CompressionLevel.Optimal);
+                            // A zip time stamp only holds the years 1980 to 2107; other files keep
+                            // the entry's default time.
+                            if (fileInfo.LastWriteTime.Year >= 1980 && fileInfo.LastWriteTime.Year <= 2107)
+                                zipItem.LastWriteTime = fileInfo.LastWriteTime;
                             using (Stream s = zipItem.Open())
                             {
                                 using (FileStream fs = File.OpenRead(file.Value))
@@ -125,6 +129,9 @@ namespace Calrevel.IO
                     {
                         i++;
                         ZipArchiveEntry item = zA.CreateEntry(file.Key, CompressionLevel.Optimal);
+                        DateTime lastWrite = File.GetLastWriteTime(file.Value);
+                        if (lastWrite.Year >= 1980 && lastWrite.Year <= 2107)
+                            item.LastWriteTime = lastWrite;
                         using (Stream s = item.Open())
                         {
                             using (FileStream fs = File.OpenRead(file.Value))
@@ -175,8 +182,15 @@ namespace Calrevel.IO
                         string filePath = Path.GetFullPath(Path.Combine(basePath, file));
                         if (filePath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
                         {
-                            Directory.CreateDirectory(Path.GetDirectoryName(filePath));
-                            item.ExtractToFile(filePath, true);
+                            if (string.IsNullOrEmpty(item.Name))
+                            {
+                                Directory.CreateDirectory(filePath);
+                            }
+                            else
+                            {
+                                Directory.CreateDirectory(Path.GetDirectoryName(filePath));
+                                item.ExtractToFile(filePath, true);
+                            }
                         }
                     }
                     progress?.Invoke(GetPercent(i, count));
@@ -191,6 +205,12 @@ namespace Calrevel.IO
         /// </summary>
         private static int GetPercent(int count, int totalCount) =>
             (int)(count / (double)totalCount * 100) - 1;
+
+        /// <summary>
+        /// Drops the precision a zip entry time stamp cannot hold (whole seconds, even values).
+        /// </summary>
+        private static DateTime ToZipTime(DateTime t) =>
+            new DateTime(t.Year, t.Month, t.Day, t.Hour, t.Minute, t.Second - t.Second % 2);
     }
 
 }
