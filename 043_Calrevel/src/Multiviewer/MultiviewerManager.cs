@@ -370,11 +370,10 @@ namespace Calrevel.Multiviewer
                 return false;
             }
 
-            // The grid uses floor(sqrt(n)) rows and n / rows columns. For example, 10 inputs give
-            // 3 rows and 3 columns; the arrangement of the tenth cell is left to LayoutTool with
-            // Grow sizing.
+            // The grid uses floor(sqrt(n)) rows and n / rows columns, rounded up. For example, 10
+            // inputs give 3 rows and 4 columns, so every input has a cell.
             var rows = (int)Math.Floor(Math.Sqrt(inputs.Count));
-            var columns = inputs.Count / rows;
+            var columns = (inputs.Count + rows - 1) / rows;
             // The usable width is capped at 4092. For example, a 3840 x 2160 output with a 3 x 3
             // grid gives thumbnails of 1280 x 720.
             var thumb = new Rectangle(0d, 0d, Math.Min(output.Config.HActive, 4092) / columns, output.Config.VActive / rows);
