@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Globalization;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -126,7 +127,7 @@ namespace Calrevel.Net
     {
       // Note the inverted flag: 0 means absolute and 1 means relative, the same convention KPS and
       // LSP use.
-      return sendMessage("ZPA", absolute ? 0 : 1, zoom, HorizontalPan, verticalPan, layerID);
+      return sendMessage("ZPA", absolute ? 0 : 1, zoom.ToString(CultureInfo.InvariantCulture), HorizontalPan.ToString(CultureInfo.InvariantCulture), verticalPan.ToString(CultureInfo.InvariantCulture), layerID);
     }
     public SortedList<int, string> RequestPageNames(Calrevel.Common.RegTypes regType)
     {
@@ -595,10 +596,10 @@ namespace Calrevel.Net
     {
       string[] cmdPart = new string[layerIDs.Length + 5];
       cmdPart[0] = "CRP";
-      cmdPart[1] = left.ToString();
-      cmdPart[2] = right.ToString();
-      cmdPart[3] = top.ToString();
-      cmdPart[4] = bottom.ToString();
+      cmdPart[1] = left.ToString(CultureInfo.InvariantCulture);
+      cmdPart[2] = right.ToString(CultureInfo.InvariantCulture);
+      cmdPart[3] = top.ToString(CultureInfo.InvariantCulture);
+      cmdPart[4] = bottom.ToString(CultureInfo.InvariantCulture);
       for (int i = 0; i < layerIDs.Length; i++)
         cmdPart[5 + i] = layerIDs[i].ToString();
       return sendMessage(cmdPart);
@@ -652,9 +653,9 @@ namespace Calrevel.Net
       string[] cmdPart = new string[layerIDs.Length + 3];
       cmdPart[0] = "ARO";
       cmdPart[1] = aspectCmd;
-      // float.ToString uses the current culture, so in a comma-decimal locale the host receives
-      // "1,5" instead of "1.5". The same applies to CRP, ILA and ZPA.
-      cmdPart[2] = aspectRatio.ToString();
+      // Floats are formatted with the invariant culture, so the host receives "1.5" rather than
+      // "1,5" in any locale. The same applies to CRP, ILA and ZPA.
+      cmdPart[2] = aspectRatio.ToString(CultureInfo.InvariantCulture);
       for (int i = 0; i < layerIDs.Length; i++)
         cmdPart[i + 3] = layerIDs[i].ToString();
       return sendMessage(cmdPart);
@@ -663,10 +664,10 @@ namespace Calrevel.Net
     {
       string[] cmdPart = new string[layerIDs.Length + 5];
       cmdPart[0] = "ILA";
-      cmdPart[1] = brightness.ToString();
-      cmdPart[2] = contrast.ToString();
+      cmdPart[1] = brightness.ToString(CultureInfo.InvariantCulture);
+      cmdPart[2] = contrast.ToString(CultureInfo.InvariantCulture);
       cmdPart[3] = hue.ToString();
-      cmdPart[4] = saturation.ToString();
+      cmdPart[4] = saturation.ToString(CultureInfo.InvariantCulture);
       for (int i = 0; i < layerIDs.Length; i++)
         cmdPart[5 + i] = layerIDs[i].ToString();
       return sendMessage(cmdPart);
@@ -1137,15 +1138,15 @@ namespace Calrevel.Net
     }
 
     /// <summary>
-    /// Dereferences the socket before any null check, so calling this before a successful Startup
-    /// throws rather than returning FailedToSend.
+    /// Calling this before a successful Startup, or after Shutdown, returns FailedToSend because
+    /// there is no socket.
     /// </summary>
     private UdpCommandResponse _retrieveMessage(out string response, int timeout, params object[] values)
     {
       response = string.Empty;
       // Drains any stale datagrams left from earlier timed-out requests. Without this, a late
       // reply to an older command could be read as the answer to this one.
-      while (udp.Available > 0)
+      while (udp != null && udp.Available > 0)
         udp.Receive(this.rxBuffer);
 
       if (!_sendMessage(values))
