@@ -437,7 +437,7 @@ namespace Calrevel.Net
 				Int32 thatKey = data.RunningScripts.Keys[i];
 				if (thisKey != thatKey)
 					return false;
-				Int64 thisScriptLengthLeft = data.RunningScripts[thisKey];
+				Int64 thisScriptLengthLeft = RunningScripts[thisKey];
 				Int64 thatScriptLengthLeft = data.RunningScripts[thisKey];
 				if (thisScriptLengthLeft != thatScriptLengthLeft)
 					return false;
@@ -540,8 +540,8 @@ namespace Calrevel.Net
 			}
 			for (Int32 i = 0; i < data.MixEffects.Count; i++)
 			{
-				DrawingMixEffect thisMFX = this.MixEffects[i];
-				DrawingMixEffect thatMFX = data.MixEffects[i];
+				DrawingMixEffect thisMFX = this.MixEffects.Values[i];
+				DrawingMixEffect thatMFX = data.MixEffects.Values[i];
 				if (!thisMFX.Equals(thatMFX))
 					return false;
 			}
