@@ -247,6 +247,7 @@ namespace Calrevel.Net
             if (comp.Connector != Connector) return false;
             if (comp.HActive != HActive) return false;
             if (comp.VActive != VActive) return false;
+            if (comp.HTotal != HTotal) return false;
             if (comp.VTotal != VTotal) return false;
             if (comp.OutputMode != OutputMode) return false;
             if (comp.Rotation != Rotation) return false;
