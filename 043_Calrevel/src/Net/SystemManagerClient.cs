@@ -3317,11 +3317,11 @@ namespace Calrevel.Net
                                 return true;
                             // Exact timestamp equality is used as the sameness test. Any
                             // difference, even in precision, causes a resend.
-                            if (qftClient.GetModifiedTime(remoteFile) == new FileInfo(fileName).LastWriteTime)
+                            if (qftClient.GetModifiedTime(remoteFile) == new FileInfo(justFilenameForReal).LastWriteTime)
                                 return true;
 
-                            // Sends the original, which has the same content as the folder copy.
-                            return SendFile(fileName, remoteFile);
+                            // Sends the folder copy, which is known to exist here.
+                            return SendFile(justFilenameForReal, remoteFile);
                         }
 
                         // file doesn't exist at server, but does exist locally? send it to server.
