@@ -418,7 +418,7 @@ namespace Calrevel.Net
 							}
 							else
 							{
-								Buffer.BlockCopy(data.Data, 0, dataBuf, 10, data.Length);
+								Buffer.BlockCopy(data.Data, data.StartIndex, dataBuf, 10, data.Length);
 							
 
 								if (udpMulticast != null && data.AllowMulticast)
