@@ -96,11 +96,11 @@ namespace Calrevel.Net
 				Arguments = arguments, 
 				Verb = "runas",  // required to prompt for necessary admin privs
 				CreateNoWindow = true,
-				UseShellExecute = false,
-                RedirectStandardOutput = true
+				UseShellExecute = true,
+                RedirectStandardOutput = false
 			};
 			var process = Process.Start(startInfo);
-			var response = process.StandardOutput.ReadToEnd();
+			var response = startInfo.RedirectStandardOutput ? process.StandardOutput.ReadToEnd() : string.Empty;
 			
 			if(!string.IsNullOrWhiteSpace(response))
 			{
