@@ -46,11 +46,10 @@ namespace Calrevel.Peripherals.MachineControl
 
         public override bool Eject()
 		{
-			Byte[] Data = new byte[4];
-			Data[0] = 0x61;
-			Data[1] = 0x0C;
-			Data[2] = 0x03;
-			Data[3] = getCheckSum(Data);
+			Byte[] Data = new byte[3];
+			Data[0] = 0x20;
+			Data[1] = 0x0F;
+			Data[2] = getCheckSum(Data);
 			return transmit(Data);
 		}
 
