@@ -100,8 +100,9 @@ namespace Calrevel.Peripherals.MachineControl
 
         protected void sync()
         {
-            if (smc != null)
-                sync(smc.GetDrawingData(smc.CurrentAccessType));
+            Net.SystemManagerClient client = smc;
+            if (client != null)
+                sync(client.GetDrawingData(client.CurrentAccessType));
         }
 
         private FrameRate fieldRate;
@@ -220,9 +221,10 @@ namespace Calrevel.Peripherals.MachineControl
             if (smc == null || Flags <= 0)
                 return;
 
+            Net.SystemManagerClient client = smc;
             ThreadPool.QueueUserWorkItem((object state) =>
             {
-                smc.MachineManager.MachineCommand(smc.CurrentAccessType, MachineCommand.CueTo, Flags, Timecode);
+                client.MachineManager.MachineCommand(client.CurrentAccessType, MachineCommand.CueTo, Flags, Timecode);
                 sync();
             });
         }
@@ -237,9 +239,10 @@ namespace Calrevel.Peripherals.MachineControl
             if (smc == null || MachineFlags <= 0)
                 return;
 
+            Net.SystemManagerClient client = smc;
             ThreadPool.QueueUserWorkItem((object state) =>
             {
-                smc.MachineManager.MachineCommand(smc.CurrentAccessType, MachineCommand.Stop, MachineFlags, null);
+                client.MachineManager.MachineCommand(client.CurrentAccessType, MachineCommand.Stop, MachineFlags, null);
                 sync();
             });
         }
@@ -254,9 +257,10 @@ namespace Calrevel.Peripherals.MachineControl
             if (smc == null || MachineFlags <= 0)
                 return;
 
+            Net.SystemManagerClient client = smc;
             ThreadPool.QueueUserWorkItem((object state) =>
             {
-                smc.MachineManager.MachineCommand(smc.CurrentAccessType, MachineCommand.Still, MachineFlags, null);
+                client.MachineManager.MachineCommand(client.CurrentAccessType, MachineCommand.Still, MachineFlags, null);
                 sync();
             });
         }
@@ -271,9 +275,10 @@ namespace Calrevel.Peripherals.MachineControl
             if (smc == null || MachineFlags <= 0)
                 return;
 
+            Net.SystemManagerClient client = smc;
             ThreadPool.QueueUserWorkItem((object state) =>
             {
-                smc.MachineManager.MachineCommand(smc.CurrentAccessType, MachineCommand.Play, MachineFlags, null);
+                client.MachineManager.MachineCommand(client.CurrentAccessType, MachineCommand.Play, MachineFlags, null);
                 sync();
             });
         }
@@ -288,9 +293,10 @@ namespace Calrevel.Peripherals.MachineControl
             if (smc == null || MachineFlags <= 0)
                 return;
 
+            Net.SystemManagerClient client = smc;
             ThreadPool.QueueUserWorkItem((object state) =>
             {
-                smc.MachineManager.MachineCommand(smc.CurrentAccessType, MachineCommand.FastForward, MachineFlags, null);
+                client.MachineManager.MachineCommand(client.CurrentAccessType, MachineCommand.FastForward, MachineFlags, null);
                 sync();
             });
         }
@@ -305,9 +311,10 @@ namespace Calrevel.Peripherals.MachineControl
             if (smc == null || MachineFlags <= 0)
                 return;
 
+            Net.SystemManagerClient client = smc;
             ThreadPool.QueueUserWorkItem((object state) =>
             {
-                smc.MachineManager.MachineCommand(smc.CurrentAccessType, MachineCommand.Rewind, MachineFlags, null);
+                client.MachineManager.MachineCommand(client.CurrentAccessType, MachineCommand.Rewind, MachineFlags, null);
                 sync();
             });
         }
@@ -322,9 +329,10 @@ namespace Calrevel.Peripherals.MachineControl
             if (smc == null || MachineFlags <= 0)
                 return;
 
+            Net.SystemManagerClient client = smc;
             ThreadPool.QueueUserWorkItem((object state) =>
             {
-                smc.MachineManager.MachineCommand(smc.CurrentAccessType, MachineCommand.Shuttle, MachineFlags, Multiplier);
+                client.MachineManager.MachineCommand(client.CurrentAccessType, MachineCommand.Shuttle, MachineFlags, Multiplier);
                 sync();
             });
         }
