@@ -96,6 +96,11 @@ namespace Calrevel.Peripherals.MachineControl
 				return false;
 			}
 
+			if (this.IsLoopable != other.IsLoopable || this.IsClipControlled != other.IsClipControlled)
+			{
+				return false;
+			}
+
 			// object.Equals returns true when both are null, and false when only one is.
 			if (!object.Equals(Transport, other.Transport))
 			{
