@@ -872,7 +872,7 @@ namespace Calrevel.Peripherals.MachineControl
 		{
 			for (int i = 0; i < 8; i++)
 			{
-				if ((machineFlags & (1 << i)) > 0)
+				if ((machineFlags & (1 << i)) > 0 && machineDataList.ContainsKey(i))
 					machineDataList[i].LastPlayItem = playItemID;
 			}
 		}
@@ -885,7 +885,7 @@ namespace Calrevel.Peripherals.MachineControl
 			if (items == null) return;
 			ushort flags = 0;
 			foreach (PlayItem i in items)
-				flags |= i.MachineFlags;
+				if (i != null) flags |= i.MachineFlags;
 
 			lock (playItemListLock)
 			{
@@ -896,7 +896,7 @@ namespace Calrevel.Peripherals.MachineControl
 					PlayItem pi = stopPlayItemList.Values[i];
 					bool replaced = false;
 					foreach (PlayItem item in items)
-						if (item.Id == pi.Id) replaced = true;
+						if (item != null && item.Id == pi.Id) replaced = true;
 					// if you're playing this item now, or there's a ptr
 					// to this playitem in this machine, it's being replaced.  Remove it.
 					if (replaced || (pi.MachineFlags & flags) > 0)
@@ -907,6 +907,7 @@ namespace Calrevel.Peripherals.MachineControl
 
 				foreach (PlayItem i in items)
 				{
+					if (i == null) continue;
 					// Adding an item whose id is still in the list would throw, which is why
 					// matching ids are removed above.
 					stopPlayItemList.Add(i.Id, i);
@@ -1187,9 +1188,9 @@ namespace Calrevel.Peripherals.MachineControl
 				ushort machineFlags = 0;
 				foreach (PlayItem i in pi)
 				{
+					if (i == null) continue;
 					setPlayItemOnMachines(i.Id, i.MachineFlags);
-					if (i != null)
-						machineFlags |= i.MachineFlags;
+					machineFlags |= i.MachineFlags;
 				}
 
 				foreach (Machine m in getMachinesArray(machineFlags))
@@ -1263,7 +1264,7 @@ namespace Calrevel.Peripherals.MachineControl
 						if (i != null)
 						{
 							stopFlags |= i.MachineFlags;
-							removePlayItemFromMonitoringList(pi);
+							removePlayItemFromMonitoringList(i);
 						}
 					}
 					if (stopFlags > 0)
