@@ -56,7 +56,7 @@ namespace Calrevel.Peripherals.Routers
                 }
                 string response = respBuilder.ToString();
                 // Only this exact acknowledgement counts as success.
-                if (response == "!010101*")
+                if (response == string.Format("!01{0:D2}01*", deviceID))
                     ok = true;
                 else
                 {
