@@ -62,9 +62,9 @@ namespace Calrevel.Peripherals.Routers
             {
                 //e.g. "1        1 2 3 4 5 6"
                 string[] responseLineComponents = responseLines[firstRecordIndexInReponse++].Split(new char[] { '|', ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                // The first non-numeric row ends the table. An empty component array would throw
-                // here, but blank lines were already removed by the split.
-                if (int.TryParse(responseLineComponents[0], out int startingOutput1Based) == false)
+                // The first non-numeric row ends the table. A row holding only spaces or bars
+                // ends it too.
+                if (responseLineComponents.Length == 0 || int.TryParse(responseLineComponents[0], out int startingOutput1Based) == false)
                     break; //Reached the end of the routing table
 
                 int startingOutputIndex = startingOutput1Based - 1;
