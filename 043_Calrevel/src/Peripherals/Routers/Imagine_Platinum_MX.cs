@@ -51,10 +51,11 @@ namespace Calrevel.Peripherals.Routers
             //>OK
 
             string strippedQueryDeviceResponse = new string(queryDeviceResponse.Where(c => !Char.IsWhiteSpace(c) && c != '>').ToArray());
-            // Only the block before the first "Level" keyword is parsed. int.Parse throws on any
+            // Only the block after the first "Level" keyword is parsed. int.Parse throws on any
             // malformed pair, and that exception is not caught here.
-            string[] lines = strippedQueryDeviceResponse.Split(new string[] { "Level" }, StringSplitOptions.RemoveEmptyEntries);
-            lines = lines[0].Substring(lines[0].IndexOf(':') + 1).Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] lines = strippedQueryDeviceResponse.Split(new string[] { "Level" }, StringSplitOptions.None);
+            string levelData = lines[lines.Length > 1 ? 1 : 0];
+            lines = levelData.Substring(levelData.IndexOf(':') + 1).Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             foreach (string line in lines)
             {
                 string[] crosspointComponents = line.Split(new char[] { ',' });
