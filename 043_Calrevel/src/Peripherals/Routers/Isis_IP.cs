@@ -140,16 +140,18 @@ namespace Calrevel.Peripherals.Routers
                 {
                     // Sends up to three times. Each try is confirmed only if a status packet sets
                     // the cache to Input during the wait.
+                    bool confirmed = false;
                     for (int cnt = 0; cnt < 3; cnt++)
                     {
                         try
                         {
+                            receivedQuery = false;
                             this.transport.Transmit(CMD);
                             System.Threading.Thread.Sleep(this.timeoutInterval);
 
-                            // The cache was already set to Input above, so this check can only see
-                            // a mismatch if a status packet overwrote it during the sleep.
-                            if (GetOutput(Output) != Input)
+                            // The cache was already set to Input above, so the try only counts when
+                            // a status packet arrived during the sleep and left the cache at Input.
+                            if (!receivedQuery || GetOutput(Output) != Input)
                             {
                                 string msg = string.Format("ISIS IP Router missed switch on attempt {0}.  Tried Output {1} to input {2}", cnt + 1, (Output + 1), (Input + 1));
                                 TraceQueue.Warn(this, msg);
@@ -157,6 +159,7 @@ namespace Calrevel.Peripherals.Routers
 
                                 continue;
                             }
+                            confirmed = true;
                             break;
                         }
                         catch (Exception exc)
@@ -167,7 +170,7 @@ namespace Calrevel.Peripherals.Routers
 
                     // After three tries with no match, the error is logged and a communication
                     // failure is raised.
-                    if (GetOutput(Output) != Input)
+                    if (!confirmed)
                     {
                         string errMsg = string.Format("Failed to set router output {0} to {1} after {2} tries.  Aborting...", Output + 1, Input + 1, 3);
                         TraceQueue.Error(this, errMsg);
