@@ -173,12 +173,11 @@ namespace Calrevel.Peripherals.Routers
 				Convert.ToUInt32(startOutputIndex + 1), // First output to be reported
 				Convert.ToUInt32(count) // Number of output changes to be reported
 			};
-			// The expected length is 36 bytes of header and fixed fields plus 4 bytes per output;
-			// for 8 outputs that is 36 + 32 = 68 bytes.
-			int bytesExpected = 36 + (count * 4);
-			// The receive buffer is sized by MaxRouterOutputs, so a large count can expect more
-			// bytes than the buffer holds.
-			byte[] response = new byte[MaxRouterOutputs];
+			// The expected length is 32 bytes of header and fixed fields plus 8 bytes per output;
+			// for 8 outputs that is 32 + 64 = 96 bytes.
+			int bytesExpected = 32 + (count * 8);
+			// The receive buffer is sized to hold the whole expected reply.
+			byte[] response = new byte[bytesExpected];
 
 			byte[] cmd = createDataPacket(0x0000005E, commandData);
 			if (!transport.Retrieve(cmd, response, TerminationType.Length, bytesExpected, rxTimeout)
@@ -252,17 +251,17 @@ namespace Calrevel.Peripherals.Routers
 		protected byte[] createDataPacket(uint commandType, uint[] commandData)
 		{
 			int dataLength = commandData.Length;
-			// The header takes four words, but headerByteCount is 16, so the packet is sized in
-			// words and the 12 words past the data are sent as zeros.
-			int transportPacketLength = headerByteCount + dataLength;
+			// The header takes four words (headerByteCount bytes), so the packet is sized in
+			// words as the header words plus the data words.
+			int transportPacketLength = (headerByteCount / 4) + dataLength;
 			uint[] packet = new uint[transportPacketLength];
 
 			packet[0] = 0x0000000C; // Magic number
 			// The sequence number is incremented on every packet, retries included, and wraps to
 			// zero after uint.MaxValue.
 			packet[1] = sequenceNumber++; // Sequence number
-			// The length field is in bytes, four per word; a 16-word header plus five data words
-			// gives 84.
+			// The length field is in bytes, four per word; a 4-word header plus five data words
+			// gives 36.
 			packet[2] = Convert.ToUInt32(transportPacketLength * 4); // Transport packet length (4 bytes per packet value)
 			packet[3] = Convert.ToUInt32(commandType); // Request type (Command) to Service
 
