@@ -77,7 +77,7 @@ namespace Calrevel.Peripherals.Routers
 			{
 				string errorString = string.Empty;
 				// Only the first reply character is checked: 'G' is success, and any other code is
-				// logged but still counts as success for the failure event.
+				// logged, the cached route is restored and the failure event fires.
 				char resp = Char.ToUpper((char)response[0]);
 				if (resp == 'E') errorString = "Transmission Error";
 				else if (resp == 'L') errorString = "Destination was locked";
@@ -88,6 +88,9 @@ namespace Calrevel.Peripherals.Routers
 				{
 					string errorString2 = "Unexpected response from Pesa router: " + errorString;
 					TraceQueue.Warn(this, errorString2);
+					base.SetOutput(Output, prevInput);
+					fireCommunicationFailure();
+					return;
 				}
 
 				// Check for output event firing
