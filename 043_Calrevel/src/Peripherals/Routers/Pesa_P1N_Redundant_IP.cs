@@ -170,11 +170,11 @@ namespace Calrevel.Peripherals.Routers
 		{
 			string response = Retrieve("P1N,0,C,UD1");
 			if (response == null) return false;
-			// On "(R)" the query repeats with no depth limit, so a router that keeps replying
-			// "(R)" recurses until the stack overflows.
+			// On "(R)" the query is sent once more; a second "(R)" fails the query.
 			if (response.Contains("(R)")) // Indicates failover protocol is requested
 			{
-				return QueryDevice();
+				response = Retrieve("P1N,0,C,UD1");
+				if (response == null || response.Contains("(R)")) return false;
 			}
 
 			try
@@ -192,9 +192,9 @@ namespace Calrevel.Peripherals.Routers
 				string[] outputs = str.Split(new string[] { ")(" }, StringSplitOptions.RemoveEmptyEntries);
 				foreach (string output in outputs)
 				{
-					// Entries look like "output,l,input"; removing ",l," leaves "outputinput" with
-					// no comma, so parts[1] may be missing or not the input.
-					string item = output.ToLower().Replace("(", string.Empty).Replace(",l,", string.Empty);
+					// Entries look like "output,l,input"; replacing ",l," with a comma leaves
+					// "output,input".
+					string item = output.ToLower().Replace("(", string.Empty).Replace(",l,", ",");
 					int routerOutput;
 					int routerInput;
 
@@ -234,7 +234,8 @@ namespace Calrevel.Peripherals.Routers
 			if (response == null) return false;
 			if (response.Contains("(R)")) // Indicates failover protocol is requested
 			{
-				return QueryOutput(output);
+				response = Retrieve("P1N,0,C,UD2,({0}),", output + 1);
+				if (response == null || response.Contains("(R)")) return false;
 			}
 
 			try
