@@ -150,13 +150,12 @@ namespace Calrevel.Peripherals.Routers
                                                out byte source)
         {
             // Worked example: output 300 and input 5 give destination 44, source 5 and multiplier
-            // 0x80, since 300 / 128 = 2 sits in bits 6 and up.
+            // 0x20, since 300 / 128 = 2 sits in bits 4 to 6.
             destination = (byte)(output % 128);
             source = (byte)(input % 128);
             multiplier = 0x00;
-            // Only bits 6 and 7 survive the byte cast, so at most two high bits of the output
-            // divisor are kept; values above 511 wrap.
-            multiplier |= (byte)((output / 128 & 0x07) << 6);
+            // The output divisor is kept in bits 4 to 6, covering outputs 0 to 1023.
+            multiplier |= (byte)((output / 128 & 0x07) << 4);
             // The input divisor is kept in the low three bits, covering inputs 0 to 1023.
             multiplier |= (byte)(input / 128 & 0x07);
         }
@@ -171,10 +170,10 @@ namespace Calrevel.Peripherals.Routers
         private void calcInputOutput(byte multiplier, byte dest, byte src,
                                      out int input, out int output)
         {
-            // This reverses calcMultiplierDestSrcBytes: multiplier 0x80, destination 44 and source
+            // This reverses calcMultiplierDestSrcBytes: multiplier 0x20, destination 44 and source
             // 5 give output 300 and input 5.
             input = (128 * (multiplier & 0x07)) + ((int)src);
-            output = (128 * ((multiplier >> 6) & 0x07)) + ((int)dest);
+            output = (128 * ((multiplier >> 4) & 0x07)) + ((int)dest);
         }
         /// <summary>
         /// Calculates the checksum as specified in the ProBel SW-P-02-protocol.pdf protocol.
