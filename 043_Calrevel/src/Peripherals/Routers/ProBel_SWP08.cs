@@ -73,6 +73,13 @@ namespace Calrevel.Peripherals.Routers
             base.SetOutput(output, input);
 
             if (isVirtual) return;
+            if (this is ProBel_SWP08_IP)
+            {
+                // The IP driver sends the route itself; here only the change event is raised.
+                if (old_input != GetOutput(output))
+                    fireOutputChanged(output, input);
+                return;
+            }
 
             byte[] message = CreateSetOutputMessage(output, input);
 
@@ -218,7 +225,7 @@ namespace Calrevel.Peripherals.Routers
             destination = (byte)(output % 128);
             source = (byte)(input % 128);
             multiplier = 0;
-            multiplier |= (byte)((output / 128 & 0x07) << 6);
+            multiplier |= (byte)((output / 128 & 0x07) << 4);
             multiplier |= (byte)(input / 128 & 0x07);
         }
         /// <summary>
@@ -233,7 +240,7 @@ namespace Calrevel.Peripherals.Routers
                                       out int input, out int output)
         {
             input = (128 * (multiplier & 0x07)) + ((int)src);
-            output = (128 * ((multiplier >> 6) & 0x07)) + ((int)dest);
+            output = (128 * ((multiplier >> 4) & 0x07)) + ((int)dest);
         }
         /// <summary>
         /// The byte sum is allowed to wrap, and the result is its two's complement, so sum plus
@@ -387,6 +394,11 @@ namespace Calrevel.Peripherals.Routers
                     rxStream.Write(rxBuffer, 0, rxLength);
                     ProcessStream();
                 }
+                else
+                {
+                    // The remote end closed the connection; the receive is not re-armed.
+                    socket.Close();
+                }
             }
             catch (Exception ex)
             {
@@ -395,8 +407,9 @@ namespace Calrevel.Peripherals.Routers
             finally
             {
                 // The receive loop is re-armed in the finally block so that one bad packet does
-                // not stop further receives; it ends when Shutdown clears isRunning.
-                if (isRunning) BeginReceive(rxBuffer);
+                // not stop further receives; it ends when Shutdown clears isRunning or the
+                // connection is closed.
+                if (isRunning && socket != null && socket.Connected) BeginReceive(rxBuffer);
             }
         }
 
@@ -544,7 +557,7 @@ namespace Calrevel.Peripherals.Routers
         public override void SetOutput(int output, int input)
         {
             // The cache is updated before sending, so it keeps the new route even when the device
-            // NAKs or times out, and no change event is raised.
+            // NAKs or times out.
             base.SetOutput(output, input);
 
             if(!Transmit(CreateSetOutputMessage(output, input)))
