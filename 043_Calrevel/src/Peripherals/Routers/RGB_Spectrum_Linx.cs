@@ -96,8 +96,8 @@ namespace Calrevel.Peripherals.Routers
                 string respString = GetString(resp);
 
                 // Response Format: "#<output #>,<input #>\r\n"
-                int output = parseNumberFromString(respString, "<output", ">") - 1;
-                int input = parseNumberFromString(respString, "<input", ">") - 1;
+                int output = parseNumberFromString(respString, "#", ",") - 1;
+                int input = parseNumberFromString(respString, ",", "\r") - 1;
 
                 if (output == Output)
                 {
