@@ -39,7 +39,10 @@ namespace Calrevel.Peripherals.Routers
     }
     public override int GetHashCode()
     {
-      return base.GetHashCode();
+      unchecked
+      {
+        return (RouterID * 397 ^ Input) * 397 ^ Output;
+      }
     }
     #endregion
   }
