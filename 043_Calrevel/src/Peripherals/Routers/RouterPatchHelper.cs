@@ -154,7 +154,7 @@ namespace Calrevel.Peripherals.Routers
                 // smaller of this router's outputs and the downstream router's inputs.
                 var count = Math.Min(router.Outputs, downstreamRouter.Inputs);
                 for (int i = 0; i < count; i++)
-                    router.SetRouterOutputPatch(i, -1, i);
+                    router.SetRouterOutputPatch(i, downstreamRouter.Id, i);
             }
         }
 
