@@ -58,7 +58,7 @@ namespace Calrevel.Peripherals.Routers
                         for (int i = 0; i < Outputs; i++)
                         {
                             // Skip the first one (i+1)
-                            string in_str = vals[i + 1];
+                            string in_str = vals[i + 1].TrimEnd(')');
                             int in_num;
                             if (int.TryParse(in_str, out in_num))
                             {
@@ -1131,8 +1131,9 @@ namespace Calrevel.Peripherals.Routers
             int orig_val = GetOutput( Output );
             base.SetOutput( Output, Input );
 
-            // This driver never checks isVirtual, so it sends the command even on a virtual
-            // router.
+            if (isVirtual)
+                return;
+
             byte[] command = new byte[11];
             command[0] = 0xFF;  // From N-Command Manual, all commands begin with "FFFE", but these bytes
             command[1] = 0xFE;  // seem to be ignored.
