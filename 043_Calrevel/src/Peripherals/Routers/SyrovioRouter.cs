@@ -135,9 +135,8 @@ namespace Calrevel.Peripherals.Routers
                 UdpCommandResponse result;
                 int input;
                 result = udp.RouterCrosspointQuery(Port, Output, out input);
-                // Any result other than None is accepted here, unlike QueryDevice, which accepts
-                // only Success.
-                if (result != UdpCommandResponse.None)
+                // Only Success is accepted here, as in QueryDevice.
+                if (result == UdpCommandResponse.Success)
                 {
                     int prevInput = GetOutput(Output);
                     base.SetOutput(Output, input);
