@@ -240,6 +240,7 @@ namespace Calrevel.Peripherals.Routers
 
 			// Construct
 			Int32 size = fullMessage[4] << 8 | fullMessage[5];
+			if (size > fullMessage.Length - messageHeaderSize) return false;
 			byte checkMatch = fullMessage[2];
 			Int32 checkSum = 0;
 			for (Int32 i = 0; i < size; i++)
