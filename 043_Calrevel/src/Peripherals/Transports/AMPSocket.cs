@@ -121,10 +121,14 @@ namespace Calrevel.Peripherals.Transports
                 }
 
                 // Null characters are stripped during conversion. An odd-length or blank reply
-                // yields an empty array and leaves rxData untouched except for the checksum
-                // written at index 0.
+                // yields an empty array, and any reply shorter than expected is rejected.
                 string inString = Encoding.ASCII.GetString(inBytes);
                 byte[] inArray = hexStringToByteArray(inString);
+                if (inArray.Length != rxData.Length - 1)
+                {
+                    TraceQueue.Warn(this, "Incomplete or invalid data received from remote host");
+                    return false;
+                }
                 inArray.CopyTo(rxData, 0);
 
                 byte checksumByte = Bvw75.CalculateCheckSum(inArray); 
