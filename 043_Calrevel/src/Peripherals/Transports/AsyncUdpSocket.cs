@@ -56,7 +56,9 @@ namespace Calrevel.Peripherals.Transports
                 asyncCallback = new AsyncCallback(OnReceive);
                 socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
                 // A time-to-live of 1 keeps datagrams on the local network segment.
-                socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.IpTimeToLive, 1);
+                socket.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.IpTimeToLive, 1);
+                // The local port may be shared with SharedDeviceSocket, so it must be reusable.
+                socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
                 // Broadcast permission is required before sending to the limited broadcast
                 // address, otherwise SendTo fails.
                 if (((IPEndPoint)remoteEP).Address.ToString() == IPAddress.Broadcast.ToString())
@@ -95,6 +97,17 @@ namespace Calrevel.Peripherals.Transports
                     catch (Exception ex)
                     {
                         TraceQueue.Warn(this, ex.Message);
+                        if (socket != null && !disposing)
+                        {
+                            try
+                            {
+                                socket.BeginReceiveFrom(rxBuffer, 0, rxBuffer.Length, SocketFlags.None, ref remoteEP, new AsyncCallback(OnReceive), null);
+                            }
+                            catch (Exception ex2)
+                            {
+                                TraceQueue.Warn(this, ex2.Message);
+                            }
+                        }
                     }
                 }
             }
@@ -112,7 +125,13 @@ namespace Calrevel.Peripherals.Transports
                 if (socket != null)
                 {
                     disposing = true;
-                    socket.Shutdown(SocketShutdown.Both);
+                    try
+                    {
+                        socket.Shutdown(SocketShutdown.Both);
+                    }
+                    catch (SocketException)
+                    {
+                    }
                     socket.Close();
                 }
                 socket = null;
@@ -127,8 +146,8 @@ namespace Calrevel.Peripherals.Transports
             /// <param name="len">amount of bytes to transmit</param>
             public void Send(byte[] data, int len)
             {
-                // The whole array is sent; len is not used.
-                socket.SendTo(data, remoteEP);
+                // Only the first len bytes of the array are sent.
+                socket.SendTo(data, 0, len, SocketFlags.None, remoteEP);
             }
             #endregion
 
