@@ -254,7 +254,7 @@ namespace Calrevel.Peripherals.Transports
         }
         public bool Retrieve(byte[] txBuffer, byte[] rxBuffer, Calrevel.Peripherals.Transports.TerminationType termType, int termValue, int rxTimeout, params string[] options)
         {
-            return Retrieve(txBuffer, rxBuffer, termValue, rxTimeout, options);
+            return Retrieve(txBuffer, rxBuffer, termType == Calrevel.Peripherals.Transports.TerminationType.Length ? 0 : termValue, rxTimeout, options);
         }
 
         /// <summary>
@@ -437,7 +437,7 @@ namespace Calrevel.Peripherals.Transports
                 0, 0, 0, //Register value is currently unused.
                 RxPort,
                 TxLength,
-                rxTerminator,
+                (byte)Terminator,
                 RxTermVal,
                 RxTimeout
             };
@@ -689,9 +689,9 @@ namespace Calrevel.Peripherals.Transports
 
             lock (SyncRoot)
             {
-                // Only the termination value is forwarded, so a value of 0 selects length
-                // termination whatever terminationType says.
-                if (SourceMaster.Create().Retrieve(txData, rxData, terminationValue, timeout, port.ToString()))
+                // Length termination is forwarded as 0, which reads rxData.Length bytes; any
+                // other type forwards the termination value as the terminating byte.
+                if (SourceMaster.Create().Retrieve(txData, rxData, terminationType == TerminationType.Length ? 0 : terminationValue, timeout, port.ToString()))
                 {
                     return true;
                 }
