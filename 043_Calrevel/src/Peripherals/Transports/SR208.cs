@@ -275,7 +275,7 @@ namespace Calrevel.Peripherals.Transports
             byte[] Data = new byte[8] { 3, 2, (byte)SR208CommandType.Config, (byte)Bits, 0, 0, 0, 0 };
             lock (syncRoot)
             {
-                return socket.Transmit(Data, new IPEndPoint(Address, (int)MainPort));
+                return socket.Transmit(Data, new IPEndPoint(Address, SR208_Port));
             }
         }
 
@@ -387,8 +387,7 @@ namespace Calrevel.Peripherals.Transports
                             ret = socket.Retrieve(Data, ReceivedData, 30, PortAddress, SR208_Port, false);
                         }
                         if (ret && ReceivedData != null)
-                            if (ReceivedData[0] == 2 && ReceivedData[2] == 0)
-                                ret = true;
+                            ret = ReceivedData[0] == 2 && ReceivedData[2] == 0;
                         // Stops at the first failed chunk. Chunks sent before it have already gone
                         // out.
                         if (!ret)
