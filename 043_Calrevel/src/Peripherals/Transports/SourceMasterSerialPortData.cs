@@ -43,7 +43,7 @@ namespace Calrevel.Peripherals.Transports
         /// <returns>A 32-bit signed integer that is the hash code for this instance.</returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Port.GetHashCode();
         }
     }
 }
