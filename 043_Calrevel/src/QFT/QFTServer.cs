@@ -277,8 +277,8 @@ namespace Calrevel.QFT
                             {
                                 // CREE appends the time after ':'.  Only check the file part.
                                 string testPath = path;
-                                if (command == "CREE")
-                                    testPath = path.Split(':')[0];
+                                if (command == "CREE" && path.LastIndexOf(':') > 0)
+                                    testPath = path.Substring(0, path.LastIndexOf(':'));
 
                                 if (IsValidPath(testPath) && IsWithinRoot(testPath))
                                     newpath = Path.Combine(rootPath, path);
@@ -736,7 +736,7 @@ namespace Calrevel.QFT
                 }
                 else
                 {
-                    IOFile.Move(tempFile, fileName);
+                    IOFile.Copy(tempFile, fileName, true);
                 }
 
                 if (fileSize > 0)
@@ -841,7 +841,7 @@ namespace Calrevel.QFT
             }
             else
             {
-                OnFileChanged(new FileChangedArgs(FileChangeType.Renamed, e.FullPath, Path.Combine(Path.GetPathRoot(e.FullPath), e.OldName)));
+                OnFileChanged(new FileChangedArgs(FileChangeType.Renamed, e.FullPath, e.OldFullPath));
             }
         }
 
