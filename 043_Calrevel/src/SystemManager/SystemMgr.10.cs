@@ -510,6 +510,8 @@ namespace Calrevel.SystemManager
             {
                 var currentIp = (Tuple<byte, byte, byte, byte>)current.IpAddress;
                 var previousIp = (Tuple<byte, byte, byte, byte>)previous.IpAddress;
+                if (currentIp == null || previousIp == null)
+                    return currentIp != previousIp;
                 if (currentIp.Item1 != previousIp.Item1 || currentIp.Item2 != previousIp.Item2 || currentIp.Item3 != previousIp.Item3 || currentIp.Item4 != previousIp.Item4)
                     return true;
                 else
