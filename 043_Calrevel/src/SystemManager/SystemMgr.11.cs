@@ -158,9 +158,9 @@ namespace Calrevel.SystemManager
 			if (content != null)
 			{
 				// Stills are unloaded from every source on the content's pixel space before the
-				// content is dropped; unlike SetBackgroundContent, BackgroundStillLoader is not
-				// checked for null here.
-				if (content is BackgroundStill bgStill && hal is HalEVLEDEX evledex)
+				// content is dropped; when BackgroundStillLoader is null no still is unloaded
+				// and the content is still removed.
+				if (content is BackgroundStill bgStill && hal is HalEVLEDEX evledex && evledex.BackgroundStillLoader != null)
 				{
 					foreach (BackgroundSource b in backgroundContents.OfType<BackgroundSource>().Where(bg => bg.PixelSpaceID == content.PixelSpaceID))
 					{
