@@ -483,18 +483,19 @@ namespace Calrevel.SystemManager
 
             // Aux outputs count as used sources only when their patch is valid for that output's
             // frame.
-            foreach (var output in hal.Outputs)
-            {
-                var config = output.Config; // call GetOutputConfigData only once
-                if (config.Mode == OutputMode.Aux
-                        && config is Common.IOutputConfigAux ocAux
-                        && ocAux.AuxSource.IsNotNullOrEmpty()
-                        && !names.Contains(ocAux.AuxSource)
-                        && SourcePatchIsValid(Sources[ocAux.AuxSource], output.FrameID))
+            if (hal != null)
+                foreach (var output in hal.Outputs)
                 {
-                    names.Add(ocAux.AuxSource);
+                    var config = output.Config; // call GetOutputConfigData only once
+                    if (config.Mode == OutputMode.Aux
+                            && config is Common.IOutputConfigAux ocAux
+                            && ocAux.AuxSource.IsNotNullOrEmpty()
+                            && !names.Contains(ocAux.AuxSource)
+                            && SourcePatchIsValid(Sources[ocAux.AuxSource], output.FrameID))
+                    {
+                        names.Add(ocAux.AuxSource);
+                    }
                 }
-            }
 
             // Names without a matching Source entry are dropped.
             return names.Select(s => Sources[s]).Where(s => s != null).ToList();
@@ -963,7 +964,7 @@ namespace Calrevel.SystemManager
             if (layer.IsPreviewLayer 
                     && layer.ProgramLayer?.ActiveBus is MixerBus.Preview 
                     && !layer.ProgramLayer.IsVisible)
-                layer.ProgramLayer.ApplyPixelSpace(GetProgramPixelSpace(layer.ProgramLayer.PixelSpace.Id));
+                layer.ProgramLayer.ApplyPixelSpace(GetProgramPixelSpace(pixelSpaceData.Id));
         }
 
         public virtual void MoveLayersToPixelSpace(MixerBus bus, List<int> layerIDs, int pixelSpaceID)
