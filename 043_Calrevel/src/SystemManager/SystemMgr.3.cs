@@ -186,7 +186,7 @@ namespace Calrevel.SystemManager
         public virtual void LayerAlwaysRelative(int id, bool alwaysRelative)
         {
             if (AlwaysRelativeLayers == null)
-                LockedLayers = [];
+                AlwaysRelativeLayers = [];
 
             if (!alwaysRelative)
                 AlwaysRelativeLayers.RemoveAll(i => i == id);
