@@ -893,7 +893,7 @@ namespace Calrevel.SystemManager
                 pvwLayer = pgmLayer.PreviewLayer;
 
                 pgmPs = layer.PixelSpace.IsProgram ? layer.PixelSpace : GetProgramPixelSpace(layer.PixelSpace.Id);
-                pvwPs = GetPreviewPixelSpace(pgmPs.Id);
+                pvwPs = pgmPs != null ? GetPreviewPixelSpace(pgmPs.Id) : null;
 
                 // Without a preview layer, or with preview turned off, the program layer toggles
                 // on its own. It mixes off when on the program bus, or moves to the program space
