@@ -834,6 +834,8 @@ namespace Calrevel.SystemManager
 		public virtual int LearnTreatment(MixerBus bus, int layerID, string name)
 		{
 			Treatment treatment = GetTreatmentFromLayer(bus, layerID);
+			if (treatment == null)
+				return -1;
 			// Setting the id to -1 makes AddTreatment assign a new id, so learning never
 			// overwrites a stored treatment. GetTreatmentFromLayer returns null for an unknown
 			// layer.
