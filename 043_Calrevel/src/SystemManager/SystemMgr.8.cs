@@ -299,6 +299,8 @@ namespace Calrevel.SystemManager
 
             var routers = this.RouterHAL?.GetRouters();
 
+            if (routers == null) return;
+
             var validRouters = routers?.Where(r => !r.IsInternalCrosspoint()).ToList();
 
             // If there are no external routers, sources are made on the internal crosspoints
@@ -703,9 +705,8 @@ namespace Calrevel.SystemManager
         {
             if (regDataMap != null)
             {
-                // Locks on the map itself, while the other register methods lock
-                // _registerDataMapLock.
-                lock (regDataMap)
+                // Locks _registerDataMapLock, like the other register methods.
+                lock (_registerDataMapLock)
                 {
                     regDataMap.InsertRegister(type, atIndex);
                     PerformDataObjectChanged(type.GetDataType());
