@@ -1088,7 +1088,7 @@ namespace Calrevel.SystemManager
                     var processStartInfo = new System.Diagnostics.ProcessStartInfo
                     {
                         FileName = "/bin/bash",
-                        Arguments = $"-c \"date -s '{date}'\"",
+                        Arguments = $"-c \"date -u -s '{date}'\"",
                         RedirectStandardOutput = true,
                         RedirectStandardError = true,
                         UseShellExecute = false,
