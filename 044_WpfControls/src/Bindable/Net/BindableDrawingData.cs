@@ -487,6 +487,7 @@ public class BindableDrawingData : BindingWrapper<DrawingData>
         DataObjectLastChangeType = copyFrom.DataObjectLastChangeType;
         DataObjectVersion = copyFrom.DataObjectVersion;
         HardwareType = copyFrom.HardwareType;
+        StereoMode = copyFrom.StereoMode;
         LastFrontPanelMsg = copyFrom.LastFrontPanelMsg;
         MachineHalEnabled = copyFrom.MachineHalEnabled;
         RouterHalEnabled = copyFrom.RouterHalEnabled;
