@@ -396,6 +396,7 @@ public class BindableDrawingKeyFrame : BindingWrapper<DrawingKeyFrame> {
 	[Category("General")]
 	public BindableKeyframe KeyFrame {
 		get { return keyframe; }
+		private set { }
 	}
 
 	[DataMember]
@@ -602,12 +603,14 @@ public class BindableDrawingKeyFrame : BindingWrapper<DrawingKeyFrame> {
 	[Category("General")]
 	public bool IsVisible {
 		get { return BaseObject.IsVisible; }
+		private set { }
 	}
 
 	[DataMember]
 	[Category("General")]
 	public bool IsMixing {
 		get { return BaseObject.IsMixing; }
+		private set { }
 	}
 
 	[DataMember]

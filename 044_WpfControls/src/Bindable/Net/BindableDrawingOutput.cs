@@ -266,6 +266,7 @@ public class BindableDrawingOutput : BindingWrapper<DrawingOutput> {
 	[Category("General")]
 	public RectangleI Rectangle {
 		get { return BaseObject.Rectangle; }
+		private set { }
 	}
 
 	[DataMember]
