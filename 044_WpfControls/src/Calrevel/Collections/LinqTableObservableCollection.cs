@@ -63,6 +63,18 @@ namespace Calrevel.Collections
         }
 
         /// <summary>
+        /// Overridden, queues deletes for all items before clearing, since Reset carries no old items
+        /// </summary>
+        protected override void ClearItems()
+        {
+            if (linqTable != null)
+            {
+                foreach (T oldItem in this) linqTable.DeleteOnSubmit(oldItem);
+            }
+            base.ClearItems();
+        }
+
+        /// <summary>
         /// Overridden, propagates changes to LINQ table as well
         /// </summary>
         /// <param name="e"></param>
