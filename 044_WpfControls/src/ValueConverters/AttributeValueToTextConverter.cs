@@ -43,7 +43,7 @@ namespace WpfControls.ValueConverters
                     foreach(Attribute attrib in attribs)
                     {
                         string name = attrib.GetType().Name;
-                        if (string.Compare(name, attribName, true) == 0) return attrib.ToString();
+                        if (string.Compare(name, attribName, true) == 0) return getText(attrib);
                     }
                 }
             }
