@@ -68,14 +68,15 @@ namespace WpfControls.Views
         private void PasswordChanged(object sender, RoutedEventArgs e)
         {
             if (_vm != null && sender is Telerik.Windows.Controls.RadPasswordBox rpb && ValidatePassword(rpb))
-                _vm.Password = rpb.Password;
+                _vm.Password = rpb.Password.Trim();
         }
 
         private bool ValidatePassword(Telerik.Windows.Controls.RadPasswordBox rpb)
         {
-            // A password with surrounding whitespace is written back trimmed and not passed on,
-            // e.g. " abc " becomes "abc". The view model never receives untrimmed text.
-            string value = rpb.Password.Trim();//trim()
+            // A password with leading whitespace is written back trimmed and not passed on,
+            // e.g. " abc" becomes "abc"; trailing whitespace is trimmed when passed on, so inner
+            // spaces can be typed. The view model never receives untrimmed text.
+            string value = rpb.Password.TrimStart();//trim()
             if (value == rpb.Password) return true;
             else
             {
