@@ -140,3 +140,16 @@ public class ImageLoaderTests
 		Assert.True(loader.HasStateChanged);
 	}
 }
+
+public class DiagnosticsReportTests
+{
+	[Fact]
+	public void DiagnosticDataIsReturnedAsXmlText()
+	{
+		string xml = new Calrevel.Hardware.Diagnostics.ServerDiagnosticsData().ToXmlString();
+		var doc = System.Xml.Linq.XDocument.Parse(xml);
+		Assert.Equal("UserDiagnostics", doc.Root!.Name.LocalName);
+		Assert.Equal("NotRun", doc.Root.Element("Status")!.Value);
+		Assert.NotNull(doc.Root.Element("Frames"));
+	}
+}
