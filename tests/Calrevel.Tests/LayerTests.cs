@@ -76,4 +76,28 @@ public class LayerTests
 		Assert.Equal((-0.5f, 0.5f, -0.5f), (kfs[0].HPos, kfs[1].HPos, kfs[2].HPos));
 		Assert.Equal(1f, kfs[2].VPos - kfs[0].VPos, 3);
 	}
+
+	[Fact]
+	public void VelocityEffectWithoutEaseMovesTheLayerAtConstantSpeed()
+	{
+		var layer = Layer();
+		var effect = new Effect { MotionType = CalcType.Velocity, SpeedType = CalcType.Linear };
+		effect.KeyFrames.Add(new KeyFrame { HPos = 0f, HSize = 960, Duration = 4 });
+		effect.KeyFrames.Add(new KeyFrame { HPos = 1f, HSize = 960, Duration = 1 });
+		layer.RunEffect(effect);
+		for (ulong vi = 0; vi < 2; vi++) layer.VerticalInterruptProcessing(vi);
+		Assert.Equal(0.5f, layer.KeyFrame.HPos, 3);
+	}
+
+	[Fact]
+	public void ClonedPositionTreeKeepsItsGeometryAndEqualsTheSource()
+	{
+		var wall = new Calrevel.Drawing.AbsolutePositionSize { Relative = new RectangleI(0, 0, 3840, 2160) };
+		new Calrevel.Drawing.AbsolutePositionSize(wall) { Relative = new RectangleI(1920, 0, 1920, 1080), Crop = new ThicknessI(8, 0, 8, 0) };
+		var copy = wall.Clone();
+		Assert.Equal(new RectangleI(1920, 0, 1920, 1080), copy.Single().Absolute);
+		Assert.Equal(new ThicknessI(8, 0, 8, 0), copy.Single().Crop);
+		Assert.True(copy.Equals(wall));
+		Assert.True(new HashSet<Calrevel.Drawing.AbsolutePositionSize> { wall }.Contains(copy));
+	}
 }
