@@ -1,4 +1,5 @@
 using Calrevel.Common;
+using FENVAVEL.Data;
 using Xunit;
 
 namespace Calrevel.Tests;
@@ -29,5 +30,17 @@ public class TreatmentTests
 		copy.CloneOffsets[0] = 1f;
 		Assert.Equal(0.5f, kf.CloneOffsets[0]);
 		Assert.False(kf.Equals(copy));
+	}
+
+	[Fact]
+	public void LayerIsLearnedAsATreatmentAndAnUnknownLayerIsRefused()
+	{
+		var sys = VirtualSystem.Create(1);
+		VirtualSystem.Show(sys, 0, new KeyFrame { HSize = 640 });
+
+		int id = sys.LearnTreatment(MixerBus.Program, 0, "Wide");
+
+		Assert.Equal(("Wide", 640), (sys.Treatments[id].Name, sys.Treatments[id].HSize));
+		Assert.Equal(-1, sys.LearnTreatment(MixerBus.Program, 5, "None"));
 	}
 }
