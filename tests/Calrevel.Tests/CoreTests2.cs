@@ -124,4 +124,35 @@ public class CoreTests2
 
 		Assert.Equal(new[] { OutputMode.Normal, OutputMode.Normal, OutputMode.Normal, OutputMode.Scaled }, sys.OutputConfigs.Select(oc => oc.Mode));
 	}
+
+	[Fact]
+	public void PixelSpaceKeepsItsGridWhenStoredAndGivenAPreview()
+	{
+		var sys = VirtualSystem.Create(0);
+		var grid = (4, 2, 960, 540, 8, 4);
+		sys.AddPixelSpace(new PixelSpace(2, "Grid", new RectangleI(0, 0, 3864, 1084)) { HCount = 4, VCount = 2, HActive = 960, VActive = 540, HGap = 8, VGap = 4 }, true);
+
+		foreach (var ps in new[] { sys.GetPixelSpace(2), sys.GetPreviewPixelSpace(2) })
+			Assert.Equal(grid, (ps.HCount, ps.VCount, ps.HActive, ps.VActive, ps.HGap, ps.VGap));
+	}
+
+	[Fact]
+	public void AppliedOpMonConfigKeepsThePortsConnectorAndTakesTheTheme()
+	{
+		var sys = VirtualSystem.Create(0);
+		var frame = new FrameConfig { Id = 0, FrameAOR = new RectangleI(0, 0, 1920, 1080) };
+		sys.FrameConfigs.Add(frame);
+		var output = new OutputBase(sys, 0, frame, 0, new OpMonConfig(0) { Mode = OutputMode.OpMon });
+		sys.HAL.Outputs.Add(output);
+		var connector = output.Config.Connector;
+
+		var oc = (OpMonConfig)output.Config.Clone();
+		oc.OsdThemeIdOpMon = 2;
+		oc.HActive = 3840;
+		oc.Connector = connector == ConnectorType.SDI ? ConnectorType.HDMI : ConnectorType.SDI;
+		sys.ApplyOutputConfig(0, oc);
+
+		var applied = (OpMonConfig)output.Config;
+		Assert.Equal((3840, connector, 2), (applied.HActive, applied.Connector, applied.OsdThemeIdOpMon));
+	}
 }
