@@ -160,4 +160,80 @@ public class PeripheralsTests
 		Assert.False(hal.AddMachine(new MachineData { Port = 8 }));
 		Assert.Null(hal.GetMachineTime(3));
 	}
+
+	[Fact]
+	public void ProBelSwp08IpCarriesOutputsAbove127InMultiplierBits4To6()
+	{
+		// A binary device: frames end in DLE ETX, each is acknowledged with DLE ACK, and a query
+		// (command 0x01) is also answered with a tally: output 383 (2 * 128 + 127) has input 7.
+		var listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		var commands = new List<string>();
+		Task.Run(() =>
+		{
+			try
+			{
+				using var client = listener.AcceptTcpClient();
+				var stream = client.GetStream();
+				var frame = new List<byte>();
+				for (int b; (b = stream.ReadByte()) != -1;)
+				{
+					frame.Add((byte)b);
+					if (frame.Count < 4 || frame[^2] != 0x10 || frame[^1] != 0x03) continue;
+					lock (commands) commands.Add(Convert.ToHexString(frame.ToArray()));
+					stream.Write(frame[2] == 0x01
+						? new byte[] { 0x10, 0x06, 0x10, 0x02, 0x03, 0x00, 0x20, 0x7F, 0x07, 0x05, 0x52, 0x10, 0x03 }
+						: new byte[] { 0x10, 0x06 });
+					frame.Clear();
+				}
+			}
+			catch (Exception) { }
+		});
+		var hal = StartRouter("ProBel_SWP08_IP", ((IPEndPoint)listener.LocalEndpoint).Port, out int id);
+		int failures = 0;
+		hal.GetRouter(id).CommunicationFailure += (s, e) => failures++;
+		var switched = new List<(int, int)>();
+		hal.PhysicalCrosspointSwitched += (s, r, o, i) => switched.Add((o, i));
+
+		hal.SetOutputStatus(id, 300, 5);
+		Assert.True(hal.QueryOutput(id, 383));
+
+		// Output 300 is 2 * 128 + 44: the 2 goes into bits 4 to 6 of the multiplier byte (0x20).
+		Assert.Equal(new[] { "10020200202C0505A81003", "10020100207F045C1003" }, commands);
+		Assert.Equal(7, hal.GetOutputStatus(id, 383));
+		Assert.Contains((383, 7), switched);
+		Assert.Equal(0, failures);
+		hal.Shutdown();
+		listener.Stop();
+	}
+
+	[Fact]
+	public void RgbSpectrumLinxReadsTheRoutingOfOneOutput()
+	{
+		using var linx = new LoopbackDevice("\r", cmd => cmd switch
+		{
+			"RGB\r" => "\n",
+			"ECHO OFF\r" => ">",
+			_ => "#3,5\r\n.", // the driver reads the reply up to '.'
+		});
+		var hal = StartRouter("RGB_Spectrum_Linx_IP", linx.Port, out int id);
+
+		Assert.True(hal.QueryOutput(id, 2));
+
+		Assert.Contains("OUTSRC 3\r", linx.Commands);
+		Assert.Equal(4, hal.GetOutputStatus(id, 2));
+		hal.Shutdown();
+	}
+
+	[Fact]
+	public void DefaultPatchOfAnExternalRouterFeedsTheExternalRouterDownstream()
+	{
+		var upstream = new RouterData(0, 8, 4, "Sierra_IP");
+		var downstream = new RouterData(1, 8, 8, "Sierra_IP");
+
+		RouterPatchHelper.BuildDefaultPatch(0, 8, 0, upstream, downstream);
+
+		Assert.Equal(new[] { 0, 1, 2, 3 }, upstream.Patch.Values.Select(p => p.DownstreamRouterInput));
+		Assert.All(upstream.Patch.Values, p => Assert.Equal(1, p.DownstreamRouterID));
+	}
 }
