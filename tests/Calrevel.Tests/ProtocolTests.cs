@@ -207,3 +207,56 @@ public class MachineProtocolTests
 		Assert.Equal(Vdcp(0x30, 0x85, 0x04, 0x00, 0x02, 0x00), vdcp.ProcessCommand(Vdcp(0x30, 0x05, 0x04), null, out _));
 	}
 }
+
+// The client's UDP control commands, read by a listener on the host's control port: run inside netns-run.
+public class ClientUdpCommandTests
+{
+	[Fact]
+	public void FractionsGoOnTheWireWithAPointInACommaLocale()
+	{
+		using var host = new System.Net.Sockets.UdpClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 11116));
+		host.Client.ReceiveTimeout = 5000;
+		var client = new Calrevel.Net.ClientUdpInterface();
+		Assert.True(client.Startup(System.Net.IPAddress.Loopback));
+		var culture = System.Globalization.CultureInfo.CurrentCulture;
+		try
+		{
+			System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			client.Crop(0.25f, 0, 0, 1.5f, 3);
+		}
+		finally
+		{
+			System.Globalization.CultureInfo.CurrentCulture = culture;
+			client.Shutdown();
+		}
+		System.Net.IPEndPoint from = null;
+		Assert.Equal("CRP 0.25 0 0 1.5 3", Encoding.ASCII.GetString(host.Receive(ref from)[10..]));
+	}
+
+	[Fact]
+	public void ACommandBeforeStartupFailsWithoutThrowing()
+	{
+		var client = new Calrevel.Net.ClientUdpInterface();
+		Assert.False(client.Crop(0.25f, 0, 0, 0, 3));
+		Assert.Equal(Calrevel.Net.UdpCommandResponse.FailedToSend, client.GenericStringRetrieve(out _, "RLC"));
+	}
+}
+
+public class DrawingDataTests
+{
+	[Fact]
+	public void ASnapshotDiffersFromTheLastSentOneWhenACountdownRuns()
+	{
+		// Mix effect ids as the hardware numbers them, not 0..n-1.
+		var current = new Calrevel.Net.DrawingData();
+		current.MixEffects.Add(1, new Calrevel.Net.DrawingMixEffect { Id = 1 });
+		current.MixEffects.Add(2, new Calrevel.Net.DrawingMixEffect { Id = 2 });
+		current.RunningScripts.Add(3, 100);
+		// As the display updater keeps what it sent and compares the next snapshot with it.
+		var lastSent = new Calrevel.Net.DrawingData(current);
+		Assert.True(lastSent.Equals(current));
+
+		current.RunningScripts[3] = 40;
+		Assert.False(lastSent.Equals(current));
+	}
+}
