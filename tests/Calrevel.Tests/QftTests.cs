@@ -66,4 +66,16 @@ public class QftTests : IDisposable
 		Assert.False(File.Exists(Path.Combine(Path.GetDirectoryName(root)!, "cta-evil.txt")));
 		File.Delete(source);
 	}
+
+	[Fact]
+	public void ASecondUploadReplacesTheFile()
+	{
+		var first = LocalFile("show.xml", "<Show>cue 1</Show>");
+		var second = LocalFile("show.xml", "<Show>cue 2</Show>");
+		Assert.True(client.SendFile(first, "Shows/show.xml"));
+		Assert.True(client.SendFile(second, "Shows/show.xml"));
+		Assert.Equal("<Show>cue 2</Show>", File.ReadAllText(Path.Combine(root, "Shows", "show.xml")));
+		File.Delete(first);
+		File.Delete(second);
+	}
 }
