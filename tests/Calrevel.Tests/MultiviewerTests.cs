@@ -45,4 +45,27 @@ public class MultiviewerTests
 		Assert.False(sys.MultiviewerManager.LoadOpMon(mvID, 3));
 		Assert.Empty(sys.MultiviewerManager.GetConfig(mvID).Views);
 	}
+
+	// A hardware frame reporting the given number of inputs.
+	class InputFrame : FrameBase
+	{
+		public InputFrame(SystemManager.SystemMgr sys, int inputs) : base(sys, 0) { InputCount = inputs; }
+	}
+
+	[Theory]
+	[InlineData(5)]
+	[InlineData(10)]
+	public void SourceMonGivesEveryInputACellOnTheOutput(int inputs)
+	{
+		var (sys, mvID) = OpMonSystem();
+		sys.SystemSettings.IsVirtualServer = false;
+		var frames = (List<FrameBase>)typeof(HALBase).GetField("_frames", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)!.GetValue(sys.HAL)!;
+		frames.Add(new InputFrame(sys, inputs));
+
+		Assert.True(sys.MultiviewerManager.LoadSourceMon(mvID));
+
+		var views = sys.MultiviewerManager.GetConfig(mvID).Views.Cast<MultiviewerViewInputData>().ToList();
+		Assert.Equal(Enumerable.Range(0, inputs), views.Select(v => v.InputNumber));
+		Assert.All(views, v => Assert.True(v.Left + v.Width <= 1920 && v.Top + v.Height <= 1080, $"{v.InputNumber}: {v.Left},{v.Top} {v.Width}x{v.Height}"));
+	}
 }
