@@ -76,4 +76,22 @@ public class ElementsTests
 		sys.ScriptManager.RunScript(9, 1);
 		Assert.Equal((-1, string.Empty), (sys.ScriptManager.LastScriptCue, sys.ScriptManager.NextCueLabel));
 	}
+
+	[Fact]
+	public void SourceWithoutInputConfigLoadsOnItsLayer()
+	{
+		var sys = VirtualSystem.Create(1);
+		// A source with no input config (InputConfigID -1).
+		sys.Sources.Add(new Source("Cam", -1, -1, -1));
+		var script = new ScriptFile();
+		((ElementSource)Add(script, 1, 0, 400)).Source = "Cam";
+		script.AddCueData(1, new CueData(1, "Cam"));
+		sys.ScriptManager.SetScript(1, script);
+
+		sys.ScriptManager.RunScript(1, 1);
+
+		var layer = sys.HAL.Layers[0];
+		Assert.True(SpinWait.SpinUntil(() => layer.IsVisible, 3000));
+		Assert.Equal(400, layer.KeyFrame.HSize);
+	}
 }
