@@ -155,4 +155,31 @@ public class CoreTests2
 		var applied = (OpMonConfig)output.Config;
 		Assert.Equal((3840, connector, 2), (applied.HActive, applied.Connector, applied.OsdThemeIdOpMon));
 	}
+
+	[Fact]
+	public void BackupArchiveKeepsFileTimesAndRestoresFolderEntries()
+	{
+		var root = Directory.CreateTempSubdirectory("cta-zip").FullName;
+		var file = Path.Combine(root, "Edids", "a.edid");
+		Directory.CreateDirectory(Path.GetDirectoryName(file)!);
+		File.WriteAllText(file, "edid");
+		File.SetLastWriteTime(file, new DateTime(2024, 5, 6, 7, 8, 9));
+		var zip = Path.Combine(root, "backup.zip");
+
+		// A new archive, then a sync of the unchanged file: the entry keeps the file's time
+		// (zip times hold even seconds).
+		foreach (var pass in new[] { "create", "sync" })
+		{
+			IO.ZipPackager.Archive(zip, new[] { file }, root);
+			using var read = System.IO.Compression.ZipFile.OpenRead(zip);
+			Assert.Equal((pass, new DateTime(2024, 5, 6, 7, 8, 8)), (pass, Assert.Single(read.Entries).LastWriteTime.DateTime));
+		}
+
+		// Archives made by other tools hold folder entries too.
+		using (var update = System.IO.Compression.ZipFile.Open(zip, System.IO.Compression.ZipArchiveMode.Update))
+			update.CreateEntry("Edids/");
+		var target = Path.Combine(root, "restore");
+		IO.ZipPackager.Extract(zip, target);
+		Assert.Equal("edid", File.ReadAllText(Path.Combine(target, "Edids", "a.edid")));
+	}
 }
