@@ -236,4 +236,92 @@ public class PeripheralsTests
 		Assert.Equal(new[] { 0, 1, 2, 3 }, upstream.Patch.Values.Select(p => p.DownstreamRouterInput));
 		Assert.All(upstream.Patch.Values, p => Assert.Equal(1, p.DownstreamRouterID));
 	}
+
+	[Fact]
+	public void PlayAndStopSkipNullItemsAndPortsWithoutMachine()
+	{
+		var hal = new MachineHAL();
+		hal.Startup(true);
+		try
+		{
+			Assert.True(hal.AddMachine(new MachineData { Port = 0 }));
+			// The item names port 1 as well, which has no machine.
+			var pi = new PlayItem("Clip") { Id = 1, MachineFlags = 3, PrerollFrames = 0, InTime = new TimeCode(0, 0, 10, 0), OutTime = new TimeCode(0, 1, 0, 0) };
+
+			hal.Play(pi, null);
+			SpinWait.SpinUntil(() => hal.GetMachineStatus(0).Playing, 1000);
+			Assert.True(hal.GetMachineStatus(0).Playing);
+			Assert.Contains(1, hal.PlayItemsRunning);
+
+			hal.Stop(pi, null);
+			Assert.True(hal.GetMachineStatus(0).Stopped);
+			Assert.Empty(hal.PlayItemsRunning);
+		}
+		finally
+		{
+			hal.Shutdown();
+		}
+	}
+
+	[Theory]
+	[InlineData(Calrevel.Peripherals.Transports.TerminationType.Length, 7, 0, 7)]
+	[InlineData(Calrevel.Peripherals.Transports.TerminationType.Value, 0x0D, 1, 0x0D)]
+	public void SourceMasterPortAsksTheUnitForTheCallersTermination(Calrevel.Peripherals.Transports.TerminationType type, int value, byte wireType, byte wireValue)
+	{
+		using var unit = new LoopbackSourceMaster(new byte[] { 0x74, 0x04, 0x10, 0x20, 0x30, 0x02, 0xDA });
+		var rx = new byte[7];
+		Assert.True(new Calrevel.Peripherals.Transports.SourceMasterSerialPort(0).Retrieve(new byte[] { 0x61, 0x0C, 0x03, 0x70 }, rx, type, value, 100));
+
+		// Header bytes 9 and 10 carry the termination type and its value.
+		Assert.Equal(new[] { wireType, wireValue }, unit.LastRequest.Skip(9).Take(2));
+		Assert.Equal(0x74, rx[0]);
+	}
+
+	[Fact]
+	public void Bvw75EjectSendsTheEjectCommand()
+	{
+		using var unit = new LoopbackSourceMaster(new byte[] { 0x10, 0x01, 0x11 });
+		Assert.True(new Bvw75(new Calrevel.Peripherals.Transports.SourceMasterSerialPort(0)).Eject());
+		// The deck command follows the 12-byte SourceMaster header.
+		Assert.Equal(new byte[] { 0x20, 0x0F, 0x2F }, unit.LastRequest.Skip(12));
+	}
+
+	[Fact]
+	public void IsisRouterSharesTheDevicePortAndShutsDown()
+	{
+		// SourceMaster and SR208 units answer on the same local port the Isis router binds.
+		Calrevel.Peripherals.Transports.SharedDeviceSocket.GetInstance(9999);
+		var hal = StartRouter("Isis_IP", 9999, out _);
+		hal.Shutdown();
+	}
+}
+
+/// <summary>
+/// A SourceMaster unit on 127.0.0.1: answers every request with a success header and <c>reply</c>.
+/// </summary>
+sealed class LoopbackSourceMaster : IDisposable
+{
+	readonly UdpClient unit = new(new IPEndPoint(IPAddress.Loopback, Calrevel.Peripherals.Transports.SourceMaster.SRM_PORT));
+	public byte[] LastRequest;
+
+	public LoopbackSourceMaster(byte[] reply)
+	{
+		Calrevel.Peripherals.Transports.SourceMaster.Create().MasterIP = IPAddress.Loopback;
+		var answer = new byte[] { 4, 5, 0, 0, (byte)reply.Length, 0 }.Concat(reply).ToArray();
+		Task.Run(() =>
+		{
+			try
+			{
+				for (; ; )
+				{
+					IPEndPoint from = null;
+					LastRequest = unit.Receive(ref from);
+					unit.Send(answer, answer.Length, from);
+				}
+			}
+			catch (Exception) { }
+		});
+	}
+
+	public void Dispose() => unit.Close();
 }
