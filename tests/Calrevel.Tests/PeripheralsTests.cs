@@ -30,7 +30,7 @@ sealed class LoopbackDevice : IDisposable
 				for (int b; (b = stream.ReadByte()) != -1;)
 				{
 					text.Append((char)b);
-					if (!text.ToString().EndsWith(end)) continue;
+					if (!text.ToString().EndsWith(end, StringComparison.Ordinal)) continue;
 					var command = text.ToString();
 					text.Clear();
 					lock (Commands) Commands.Add(command);
@@ -292,6 +292,57 @@ public class PeripheralsTests
 		// SourceMaster and SR208 units answer on the same local port the Isis router binds.
 		Calrevel.Peripherals.Transports.SharedDeviceSocket.GetInstance(9999);
 		var hal = StartRouter("Isis_IP", 9999, out _);
+		hal.Shutdown();
+	}
+
+	[Fact]
+	public void NVisionSendsAFourWordHeaderAndReadsEveryOutput()
+	{
+		// Packets are big-endian 32-bit words.
+		static string Words(params int[] words) => string.Concat(words.Select(w => new string(new[] { (char)(w >> 24), (char)((w >> 16) & 0xFF), (char)((w >> 8) & 0xFF), (char)(w & 0xFF) })));
+		// Header (magic, sequence, length: not read, type 0x5E), level 0, from output 1, 16 outputs,
+		// then controller type and one-based input per output: output n (0-based) gets input 16 - n.
+		var reply = Words(0x0C, 0, 0, 0x5E, 0, 0, 1, 16) + string.Concat(Enumerable.Range(0, 16).Select(o => Words(0, 16 - o)));
+		using var nv = new LoopbackDevice(Words(16), cmd => reply);
+		var hal = StartRouter("NVision_IP", nv.Port, out int id);
+
+		Assert.True(hal.QueryOutputs(id));
+
+		// Magic, sequence 0, length 28 bytes, type 0x5E, then level 0, first output 1, count 16.
+		Assert.Equal(Words(0x0C, 0, 28, 0x5E, 0, 1, 16), nv.Commands[0]);
+		Assert.Equal(Enumerable.Range(0, 16).Select(o => 15 - o), hal.GetOutputs(id).Take(16));
+		hal.Shutdown();
+	}
+
+	[Fact]
+	public void ImagineMXReadsTheLevelDataAfterTheHeaderLine()
+	{
+		var pairs = string.Join("; ", Enumerable.Range(1, 16).Select(o => $"{o},{17 - o}"));
+		using var mx = new LoopbackDevice("\r\n", cmd => cmd switch
+		{
+			"leitch\r\n" => "Password:",
+			"T OFF\r\n" => null,
+			"R\r\n" => $"xPoint maximal level data:\tL1;L2;L3\r\nLevel 0: {pairs}\r\n>",
+			_ => ">",
+		});
+		var hal = StartRouter("Imagine_Platinum_MX_IP", mx.Port, out int id);
+
+		Assert.True(hal.QueryOutputs(id));
+		Assert.Equal(Enumerable.Range(0, 16).Select(o => 15 - o), hal.GetOutputs(id).Take(16));
+		hal.Shutdown();
+	}
+
+	[Fact]
+	public void PesaRedundantTakesTheRoutesFromItsDeviceQueryReply()
+	{
+		// Only the frame status and the whole-device query are answered; anything else gets an error.
+		using var pesa = new LoopbackDevice("\x04", cmd => cmd.Contains(",KCM,") ? "\x01P1N,0,R,KCM,(ACTIVE)00\x04"
+			: cmd.Contains(",UD1,") ? "\x01P1N,0,R,UD1,(1,L,3)(2,L,5)00\x04"
+			: "\x01P1N,0,R,ER,(E)00\x04");
+		var hal = StartRouter("Pesa_P1N_Redundant_IP", pesa.Port, out int id);
+
+		Assert.True(hal.QueryOutputs(id));
+		Assert.Equal(new[] { 2, 4 }, hal.GetOutputs(id).Take(2));
 		hal.Shutdown();
 	}
 }
