@@ -159,7 +159,12 @@ namespace Calrevel.Elements
                 if ( newLayer != null )
                     layers[i] = newLayer;
                 else
+                {
+                    keyframes.RemoveAt( i );
+                    contentDatas.RemoveAt( i );
+                    preSinkMatched.RemoveAt( i );
                     layers.RemoveAt( i-- );
+                }
             }
 
             var layersAlreadySet = new List<bool>();
@@ -199,7 +204,7 @@ namespace Calrevel.Elements
                         // Only the longest lock delay is kept. Delays of 500 and 1200 ms give a
                         // single 1200 ms wait rather than 1700.
                         if ( !src.UseBackup || src.BackupType == SourceBackup.Source )
-                            preManipulateLoadDelay = Math.Max( preManipulateLoadDelay, sys.GetInputConfig( src.InputConfigID ).GetDelayForInputLock() );
+                            preManipulateLoadDelay = Math.Max( preManipulateLoadDelay, sys.GetInputConfig( src.InputConfigID )?.GetDelayForInputLock() ?? 0 );
                     }
                 }
                 layer.ApplyKeyFrame( keyframes[loadeach] );
