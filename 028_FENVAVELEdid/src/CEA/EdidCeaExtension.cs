@@ -545,25 +545,9 @@ namespace FENVAVEL.Edid.CEA
             param.AddVICOfTrue4K(param.VicNatives);
             var filteredVicPairs = FilterVicPairsWithSelected4KFrameRates(param.VicNatives, selected4KFrameRates);
 
-            // One extra byte holds the block header ahead of the SVD bytes.
-            var vicBytes = new byte[filteredVicPairs.Count + 1];
-            var dbSVD = new CeaVideoDataBlock(ref vicBytes, 0);
-            dbSVD.IsVideoDataBlock = true;
-            dbSVD.ShortVideoDescriptors = filteredVicPairs;
-
-            if (DataBlocks?.VideoDataBlock?.BlockLength > 0)
+            if (!WriteVideoDataBlock(filteredVicPairs))
             {
-                if (!ReplaceOldDBWithNewDB(vicBytes, DataBlocks?.VideoDataBlock?.StartAddress ?? 0, DataBlocks?.VideoDataBlock.BlockLength ?? 0))
-                {
-                    return false;
-                }
-            }
-            else
-            {
-                if (!AddDataBlockBeforeDetailDataBlock(vicBytes))
-                {
-                    return false;
-                }
+                return false;
             }
 
             if (ycc420MDBVicPairs == null
@@ -619,25 +603,7 @@ namespace FENVAVEL.Edid.CEA
             }
             param.AddVICOf4K(param.VicNatives);
             param.AddVICOfTrue4K(param.VicNatives);
-            var vicBytes = new byte[param.VicNatives.Count + 1];
-            var dbSVD = new CeaVideoDataBlock(ref vicBytes, 0);
-            dbSVD.IsVideoDataBlock = true;
-            dbSVD.ShortVideoDescriptors = param.VicNatives;
-            if (DataBlocks?.VideoDataBlock?.BlockLength > 0)
-            {
-                if (!ReplaceOldDBWithNewDB(vicBytes, DataBlocks?.VideoDataBlock?.StartAddress ?? 0, DataBlocks?.VideoDataBlock.BlockLength ?? 0))
-                {
-                    return false;
-                }
-            }
-            else
-            {
-                if (!AddDataBlockBeforeDetailDataBlock(vicBytes))
-                {
-                    return false;
-                }
-            }
-            return true;
+            return WriteVideoDataBlock(param.VicNatives);
         }
 
         public bool AddYcc420DDBFor4KUHD()
@@ -691,22 +657,8 @@ namespace FENVAVEL.Edid.CEA
             // positions computed in the replacement line up.
             param.AddVicOfTrue4KWithHigher50Hz(originalVics);
             param.AddVicOfUHDWithHigher50Hz(originalVics);
-            var vicBytes = new byte[param.VicNatives.Count + 1];
-            var dbSVD = new CeaVideoDataBlock(ref vicBytes, 0);
-            dbSVD.IsVideoDataBlock = true;
-            dbSVD.ShortVideoDescriptors = param.VicNatives;
-            if (DataBlocks?.VideoDataBlock?.BlockLength > 0)
-            {
-                if (!ReplaceOldDBWithNewDB(vicBytes, DataBlocks?.VideoDataBlock?.StartAddress ?? 0, DataBlocks?.VideoDataBlock.BlockLength ?? 0))
-                {
-                    return false;
-                }
-            }
-            else if (!AddDataBlockBeforeDetailDataBlock(vicBytes))
-            {
-                return false;
-            }
-            return ReplaceYcc420MDBWithNewVicNativesAndMaps(param.VicNatives, originalVics);
+            return WriteVideoDataBlock(param.VicNatives)
+                && ReplaceYcc420MDBWithNewVicNativesAndMaps(param.VicNatives, originalVics);
         }
 
         private bool ReplaceYcc420MDBWithNewVicNativesAndMaps(List<CeaVicNativePair> newNatVicPairs, List<CeaVicNativePair> newVicPairsOfYcc420Maps)
@@ -899,6 +851,24 @@ namespace FENVAVEL.Edid.CEA
             return RemoveDataBlock(
                 DataBlocks?.YCC420CapMapBlock?.StartAddress ?? 0,
                 DataBlocks?.YCC420CapMapBlock?.BlockLength ?? 0);
+        }
+
+        /// <summary>
+        /// Writes a video data block holding these SVDs in place of the current one, or before the
+        /// detailed timings when there is none.
+        /// </summary>
+        private bool WriteVideoDataBlock(List<CeaVicNativePair> vics)
+        {
+            // One extra byte holds the block header ahead of the SVD bytes.
+            var vicBytes = new byte[vics.Count + 1];
+            var dbSVD = new CeaVideoDataBlock(ref vicBytes, 0);
+            dbSVD.IsVideoDataBlock = true;
+            dbSVD.ShortVideoDescriptors = vics;
+            if (DataBlocks?.VideoDataBlock?.BlockLength > 0)
+            {
+                return ReplaceOldDBWithNewDB(vicBytes, DataBlocks?.VideoDataBlock?.StartAddress ?? 0, DataBlocks?.VideoDataBlock.BlockLength ?? 0);
+            }
+            return AddDataBlockBeforeDetailDataBlock(vicBytes);
         }
 
         private bool ReplaceOldDBWithNewDB(byte[] newDB, int oldDbStartAddress, int oldDBLen)
