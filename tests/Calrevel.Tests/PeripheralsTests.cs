@@ -166,30 +166,10 @@ public class PeripheralsTests
 	{
 		// A binary device: frames end in DLE ETX, each is acknowledged with DLE ACK, and a query
 		// (command 0x01) is also answered with a tally: output 383 (2 * 128 + 127) has input 7.
-		var listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		var commands = new List<string>();
-		Task.Run(() =>
-		{
-			try
-			{
-				using var client = listener.AcceptTcpClient();
-				var stream = client.GetStream();
-				var frame = new List<byte>();
-				for (int b; (b = stream.ReadByte()) != -1;)
-				{
-					frame.Add((byte)b);
-					if (frame.Count < 4 || frame[^2] != 0x10 || frame[^1] != 0x03) continue;
-					lock (commands) commands.Add(Convert.ToHexString(frame.ToArray()));
-					stream.Write(frame[2] == 0x01
-						? new byte[] { 0x10, 0x06, 0x10, 0x02, 0x03, 0x00, 0x20, 0x7F, 0x07, 0x05, 0x52, 0x10, 0x03 }
-						: new byte[] { 0x10, 0x06 });
-					frame.Clear();
-				}
-			}
-			catch (Exception) { }
-		});
-		var hal = StartRouter("ProBel_SWP08_IP", ((IPEndPoint)listener.LocalEndpoint).Port, out int id);
+		using var device = new LoopbackDevice("\x10\x03", cmd => cmd[2] == '\x01'
+			? "\x10\x06\x10\x02\x03\x00\x20\x7F\x07\x05\x52\x10\x03"
+			: "\x10\x06");
+		var hal = StartRouter("ProBel_SWP08_IP", device.Port, out int id);
 		int failures = 0;
 		hal.GetRouter(id).CommunicationFailure += (s, e) => failures++;
 		var switched = new List<(int, int)>();
@@ -199,12 +179,11 @@ public class PeripheralsTests
 		Assert.True(hal.QueryOutput(id, 383));
 
 		// Output 300 is 2 * 128 + 44: the 2 goes into bits 4 to 6 of the multiplier byte (0x20).
-		Assert.Equal(new[] { "10020200202C0505A81003", "10020100207F045C1003" }, commands);
+		Assert.Equal(new[] { "10020200202C0505A81003", "10020100207F045C1003" }, device.Commands.Select(c => Convert.ToHexString(Encoding.Latin1.GetBytes(c))));
 		Assert.Equal(7, hal.GetOutputStatus(id, 383));
 		Assert.Contains((383, 7), switched);
 		Assert.Equal(0, failures);
 		hal.Shutdown();
-		listener.Stop();
 	}
 
 	[Fact]
