@@ -295,25 +295,11 @@ namespace Calrevel.Common.Tiling
 				hashCode = hashCode * -1521134295 + Full.GetHashCode();
 			}
 
-			hashCode = hashCode * -1521134295 + SequenceHash(Halves);
-			hashCode = hashCode * -1521134295 + SequenceHash(Quarters);
+			foreach (var g in Halves ?? Array.Empty<TileGroupConfig>())
+				hashCode = hashCode * -1521134295 + (g?.GetHashCode() ?? 0);
+			foreach (var g in Quarters ?? Array.Empty<TileGroupConfig>())
+				hashCode = hashCode * -1521134295 + (g?.GetHashCode() ?? 0);
 			return hashCode;
-		}
-
-		private static int SequenceHash(TileGroupConfig[] items)
-		{
-			var hash = 0;
-			if (items == null)
-			{
-				return hash;
-			}
-
-			foreach (var item in items)
-			{
-				hash = hash * -1521134295 + (item?.GetHashCode() ?? 0);
-			}
-
-			return hash;
 		}
 	}
 }
