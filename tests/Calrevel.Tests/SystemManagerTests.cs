@@ -39,7 +39,7 @@ static class VirtualSystem
 	}
 }
 
-public class CoreTests2
+public class SystemManagerTests
 {
 	[Fact]
 	public void PresetLearnsTheWallAndCutsBackToIt()
