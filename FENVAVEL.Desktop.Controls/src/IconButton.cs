@@ -157,7 +157,7 @@ namespace FENVAVEL.Desktop.Controls
                 "ToolTipText",
                 typeof(string),
                 typeof(IconButton),
-                new PropertyMetadata((PropertyChangedCallback)null)
+                new PropertyMetadata(null)
             );
 
         /// <summary>
@@ -182,7 +182,7 @@ namespace FENVAVEL.Desktop.Controls
                 "Popup",
                 typeof(Popup),
                 typeof(IconButton),
-                new PropertyMetadata((PropertyChangedCallback)null)
+                new PropertyMetadata(null)
             );
 
         #endregion

@@ -71,7 +71,7 @@ namespace FENVAVEL.Desktop.Controls
 
         public object MouseDoubleClickCommandParameter
         {
-            get { return (object)GetValue(MouseDoubleClickCommandParameterProperty); }
+            get { return GetValue(MouseDoubleClickCommandParameterProperty); }
             set { SetValue(MouseDoubleClickCommandParameterProperty, value); }
         }
 

@@ -30,7 +30,7 @@ namespace FENVAVEL.Desktop.Controls.Objects
         public override IVisualizedRectangle Copy()
         {
             EditorCanvas copy = new EditorCanvas { Id = Id, _ipAddress = _ipAddress };
-            copy.CopyFrom((IVisualizedRectangle)this);
+            copy.CopyFrom(this);
             return copy;
         }
     }

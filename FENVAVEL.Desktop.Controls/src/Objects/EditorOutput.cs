@@ -71,7 +71,7 @@ namespace FENVAVEL.Desktop.Controls.Objects
         public override IVisualizedRectangle Copy()
         {
             EditorOutput copy = new EditorOutput { Id = Id, _name = _name, FrameId = FrameId, Mode = Mode };
-            copy.CopyFrom((IVisualizedRectangle)this);
+            copy.CopyFrom(this);
             return copy;
         }
     }
