@@ -129,7 +129,7 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels
             {
                 if (updatedItem is TiledOutputConfig updatedConfig)
                 {
-                    Outputs.FirstOrDefault(o => o.Id == ((OutputConfig)updatedConfig).Id)?.CopyFrom(updatedConfig);
+                    Outputs.FirstOrDefault(o => o.Id == updatedConfig.Id)?.CopyFrom(updatedConfig);
                 }
             });
 
