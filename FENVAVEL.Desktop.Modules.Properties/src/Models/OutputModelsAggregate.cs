@@ -1926,9 +1926,9 @@ namespace FENVAVEL.Desktop.Modules.Properties.Models
 
             // Offset sliders pass fractional values, which Convert.ToInt32 rounds to the nearest
             // integer, with ties going to the even number.
-            HorizontalOffsetSliderViewModel = new(getValue: () => (float?)HorizontalOffset, setValue: value => HorizontalOffset = Convert.ToInt32(value!.Value), usesIntegersOnly: true);
+            HorizontalOffsetSliderViewModel = new(getValue: () => HorizontalOffset, setValue: value => HorizontalOffset = Convert.ToInt32(value!.Value), usesIntegersOnly: true);
 
-            VerticalOffsetSliderViewModel = new(getValue: () => (float?)VerticalOffset, setValue: value => VerticalOffset = Convert.ToInt32(value!.Value), usesIntegersOnly: true);
+            VerticalOffsetSliderViewModel = new(getValue: () => VerticalOffset, setValue: value => VerticalOffset = Convert.ToInt32(value!.Value), usesIntegersOnly: true);
         }
 
         /// <summary>
