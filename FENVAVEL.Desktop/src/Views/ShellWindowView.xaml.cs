@@ -83,10 +83,10 @@ namespace FENVAVEL.Desktop.Views
                 {
                     if (e.TargetGroup.IsInToolWindow)
                         // Allows us to look different when docking the the left and right panels.
-                        ((FrameworkElement)e.Compass).DataContext = 2;
+                        e.Compass.DataContext = 2;
                     else
                         // Allows us to look different when docking the the middle panel.
-                        ((FrameworkElement)e.Compass).DataContext = 1;
+                        e.Compass.DataContext = 1;
                 }
             }
         }
