@@ -76,18 +76,18 @@ namespace FENVAVEL.Desktop.Services.EdidManager
         {
             // A new user EDID is copied from the factory EDID for the connector type; maxId is not
             // used.
-            EdidData temp = await GetNewUserEdidFromDefaultAsync(connector).ConfigureAwait(false);
+            EdidData newUserEdid = await GetNewUserEdidFromDefaultAsync(connector).ConfigureAwait(false);
 
-            if (temp is null)
+            if (newUserEdid is null)
             {
                 return (-1, SetEdidResult.InvalidEdidData);
             }
 
             // An id of -1 marks a new entry; the system manager assigns the real id on add.
-            temp.Id = -1;
-            temp.Usage = EdidUsage.User;
+            newUserEdid.Id = -1;
+            newUserEdid.Usage = EdidUsage.User;
 
-            return await _smc.AddEdidAsync(_smc.CurrentAccessType, temp, CancellationToken.None);
+            return await _smc.AddEdidAsync(_smc.CurrentAccessType, newUserEdid, CancellationToken.None);
         }
 
         private Task<EdidData> GetNewUserEdidFromDefaultAsync(ConnectorType connector) => Task.FromResult(new EdidData(FactoryEdids.GetFactoryEdidForConnector(connector).ToByteArray())
@@ -246,13 +246,13 @@ namespace FENVAVEL.Desktop.Services.EdidManager
         /// </summary>
         private static string GetEdidFileFromOpenDialog()
         {
-            var c = new OpenFileDialog()
+            var dialog = new OpenFileDialog()
             {
                 Title = SyrovioCoreStringResources.EdidFileNameFromOpenDialog_Title,
                 Filter = SyrovioCoreStringResources.EdidFileNameFromSaveOpenDialog_Filter,
             };
             // A cancelled dialog returns an empty string, which the caller treats as cancel.
-            return c.ShowDialog().GetValueOrDefault() ? c.FileName : string.Empty;
+            return dialog.ShowDialog().GetValueOrDefault() ? dialog.FileName : string.Empty;
         }
 
         /// <summary>
@@ -260,7 +260,7 @@ namespace FENVAVEL.Desktop.Services.EdidManager
         /// </summary>
         private static string GetEdidFileFromSaveDialog(string fileName)
         {
-            var c = new System.Windows.Forms.SaveFileDialog
+            var dialog = new System.Windows.Forms.SaveFileDialog
             {
                 Title = SyrovioCoreStringResources.EdidFileNameFromSaveDialog_Title,
                 Filter = SyrovioCoreStringResources.EdidFileNameFromSaveOpenDialog_Filter,
@@ -268,11 +268,11 @@ namespace FENVAVEL.Desktop.Services.EdidManager
                 AddExtension = true,
                 FileName = fileName,
             };
-            System.Windows.Forms.DialogResult result = c.ShowDialog();
+            System.Windows.Forms.DialogResult result = dialog.ShowDialog();
 
             // The suggested name comes from the EDID; AddExtension appends the default extension
             // when the user leaves it off.
-            return result == System.Windows.Forms.DialogResult.OK ? c.FileName : string.Empty;
+            return result == System.Windows.Forms.DialogResult.OK ? dialog.FileName : string.Empty;
         }
     }
 }
