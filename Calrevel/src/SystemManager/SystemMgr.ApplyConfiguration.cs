@@ -232,7 +232,7 @@ namespace Calrevel.SystemManager
                     // Input views on a multiviewer that showed a preview pixel space are pointed
                     // at the preview space now paired with the same program space, since preview
                     // IDs may change when pixel spaces are rebuilt.
-                    foreach (var v in mv.Views.OfType<vmv>().Where(v => v.SectionType == vn.All && ((vm)v).ViewType == vt.Input && prePvwPSs.ContainsValue(v.PixelSpaceId)))
+                    foreach (var v in mv.Views.OfType<vmv>().Where(v => v.SectionType == vn.All && v.ViewType == vt.Input && prePvwPSs.ContainsValue(v.PixelSpaceId)))
                     {
                         var prevId = prePvwPSs.GetKeyOf(v.PixelSpaceId);
 
@@ -605,7 +605,7 @@ namespace Calrevel.SystemManager
         /// The shorter overloads pass a null layer list, so only function key and DDR registers do
         /// anything through them.
         /// </summary>
-        public bool ApplyRegister(RegTypes regType, int registerID) => ApplyRegister(regType, registerID, (MixerBus)0, null, false);
+        public bool ApplyRegister(RegTypes regType, int registerID) => ApplyRegister(regType, registerID, MixerBus.Program, null, false);
         public bool ApplyRegister(RegTypes regType, int registerID, MixerBus bus, List<int> layerIDs) => ApplyRegister(regType, registerID, bus, layerIDs, false);
         public bool ApplyRegister(RegTypes regType, int registerID, MixerBus bus, List<int> layerIDs, bool updateElements)
         {
