@@ -381,7 +381,7 @@ namespace Calrevel.SystemManager
             return -1;
         }
 
-        #region Resetting Stereo Metadata Signaling [PC-925]
+        #region Resetting Stereo Metadata Signaling
 
         public void ResetStereoSignal()
         {
@@ -727,7 +727,7 @@ namespace Calrevel.SystemManager
                 // already running; a change made mid-mix is applied without restarting the mix.
                 if (!hal.TileMixer.IsMixing)
                 {
-                    hal.TileMixer.Transparency = 1023;   // IQAMD-2698
+                    hal.TileMixer.Transparency = 1023;
                     // A zero duration leaves the mixer at the transparency just set, with no mix
                     // started.
                     if (mixDuration != 0)
@@ -900,7 +900,7 @@ namespace Calrevel.SystemManager
             }
         }
 
-        // IQAMD-1693 OpMon - Allow setting tile dimensions & offsets
+        // OpMon - Allow setting tile dimensions & offsets
         public virtual bool SetOpMonDimensions(int outputId, int row, RectangleI rect, ushort offset)
         {
             OpMonConfig opMon = OutputConfigs[outputId] as OpMonConfig;
