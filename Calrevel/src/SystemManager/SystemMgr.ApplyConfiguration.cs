@@ -365,34 +365,34 @@ namespace Calrevel.SystemManager
                     var invalidData = new List<int>();
                     foreach (var view in mv.Views)
                     {
-                        if (view is vmv pvv)
+                        if (view is vmv pixelSpaceView)
                         {
-                            if (pvv.SectionType == vn.All)
+                            if (pixelSpaceView.SectionType == vn.All)
                             {
-                                var px = GetPixelSpace(pvv.PixelSpaceId);
+                                var px = GetPixelSpace(pixelSpaceView.PixelSpaceId);
                                 if (px == null)
                                 {
-                                    this.Log.Warn($"PixelSpace ID {pvv.PixelSpaceId} is invalid. Removing PixelSpace view from Multiviewer ID {mv.Id} ({mv.Name})");
+                                    this.Log.Warn($"PixelSpace ID {pixelSpaceView.PixelSpaceId} is invalid. Removing PixelSpace view from Multiviewer ID {mv.Id} ({mv.Name})");
                                     invalidData.Add(view.Id);
                                 }
                             }
                         }
-                        else if (view is vmi viv)
+                        else if (view is vmi inputView)
                         {
                             // Input-switchable outputs keep input views beyond the input count;
                             // outputCap is 0 for outputs that did not need an update, so those
                             // never count as switchable.
-                            if (viv.InputNumber >= inputCount && !outputCap.HasFlag(OutputCapability.InputSwitchable))
+                            if (inputView.InputNumber >= inputCount && !outputCap.HasFlag(OutputCapability.InputSwitchable))
                             {
-                                this.Log.Warn($"Input {viv.InputNumber + 1} is invalid. Removing Input view from Multiviewer ID {mv.Id} ({mv.Name})");
+                                this.Log.Warn($"Input {inputView.InputNumber + 1} is invalid. Removing Input view from Multiviewer ID {mv.Id} ({mv.Name})");
                                 invalidData.Add(view.Id);
                             }
                         }
-                        else if (view is vmp viv2)
+                        else if (view is vmp outputView)
                         {
-                            if (viv2.OutputNumber >= outputCount && !outputCap.HasFlag(OutputCapability.InputSwitchable))
+                            if (outputView.OutputNumber >= outputCount && !outputCap.HasFlag(OutputCapability.InputSwitchable))
                             {
-                                this.Log.Warn($"Output {viv2.OutputNumber} is invalid. Removing Output view from Multiviewer ID {mv.Id} ({mv.Name})");
+                                this.Log.Warn($"Output {outputView.OutputNumber} is invalid. Removing Output view from Multiviewer ID {mv.Id} ({mv.Name})");
                                 invalidData.Add(view.Id);
                             }
                         }

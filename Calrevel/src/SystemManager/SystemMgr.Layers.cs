@@ -1000,18 +1000,18 @@ namespace Calrevel.SystemManager
                     Y = abs.Top + abs.Height / 2.0
                 };
 
-                var c = pixelSpaceData.Rect;
+                var pixelSpaceRect = pixelSpaceData.Rect;
 
                 var kf = GetKeyFrameFromLayer(bus, layerID);
                 // Maps the layer centre into the target pixel space as -1..1 across its width.
                 // Example: a space at X=100, width 400, with the centre at 300 gives 2*(200/400)-1
                 // = 0, the middle. A centre at the left edge gives -1 and one at the right edge
                 // gives +1.
-                kf.HPos = (float)(2.0 * ((center.X - c.X) / c.Width)) - 1f;
+                kf.HPos = (float)(2.0 * ((center.X - pixelSpaceRect.X) / pixelSpaceRect.Width)) - 1f;
                 // Same mapping for the vertical axis, measured from the pixel space top and
                 // height. A zero-height pixel space makes this divide by zero, so it yields
                 // infinity or NaN rather than throwing.
-                kf.VPos = (float)(2.0 * ((center.Y - c.Y) / c.Height)) - 1f;
+                kf.VPos = (float)(2.0 * ((center.Y - pixelSpaceRect.Y) / pixelSpaceRect.Height)) - 1f;
 
                 // Reassign first, then apply the key frame, so the new HPos/VPos are read against
                 // the new pixel space and not the old one.

@@ -147,9 +147,9 @@ namespace Calrevel.SystemManager
                 if (dataTypes.HasFlag(DataTypes.Edids))
                 {
                     // Only user-stored EDIDs are exported; factory EDIDs are added back on import.
-                    var sl = _edids
+                    var userEdids = _edids
                         ?.Where(edid => edid.Usage == EdidUsage.UserStore);
-                    d.Edids = new SortedCollection<EdidData>(sl);
+                    d.Edids = new SortedCollection<EdidData>(userEdids);
                     d.LastEdidIdLoadedByInputId = new SortedList<int, int>();
                     foreach (var input in hal.Inputs)
                     {

@@ -181,10 +181,10 @@ namespace Calrevel.SystemManager
 
         public bool GenerateTestPatternForOutput(TestPatternData testPattern, int outputId, bool load, bool persistImage, string requestedFileName = null)
         {
-            var cb = HAL?.Outputs?[outputId]?.TPG;
-            if (cb != null)
+            var tpg = HAL?.Outputs?[outputId]?.TPG;
+            if (tpg != null)
             {
-                TestPatternConfig tpgCfg = cb.Config.Clone();
+                TestPatternConfig tpgCfg = tpg.Config.Clone();
                 bool isChanged = !tpgCfg.Enabled;
                 tpgCfg.Enabled = true;
                 Color flatColor = Color.FromArgb((int)testPattern.BackgroundColor);
@@ -199,7 +199,7 @@ namespace Calrevel.SystemManager
 
                 if (isChanged)
                 {
-                    cb.Config = tpgCfg;
+                    tpg.Config = tpgCfg;
                 }
                 return true;
             }
@@ -472,11 +472,11 @@ namespace Calrevel.SystemManager
 
         private SortedList<int, OutputConfig> GetOutputsIntersecting(PixelSpace ps)
         {
-            SortedList<int, OutputConfig> l = new SortedList<int, OutputConfig>();
+            SortedList<int, OutputConfig> intersectingOutputs = new SortedList<int, OutputConfig>();
             if (hal != null)
                 foreach (var od in hal.Outputs)
-                    if ((od.Config?.Mode == OutputMode.Normal || od.Config?.Mode.IsStereoscopic() == true) && ps.IsTouching(od.Config.GetOutputRect())) l.Add(od.Id, od.Config);
-            return l;
+                    if ((od.Config?.Mode == OutputMode.Normal || od.Config?.Mode.IsStereoscopic() == true) && ps.IsTouching(od.Config.GetOutputRect())) intersectingOutputs.Add(od.Id, od.Config);
+            return intersectingOutputs;
         }
 
         public virtual Source GetSource(string name)
