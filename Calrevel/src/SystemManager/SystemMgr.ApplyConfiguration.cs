@@ -13,13 +13,6 @@ using FENVAVEL.Logging;
 using FENVAVEL.Extensions;
 using FENVAVEL.Tracy;
 using System.Threading;
-using vn = FENVAVEL.Data.Multiviewer.ViSectionType;
-using vt = FENVAVEL.Data.Multiviewer.ViewType;
-using dm = FENVAVEL.Data.Multiviewer.MultiviewerConfigData;
-using vm = FENVAVEL.Data.Multiviewer.MultiviewerViewData;
-using vmi = FENVAVEL.Data.Multiviewer.MultiviewerViewInputData;
-using vmp = FENVAVEL.Data.Multiviewer.MultiviewerViewOutputData;
-using vmv = FENVAVEL.Data.Multiviewer.MultiviewerViewViData;
 using FENVAVEL.Data.Multiviewer;
 using Calrevel.Multiviewer;
 using FENVAVEL.Drawing.Extensions;
@@ -232,7 +225,7 @@ namespace Calrevel.SystemManager
                     // Input views on a multiviewer that showed a preview pixel space are pointed
                     // at the preview space now paired with the same program space, since preview
                     // IDs may change when pixel spaces are rebuilt.
-                    foreach (var v in mv.Views.OfType<vmv>().Where(v => v.SectionType == vn.All && v.ViewType == vt.Input && prePvwPSs.ContainsValue(v.PixelSpaceId)))
+                    foreach (var v in mv.Views.OfType<MultiviewerViewViData>().Where(v => v.SectionType == ViSectionType.All && v.ViewType == ViewType.Input && prePvwPSs.ContainsValue(v.PixelSpaceId)))
                     {
                         var prevId = prePvwPSs.GetKeyOf(v.PixelSpaceId);
 
@@ -365,9 +358,9 @@ namespace Calrevel.SystemManager
                     var invalidData = new List<int>();
                     foreach (var view in mv.Views)
                     {
-                        if (view is vmv pixelSpaceView)
+                        if (view is MultiviewerViewViData pixelSpaceView)
                         {
-                            if (pixelSpaceView.SectionType == vn.All)
+                            if (pixelSpaceView.SectionType == ViSectionType.All)
                             {
                                 var px = GetPixelSpace(pixelSpaceView.PixelSpaceId);
                                 if (px == null)
@@ -377,7 +370,7 @@ namespace Calrevel.SystemManager
                                 }
                             }
                         }
-                        else if (view is vmi inputView)
+                        else if (view is MultiviewerViewInputData inputView)
                         {
                             // Input-switchable outputs keep input views beyond the input count;
                             // outputCap is 0 for outputs that did not need an update, so those
@@ -388,7 +381,7 @@ namespace Calrevel.SystemManager
                                 invalidData.Add(view.Id);
                             }
                         }
-                        else if (view is vmp outputView)
+                        else if (view is MultiviewerViewOutputData outputView)
                         {
                             if (outputView.OutputNumber >= outputCount && !outputCap.HasFlag(OutputCapability.InputSwitchable))
                             {
