@@ -528,7 +528,7 @@ namespace Calrevel.SystemManager
                 LastConfigurationInput = SwitchToInput(source, frameID);
 
                 // Source adjustment always reports layer 65535 on the program bus.
-                result.LayerID = LastConfigurationLayer = 65535;
+                result.LayerID = LastConfigurationLayer = Constants.SourceConfigurationLayerID;
                 result.Bus = LastConfigurationBus = MixerBus.Program;
                 result.Details = "Success";
                 result.Success = true;

@@ -219,7 +219,7 @@ namespace Calrevel.SystemManager
 
             // Id 65535 refers to LastConfigurationInput rather than a layer; its thumbnail is
             // captured but no layer Thumbnail is recorded.
-            if (layerID == 65535)
+            if (layerID == Constants.SourceConfigurationLayerID)
             {
                 return LastConfigurationInput?.CaptureThumbnail(fileName) ?? false;
             }
@@ -447,7 +447,7 @@ namespace Calrevel.SystemManager
             if (layerID == -1)
                 return;
             LayerBase layer = GetLayer(bus, layerID);
-            InputBase input = layerID == 65535
+            InputBase input = layerID == Constants.SourceConfigurationLayerID
                 ? LastConfigurationInput
                 : layer?.CurrentInput;
 
@@ -503,7 +503,7 @@ namespace Calrevel.SystemManager
         {
             // The configuration input's config is returned directly, whereas a layer's config is
             // returned as a clone.
-            return layerID == 65535
+            return layerID == Constants.SourceConfigurationLayerID
                 ? LastConfigurationInput?.InputConfig
                 : GetLayer(bus, layerID)?.InputConfig?.Clone();
         }

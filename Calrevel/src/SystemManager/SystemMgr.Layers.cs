@@ -747,7 +747,7 @@ namespace Calrevel.SystemManager
 
             // 65535 addresses the last configuration input instead of a layer. -1 (current layer)
             // is ignored here.
-            if (layerID == 65535)
+            if (layerID == Constants.SourceConfigurationLayerID)
             {
                 LastConfigurationInput?.ApplyInputConfig(ic);
             }
@@ -792,7 +792,7 @@ namespace Calrevel.SystemManager
 
         public virtual Common.Source? GetSourceOnLayer(MixerBus bus, int layerID)
         {
-            if (layerID == 65535)
+            if (layerID == Constants.SourceConfigurationLayerID)
                 return GetSource(LastConfigurationSource);
 
             if (GetLayer(bus, layerID) is Common.LayerBase layer)
@@ -817,7 +817,7 @@ namespace Calrevel.SystemManager
 
         public virtual void AssertInputHotPlug(MixerBus bus, int layerID)
         {
-            if (layerID == 65535)
+            if (layerID == Constants.SourceConfigurationLayerID)
             {
                 LastConfigurationInput?.AssertHotPlug();
                 return;
@@ -829,7 +829,7 @@ namespace Calrevel.SystemManager
 
         public virtual void ResetInput(MixerBus bus, int layerID)
         {
-            if (layerID == 65535)
+            if (layerID == Constants.SourceConfigurationLayerID)
             {
                 LastConfigurationInput?.ResetInput();
                 return;
