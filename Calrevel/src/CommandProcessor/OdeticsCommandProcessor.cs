@@ -291,7 +291,7 @@ namespace Calrevel.CommandProcessor
                     if (str.Length > pos)
                         response[pos + 2] = (byte)(str[pos]);
                     else
-                        response[pos + 2] = (byte)(0);
+                        response[pos + 2] = 0;
                 }
                 response[response.Length - 1] = Bvw75.CalculateCheckSum(response);
             }
@@ -503,25 +503,25 @@ namespace Calrevel.CommandProcessor
         {
             if (command == null || command.Length < 2)
                 return OdeticsCommand.Unknown;
-            if (command[0] == (byte)0xa0 && command[1] == (byte)0x14)
+            if (command[0] == 0xa0 && command[1] == 0x14)
                 return OdeticsCommand.GetFirstClip;
-            if (command[0] == (byte)0xa0 && command[1] == (byte)0x15)
+            if (command[0] == 0xa0 && command[1] == 0x15)
                 return OdeticsCommand.GetNextClip;
-            if ((command[0] == (byte)0x48 && command[1] == (byte)0x14) ||
-                command[0] == (byte)0x28 && command[1] == 0x31)
+            if ((command[0] == 0x48 && command[1] == 0x14) ||
+                command[0] == 0x28 && command[1] == 0x31)
                 return OdeticsCommand.LoadClip;
 
-            if (command[0] == (byte)0x20 && command[1] == (byte)0x31)
+            if (command[0] == 0x20 && command[1] == 0x31)
                 return OdeticsCommand.ReCue;
 
-            if (command[0] == (byte)0x20 && command[1] == (byte)0x01)
+            if (command[0] == 0x20 && command[1] == 0x01)
                 return OdeticsCommand.Play;
 
             // Several of these checks read command[2], so a two-byte frame that reaches them
             // throws and is reported from ProcessChars as an overrun.
             if ((command[0] == 0x20 && command[1] == 0x20) ||
-                ((command[0] & 0x20) == 0x20 && command[1] == (byte)0x23 && command[2] != 0) ||
-                ((command[0] & 0x20) == 0x20 && command[1] == (byte)commandTimeoutMs && command[2] != 0))
+                ((command[0] & 0x20) == 0x20 && command[1] == 0x23 && command[2] != 0) ||
+                ((command[0] & 0x20) == 0x20 && command[1] == commandTimeoutMs && command[2] != 0))
                 return OdeticsCommand.Rewind;
             if ((command[0] == 0x20 && command[1] == 0x00) ||
                 (command[0] == commandTimeoutMs && command[1] == 0x11 && command[2] == 0) ||

@@ -151,7 +151,7 @@ namespace Calrevel.CommandProcessor
                     (System.IO.File.Exists(slide.FullFilePath)))
                 {
                     SizeI sz = DrawingHelper.GetImageDimensions(slide.FullFilePath);
-                    sourceAR = (float)sz.Width / (float)sz.Height;
+                    sourceAR = sz.Width / (float)sz.Height;
                 }
             }
             else
@@ -205,12 +205,12 @@ namespace Calrevel.CommandProcessor
             KeyFrame kf1 = new KeyFrame(slide.TargetKf);
 
             // Determine source's Aspect Ratio
-            float sourceAR = (float)slide.LayerRect.Width / (float)slide.LayerRect.Height;
+            float sourceAR = slide.LayerRect.Width / (float)slide.LayerRect.Height;
 
             // Compress the layer's width to hide its AR adjustment.
             float target_width = kf1.HSize / sourceAR;
             kf1.HSize = (int)(kf1.HSize * initialWidthPercent);
-            float new_ar = ((float)kf1.HSize / target_width);
+            float new_ar = (kf1.HSize / target_width);
             kf1.AspectRatioOffset -= sourceAR - new_ar;
 
             Effect ef = new Effect();
@@ -261,7 +261,7 @@ namespace Calrevel.CommandProcessor
             }
 
             // Determine pixel space's horizontal center position in abstract space, -1 left, +1 right.
-            float pixHPosCenter = ((float)slide.LayerRect.Left - (float)ps.Rect.Left) / (ps.Rect.Width / 2f) - 1f;
+            float pixHPosCenter = (slide.LayerRect.Left - (float)ps.Rect.Left) / (ps.Rect.Width / 2f) - 1f;
 
             Effect ef = new Effect();
             KeyFrame kf1 = new KeyFrame(slide.TargetKf);

@@ -307,7 +307,7 @@ namespace Calrevel.Hardware.Echo
                 };
 
                 // Transparency is set on the top layer first and then on the bottom layer.
-                setTransparency(topSource, (ushort)MaxTransparency);
+                setTransparency(topSource, MaxTransparency);
                 setTransparency(bottomSource, inputATransparency);
             }
         }

@@ -98,7 +98,7 @@ namespace Calrevel.Hardware.Echo
             _hal.PollStatus(this, echoNodeId, StatusType.GlobalStatus, 0, StatusRequestPeriod, StatusRequestOffset);
 
 
-            _ledsCfg = _hal.ConfigFactory.GetConfigPacket(echoNodeId, LogicalType.D88b, ConfigType.Led16BitConfig, 0) as ConfigPacket;
+            _ledsCfg = _hal.ConfigFactory.GetConfigPacket(echoNodeId, LogicalType.D88b, ConfigType.Led16BitConfig, 0);
             if(_ledsCfg == null)
             {
                 TraceQueue.Error(this, $"Failed to find Config Packet, {ConfigType.Led16BitConfig}, NodeId {echoNodeId}, idx={0}");

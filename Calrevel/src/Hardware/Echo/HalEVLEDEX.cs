@@ -142,7 +142,7 @@ namespace Calrevel.Hardware.Echo
             public readonly BufferSpan Slice;
             public readonly Memory<byte> Data;
             public DateTime Timestamp;
-            public StatusBlock(byte node, StatusType type, ushort index, BufferSpan slice, Memory<byte> buffer) { Node = node; Type = type; Index = index; Slice = slice; Data = buffer.Slice((int)slice.Offset, (int)slice.Length); Timestamp = DateTime.MinValue; }
+            public StatusBlock(byte node, StatusType type, ushort index, BufferSpan slice, Memory<byte> buffer) { Node = node; Type = type; Index = index; Slice = slice; Data = buffer.Slice(slice.Offset, slice.Length); Timestamp = DateTime.MinValue; }
             /// <summary>Copies the block's 32-bit words, as many as both hold.</summary>
             public void CopyTo(Span<uint> results)
             {
@@ -236,7 +236,7 @@ namespace Calrevel.Hardware.Echo
             {
                 // Each node is asked for the status prefix up to the last logical-version offset
                 // plus 2 bytes, so the final ushort version entry is included.
-                _discoveryRequest.Message.AddChunk((byte)i, (ushort)0, (ushort)(maxSingleStatusVersion + 2));
+                _discoveryRequest.Message.AddChunk((byte)i, 0, (ushort)(maxSingleStatusVersion + 2));
             }
 
             // Create target-based status buffer accessors
@@ -263,7 +263,7 @@ namespace Calrevel.Hardware.Echo
                     {
                         // Each status index value is 4 bytes. A type with 6 indices spans 24 bytes
                         // from its declared offset.
-                        StatusBlockLookup.Add((model, revision, type, (ushort)scope), new BufferSpan { Offset = offset, Length = (ushort)(indices.Count * 4) });
+                        StatusBlockLookup.Add((model, revision, type, scope), new BufferSpan { Offset = offset, Length = (ushort)(indices.Count * 4) });
                     }
                 }
             }
@@ -892,7 +892,7 @@ namespace Calrevel.Hardware.Echo
                     // The map is copied starting at byte 3 of the map message buffer, so the
                     // exported record begins with the map itself. Each packet's payload then goes
                     // to its map entry's offset, skipping the packet's first 8 bytes.
-                    Buffer.BlockCopy(_cfgFactory.ConfigMapUpdateMessage.Buffer, 3, configDataBuf, 0, (int)map.MapSize);
+                    Buffer.BlockCopy(_cfgFactory.ConfigMapUpdateMessage.Buffer, 3, configDataBuf, 0, map.MapSize);
                     for (var i = 0; i < updates.Count; i++)
                     {
                         var update = updates[i]?.Message;
@@ -1242,7 +1242,7 @@ namespace Calrevel.Hardware.Echo
             if (slice.Length == 0) return;
             lock (_statusPendingRequests)
             {
-                _statusPendingRequests.Add(((int)onesBasedNodeIdx, slice));
+                _statusPendingRequests.Add((onesBasedNodeIdx, slice));
             }
         }
 
@@ -1634,7 +1634,7 @@ namespace Calrevel.Hardware.Echo
                                 {
                                     continue;
                                 }
-                                chunk.Data.CopyTo(outbuffer.AsSpan((int)chunk.Offset, (int)chunk.Length));
+                                chunk.Data.CopyTo(outbuffer.AsSpan(chunk.Offset, chunk.Length));
                                 try
                                 {
                                     _statusLock.EnterReadLock();

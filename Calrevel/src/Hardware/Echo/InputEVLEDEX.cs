@@ -151,21 +151,21 @@ namespace Calrevel.Hardware.Echo
                 // below then override what applies.
                 UInt16 reflectionMode = Offsets.Config.MultiViewInput.GetDefault(20, PortID);
                 RectangleI inputCrop = new RectangleI(
-                        (int)Offsets.Config.MultiViewInput.GetDefault(0, PortID),
-                        (int)Offsets.Config.MultiViewInput.GetDefault(1, PortID),
-                        (int)Offsets.Config.MultiViewInput.GetDefault(2, -1),
-                        (int)Offsets.Config.MultiViewInput.GetDefault(3, -1));
+                        Offsets.Config.MultiViewInput.GetDefault(0, PortID),
+                        Offsets.Config.MultiViewInput.GetDefault(1, PortID),
+                        Offsets.Config.MultiViewInput.GetDefault(2, -1),
+                        Offsets.Config.MultiViewInput.GetDefault(3, -1));
                 // Display X and Y are 32-bit values split across two 16-bit slots: high word in
                 // slot 10 or 12, low word in 9 or 11.
                 RectangleI displayRect = new RectangleI(
-                        (int)(Offsets.Config.MultiViewInput.GetDefault(10, PortID) << 16
+                        Offsets.Config.MultiViewInput.GetDefault(10, PortID) << 16
                               |
-                              Offsets.Config.MultiViewInput.GetDefault(9, PortID)),
-                        (int)(Offsets.Config.MultiViewInput.GetDefault(12, PortID) << 16
+                              Offsets.Config.MultiViewInput.GetDefault(9, PortID),
+                        Offsets.Config.MultiViewInput.GetDefault(12, PortID) << 16
                               |
-                              Offsets.Config.MultiViewInput.GetDefault(11, PortID)),
-                        (int)Offsets.Config.MultiViewInput.GetDefault(13, -1),
-                        (int)Offsets.Config.MultiViewInput.GetDefault(14, -1));
+                              Offsets.Config.MultiViewInput.GetDefault(11, PortID),
+                        Offsets.Config.MultiViewInput.GetDefault(13, -1),
+                        Offsets.Config.MultiViewInput.GetDefault(14, -1));
 
                 ushort rotation;
                 ushort flip;
@@ -276,7 +276,7 @@ namespace Calrevel.Hardware.Echo
             // _statusIc is a scratch copy: status is applied to it, and InputConfig changes only
             // when the result differs.
             if (_statusIc == null)
-                _statusIc = (InputConfig)InputConfig.Clone();
+                _statusIc = InputConfig.Clone();
             else _statusIc.CopyFrom(InputConfig);
 
 

@@ -98,9 +98,9 @@ namespace Calrevel.Hardware.Echo
                 _packet[2] = Config.Height;
                 _packet[3] = tpIndex;
                 _packet[4] = (ushort)(Config.ShowAnimation ? 1 : 0);
-                _packet[5] = (ushort)Config.FlatColor.R;
-                _packet[6] = (ushort)Config.FlatColor.G;
-                _packet[7] = (ushort)Config.FlatColor.B;
+                _packet[5] = Config.FlatColor.R;
+                _packet[6] = Config.FlatColor.G;
+                _packet[7] = Config.FlatColor.B;
             }
         }
 

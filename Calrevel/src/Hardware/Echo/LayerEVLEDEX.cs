@@ -120,7 +120,7 @@ namespace Calrevel.Hardware.Echo
 				if (!IsPreviewLayer && !(PixelSpace?.IsPreview ?? false))
 				{
 					_reEntryPkt[0] = me.ContentID;
-					_layerPkt[52] = (ushort)8;
+					_layerPkt[52] = 8;
 				}
 				else
 				{
@@ -211,18 +211,18 @@ namespace Calrevel.Hardware.Echo
 				{
 					// On the preview stream the program slot of field 17 is zeroed, so only the
 					// preview copy shows.
-					_layerPkt[17] = (ushort)0;
+					_layerPkt[17] = 0;
 				}
 
 				// Do not display background layer in preview if there is no layer assigned
 				if (kf == null || ps == null)
 				{
-					layerPkt[17] = (ushort)0;
+					layerPkt[17] = 0;
 					return;
 				}
 
 				// Placement rectangle is in tile units
-				aor = GetAOIRectangle((int)_sys.HAL.StreamControl.TileWidth, (int)_sys.HAL.StreamControl.TileHeight);
+				aor = GetAOIRectangle(_sys.HAL.StreamControl.TileWidth, _sys.HAL.StreamControl.TileHeight);
 
 				// Border position is relative to the AOR
 				if (!ps.HideLayers)
@@ -286,7 +286,7 @@ namespace Calrevel.Hardware.Echo
 				// Do not display background layer if there is no layer assigned
 				if (kf == null || ps == null)
 				{
-					layerPkt[17] = (ushort)0;
+					layerPkt[17] = 0;
 					return;
 				}
 
@@ -358,12 +358,12 @@ namespace Calrevel.Hardware.Echo
 			layerPkt[23] = (ushort)((_cloneOffsets[2] >> 16) & 0xFFFF);
 			layerPkt[24] = (ushort)(_cloneOffsets[3] & 0xFFFF);
 			layerPkt[25] = (ushort)((_cloneOffsets[3] >> 16) & 0xFFFF);
-			layerPkt[45] = (ushort)0; // Bypass
+			layerPkt[45] = 0; // Bypass
 			layerPkt[29] = (ushort)borderThickness.Width;
 			layerPkt[30] = (ushort)borderThickness.Height;
-			layerPkt[31] = (ushort)kf.BorderRed;
-			layerPkt[32] = (ushort)kf.BorderGreen;
-			layerPkt[33] = (ushort)kf.BorderBlue;
+			layerPkt[31] = kf.BorderRed;
+			layerPkt[32] = kf.BorderGreen;
+			layerPkt[33] = kf.BorderBlue;
 			layerPkt[38] = (ushort)shadowOffset.X;
 			layerPkt[39] = (ushort)shadowOffset.Y;
 			layerPkt[40] = (ushort)shadowSize;

@@ -69,9 +69,9 @@ namespace Calrevel.Hardware.Echo
             _packet[OutputTpg.Height] = Config.Height;
             _packet[OutputTpg.Pattern] = tpIndex;
             _packet[OutputTpg.Animation] = (ushort)(Config.ShowAnimation ? 1 : 0);
-            _packet[OutputTpg.Red] = (ushort)Config.FlatColor.R;
-            _packet[OutputTpg.Green] = (ushort)Config.FlatColor.G;
-            _packet[OutputTpg.Blue] = (ushort)Config.FlatColor.B;
+            _packet[OutputTpg.Red] = Config.FlatColor.R;
+            _packet[OutputTpg.Green] = Config.FlatColor.G;
+            _packet[OutputTpg.Blue] = Config.FlatColor.B;
         }
 
         public override void Shutdown()

@@ -66,7 +66,7 @@ namespace Calrevel.Hardware.Diagnostics.Echo
 			foreach (var block in blocks)
 			{
 				// The block's second item is narrowed to ushort and must fit that range.
-				var module = new EchoModuleDiagnosticData(sys, FrameID, block.Item1, (ushort)block.Item2);
+				var module = new EchoModuleDiagnosticData(sys, FrameID, block.Item1, block.Item2);
 				module.Startup();
 				// Modules without tests are shut down right away instead of being kept.
 				if (module.HasTests())

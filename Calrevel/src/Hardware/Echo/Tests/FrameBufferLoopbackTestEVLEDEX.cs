@@ -274,7 +274,7 @@ internal class FrameBufferLoopbackTestEVLEDEX : TestEVLEDEX
             _outputCfg[12] = (ushort)fmt.ColorSpace;
             _outputCfg[17] = (ushort)(fmt.Gamma * 100);
 
-            _outputTpgCfg[0] = (ushort)0;
+            _outputTpgCfg[0] = 0;
             _outputTpgCfg[1] = (ushort)fmt.HActive;
             _outputTpgCfg[2] = (ushort)fmt.VActive;
             _outputTpgCfg[3] = 1;
