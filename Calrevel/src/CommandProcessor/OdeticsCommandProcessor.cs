@@ -521,10 +521,10 @@ namespace Calrevel.CommandProcessor
             // throws and is reported from ProcessChars as an overrun.
             if ((command[0] == 0x20 && command[1] == 0x20) ||
                 ((command[0] & 0x20) == 0x20 && command[1] == 0x23 && command[2] != 0) ||
-                ((command[0] & 0x20) == 0x20 && command[1] == commandTimeoutMs && command[2] != 0))
+                ((command[0] & 0x20) == 0x20 && command[1] == 0x21 && command[2] != 0))
                 return OdeticsCommand.Rewind;
             if ((command[0] == 0x20 && command[1] == 0x00) ||
-                (command[0] == commandTimeoutMs && command[1] == 0x11 && command[2] == 0) ||
+                (command[0] == 0x21 && command[1] == 0x11 && command[2] == 0) ||
                 ((command[0] & 0x20) == 0x20 && command[1] == 0x13 && command[2] == 0))
                 return OdeticsCommand.Stop;
             if ((command[0] == 0x20 && command[1] == 0x10) ||
