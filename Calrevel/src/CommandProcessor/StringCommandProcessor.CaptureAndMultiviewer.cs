@@ -20,7 +20,7 @@ namespace Calrevel.CommandProcessor
 
         private StringCommandError coi_Handler(string cmd, ref string responseData)
         {
-            string[] parts = cmd.Split(cmdDelimiter, 100);
+            string[] parts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
             if ((parts != null) && (parts.Length >= 3))
             {
                 if (int.TryParse(parts[1], out int id) == false)
@@ -48,7 +48,7 @@ namespace Calrevel.CommandProcessor
 
         private StringCommandError cii_Handler(string cmd, ref string responseData)
         {
-            string[] parts = cmd.Split(cmdDelimiter, 100);
+            string[] parts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
             if ((parts != null) && (parts.Length >= 3))
             {
                 if (int.TryParse(parts[1], out int id) == false)
@@ -76,7 +76,7 @@ namespace Calrevel.CommandProcessor
 
         private StringCommandError cli_Handler(string cmd, ref string responseData)
         {
-            string[] parts = cmd.Split(cmdDelimiter, 100);
+            string[] parts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
             if ((parts != null) && (parts.Length >= 3))
             {
                 if (int.TryParse(parts[1], out int id) == false)
@@ -154,7 +154,7 @@ namespace Calrevel.CommandProcessor
 
         private StringCommandError mvca_Handler(string cmd, ref string responseData)
         {
-            string[] parts = cmd.Split(cmdDelimiter, 100);
+            string[] parts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
             if ((parts != null) && (parts.Length >= 2))
             {
                 try
@@ -192,7 +192,7 @@ namespace Calrevel.CommandProcessor
 
         private StringCommandError mvas_Handler(string cmd, ref string responseData)
         {
-            string[] parts = cmd.Split(cmdDelimiter, 100);
+            string[] parts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
             if ((parts != null) && (parts.Length >= 8))
             {
                 int partIdx = 1;
@@ -372,7 +372,7 @@ namespace Calrevel.CommandProcessor
 
         private StringCommandError mvac_Handler(string cmd, ref string responseData)
         {
-            string[] parts = cmd.Split(cmdDelimiter, 100);
+            string[] parts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
             if ((parts != null) && (parts.Length >= 4))
             {
                 try
@@ -417,7 +417,7 @@ namespace Calrevel.CommandProcessor
 
         private StringCommandError mvkf_Handler(string cmd, ref string responseData)
         {
-            string[] parts = cmd.Split(cmdDelimiter, 100);
+            string[] parts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
             if ((parts != null) && (parts.Length >= 4))
             {
                 try
@@ -499,7 +499,7 @@ namespace Calrevel.CommandProcessor
 
         private StringCommandError mvpl_Handler(string cmd, ref string responseData)
         {
-            string[] parts = cmd.Split(cmdDelimiter, 100);
+            string[] parts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
             if ((parts != null) && (parts.Length >= 3))
             {
                 try
@@ -534,7 +534,7 @@ namespace Calrevel.CommandProcessor
 
         private StringCommandError mvpr_Handler(string cmd, ref string responseData)
         {
-            string[] parts = cmd.Split(cmdDelimiter, 100);
+            string[] parts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
             if ((parts != null) && (parts.Length >= 3))
             {
                 try

@@ -45,7 +45,7 @@ namespace Calrevel.CommandProcessor
 		/// </summary>
 		private StringCommandError editLayerKeyFrame(string cmd, Action<int[], KeyFrame> action)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 3)
 				return StringCommandError.ArgCount;
 			int[] v = new int[toks.Length - 1];
@@ -82,7 +82,7 @@ namespace Calrevel.CommandProcessor
 		/// <summary>Runs action on a copy of the output's config (toks[1]) and applies it; ArgValue when the output or the cast fails.</summary>
 		private StringCommandError editOutputConfig<T>(string cmd, int minCount, Func<string[], T, bool> action) where T : class
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < minCount)
 				return StringCommandError.ArgCount;
 			if (!int.TryParse(toks[1], out int outputID))
@@ -156,7 +156,7 @@ namespace Calrevel.CommandProcessor
 		// KTL <treatment> <layer> <name %20> <clone> <crop> <border> <shadow> <position>; replies the treatment ID
 		private StringCommandError ktl_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 9)
 				return StringCommandError.ArgCount;
 			if (!int.TryParse(toks[1], out int treatmentID) || !int.TryParse(toks[2], out int layerID))
@@ -258,7 +258,7 @@ namespace Calrevel.CommandProcessor
 		// AIR <h resize> <v resize> <layer>...: pixel deltas, through the window bump
 		private StringCommandError air_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 4)
 				return StringCommandError.ArgCount;
 			List<int> layers = parseLayerIDs(toks, 3);
@@ -279,7 +279,7 @@ namespace Calrevel.CommandProcessor
 		// SWA <layer> <layer>...: swaps the windows' places
 		private StringCommandError swa_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 3)
 				return StringCommandError.ArgCount;
 			List<int> layers = parseLayerIDs(toks, 1);
@@ -329,7 +329,7 @@ namespace Calrevel.CommandProcessor
 		/// </summary>
 		private StringCommandError setProperties<T>(string cmd, Func<int, T> get, Action<int, T> apply) where T : class
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 4 || (toks.Length - 2) % 2 != 0)
 				return StringCommandError.ArgCount;
 			if (!int.TryParse(toks[1], out int id))
@@ -372,7 +372,7 @@ namespace Calrevel.CommandProcessor
 		/// <summary>"&lt;cmd&gt; &lt;id&gt;": replies "&lt;name&gt; &lt;value&gt;..." for the simple public fields and properties of get(id).</summary>
 		private StringCommandError getProperties<T>(string cmd, Func<int, T> get, ref string responseData) where T : class
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 2)
 				return StringCommandError.ArgCount;
 			if (!int.TryParse(toks[1], out int id))
@@ -442,7 +442,7 @@ namespace Calrevel.CommandProcessor
 		// ICR <input config> <layer> [connector]
 		private StringCommandError icr_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 3)
 				return StringCommandError.ArgCount;
 			int connector = -1;
@@ -468,7 +468,7 @@ namespace Calrevel.CommandProcessor
 		// ICL <input config> <layer>: stores the layer's input config under that ID
 		private StringCommandError icl_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 3)
 				return StringCommandError.ArgCount;
 			if (!int.TryParse(toks[1], out int configID) || !int.TryParse(toks[2], out int layerID))
@@ -567,7 +567,7 @@ namespace Calrevel.CommandProcessor
 		// OCS <output>: stores the output's config
 		private StringCommandError ocs_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 2)
 				return StringCommandError.ArgCount;
 			if (!int.TryParse(toks[1], out int outputID) || sys.GetHardwareOutput(outputID) == null)
@@ -587,7 +587,7 @@ namespace Calrevel.CommandProcessor
 		// OCU <output>: puts the stored config back on the output, dropping unsaved changes
 		private StringCommandError ocu_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 2)
 				return StringCommandError.ArgCount;
 			if (!int.TryParse(toks[1], out int outputID))
@@ -683,7 +683,7 @@ namespace Calrevel.CommandProcessor
 		// ATO <output> <mode: 1 multiviewer | 2 op mon> <theme>
 		private StringCommandError ato_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 4)
 				return StringCommandError.ArgCount;
 			if (!int.TryParse(toks[1], out int outputID) || !int.TryParse(toks[2], out int mode) || !int.TryParse(toks[3], out int themeID))
@@ -732,7 +732,7 @@ namespace Calrevel.CommandProcessor
 		// SRAT <output> <tile> <mix duration> <source ID>: one quarter tile
 		private StringCommandError srat_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 5)
 				return StringCommandError.ArgCount;
 			return applySourcesToTiles(toks.Take(5).ToArray(), 1, TileGroupType.Quarter, 2, 3, 4);
@@ -741,7 +741,7 @@ namespace Calrevel.CommandProcessor
 		// SRAG <output> <group type F | H | Q> <first group> <mix duration> <source ID>...
 		private StringCommandError srag_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 6)
 				return StringCommandError.ArgCount;
 			if (!parseTileGroupType(toks[2], out TileGroupType type))
@@ -756,7 +756,7 @@ namespace Calrevel.CommandProcessor
 		// ARL <register type> <register> <layer>...
 		private StringCommandError arl_handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 4)
 				return StringCommandError.ArgCount;
 			RegTypes type = RegTypes.Still;
@@ -777,7 +777,7 @@ namespace Calrevel.CommandProcessor
 		// RRD <register type> <register>: replies "<register> <name> <lookup ID>"
 		private StringCommandError rrd_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 3)
 				return StringCommandError.ArgCount;
 			RegTypes type = RegTypes.Still;
@@ -809,7 +809,7 @@ namespace Calrevel.CommandProcessor
 		// RPN <register type>: replies "<count> <page> <name>..." for command key and function key pages
 		private StringCommandError rpn_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 2)
 				return StringCommandError.ArgCount;
 			if (!int.TryParse(toks[1], out int regType))
@@ -873,7 +873,7 @@ namespace Calrevel.CommandProcessor
 		// RSCC <script> [R]: replies the cue count
 		private StringCommandError rscc_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 2)
 				return StringCommandError.ArgCount;
 			ScriptFile script = getScript(toks, 2);
@@ -886,7 +886,7 @@ namespace Calrevel.CommandProcessor
 		// RSCD <script> <cue> [R]: replies "<cue> <name> <description>"
 		private StringCommandError rscd_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 3)
 				return StringCommandError.ArgCount;
 			ScriptFile script = getScript(toks, 3);
@@ -899,7 +899,7 @@ namespace Calrevel.CommandProcessor
 		// RSEC <script> [R]: replies the element count
 		private StringCommandError rsec_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 2)
 				return StringCommandError.ArgCount;
 			ScriptFile script = getScript(toks, 2);
@@ -923,7 +923,7 @@ namespace Calrevel.CommandProcessor
 		// DMT <device> [duration], 60 frames when omitted
 		private StringCommandError dmt_Hanlder(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 2)
 				return StringCommandError.ArgCount;
 			int duration = 60;
@@ -939,7 +939,7 @@ namespace Calrevel.CommandProcessor
 		// DMB <device> <bus: 0 off | 1 preview | 2 program> [duration], 60 frames when omitted
 		private StringCommandError dmb_Hanlder(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 3)
 				return StringCommandError.ArgCount;
 			int duration = 60;
@@ -956,7 +956,7 @@ namespace Calrevel.CommandProcessor
 		// RHWC [sources: 1 HAL | 2 frame | 3 both, both when omitted]: the dump is published over MQTT
 		private StringCommandError rhwc_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			byte sources = (byte)(HardwareConfigDataSource.HAL | HardwareConfigDataSource.Frame);
 			if (toks.Length > 1 && (!byte.TryParse(toks[1], out sources) || sources == 0 || sources > 3))
 				return StringCommandError.ArgValue;
@@ -975,7 +975,7 @@ namespace Calrevel.CommandProcessor
 		// RHWS <node>: the dump is published over MQTT
 		private StringCommandError rhws_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 2)
 				return StringCommandError.ArgCount;
 			if (!int.TryParse(toks[1], out int nodeID))

@@ -32,7 +32,7 @@ namespace Calrevel.CommandProcessor
 		/// </summary>
 		private StringCommandError forEachLayer(string cmd, int minCount, int start, Func<string[], bool> parseArgs, Action<int> action)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < minCount)
 				return StringCommandError.ArgCount;
 			List<int> layers = parseLayerIDs(toks, start);
@@ -54,7 +54,7 @@ namespace Calrevel.CommandProcessor
 		// TRN <1 on | 0 off> <duration> <layer>...
 		private StringCommandError trn_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 4)
 				return StringCommandError.ArgCount;
 			List<int> layers = parseLayerIDs(toks, 3);
@@ -112,7 +112,7 @@ namespace Calrevel.CommandProcessor
 		// OFZ <1 freeze | 0 unfreeze> <output>...; outputs take no layer offset
 		private StringCommandError ofz_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 3)
 				return StringCommandError.ArgCount;
 			var outputs = new List<int>();
@@ -138,7 +138,7 @@ namespace Calrevel.CommandProcessor
 		// BLD <file name %20> <pixel space> <1 program | 0 preview>
 		private StringCommandError bld_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 4)
 				return StringCommandError.ArgCount;
 			if (!int.TryParse(toks[2], out int pixelSpaceID))
@@ -158,7 +158,7 @@ namespace Calrevel.CommandProcessor
 		// BTR [duration], 60 frames when omitted
 		private StringCommandError btr_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			int duration = 60;
 			if (toks.Length > 1 && !int.TryParse(toks[1], out duration))
 				return StringCommandError.ArgValue;
@@ -199,7 +199,7 @@ namespace Calrevel.CommandProcessor
 		// RCR <router> <output> <input> [<output> <input>]...
 		private StringCommandError rcr_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 4 || (toks.Length - 2) % 2 != 0)
 				return StringCommandError.ArgCount;
 			var values = new int[toks.Length - 1];
@@ -222,7 +222,7 @@ namespace Calrevel.CommandProcessor
 		// QRC <router> [output]: replies "<router> <output>:<input>..." (outputs numbered from 0, as RCR takes them)
 		private StringCommandError qrc_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 2)
 				return StringCommandError.ArgCount;
 			if (!int.TryParse(toks[1], out int routerID))
@@ -249,7 +249,7 @@ namespace Calrevel.CommandProcessor
 		// FKR <function key> [layer]...
 		private StringCommandError fkr_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 2)
 				return StringCommandError.ArgCount;
 			List<int> layers = parseLayerIDs(toks, 2);
@@ -270,7 +270,7 @@ namespace Calrevel.CommandProcessor
 		// SRS <D disconnect layers from scripts | S stop the effects running on every layer>
 		private StringCommandError srs_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks.Length < 2)
 				return StringCommandError.ArgCount;
 			try

@@ -27,7 +27,7 @@ namespace Calrevel.CommandProcessor
             byte green = 0;
             byte blue = 0;
 
-            string[] args = cmd.Split(cmdDelimiter, 100);
+            string[] args = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 
             StringCommandError result;
             if (args == null || args.Length < 4)
@@ -284,7 +284,7 @@ namespace Calrevel.CommandProcessor
         /// </summary>
         private StringCommandError mvqo_Handler(string cmd, ref string responseData)
         {
-            string[] args = cmd.Split(cmdDelimiter, 100);
+            string[] args = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 
             StringCommandError result;
             if (args == null || args.Length < 2)
@@ -362,7 +362,7 @@ namespace Calrevel.CommandProcessor
         /// </summary>
         private StringCommandError omsl_Handler(string cmd, ref string responseData)
         {
-            string[] args = cmd.Split(cmdDelimiter, 100);
+            string[] args = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 
             StringCommandError result;
             if (args == null || args.Length < 4)
@@ -402,7 +402,7 @@ namespace Calrevel.CommandProcessor
         /// </summary>
         private StringCommandError omss_Handler(string cmd, ref string responseData)
         {
-            string[] args = cmd.Split(cmdDelimiter, 100);
+            string[] args = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 
             StringCommandError result;
             if (args == null || args.Length < 4)
@@ -443,7 +443,7 @@ namespace Calrevel.CommandProcessor
         /// </summary>
         private StringCommandError omsd_Handler(string cmd, ref string responseData)
         {
-            string[] args = cmd.Split(cmdDelimiter, 100);
+            string[] args = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 
             if (args == null || args.Length < 7)
             {

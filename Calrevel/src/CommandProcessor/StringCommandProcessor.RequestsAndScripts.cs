@@ -30,7 +30,7 @@ namespace Calrevel.CommandProcessor
 		{
 			try
 			{
-				string[] cmdParts = cmd.Split(cmdDelimiter, 100);
+				string[] cmdParts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 
 				if (cmdParts == null || cmdParts.Length < 2)
 					return StringCommandError.ArgCount;
@@ -132,7 +132,7 @@ namespace Calrevel.CommandProcessor
 		{
 			try
 			{
-				string[] cmdParts = cmd.Split(cmdDelimiter, 100);
+				string[] cmdParts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 
 				if (cmdParts == null || cmdParts.Length < 2)
 					return StringCommandError.ArgCount;
@@ -181,7 +181,7 @@ namespace Calrevel.CommandProcessor
 		{
 			try
 			{
-				string[] cmdParts = cmd.Split(cmdDelimiter, 100);
+				string[] cmdParts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 
 				if (cmdParts == null || cmdParts.Length < 2)
 					return StringCommandError.ArgCount;
@@ -252,7 +252,7 @@ namespace Calrevel.CommandProcessor
 
 		private StringCommandError rar_handler(string cmd, ref string responseData)
 		{
-			string[] cmdParts = cmd.Split(cmdDelimiter, 100);
+			string[] cmdParts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 
 			if (cmdParts == null || cmdParts.Length < 2)
 				return StringCommandError.ArgCount;
@@ -319,7 +319,7 @@ namespace Calrevel.CommandProcessor
 
 		private StringCommandError lap_Handler(string cmd, ref string responseData)
 		{
-			string[] cmdParts = cmd.Split(cmdDelimiter, 100);
+			string[] cmdParts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 
 			if (cmdParts == null || cmdParts.Length < 4)
 				return StringCommandError.ArgCount;
@@ -365,7 +365,7 @@ namespace Calrevel.CommandProcessor
 
 		private StringCommandError sav_Handler(string cmd, ref string responseData)
 		{
-			string[] cmdParts = cmd.Split(cmdDelimiter, 100);
+			string[] cmdParts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 
 			if (cmdParts == null || cmdParts.Length == 0)
 				return StringCommandError.ArgCount;
@@ -375,7 +375,7 @@ namespace Calrevel.CommandProcessor
 
 		private StringCommandError rsc_Handler(string cmd, ref string responseData)
 		{
-			string[] cmdParts = cmd.Split(cmdDelimiter, 100);
+			string[] cmdParts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 
 			if (cmdParts == null || cmdParts.Length == 0)
 				return StringCommandError.ArgCount;
@@ -437,7 +437,7 @@ namespace Calrevel.CommandProcessor
 
 		private StringCommandError asc_Handler(string cmd, ref string responseData)
 		{
-			string[] cmdParts = cmd.Split(cmdDelimiter, 100);
+			string[] cmdParts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 
 			if (cmdParts == null || cmdParts.Length == 0)
 				return StringCommandError.ArgCount;
@@ -482,7 +482,7 @@ namespace Calrevel.CommandProcessor
 
 		private StringCommandError rps_Handler(string cmd, ref string responseData)
 		{
-			string[] cmdParts = cmd.Split(cmdDelimiter, 100);
+			string[] cmdParts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 
 			if (cmdParts == null || cmdParts.Length == 0)
 				return StringCommandError.ArgCount;
@@ -517,7 +517,7 @@ namespace Calrevel.CommandProcessor
 		{
 			try
 			{
-				string[] cmdParts = cmd.Split(cmdDelimiter, 100);
+				string[] cmdParts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 
 				if (cmdParts == null || cmdParts.Length < 2)
 					return StringCommandError.ArgCount;
@@ -570,7 +570,7 @@ namespace Calrevel.CommandProcessor
 		{
 			try
 			{
-				string[] cmdParts = cmd.Split(cmdDelimiter, 100);
+				string[] cmdParts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 
 				if (cmdParts == null || cmdParts.Length < 2)
 					return StringCommandError.ArgCount;
@@ -720,7 +720,7 @@ namespace Calrevel.CommandProcessor
 		{
 			try
 			{
-				string[] cmdParts = cmd.Split(cmdDelimiter, 100);
+				string[] cmdParts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 
 				if (cmdParts == null || cmdParts.Length < 3)
 					return StringCommandError.ArgCount;
@@ -806,7 +806,7 @@ namespace Calrevel.CommandProcessor
 		{
 			try
 			{
-				string[] cmdParts = cmd.Split(cmdDelimiter, 100);
+				string[] cmdParts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 
 				if (cmdParts == null || cmdParts.Length < 2)
 					return StringCommandError.ArgCount;
@@ -852,7 +852,7 @@ namespace Calrevel.CommandProcessor
 		{
 			try
 			{
-				string[] cmdParts = cmd.Split(cmdDelimiter, 100);
+				string[] cmdParts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 
 				if (cmdParts == null || cmdParts.Length < 2)
 					return StringCommandError.ArgCount;
@@ -896,7 +896,7 @@ namespace Calrevel.CommandProcessor
 			{
 				// Get params
 
-				string[] cmdParts = cmd.Split(cmdDelimiter, 100);
+				string[] cmdParts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 
 				if (cmdParts == null || cmdParts.Length < 6)
 					return StringCommandError.ArgCount;
@@ -1030,7 +1030,7 @@ namespace Calrevel.CommandProcessor
 
 		private StringCommandError lac_handler(string cmd, ref string responseData)
 		{
-			string[] cmdParts = cmd.Split(cmdDelimiter, 100);
+			string[] cmdParts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 
 			if (cmdParts == null || cmdParts.Length < 4)
 				return StringCommandError.ArgCount;
@@ -1089,7 +1089,7 @@ namespace Calrevel.CommandProcessor
 		/// <returns></returns>
 		private StringCommandError zpa_handler(string cmd, ref string responseData)
 		{
-			string[] cmdParts = cmd.Split(cmdDelimiter, 100);
+			string[] cmdParts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 
 			if (cmdParts == null || cmdParts.Length < 6)
 				return StringCommandError.ArgCount;
@@ -1170,7 +1170,7 @@ namespace Calrevel.CommandProcessor
 		/// <returns></returns>
 		private StringCommandError lso_Handler(string cmd, ref string responseData)
 		{
-			string[] cmdParts = cmd.Split(cmdDelimiter, 100);
+			string[] cmdParts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 
 			if (cmdParts == null || cmdParts.Length < 3)
 				return StringCommandError.ArgCount;
@@ -1238,7 +1238,7 @@ namespace Calrevel.CommandProcessor
 		/// <returns></returns>
 		private StringCommandError cso_Handler(string cmd, ref string responseData)
 		{
-			string[] cmdParts = cmd.Split(cmdDelimiter, 100);
+			string[] cmdParts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 
 			if (cmdParts == null || cmdParts.Length < 2)
 				return StringCommandError.ArgCount;
@@ -1275,7 +1275,7 @@ namespace Calrevel.CommandProcessor
 		{
 			StringCommandError err;
 
-			string[] cmdParts = cmd.Split(cmdDelimiter, 100);
+			string[] cmdParts = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 
 			if (cmdParts == null || cmdParts.Length < 2)
 				err = StringCommandError.ArgCount;

@@ -331,7 +331,7 @@ namespace Calrevel.CommandProcessor
 		{
 			// Fields are toks[1] target type, toks[2] target index, toks[3] pattern type, then
 			// optional flags and colors. The split yields at most 100 fields.
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 
 			TestPatternType type = (TestPatternType)int.Parse(toks[3]);
 
@@ -428,7 +428,7 @@ namespace Calrevel.CommandProcessor
 		private StringCommandError tpl_Handler(string cmd, ref string responseData)
 		{
 			TraceQueue.Info(this, "Test Pattern Load cmd：　" + cmd);
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks == null || toks.Length == 0)
 				return StringCommandError.ArgCount;
 			try
@@ -487,7 +487,7 @@ namespace Calrevel.CommandProcessor
 
 		private StringCommandError tpc_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks == null || toks.Length == 0)
 				return StringCommandError.ArgCount;
 			try
@@ -539,7 +539,7 @@ namespace Calrevel.CommandProcessor
 
 		private StringCommandError bpl_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks == null || toks.Length == 0)
 				return StringCommandError.ArgCount;
 			try
@@ -576,7 +576,7 @@ namespace Calrevel.CommandProcessor
 
 		private StringCommandError bpr_Handler(string cmd, ref string responseData)
 		{
-			string[] toks = cmd.Split(cmdDelimiter, 100);
+			string[] toks = cmd.Split(cmdDelimiter, MAX_VALUES_IN_COMMAND_STRING);
 			if (toks == null || toks.Length == 0)
 				return StringCommandError.ArgCount;
 			try
