@@ -438,31 +438,31 @@ namespace Calrevel.CommandProcessor
                     if (view == null)
                         return StringCommandError.ArgValue;
 
-                    var temp = view.RecursiveMemberwiseClone();
+                    var changes = view.RecursiveMemberwiseClone();
 
                     int partIdx = 3;
                     if (TryParse(parts, partIdx++, out int left, out bool error))
-                        temp.Left = left;
+                        changes.Left = left;
                     else if (error)
                         return StringCommandError.ArgValue;
 
                     if (TryParse(parts, partIdx++, out int top, out error))
-                        temp.Top = top;
+                        changes.Top = top;
                     else if (error)
                         return StringCommandError.ArgValue;
 
                     if (TryParse(parts, partIdx++, out int width, out error))
-                        temp.Width = width;
+                        changes.Width = width;
                     else if (error)
                         return StringCommandError.ArgValue;
 
                     if (TryParse(parts, partIdx++, out int height, out error))
-                        temp.Height = height;
+                        changes.Height = height;
                     else if (error)
                         return StringCommandError.ArgValue;
 
                     if (TryParse(parts, partIdx++, out int thickness, out error))
-                        temp.BorderThickness = thickness;
+                        changes.BorderThickness = thickness;
                     else if (error)
                         return StringCommandError.ArgValue;
 
@@ -471,7 +471,7 @@ namespace Calrevel.CommandProcessor
                         if (byte.TryParse(parts[partIdx++], out byte cr) &&
                             byte.TryParse(parts[partIdx++], out byte cg) &&
                             byte.TryParse(parts[partIdx++], out byte cb))
-                            temp.BorderColor = (uint)new Color(cr, cg, cb);
+                            changes.BorderColor = (uint)new Color(cr, cg, cb);
                         else
                             return StringCommandError.ArgValue;
                     }
@@ -479,7 +479,7 @@ namespace Calrevel.CommandProcessor
                     if (sys.IsOutputConfiguringSource(outId))
                         sys.ExitSourceConfiguration();
 
-                    view.CopyFrom(temp);
+                    view.CopyFrom(changes);
                     sys.UpdateMultiviewerConfig(config);
 
                     return StringCommandError.Success;

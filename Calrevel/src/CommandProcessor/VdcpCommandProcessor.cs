@@ -682,8 +682,8 @@ namespace Calrevel.CommandProcessor
 		protected VdcpCommand GetCommandType(byte[] command)
 		{
 			ushort value = (ushort)((command[2] << 8) + command[3]);
-			Array array = Enum.GetValues(typeof(VdcpCommand));
-			foreach (object o in array)
+			Array commandValues = Enum.GetValues(typeof(VdcpCommand));
+			foreach (object o in commandValues)
 				if ((ushort)o == value)
 					return (VdcpCommand)value;
 			return VdcpCommand.Unknown;
@@ -709,8 +709,8 @@ namespace Calrevel.CommandProcessor
 			{
 				chk += cmd[i];
 			}
-			byte b1 = BitConverter.GetBytes(chk)[0];
-			BitArray ba = new BitArray(new[] { b1 });
+			byte sumByte = BitConverter.GetBytes(chk)[0];
+			BitArray ba = new BitArray(new[] { sumByte });
 			BitArray twosComp = new BitArray(8);
 			bool additionComplete = false;
 			for (int i = 0; i < ba.Count; i++)
@@ -727,9 +727,9 @@ namespace Calrevel.CommandProcessor
 				}
 				twosComp[i] = val;
 			}
-			byte[] array = new byte[1];
-			twosComp.CopyTo(array, 0);
-			return array[0];
+			byte[] checksumBytes = new byte[1];
+			twosComp.CopyTo(checksumBytes, 0);
+			return checksumBytes[0];
 		}
 
 		protected SortedCollection<CommandKey> GetCommandKeys(bool updateList)

@@ -125,18 +125,18 @@ namespace Calrevel.Hardware.Echo
                 // arrived, the previous field values are kept.
                 if (_hal.TryGetNewStatus(echoNodeId, StatusType.DeviceStatus, 0, _statusRequestedLast, _deviceStatus))
                 {
-                    uint u;
-                    u = _deviceStatus[(int)DeviceStatusIndex.VersionR5];
+                    uint versionWord;
+                    versionWord = _deviceStatus[(int)DeviceStatusIndex.VersionR5];
                     // The version word packs the major number in bits 0-7, the minor in bits 8-15
                     // and the build in bits 16-31. For example, 0x00120305 gives major 5, minor 3,
                     // build 18.
-                    _r5VersionMajor = (int)(u & 0xff);
-                    _r5VersionMinor = (int)((u >> 8) & 0xff);
-                    _r5VersionBuild = (int)((u >> 16) & 0xffff);
-                    u = _deviceStatus[(int)DeviceStatusIndex.VersionFpga];
-                    _fpgaVersionMajor = (int)(u & 0xff);
-                    _fpgaVersionMinor = (int)((u >> 8) & 0xff);
-                    _fpgaVersionBuild = (int)((u >> 16) & 0xffff);
+                    _r5VersionMajor = (int)(versionWord & 0xff);
+                    _r5VersionMinor = (int)((versionWord >> 8) & 0xff);
+                    _r5VersionBuild = (int)((versionWord >> 16) & 0xffff);
+                    versionWord = _deviceStatus[(int)DeviceStatusIndex.VersionFpga];
+                    _fpgaVersionMajor = (int)(versionWord & 0xff);
+                    _fpgaVersionMinor = (int)((versionWord >> 8) & 0xff);
+                    _fpgaVersionBuild = (int)((versionWord >> 16) & 0xffff);
                     _fpgaType = _deviceStatus[(int)DeviceStatusIndex.FpgaType];
                     // Temperatures are cast to int, so a word with its top bit set reads as a
                     // negative value.
