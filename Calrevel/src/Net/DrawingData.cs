@@ -33,7 +33,7 @@ namespace Calrevel.Net
 		#region Private Fields
 
 		//total packet size limits
-		private const byte VERSION = (byte)64;
+		private const byte VERSION = 64;
 		private const Int32 HEADER_SIZE = 7;
 		private const Int32 PACKET_DATA_SIZE = 1400;
 
@@ -1213,15 +1213,15 @@ namespace Calrevel.Net
 			DataObjectVersion = getInt(Stream, ref index);
 			DataObjectLastChangeType = (DataTypes)getInt(Stream, ref index);
 			Byte flags = Stream[index++];
-			this.OpMonOverlay = (flags & (Byte)1) > 0;
-			this.MachineHalEnabled = (flags & (Byte)2) > 0;
-			this.RouterHalEnabled = (flags & (Byte)4) > 0;
-			this.DataIOIdle = (flags & (Byte)8) > 0;
-			this.PreviewOnlyScriptingEnabled = (flags & (Byte)16) > 0;
-			this.LiveUpdatesEnabled = (flags & (Byte)32) > 0;
+			this.OpMonOverlay = (flags & 1) > 0;
+			this.MachineHalEnabled = (flags & 2) > 0;
+			this.RouterHalEnabled = (flags & 4) > 0;
+			this.DataIOIdle = (flags & 8) > 0;
+			this.PreviewOnlyScriptingEnabled = (flags & 16) > 0;
+			this.LiveUpdatesEnabled = (flags & 32) > 0;
 			flags = Stream[index++];
-			this.LiveUpdatesTemporaryDisabled = (flags & (Byte)1) > 0;
-			this.IsHDCPEnabled = (flags & (Byte)2) > 0;
+			this.LiveUpdatesTemporaryDisabled = (flags & 1) > 0;
+			this.IsHDCPEnabled = (flags & 2) > 0;
 			this.SystemFrameRate = (FrameRate)Stream[index++];
 			this.SystemLayerMode = (SystemLayerMode)Stream[index++];
 
@@ -1273,7 +1273,7 @@ namespace Calrevel.Net
 				pixelSpace.Bus = (MixerBus)Stream[index++];
 				pixelSpace.Name = getString(Stream, ref index);
 				flags = Stream[index++]; // stereo, and other simple bitfields perhaps?
-				pixelSpace.Stereoscopic = (flags & (Byte)1) > 0;
+				pixelSpace.Stereoscopic = (flags & 1) > 0;
 				PixelSpaces.Add(pixelSpace.Id, pixelSpace);
 			}
 
@@ -1305,10 +1305,10 @@ namespace Calrevel.Net
 				}
 
 				flags = Stream[index++];
-				mixEffect.TopIsFrozen = (flags & (Byte)1) > 0;
-				mixEffect.BottomIsFrozen = (flags & (Byte)2) > 0;
-				mixEffect.TopSupportsFreeze = (flags & (Byte)4) > 0;
-				mixEffect.BottomSupportsFreeze = (flags & (Byte)8) > 0;
+				mixEffect.TopIsFrozen = (flags & 1) > 0;
+				mixEffect.BottomIsFrozen = (flags & 2) > 0;
+				mixEffect.TopSupportsFreeze = (flags & 4) > 0;
+				mixEffect.BottomSupportsFreeze = (flags & 8) > 0;
 
 				this.MixEffects.Add(mixEffect.Id, mixEffect);
 			}
@@ -1325,11 +1325,11 @@ namespace Calrevel.Net
 					keyFrameData.FrameConfig.CopyFrom(Frames[frameIndex]);
 
 				keyFrameData.MixEffectID = getInt(Stream, ref index);
-				keyFrameData.Priority = (Int16)getShort(Stream, ref index);
-				keyFrameData.HActive = (Int16)getShort(Stream, ref index);
-				keyFrameData.VActive = (Int16)getShort(Stream, ref index);
-				keyFrameData.LayerID = (Int16)getShort(Stream, ref index);
-				keyFrameData.LayerIndex = (Int16)getShort(Stream, ref index);
+				keyFrameData.Priority = getShort(Stream, ref index);
+				keyFrameData.HActive = getShort(Stream, ref index);
+				keyFrameData.VActive = getShort(Stream, ref index);
+				keyFrameData.LayerID = getShort(Stream, ref index);
+				keyFrameData.LayerIndex = getShort(Stream, ref index);
 				keyFrameData.PixelSpaceID = getInt(Stream, ref index);
 				keyFrameData.EffectID = getInt(Stream, ref index);
 				keyFrameData.LastScript = getInt(Stream, ref index);
@@ -1353,32 +1353,32 @@ namespace Calrevel.Net
 				keyFrameData.Transparency = Stream[index++];
 
 				flags = Stream[index++];
-				keyFrameData.IsMixer = (flags & (Byte)1) > 0;
-				keyFrameData.IsFrozen = (flags & (Byte)2) > 0;
-				keyFrameData.IsSlave = (flags & (Byte)4) > 0;
-				keyFrameData.AlwaysRelative = (flags & (Byte)8) > 0;
-				keyFrame.BorderOutsideSoftBottom = (flags & (Byte)16) > 0;
-				keyFrame.BorderOutsideSoftLeft = (flags & (Byte)32) > 0;
-				keyFrame.BorderOutsideSoftRight = (flags & (Byte)64) > 0;
-				keyFrameData.AutoSyncOnTimingChange = (flags & (Byte)128) > 0;
+				keyFrameData.IsMixer = (flags & 1) > 0;
+				keyFrameData.IsFrozen = (flags & 2) > 0;
+				keyFrameData.IsSlave = (flags & 4) > 0;
+				keyFrameData.AlwaysRelative = (flags & 8) > 0;
+				keyFrame.BorderOutsideSoftBottom = (flags & 16) > 0;
+				keyFrame.BorderOutsideSoftLeft = (flags & 32) > 0;
+				keyFrame.BorderOutsideSoftRight = (flags & 64) > 0;
+				keyFrameData.AutoSyncOnTimingChange = (flags & 128) > 0;
 
 				flags = Stream[index++];
-				keyFrame.BorderOutsideSoftTop = (flags & (Byte)1) > 0;
-				keyFrame.UseDefaultMotionValues = (flags & (Byte)2) > 0;
-				keyFrameData.IsBackground = (flags & (Byte)4) > 0;
-				keyFrameData.IsHardwarePreview = (flags & (Byte)8) > 0;
-				keyFrameData.IsMixing = (flags & (Byte)16) > 0;
-				keyFrameData.IsWithinPixelSpace = (flags & (Byte)32) > 0;
-				keyFrameData.HdcpAuthenticated = (flags & (Byte)64) > 0;
-				keyFrame.ShadowIsEnabled = (flags & (Byte)128) > 0;
+				keyFrame.BorderOutsideSoftTop = (flags & 1) > 0;
+				keyFrame.UseDefaultMotionValues = (flags & 2) > 0;
+				keyFrameData.IsBackground = (flags & 4) > 0;
+				keyFrameData.IsHardwarePreview = (flags & 8) > 0;
+				keyFrameData.IsMixing = (flags & 16) > 0;
+				keyFrameData.IsWithinPixelSpace = (flags & 32) > 0;
+				keyFrameData.HdcpAuthenticated = (flags & 64) > 0;
+				keyFrame.ShadowIsEnabled = (flags & 128) > 0;
 
 				flags = Stream[index++];
-				keyFrameData.IsLocked = (flags & (Byte)1) > 0;
-				keyFrameData.IsVisible = (flags & (Byte)2) > 0;
-				keyFrameData.IsDrawingApplicable = (flags & (Byte)4) > 0;
-				keyFrameData.IsDualLayerMode = (flags & (Byte)8) > 0;
-				keyFrameData.HasFrameBuffer = (flags & (Byte)16) > 0;
-				keyFrameData.InputConnectionDetected = (flags & (Byte)32) > 0;
+				keyFrameData.IsLocked = (flags & 1) > 0;
+				keyFrameData.IsVisible = (flags & 2) > 0;
+				keyFrameData.IsDrawingApplicable = (flags & 4) > 0;
+				keyFrameData.IsDualLayerMode = (flags & 8) > 0;
+				keyFrameData.HasFrameBuffer = (flags & 16) > 0;
+				keyFrameData.InputConnectionDetected = (flags & 32) > 0;
 
 				keyFrame.BorderThickness = getShort(Stream, ref index);
 				keyFrame.HSize = (UInt16)getShort(Stream, ref index);
@@ -1407,12 +1407,12 @@ namespace Calrevel.Net
 				keyFrame.PanV = getInt(Stream, ref index);
 				keyFrame.CropAnchor = (CropAnchorTypes)Stream[index++];
 				keyFrame.Transparency = Stream[index++];
-				keyFrame.Duration = (Int16)getShort(Stream, ref index);
+				keyFrame.Duration = getShort(Stream, ref index);
 				keyFrame.CloneMode = (CloneMode)Stream[index++];
 				keyFrame.CloneOffsets = new Single[Stream[index++]];
 				for (Int32 j = 0; j < keyFrame.CloneOffsets.Length; j++)
 					keyFrame.CloneOffsets[j] = getFloat(Stream, ref index);
-				keyFrameData.AbsoluteCloneOffsets = new Int32[(Int32)Stream[index++]];
+				keyFrameData.AbsoluteCloneOffsets = new Int32[Stream[index++]];
 				for (Int32 j = 0; j < keyFrameData.AbsoluteCloneOffsets.Length; j++)
 					keyFrameData.AbsoluteCloneOffsets[j] = getInt(Stream, ref index);
 				keyFrame.BorderRed = Stream[index++];
@@ -1437,9 +1437,9 @@ namespace Calrevel.Net
 				}
 
 				if (i < countKF)
-					DrawingKeyFrames[(Int32)keyFrameData.LayerID] = keyFrameData;
+					DrawingKeyFrames[keyFrameData.LayerID] = keyFrameData;
 				else
-					PreviewDrawingKeyFrames[(Int32)keyFrameData.LayerID] = keyFrameData;
+					PreviewDrawingKeyFrames[keyFrameData.LayerID] = keyFrameData;
 			}
 
 			Routers.Clear();
@@ -1451,12 +1451,12 @@ namespace Calrevel.Net
 				router.RouterType = getString(Stream, ref index);
 				router.IPAddress = getString(Stream, ref index);
 				Byte flag = Stream[index++];
-				router.IPRouter = ((flag & (Byte)1) > 0);
-				router.SerialRouter = ((flag & (Byte)2) > 0);
-				router.LevelControlledRouter = ((flag & (Byte)4) > 0);
+				router.IPRouter = ((flag & 1) > 0);
+				router.SerialRouter = ((flag & 2) > 0);
+				router.LevelControlledRouter = ((flag & 4) > 0);
 				router.Id = Stream[index++];
-				router.Inputs = (Int16)getShort(Stream, ref index);
-				router.Outputs = (Int16)getShort(Stream, ref index);
+				router.Inputs = getShort(Stream, ref index);
+				router.Outputs = getShort(Stream, ref index);
 				router.Port = Stream[index++];
 				router.ConnectorType = (ConnectorType)Stream[index++];
 				router.ControlLevel = getInt(Stream, ref index);
@@ -1478,7 +1478,7 @@ namespace Calrevel.Net
 				{
 					if (router.Inputs >= 0xFF)
 					{
-						router.Crosspoints[o] = (Int32)getShort(Stream, ref index);
+						router.Crosspoints[o] = getShort(Stream, ref index);
 					}
 					else
 					{
@@ -1497,32 +1497,32 @@ namespace Calrevel.Net
 			{
 				DrawingDataMachine machine = new DrawingDataMachine();
 				MachineStatus stat = machine.Status;
-				machine.Port = (Int32)Stream[index++];
+				machine.Port = Stream[index++];
 				machine.LastPlayItemID = getInt(Stream, ref index);
 				FrameRate fr = (FrameRate)Stream[index++];
 				Int64 l = getLong(Stream, ref index);
 				machine.Time.Set(fr, l);
 				flags = Stream[index++];
-				stat.Cued = (flags & (Byte)1) > 0;
-				stat.Ejecting = (flags & (Byte)2) > 0;
-				stat.FastForwarding = (flags & (Byte)4) > 0;
-				stat.Jog = (flags & (Byte)8) > 0;
-				stat.Local = (flags & (Byte)16) > 0;
-				stat.Playing = (flags & (Byte)32) > 0;
-				stat.Recording = (flags & (Byte)64) > 0;
-				stat.Rewinding = (flags & (Byte)128) > 0;
+				stat.Cued = (flags & 1) > 0;
+				stat.Ejecting = (flags & 2) > 0;
+				stat.FastForwarding = (flags & 4) > 0;
+				stat.Jog = (flags & 8) > 0;
+				stat.Local = (flags & 16) > 0;
+				stat.Playing = (flags & 32) > 0;
+				stat.Recording = (flags & 64) > 0;
+				stat.Rewinding = (flags & 128) > 0;
 				flags = Stream[index++];
-				stat.ServoLock = (flags & (Byte)1) > 0;
-				stat.ServoRefMissing = (flags & (Byte)2) > 0;
-				stat.Shuttle = (flags & (Byte)4) > 0;
-				stat.Standby = (flags & (Byte)8) > 0;
-				stat.Still = (flags & (Byte)16) > 0;
-				stat.Stopped = (flags & (Byte)32) > 0;
-				stat.TapeDir = (flags & (Byte)64) > 0;
-				stat.TapeOut = (flags & (Byte)128) > 0;
+				stat.ServoLock = (flags & 1) > 0;
+				stat.ServoRefMissing = (flags & 2) > 0;
+				stat.Shuttle = (flags & 4) > 0;
+				stat.Standby = (flags & 8) > 0;
+				stat.Still = (flags & 16) > 0;
+				stat.Stopped = (flags & 32) > 0;
+				stat.TapeDir = (flags & 64) > 0;
+				stat.TapeOut = (flags & 128) > 0;
 				flags = Stream[index++];
-				stat.TsoMode = (flags & (Byte)1) > 0;
-				stat.Var = (flags & (Byte)2) > 0;
+				stat.TsoMode = (flags & 1) > 0;
+				stat.Var = (flags & 2) > 0;
 
 				Machines.Add(machine);
 			}
@@ -1532,14 +1532,14 @@ namespace Calrevel.Net
 			for (Int32 i = 0; i < countOutputs; i++)
 			{
 				DrawingOutput output = new DrawingOutput();
-				output.ID = (Int16)getShort(Stream, ref index);
-				output.PortId = (Int16)getShort(Stream, ref index);
-				output.FrameID = (Int16)getShort(Stream, ref index);
-				output.RenewalMasterFrameID = (Int16)getShort(Stream, ref index);
-				output.HActive = (Int16)getShort(Stream, ref index);
-				output.VActive = (Int16)getShort(Stream, ref index);
-				output.HTotal = (Int16)getShort(Stream, ref index);
-				output.VTotal = (Int16)getShort(Stream, ref index);
+				output.ID = getShort(Stream, ref index);
+				output.PortId = getShort(Stream, ref index);
+				output.FrameID = getShort(Stream, ref index);
+				output.RenewalMasterFrameID = getShort(Stream, ref index);
+				output.HActive = getShort(Stream, ref index);
+				output.VActive = getShort(Stream, ref index);
+				output.HTotal = getShort(Stream, ref index);
+				output.VTotal = getShort(Stream, ref index);
 				output.Capabilities = (OutputCapability)getShort(Stream, ref index);
 				OutputFlags flag = (OutputFlags)Stream[index++];
 				output.Interlaced = flag.HasFlag(OutputFlags.Interlaced);
@@ -1716,7 +1716,7 @@ namespace Calrevel.Net
 				txBuffer[index++] = (byte)((lct >> 8) & 0xFF);
 				txBuffer[index++] = (byte)((lct >> 16) & 0xFF);
 				txBuffer[index++] = (byte)((lct >> 24) & 0xFF);
-				Byte systemFlags = (Byte)0;
+				Byte systemFlags = 0;
 				systemFlags |= (OpMonOverlay ? (byte)0x01 : (byte)0x00);
 				systemFlags |= (MachineHalEnabled ? (byte)0x02 : (byte)0x00);
 				systemFlags |= (RouterHalEnabled ? (byte)0x04 : (byte)0x00);
@@ -1789,9 +1789,9 @@ namespace Calrevel.Net
 							txBuffer[index++] = (byte)((pixelSpace.Id >> 8) & 0xFF);
 							txBuffer[index++] = (byte)pixelSpace.Bus;
 							addString(txBuffer, ref index, pixelSpace.Name);
-							Byte pvBoolsFlags = (Byte)0;
+							Byte pvBoolsFlags = 0;
 							if (pixelSpace.Stereoscopic)
-								pvBoolsFlags |= (Byte)0x01;
+								pvBoolsFlags |= 0x01;
 							txBuffer[index++] = pvBoolsFlags;
 						}
 					}
@@ -1817,15 +1817,15 @@ namespace Calrevel.Net
 							this.addString(txBuffer, ref index, usage.Label);
 						}
 
-						Byte mixFlags = (Byte)0;
+						Byte mixFlags = 0;
 						if (mixEffect.TopIsFrozen)
-							mixFlags |= (Byte)0x01;
+							mixFlags |= 0x01;
 						if (mixEffect.BottomIsFrozen)
-							mixFlags |= (Byte)0x02;
+							mixFlags |= 0x02;
 						if (mixEffect.TopSupportsFreeze)
-							mixFlags |= (Byte)0x04;
+							mixFlags |= 0x04;
 						if (mixEffect.BottomSupportsFreeze)
-							mixFlags |= (Byte)0x08;
+							mixFlags |= 0x08;
 						txBuffer[index++] = mixFlags;
 					}
 
@@ -1912,53 +1912,53 @@ namespace Calrevel.Net
 						txBuffer[index++] = (byte)dkf.StereoMode;
 						txBuffer[index++] = (byte)dkf.ElementType;
 						txBuffer[index++] = dkf.Transparency;
-						Byte boolsFlags = (Byte)0;
+						Byte boolsFlags = 0;
 						if (dkf.IsMixer)
-							boolsFlags |= (Byte)0x01;
+							boolsFlags |= 0x01;
 						if (dkf.IsFrozen)
-							boolsFlags |= (Byte)0x02;
+							boolsFlags |= 0x02;
 						if (dkf.IsSlave)
-							boolsFlags |= (Byte)0x04;
+							boolsFlags |= 0x04;
 						if (dkf.AlwaysRelative)
-							boolsFlags |= (Byte)0x08;
+							boolsFlags |= 0x08;
 						if (kf.BorderOutsideSoftBottom)
-							boolsFlags |= (Byte)0x10;
+							boolsFlags |= 0x10;
 						if (kf.BorderOutsideSoftLeft)
-							boolsFlags |= (Byte)0x20;
+							boolsFlags |= 0x20;
 						if (kf.BorderOutsideSoftRight)
-							boolsFlags |= (Byte)0x40;
+							boolsFlags |= 0x40;
 						if (dkf.AutoSyncOnTimingChange)
-							boolsFlags |= (Byte)0x80;
+							boolsFlags |= 0x80;
 						txBuffer[index++] = boolsFlags;
-						boolsFlags = (Byte)0;
+						boolsFlags = 0;
 						if (kf.BorderOutsideSoftTop)
-							boolsFlags |= (Byte)0x01;
+							boolsFlags |= 0x01;
 						if (kf.UseDefaultMotionValues)
-							boolsFlags |= (Byte)0x02;
+							boolsFlags |= 0x02;
 						if (dkf.IsBackground)
-							boolsFlags |= (Byte)0x04;
+							boolsFlags |= 0x04;
 						if (dkf.IsHardwarePreview)
-							boolsFlags |= (Byte)0x08;
+							boolsFlags |= 0x08;
 						if (dkf.IsMixing)
-							boolsFlags |= (Byte)0x10;
+							boolsFlags |= 0x10;
 						if (dkf.IsWithinPixelSpace)
-							boolsFlags |= (Byte)0x20;
+							boolsFlags |= 0x20;
 						if (dkf.HdcpAuthenticated)
-							boolsFlags |= (Byte)0x40;
+							boolsFlags |= 0x40;
 						if (kf.ShadowIsEnabled)
-							boolsFlags |= (Byte)0x80;
+							boolsFlags |= 0x80;
 						txBuffer[index++] = boolsFlags;
-						boolsFlags = (Byte)0;
-						if (dkf.IsLocked) boolsFlags |= (Byte)0x01;
-						if (dkf.IsVisible) boolsFlags |= (Byte)0x02;
+						boolsFlags = 0;
+						if (dkf.IsLocked) boolsFlags |= 0x01;
+						if (dkf.IsVisible) boolsFlags |= 0x02;
 						if (dkf.IsDrawingApplicable)
-							boolsFlags |= (Byte)0x04;
+							boolsFlags |= 0x04;
 						if (dkf.IsDualLayerMode)
-							boolsFlags |= (Byte)0x08;
+							boolsFlags |= 0x08;
 						if (dkf.HasFrameBuffer)
-							boolsFlags |= (Byte)0x10;
+							boolsFlags |= 0x10;
 						if (dkf.InputConnectionDetected)
-							boolsFlags |= (Byte)0x20;
+							boolsFlags |= 0x20;
 						txBuffer[index++] = boolsFlags;
 
 						txBuffer[index++] = ((Byte)(kf.BorderThickness & 0xFF));
@@ -2046,11 +2046,11 @@ namespace Calrevel.Net
 
 					Byte flag = 0;
 					if (router.IPRouter)
-						flag = (Byte)(flag | (Byte)1);
+						flag = (Byte)(flag | 1);
 					if (router.SerialRouter)
-						flag = (Byte)(flag | (Byte)2);
+						flag = (Byte)(flag | 2);
 					if (router.LevelControlledRouter)
-						flag = (Byte)(flag | (Byte)4);
+						flag = (Byte)(flag | 4);
 					txBuffer[index++] = flag;
 					txBuffer[index++] = (Byte)router.Id;
 					txBuffer[index++] = (Byte)(router.Inputs);
@@ -2072,9 +2072,9 @@ namespace Calrevel.Net
 					{
 						txBuffer[index++] = (Byte)(patch.RouterOutput);
 						if (patch.DownstreamRouterID == -1)
-							txBuffer[index++] = (Byte)0xFF;
+							txBuffer[index++] = 0xFF;
 						else if (patch.DownstreamRouterID == -2)
-							txBuffer[index++] = (Byte)0xFE;
+							txBuffer[index++] = 0xFE;
 						else
 							txBuffer[index++] = (Byte)patch.DownstreamRouterID;
 						txBuffer[index++] = (Byte)patch.DownstreamRouterInput;
@@ -2105,47 +2105,47 @@ namespace Calrevel.Net
 					else
 						addLong(machine.Time.GetFrames(machine.Time.FPS), txBuffer, ref index);
 
-					Byte flags = (Byte)0;
+					Byte flags = 0;
 					if (stat.Cued)
-						flags |= (Byte)0x01;
+						flags |= 0x01;
 					if (stat.Ejecting)
-						flags |= (Byte)0x02;
+						flags |= 0x02;
 					if (stat.FastForwarding)
-						flags |= (Byte)0x04;
+						flags |= 0x04;
 					if (stat.Jog)
-						flags |= (Byte)0x08;
+						flags |= 0x08;
 					if (stat.Local)
-						flags |= (Byte)0x10;
+						flags |= 0x10;
 					if (stat.Playing)
-						flags |= (Byte)0x20;
+						flags |= 0x20;
 					if (stat.Recording)
-						flags |= (Byte)0x40;
+						flags |= 0x40;
 					if (stat.Rewinding)
-						flags |= (Byte)0x80;
+						flags |= 0x80;
 					txBuffer[index++] = flags;
-					flags = (Byte)0;
+					flags = 0;
 					if (stat.ServoLock)
-						flags |= (Byte)0x01;
+						flags |= 0x01;
 					if (stat.ServoRefMissing)
-						flags |= (Byte)0x02;
+						flags |= 0x02;
 					if (stat.Shuttle)
-						flags |= (Byte)0x04;
+						flags |= 0x04;
 					if (stat.Standby)
-						flags |= (Byte)0x08;
+						flags |= 0x08;
 					if (stat.Still)
-						flags |= (Byte)0x10;
+						flags |= 0x10;
 					if (stat.Stopped)
-						flags |= (Byte)0x20;
+						flags |= 0x20;
 					if (stat.TapeDir)
-						flags |= (Byte)0x40;
+						flags |= 0x40;
 					if (stat.TapeOut)
-						flags |= (Byte)0x80;
+						flags |= 0x80;
 					txBuffer[index++] = flags;
-					flags = (Byte)0;
+					flags = 0;
 					if (stat.TsoMode)
-						flags |= (Byte)0x01;
+						flags |= 0x01;
 					if (stat.Var)
-						flags |= (Byte)0x02;
+						flags |= 0x02;
 					txBuffer[index++] = flags;
 				}
 

@@ -2910,14 +2910,14 @@ namespace Calrevel.Net
                 {
                     // Data is unboxed as int. A payload of any other boxed type throws, and the
                     // exception is caught and logged below.
-                    Invoke(() => RemoteInputConfigLoaded?.Invoke((int) e.Data));
+                    Invoke(() => RemoteInputConfigLoaded?.Invoke(e.Data));
                 }
                 else if (e.Type == ServerEventTypes.InputSourceChanged)
                 {
                     // The shared InputSourceChanged event reflects only the side currently being
                     // accessed. The local handler applies the same filter.
                     if (IsRemote(CurrentAccessType))
-                        Invoke(() => InputSourceChanged?.Invoke((int) e.Data));
+                        Invoke(() => InputSourceChanged?.Invoke(e.Data));
                 }
                 else if (e.Type == ServerEventTypes.OutputConfigLoaded)
                 {
@@ -2946,7 +2946,7 @@ namespace Calrevel.Net
                 {
                     // The server sends an unsigned 16-bit value. ushort.MaxValue (65535) stands
                     // for no script and is mapped to -1.
-                    int scriptId = (int)e.Data;
+                    int scriptId = e.Data;
                     // The comparison is made against the raw payload, before the cast.
                     if (e.Data == ushort.MaxValue)
                         scriptId = -1;
@@ -3544,7 +3544,7 @@ namespace Calrevel.Net
                                         list.Add(files[f]);
                             }
                             // Read-only view.
-                            return list as IReadOnlyList<string>;
+                            return list;
                         }
                         catch (Exception ex)
                         {
