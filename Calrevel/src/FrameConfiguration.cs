@@ -287,7 +287,7 @@ namespace Calrevel
         {
             // A null source is ignored and this instance keeps its current values instead of
             // throwing. As a result, Clone, the copy constructor and Reset never fail on null.
-            if (other != null) GenericExtensions.CopyFrom<FrameConfiguration>(this, (object)other);
+            if (other != null) GenericExtensions.CopyFrom<FrameConfiguration>(this, other);
         }
 
         #endregion

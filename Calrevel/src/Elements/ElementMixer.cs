@@ -68,7 +68,7 @@ namespace Calrevel.Elements
                 {
                     // Preview buffering always uses the pair StartLayer and StartLayer + 1,
                     // whichever preview layer triggered it.
-                    var botLayer = sys.GetLayer((int)StartLayer);
+                    var botLayer = sys.GetLayer(StartLayer);
                     var topLayer = sys.GetLayer(StartLayer + 1);
                     var source = GetDrivingSourceNameAtCueOffset(sys, cueOffset);
                     var keyFrame = GetDrivingKeyFrameAtCueOffset(cueOffset);

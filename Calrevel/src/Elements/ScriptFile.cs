@@ -477,7 +477,7 @@ namespace Calrevel.Elements
 			if (newCue < 0)
 				return false; // cue overflow
 
-			List<ElementBase> interferingElements = GetElementsInside(element.StartCue + cueOffset, element.StartLayer + layerOffset, (int)element.NumCues, (int)element.NumLayers);
+			List<ElementBase> interferingElements = GetElementsInside(element.StartCue + cueOffset, element.StartLayer + layerOffset, element.NumCues, element.NumLayers);
 
 			if(interferingElements.Count > 0)
 			{

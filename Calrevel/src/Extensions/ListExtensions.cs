@@ -53,7 +53,7 @@ namespace Calrevel.Extensions {
 		/// new item. The list ends in the source's order, without the ids the source lacks.
 		/// </summary>
 		public static void UpdateList<T>(this IList<T> target, IEnumerable<T> source, ListItemIDHandler<T> id, ListItemCopyHandler<T> copy) where T : new() =>
-			target.UpdateList(source, id, id, (ListItemCopyHandler<T, T>)((s, t) => copy(s, t)));
+			target.UpdateList(source, id, id, (s, t) => copy(s, t));
 
 		public static void UpdateList<T, S>(this IList<T> target, IEnumerable<S> source, ListItemIDHandler<T> targetID, ListItemIDHandler<S> sourceID, ListItemCopyHandler<S, T> copy) where T : new() {
 			Dictionary<int, T> kept = new Dictionary<int, T>();

@@ -62,7 +62,7 @@ namespace Calrevel.Extensions
             // entries.
             for (var i = 0; i < router.Outputs; i++)
             {
-                routerData.Crosspoints[i] = (int) router.Crosspoints[i];
+                routerData.Crosspoints[i] = router.Crosspoints[i];
             }
 
             return routerData;

@@ -347,7 +347,7 @@ namespace Calrevel.Controller.Net
 
                         txIt = true;
                     }
-                    this.uiCmdSkips[ipAddress] = (int)statusPacket.UICmdCount;
+                    this.uiCmdSkips[ipAddress] = statusPacket.UICmdCount;
 
                     con.LastUDPRevision = statusPacket.Revision;
                 }
