@@ -534,7 +534,7 @@ namespace Calrevel.QFT
 
                                     await receiveFile(client, stream, newpath, filesize, fileCompressionEnabled);
                                     break;
-                                case "CREJ": // QFTClient (026) reads a 16-byte server id on connect; this server has none (Guid.Empty)
+                                case "CREJ": // QFTClient reads a 16-byte server id on connect; this server has none (Guid.Empty)
                                     await stream.WriteAsync(new byte[16], 0, 16);
                                     break;
                                 case "CRES": //Server should return a byte representing current OS
