@@ -25,7 +25,7 @@ namespace Calrevel.Controller
         /// Guards flipFlopKeyFrames. Completion handlers may run on other threads, so reads and
         /// writes are taken under this lock.
         /// </summary>
-        private static object flipFlogKeyFrameLock = new object();
+        private static object flipFlopKeyFrameLock = new object();
         /// <summary>
         /// Guards both twoStageMixes and twoStageDuration, so the two lookups are updated together.
         /// </summary>
@@ -247,7 +247,7 @@ namespace Calrevel.Controller
 
                 // Read by MorphPgmComplete, which settles the program layer on the preview
                 // keyframe after its morph.
-                lock (flipFlogKeyFrameLock)
+                lock (flipFlopKeyFrameLock)
                     flipFlopKeyFrames[pgmLayer.LayerID] = pvwKeyFrame;
 
                 // The higher layer ID is mixed, and its border and shadow are held off during the
@@ -397,7 +397,7 @@ namespace Calrevel.Controller
             //Get PGM pixel space incoming from PVW.  We'll need to put it back once we're done with the animations...
             PixelSpace pgmPixelSpace = sysMgr.PreviewPixelSpaces.GetPreviewPixelSpace(pgmLayer.PixelSpace.Id);
             KeyFrame pvwKeyframe;
-            lock (flipFlogKeyFrameLock)
+            lock (flipFlopKeyFrameLock)
                 flipFlopKeyFrames.TryGetValue(pgmLayer.LayerID, out pvwKeyframe);
 
             if (pvwKeyframe == null)
