@@ -2614,9 +2614,9 @@ namespace Calrevel.Controller
             PaletteColors pgmCol = PaletteColors.LayerSC;
             bool topPaletteSelected = false;
             bool botPaletteSelected = false;
-            bool flag0 = (seg.Pressed & 0x1000) > 0 || (seg.Pressed & 0x010) > 0;
+            bool eitherPropHeld = (seg.Pressed & 0x1000) > 0 || (seg.Pressed & 0x010) > 0;
             bool modeA = ((seg.ModesA & 0x1) != 0);
-            if (flag0)
+            if (eitherPropHeld)
                 modeA = !modeA;
             if (modeA)
             {
@@ -2773,15 +2773,15 @@ namespace Calrevel.Controller
         /// </summary>
         private void buttonTransition(Segment seg, int controlID, bool pressed)
         {
-            bool flag0 = (seg.Pressed & 0x1000) > 0, flag1 = (seg.Pressed & 0x010) > 0;
-            bool flag0or1 = flag0 || flag1, flag0and1 = flag0 && flag1;
+            bool prop12Held = (seg.Pressed & 0x1000) > 0, prop4Held = (seg.Pressed & 0x010) > 0;
+            bool eitherPropHeld = prop12Held || prop4Held, bothPropHeld = prop12Held && prop4Held;
             SortedCollection<ControlDevice> devices = getActiveDevices(seg);
             bool wfx = false, mixr = true, dlyr = true;
             // By the out order, wfx is true when every selected device is MIXR, and mixr when
             // every one is LYR.
             this.getDeviceSimilarities(devices, out mixr, out wfx, out dlyr);
             // Holding both PROP buttons and pressing either one toggles the latched mode bit.
-            if (flag0and1 && pressed && (controlID == 4 || controlID == 12))
+            if (bothPropHeld && pressed && (controlID == 4 || controlID == 12))
             {
                 if ((seg.ModesA & 0x1) != 0)
                     seg.ModesA &= 0xFFFFFFFE;
@@ -2789,7 +2789,7 @@ namespace Calrevel.Controller
                     seg.ModesA |= 0x1;
             }
             bool modeA = ((seg.ModesA & 0x1) != 0);
-            if (flag0or1)
+            if (eitherPropHeld)
                 modeA = !modeA;
             if (modeA)
             {

@@ -103,8 +103,8 @@ namespace Calrevel.Drawing {
         }
 
         public bool Remove(AbsolutePositionSize item) {
-            var re = ((ICollection<AbsolutePositionSize>)_children).Remove(item);
-            if(re) {
+            var removed = ((ICollection<AbsolutePositionSize>)_children).Remove(item);
+            if(removed) {
                 item._parent = null;
                 return true;
             } else return false;

@@ -112,14 +112,14 @@ namespace Calrevel.Elements
             if (FunctionKeyIDs.Where((t, i) => FunctionKeyIDs[i] != compare.FunctionKeyIDs[i]).Any())
                 return false;
 
-            SortedList<int, PlayItemCommand> cleints = compare.PlayItems;
+            SortedList<int, PlayItemCommand> otherPlayItems = compare.PlayItems;
             // Both SortedLists hold keys in ascending order, so comparing by position pairs the
             // same keys.
             for (int i = 0; i < PlayItems.Count; ++i)
             {
                 int id = PlayItems.Keys[i];
-                if (id != cleints.Keys[i]) return false;
-                if (PlayItems[id] != cleints[id]) return false;
+                if (id != otherPlayItems.Keys[i]) return false;
+                if (PlayItems[id] != otherPlayItems[id]) return false;
             }
             return true;
         }

@@ -1130,9 +1130,9 @@ namespace Calrevel.Elements
 
 			foreach (ElementBase element in Elements.Values)
 			{
-				int val = element.StartCue + element.NumCues;
-				if (val > maxCue)
-					maxCue = val;
+				int elementEndCue = element.StartCue + element.NumCues;
+				if (elementEndCue > maxCue)
+					maxCue = elementEndCue;
 			}
 
 			bool success = true;

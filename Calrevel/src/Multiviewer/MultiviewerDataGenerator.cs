@@ -56,10 +56,10 @@ namespace Calrevel.Multiviewer
 
 		private void AdjustData(MultiviewerViewData data, int frameId, IEnumerable<InputBase> inputs, IEnumerable<OutputBase> outputs)
 		{
-			if(data is MultiviewerViewInputData tmp)
-				AdjustData(tmp, inputs);
-			if(data is MultiviewerViewOutputData tmp2)
-				AdjustData(tmp2, outputs);
+			if(data is MultiviewerViewInputData inputData)
+				AdjustData(inputData, inputs);
+			if(data is MultiviewerViewOutputData outputData)
+				AdjustData(outputData, outputs);
 			if(data is MultiviewerViewViData viData)
 				AdjustData(viData, frameId);
 		}

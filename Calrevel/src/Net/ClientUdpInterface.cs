@@ -786,17 +786,17 @@ namespace Calrevel.Net
         List<SourceDetail> values = new List<SourceDetail>();
         string[] parts = message.Split(cmdDelimeter);
         
-        int num = int.Parse(parts[0]);
+        int sourceCount = int.Parse(parts[0]);
         // Each source takes six tokens: register ID, name, H active, V active, connector, and
         // thumbnail. For example, 2 sources need at least 13 tokens.
-        if (num < 0 || (parts.Length - 1) / 6 < num)
+        if (sourceCount < 0 || (parts.Length - 1) / 6 < sourceCount)
         {
           TraceQueue.Warn(this, "Source detail response does not contain the number of entries it declares");
           return null;
         }
         // i is pre-incremented, so the first field read is parts[1], just past the count.
         int i = 0;
-        for (int n = 0; n < num; n++)
+        for (int n = 0; n < sourceCount; n++)
         {
           SourceDetail detail = new SourceDetail();
           detail.RegisterID = int.Parse(parts[++i]);

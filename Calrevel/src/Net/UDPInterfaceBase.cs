@@ -317,10 +317,10 @@ namespace Calrevel.Net
                 data = new byte[4];
             }
 
-			var tmp = (ushort)e;
+			var eventCode = (ushort)e;
 
-			data[0] = (byte)(tmp & 0x00FF);
-			data[1] = (byte)(tmp >> 8);
+			data[0] = (byte)(eventCode & 0x00FF);
+			data[1] = (byte)(eventCode >> 8);
 
 			// 16-bit little endian value
 			data[2] = (byte)(val & 0x00FF);

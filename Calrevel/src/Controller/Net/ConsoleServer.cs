@@ -304,13 +304,13 @@ namespace Calrevel.Controller.Net
 
                         for (int i = 0; i < startCmd; i++)
                         {
-                            UICueCmd tmp = statusPacket.GetUICmd(i);
+                            UICueCmd skippedCmd = statusPacket.GetUICmd(i);
                             string skip = string.Format(
                                  "Skipping {0} Port: {1} Control: {2} Action: {3}",
                                  ipAddress,
-                                 tmp.PortID,
-                                 tmp.ControlID,
-                                 tmp.ControlValue);
+                                 skippedCmd.PortID,
+                                 skippedCmd.ControlID,
+                                 skippedCmd.ControlValue);
                             TraceQueue.Info(this, skip);
                         }
 
