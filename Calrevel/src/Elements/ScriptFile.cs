@@ -1657,8 +1657,7 @@ namespace Calrevel.Elements
 				ModelInfoBase vimodel = ModelInfoFactory.GetModelInfo(layer.FrameConfig.Model);
 				if (vimodel != null)
 				{
-					SizeI maxsize = vimodel.GetLayerMaximumSize(port);
-					return maxsize;
+					return vimodel.GetLayerMaximumSize(port);
 				}
 			}
 

@@ -405,7 +405,7 @@ namespace Calrevel.Multiviewer
 
         internal static MultiviewerViewViData CreateViViewData(FENVAVEL.Data.Multiviewer.ViewType viewType, int id, string customText, ViSectionType sectionType, int psID, RectangleI bounds, RectangleI sectionBounds)
         {
-            var b = new MultiviewerViewViData 
+            return new MultiviewerViewViData 
             {
                 Id = id,
                 ViewType = viewType,
@@ -422,7 +422,6 @@ namespace Calrevel.Multiviewer
                 SectionWidth = sectionBounds.Width,
                 SectionHeight = sectionBounds.Height,
             };
-            return b;
         }
 
 

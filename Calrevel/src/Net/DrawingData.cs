@@ -2191,8 +2191,7 @@ namespace Calrevel.Net
 				lastTxPacketSize = index;
 				if (compressData)
 				{
-					byte[] compDest = compress(txBuffer, 0, index, out bytesWritten);
-					return compDest;
+					return compress(txBuffer, 0, index, out bytesWritten);
 				}
 				else
 				{
@@ -2492,8 +2491,7 @@ namespace Calrevel.Net
 		protected Int16 getShort(Byte[] Source, ref Int32 Index)
 		{
 			Byte low = Source[Index++];
-			Int16 val = (Int16)((Source[Index++] << 8) | low);
-			return val;
+			return (Int16)((Source[Index++] << 8) | low);
 		}
 
 		protected void addFloat(Byte[] destination, ref Int32 index, params Single[] values)

@@ -4506,7 +4506,7 @@ namespace Calrevel.Net
         {
             // Wraps the action in a function that returns true so both overloads share one
             // dispatch path. The returned flag is discarded.
-            bool d = CallSystemManager(t, sys =>
+            _ = CallSystemManager(t, sys =>
             {
                 action(sys);
                 return true;
