@@ -1661,7 +1661,7 @@ namespace Calrevel.Controller
                 // treatment stores the property layer into that slot instead of applying it.
                 if (controlID < 8)
                 {
-                    Segment selector = (Segment)Segments[18];
+                    Segment selector = (Segment)Segments[DELEGATION_KEYPAD_PORT];
                     if ((selector.Pressed & (1 << 0x0c)) > 0)
                     {
                         this.ActiveTreatment = id;

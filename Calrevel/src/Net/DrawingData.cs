@@ -1613,7 +1613,7 @@ namespace Calrevel.Net
 				Int32 headerOffset = userHeader == null ? 0 : userHeader.Length;
 				//make sure we have enough blank packets in our collection
 				while (packets.Count < packetCount)
-					packets.Add(new Byte[1400 + 7 + headerOffset]);
+					packets.Add(new Byte[PACKET_DATA_SIZE + HEADER_SIZE + headerOffset]);
 
 				//for each packet
 				for (Int32 packetIndex = 0; packetIndex < packetCount; packetIndex++)
