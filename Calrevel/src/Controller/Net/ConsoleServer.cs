@@ -228,13 +228,13 @@ namespace Calrevel.Controller.Net
             {
                 string ipAddress = remote.Address.ToString();
 
-                if (data.Length != 530)
+                if (data.Length != IPStatusPacket.SIZE)
                 {
                     TraceQueue.Error(
                         this,
                         string.Format(
                             "Status Packet Error: WRONG SIZE (expected {0}) (received {1}", 
-                            530, 
+                            IPStatusPacket.SIZE, 
                             data.Length));
                     return;
                 }
@@ -391,7 +391,7 @@ namespace Calrevel.Controller.Net
             while (c < con.Segments.Count)
             {
                 // at MAX 8 segments passed per packet
-                for (int i = 0; i < 8; i++)
+                for (int i = 0; i < IPRefreshPacket.PORTS_PER_PACKET; i++)
                 {
                     if (c < con.Segments.Count)
                     {
@@ -500,7 +500,7 @@ namespace Calrevel.Controller.Net
                     configPacket.SetBoardType(9, PortStatus.Disabled);
 
                     // and the rest is disabled
-                    for (int i = 10; i < 32; i++)
+                    for (int i = 10; i < IPConfigPacket.PORT_COUNT; i++)
                     {
                         configPacket.SetBoardType(i, PortStatus.Disabled);
                     }
