@@ -277,7 +277,7 @@ namespace Calrevel.Common
                 {
                     // Binds to the first local address, or any address when none is found, so
                     // broadcasts leave from a known interface.
-                    IPEndPoint ep = new IPEndPoint((IPAddress)(NetworkStatusMgr.GetFirstLocalIPAddress() ?? IPAddress.Any), LocalPort);
+                    IPEndPoint ep = new IPEndPoint(NetworkStatusMgr.GetFirstLocalIPAddress() ?? IPAddress.Any, LocalPort);
                     txClient = new UdpClient(ep);
                     txClient.Connect(new IPEndPoint(IPAddress.Broadcast, TxPort));
                 }

@@ -22,9 +22,9 @@ namespace Calrevel.Common
                 if (i < blendSize)
                 {
                     if (blend)
-                        a = (float)i / (float)blendSize; // done this way due to alignment to 0 / 1
+                        a = (float)i / blendSize; // done this way due to alignment to 0 / 1
                     else
-                        a = (float)i / (float)tableSize; // no blend, based on table size ratio
+                        a = (float)i / tableSize; // no blend, based on table size ratio
 
                     if (calcType == BlendCalculationType.Bezier)
                     {
@@ -69,7 +69,7 @@ namespace Calrevel.Common
 			{
 				if (i < curveSize)
 				{
-					a = (float)i / (float) curveSize;
+					a = (float)i / curveSize;
 					calc = 1023.0f - (float)Drawing.Transforms.Velocity(1.0f - a, velocity1, velocity2, 0.0f, 1023.0f, tableSize);
 				}
 				else

@@ -164,7 +164,7 @@ namespace Calrevel.Common
                 for (int t = 0; t < kf.Duration; t += nSlices)
                 {
                     Transforms.Transform(this, layer, i, t);
-                    pts.Add(new Point((double)layer.KeyFrame.HPos, (double)layer.KeyFrame.VPos));
+                    pts.Add(new Point(layer.KeyFrame.HPos, layer.KeyFrame.VPos));
                 }
             }
             return pts;
@@ -207,7 +207,7 @@ namespace Calrevel.Common
                 {
                     for (int i = 0; i < KeyFrames.Count; i++)
                     {
-                        if (!KeyFrames[i].Equals((object)eff.KeyFrames[i]))
+                        if (!KeyFrames[i].Equals(eff.KeyFrames[i]))
                             return false;
                     }
                     if (MotionType != eff.MotionType)

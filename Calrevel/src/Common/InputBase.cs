@@ -145,7 +145,7 @@ public class InputBase : FrameBufferCtrl, FENVAVEL.IIdentifiable<int>, IHardware
         // on a real change.
         if (_inputConfig.Equals(inputConfig) || inputConfig == null) 
             return;
-        TraceQueue.Info(this, string.Format("Applying Input Config to {0}.", (object)this));
+        TraceQueue.Info(this, string.Format("Applying Input Config to {0}.", this));
         _inputConfig.CopyFrom(inputConfig);
         // CopyFrom alone may leave Id and Connector unset; the port's own Connector always wins
         // over the incoming value.

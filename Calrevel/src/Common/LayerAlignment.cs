@@ -657,7 +657,7 @@ namespace Calrevel.Common
         var aor = layer.GetAbsoluteRectangle();
         // Maps a pixel edge to the -1..1 range: (edge - canvas left) / half-width - 1. The new
         // center is that edge plus half the window width.
-        float aorLeftNormal = ((float)aor.Left - (float)ps.Rect.Left) / ((float)ps.Rect.Width / 2f) - 1f;
+        float aorLeftNormal = ((float)aor.Left - ps.Rect.Left) / (ps.Rect.Width / 2f) - 1f;
 
         if (!useFirstLayer)
         {
@@ -668,7 +668,7 @@ namespace Calrevel.Common
         {
           KeyFrame kf = new KeyFrame(layer.KeyFrame);
           kf.HPos = aorLeft;
-          kf.HPos += ((float)aor.Width / 2f) / ((float)ps.Rect.Width / 2f);
+          kf.HPos += (aor.Width / 2f) / (ps.Rect.Width / 2f);
 
           resultOfKfs.Add(id, kf);
         }
@@ -728,7 +728,7 @@ namespace Calrevel.Common
 
         PixelSpace ps = layer.PixelSpace;
         var aor = layer.GetAbsoluteRectangle();
-        float aorRightNormal = ((float)aor.Right - (float)ps.Rect.Left) / ((float)ps.Rect.Width / 2f) - 1f;
+        float aorRightNormal = ((float)aor.Right - ps.Rect.Left) / (ps.Rect.Width / 2f) - 1f;
 
         if (!useFirstLayer)
         {
@@ -739,7 +739,7 @@ namespace Calrevel.Common
         {
           KeyFrame kf = new KeyFrame(layer.KeyFrame);
           kf.HPos = aorRight;
-          kf.HPos -= ((float)aor.Width / 2f) / ((float)ps.Rect.Width / 2f);
+          kf.HPos -= (aor.Width / 2f) / (ps.Rect.Width / 2f);
 
           resultOfKfs.Add(id, kf);
         }
@@ -765,7 +765,7 @@ namespace Calrevel.Common
 
         PixelSpace ps = layer.PixelSpace;
         var aor = layer.GetAbsoluteRectangle();
-        float aorTopNormal = ((float)aor.Top - (float)ps.Rect.Top) / ((float)ps.Rect.Height / 2f) - 1f;
+        float aorTopNormal = ((float)aor.Top - ps.Rect.Top) / (ps.Rect.Height / 2f) - 1f;
 
         if (!useFirstLayer)
         {
@@ -776,7 +776,7 @@ namespace Calrevel.Common
         {
           KeyFrame kf = new KeyFrame(layer.KeyFrame);
           kf.VPos = aorTop;
-          kf.VPos += ((float)aor.Height / 2f) / ((float)ps.Rect.Height / 2f);
+          kf.VPos += (aor.Height / 2f) / (ps.Rect.Height / 2f);
 
           resultOfKfs.Add(id, kf);
         }
@@ -834,7 +834,7 @@ namespace Calrevel.Common
 
         PixelSpace ps = layer.PixelSpace;
         var aor = layer.GetAbsoluteRectangle();
-        float aorBottomNormal = ((float)aor.Bottom - (float)ps.Rect.Top) / ((float)ps.Rect.Height / 2f) - 1f;
+        float aorBottomNormal = ((float)aor.Bottom - ps.Rect.Top) / (ps.Rect.Height / 2f) - 1f;
 
         if (!useFirstLayer)
         {
@@ -845,7 +845,7 @@ namespace Calrevel.Common
         {
           KeyFrame kf = new KeyFrame(layer.KeyFrame);
           kf.VPos = aorBottom;
-          kf.VPos -= ((float)aor.Height / 2f) / ((float)ps.Rect.Height / 2f);
+          kf.VPos -= (aor.Height / 2f) / (ps.Rect.Height / 2f);
 
           resultOfKfs.Add(id, kf);
         }
@@ -1217,7 +1217,7 @@ namespace Calrevel.Common
         PixelSpace ps = layer.PixelSpace;
         var aor = layer.GetAbsoluteRectangle();
         float totalPixelWidth = ps.Rect.Width / 2f;
-        float aorLeftNormal = ((float)aor.Right - (float)ps.Rect.Left) / ((float)ps.Rect.Width / 2f) - 1;
+        float aorLeftNormal = ((float)aor.Right - ps.Rect.Left) / (ps.Rect.Width / 2f) - 1;
 
         if (!useFirstLayer)
         {
@@ -1226,7 +1226,7 @@ namespace Calrevel.Common
         }
         else
         {
-          float centerPointShift = ((float)aor.Width / 2f) / totalPixelWidth;
+          float centerPointShift = (aor.Width / 2f) / totalPixelWidth;
           KeyFrame kf = new KeyFrame(layer.KeyFrame);
           kf.HPos = aorLeft;
           kf.HPos += centerPointShift;
@@ -1343,7 +1343,7 @@ namespace Calrevel.Common
         PixelSpace ps = layer.PixelSpace;
         var aor = layer.GetAbsoluteRectangle();
         float totalPixelWidth = ps.Rect.Height / 2f;
-        float aorLeftNormal = ((float)aor.Bottom - (float)ps.Rect.Top) / ((float)ps.Rect.Height / 2f) - 1;
+        float aorLeftNormal = ((float)aor.Bottom - ps.Rect.Top) / (ps.Rect.Height / 2f) - 1;
 
         if (!useFirstLayer)
         {
@@ -1352,7 +1352,7 @@ namespace Calrevel.Common
         }
         else
         {
-          float centerPointShift = ((float)aor.Height / 2f) / totalPixelWidth;
+          float centerPointShift = (aor.Height / 2f) / totalPixelWidth;
           KeyFrame kf = new KeyFrame(layer.KeyFrame);
           kf.VPos = aorLeft;
           kf.VPos += centerPointShift;
@@ -1549,7 +1549,7 @@ namespace Calrevel.Common
             if (gridRows * (gridRows + 1) < options.LayerCount)
               gridRows++;
           }
-          float singleWindowHeight = ((float)ps.Rect.Height / (float)gridRows);
+          float singleWindowHeight = ((float)ps.Rect.Height / gridRows);
           aspectRatio = hSize / singleWindowHeight;
           return true;
         }
@@ -1640,8 +1640,8 @@ namespace Calrevel.Common
 
         var ps = layer.PixelSpace;
         var aor = layer.GetAbsoluteRectangle();
-        float right = ((float)aor.Right - (float)ps.Rect.Left) / ((float)ps.Rect.Width / 2f) - 1f;
-        float left = ((float)aor.Left - (float)ps.Rect.Left) / ((float)ps.Rect.Width / 2f) - 1f;
+        float right = ((float)aor.Right - ps.Rect.Left) / (ps.Rect.Width / 2f) - 1f;
+        float left = ((float)aor.Left - ps.Rect.Left) / (ps.Rect.Width / 2f) - 1f;
 
         if(!firstHit)
         {
@@ -1698,8 +1698,8 @@ namespace Calrevel.Common
 
         var ps = layer.PixelSpace;
         var aor = layer.GetAbsoluteRectangle();
-        float bottom = ((float)aor.Bottom - (float)ps.Rect.Top) / ((float)ps.Rect.Height / 2f) - 1f;
-        float top = ((float)aor.Top - (float)ps.Rect.Top) / ((float)ps.Rect.Height / 2f) - 1f;
+        float bottom = ((float)aor.Bottom - ps.Rect.Top) / (ps.Rect.Height / 2f) - 1f;
+        float top = ((float)aor.Top - ps.Rect.Top) / (ps.Rect.Height / 2f) - 1f;
 
         if (!firstHit)
         {

@@ -62,7 +62,7 @@ namespace Calrevel.Common
             {
                 // Shifting left by two maps 255 to 1020, not 1023, and a read of RedByte gives 255
                 // back.
-                Red = (ushort)((ushort)value << 2);
+                Red = (ushort)(value << 2);
             }
         }
 
@@ -74,7 +74,7 @@ namespace Calrevel.Common
             }
             set
             {
-                Green = (ushort)((ushort)value << 2);
+                Green = (ushort)(value << 2);
             }
         }
 
@@ -86,7 +86,7 @@ namespace Calrevel.Common
             }
             set
             {
-                Blue = (ushort)((ushort)value << 2);
+                Blue = (ushort)(value << 2);
             }
         }
 
@@ -156,7 +156,7 @@ namespace Calrevel.Common
         public Pixel10Bit(ushort low, ushort high)
         {
             // Low half is bits 0-15 and high half bits 16-31, matching LSW and MSW.
-            Word32 = (uint)((int)low + ((int)high << 16));
+            Word32 = (uint)(low + (high << 16));
         }
 
         #endregion

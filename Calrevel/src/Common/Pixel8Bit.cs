@@ -29,7 +29,7 @@ namespace Calrevel.Common
         {
             get
             {
-                return (ushort)LSW + ((uint)MSW) * 0x10000;
+                return LSW + ((uint)MSW) * 0x10000;
             }
         }
 

@@ -40,7 +40,7 @@ namespace Calrevel.Common
             seconds = timeOfDay.Seconds;
             // Converts the millisecond part to frames with truncation. At 30 fps, 500 ms gives 15
             // frames. Only the Hours component of the span is used, so whole days are dropped.
-            frames = (int)((float)timeOfDay.Milliseconds / (float)1000 * framesPerSec());
+            frames = (int)((float)timeOfDay.Milliseconds / 1000 * framesPerSec());
         }
 
         public TimeCode(int Hours, int Minutes, int Seconds, int Frames)
@@ -213,13 +213,13 @@ namespace Calrevel.Common
         public TimeSpan ToTimeSpan()
         {
             // Frames become milliseconds by truncation. At 30 fps, 15 frames gives 500 ms.
-            int ms = (int)((float)frames / (float)framesPerSec() * 1000f);
+            int ms = (int)((float)frames / framesPerSec() * 1000f);
             return new TimeSpan(0, hours, minutes, seconds, ms);
         }
 
         public DateTime ToDateTime()
         {
-            int ms = (int)((float)frames / (float)framesPerSec() * 1000f);
+            int ms = (int)((float)frames / framesPerSec() * 1000f);
             // The date part comes from the current local day.
             DateTime now = DateTime.Now;
             return new DateTime(now.Year, now.Month, now.Day,

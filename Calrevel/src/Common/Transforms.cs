@@ -67,11 +67,11 @@ namespace Calrevel.Common {
 				resultKF.ShadowSize = (int)Drawing.Transforms.Hermite(deltaPos, sf_Tension, sf_Cont, sf_Bias, GetShadowValue(startKey, startKey.ShadowSize), GetShadowValue(endKey, endKey.ShadowSize), GetShadowValue(prevKeyEnd, prevKeyEnd.ShadowSize), GetShadowValue(nextKeyEnd, nextKeyEnd.ShadowSize));
 				resultKF.ShadowSoftness = (int)Drawing.Transforms.Hermite(deltaPos, sf_Tension, sf_Cont, sf_Bias, startKey.ShadowSoftness, endKey.ShadowSoftness, prevKeyEnd.ShadowSoftness, nextKeyEnd.ShadowSoftness);
 				resultKF.ShadowTransparency = (int)Drawing.Transforms.Hermite(deltaPos, sf_Tension, sf_Cont, sf_Bias, startKey.ShadowTransparency, endKey.ShadowTransparency, prevKeyEnd.ShadowTransparency, nextKeyEnd.ShadowTransparency);
-				resultKF.TopCrop = (float)Drawing.Transforms.Hermite(deltaPos, sf_Tension, sf_Cont, sf_Bias, startKey.TopCrop, endKey.TopCrop, prevKeyEnd.TopCrop, nextKeyEnd.TopCrop);
-				resultKF.LeftCrop = (float)Drawing.Transforms.Hermite(deltaPos, sf_Tension, sf_Cont, sf_Bias, startKey.LeftCrop, endKey.LeftCrop, prevKeyEnd.LeftCrop, nextKeyEnd.LeftCrop);
-				resultKF.BottomCrop = (float)Drawing.Transforms.Hermite(deltaPos, sf_Tension, sf_Cont, sf_Bias, startKey.BottomCrop, endKey.BottomCrop, prevKeyEnd.BottomCrop, nextKeyEnd.BottomCrop);
-				resultKF.RightCrop = (float)Drawing.Transforms.Hermite(deltaPos, sf_Tension, sf_Cont, sf_Bias, startKey.RightCrop, endKey.RightCrop, prevKeyEnd.RightCrop, nextKeyEnd.RightCrop);
-				resultKF.AspectRatioOffset = (float)Drawing.Transforms.Hermite(deltaPos, sf_Tension, sf_Cont, sf_Bias, startKey.AspectRatioOffset, endKey.AspectRatioOffset, prevKeyEnd.AspectRatioOffset, nextKeyEnd.AspectRatioOffset);
+				resultKF.TopCrop = Drawing.Transforms.Hermite(deltaPos, sf_Tension, sf_Cont, sf_Bias, startKey.TopCrop, endKey.TopCrop, prevKeyEnd.TopCrop, nextKeyEnd.TopCrop);
+				resultKF.LeftCrop = Drawing.Transforms.Hermite(deltaPos, sf_Tension, sf_Cont, sf_Bias, startKey.LeftCrop, endKey.LeftCrop, prevKeyEnd.LeftCrop, nextKeyEnd.LeftCrop);
+				resultKF.BottomCrop = Drawing.Transforms.Hermite(deltaPos, sf_Tension, sf_Cont, sf_Bias, startKey.BottomCrop, endKey.BottomCrop, prevKeyEnd.BottomCrop, nextKeyEnd.BottomCrop);
+				resultKF.RightCrop = Drawing.Transforms.Hermite(deltaPos, sf_Tension, sf_Cont, sf_Bias, startKey.RightCrop, endKey.RightCrop, prevKeyEnd.RightCrop, nextKeyEnd.RightCrop);
+				resultKF.AspectRatioOffset = Drawing.Transforms.Hermite(deltaPos, sf_Tension, sf_Cont, sf_Bias, startKey.AspectRatioOffset, endKey.AspectRatioOffset, prevKeyEnd.AspectRatioOffset, nextKeyEnd.AspectRatioOffset);
 			}
 			else if (e.MotionType == CalcType.Velocity) {
 				resultKF.HPos = Drawing.Transforms.Velocity(deltaPos, endKey.EaseOut, prevKeyEnd.EaseIn, endKey.HPos, prevKeyEnd.HPos, endKey.Duration);
@@ -84,11 +84,11 @@ namespace Calrevel.Common {
 				resultKF.ShadowSize = (int)Drawing.Transforms.Linear(deltaPos, GetShadowValue(endKey, endKey.ShadowSize), GetShadowValue(prevKeyEnd, prevKeyEnd.ShadowSize));
 				resultKF.ShadowSoftness = (int)Drawing.Transforms.Linear(deltaPos, endKey.ShadowSoftness, prevKeyEnd.ShadowSoftness);
 				resultKF.ShadowTransparency = (int)Drawing.Transforms.Linear(deltaPos, endKey.ShadowTransparency, prevKeyEnd.ShadowTransparency);
-				resultKF.TopCrop = (float)Drawing.Transforms.Linear(deltaPos, endKey.TopCrop, prevKeyEnd.TopCrop);
-				resultKF.LeftCrop = (float)Drawing.Transforms.Linear(deltaPos, endKey.LeftCrop, prevKeyEnd.LeftCrop);
-				resultKF.BottomCrop = (float)Drawing.Transforms.Linear(deltaPos, endKey.BottomCrop, prevKeyEnd.BottomCrop);
-				resultKF.RightCrop = (float)Drawing.Transforms.Linear(deltaPos, endKey.RightCrop, prevKeyEnd.RightCrop);
-				resultKF.AspectRatioOffset = (float)Drawing.Transforms.Linear(deltaPos, endKey.AspectRatioOffset, prevKeyEnd.AspectRatioOffset);
+				resultKF.TopCrop = Drawing.Transforms.Linear(deltaPos, endKey.TopCrop, prevKeyEnd.TopCrop);
+				resultKF.LeftCrop = Drawing.Transforms.Linear(deltaPos, endKey.LeftCrop, prevKeyEnd.LeftCrop);
+				resultKF.BottomCrop = Drawing.Transforms.Linear(deltaPos, endKey.BottomCrop, prevKeyEnd.BottomCrop);
+				resultKF.RightCrop = Drawing.Transforms.Linear(deltaPos, endKey.RightCrop, prevKeyEnd.RightCrop);
+				resultKF.AspectRatioOffset = Drawing.Transforms.Linear(deltaPos, endKey.AspectRatioOffset, prevKeyEnd.AspectRatioOffset);
 			}
 			else {
 				resultKF.HPos = Drawing.Transforms.Linear(deltaPos, endKey.HPos, prevKeyEnd.HPos);
@@ -99,11 +99,11 @@ namespace Calrevel.Common {
 				resultKF.ShadowSize = (int)Drawing.Transforms.Linear(deltaPos, GetShadowValue(endKey, endKey.ShadowSize), GetShadowValue(prevKeyEnd, prevKeyEnd.ShadowSize));
 				resultKF.ShadowSoftness = (int)Drawing.Transforms.Linear(deltaPos, endKey.ShadowSoftness, prevKeyEnd.ShadowSoftness);
 				resultKF.ShadowTransparency = (int)Drawing.Transforms.Linear(deltaPos, endKey.ShadowTransparency, prevKeyEnd.ShadowTransparency);
-				resultKF.TopCrop = (float)Drawing.Transforms.Linear(deltaPos, endKey.TopCrop, prevKeyEnd.TopCrop);
-				resultKF.LeftCrop = (float)Drawing.Transforms.Linear(deltaPos, endKey.LeftCrop, prevKeyEnd.LeftCrop);
-				resultKF.BottomCrop = (float)Drawing.Transforms.Linear(deltaPos, endKey.BottomCrop, prevKeyEnd.BottomCrop);
-				resultKF.RightCrop = (float)Drawing.Transforms.Linear(deltaPos, endKey.RightCrop, prevKeyEnd.RightCrop);
-				resultKF.AspectRatioOffset = (float)Drawing.Transforms.Linear(deltaPos, endKey.AspectRatioOffset, prevKeyEnd.AspectRatioOffset);
+				resultKF.TopCrop = Drawing.Transforms.Linear(deltaPos, endKey.TopCrop, prevKeyEnd.TopCrop);
+				resultKF.LeftCrop = Drawing.Transforms.Linear(deltaPos, endKey.LeftCrop, prevKeyEnd.LeftCrop);
+				resultKF.BottomCrop = Drawing.Transforms.Linear(deltaPos, endKey.BottomCrop, prevKeyEnd.BottomCrop);
+				resultKF.RightCrop = Drawing.Transforms.Linear(deltaPos, endKey.RightCrop, prevKeyEnd.RightCrop);
+				resultKF.AspectRatioOffset = Drawing.Transforms.Linear(deltaPos, endKey.AspectRatioOffset, prevKeyEnd.AspectRatioOffset);
 			}
 
 			// The clone offsets run first because they read resultKF.HSize and HPos as set above.

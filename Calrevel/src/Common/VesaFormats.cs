@@ -56,7 +56,7 @@ namespace Calrevel.Common
 			generator.Calculate();
 			// Hold-off is the blanking that follows the front porch, so sync plus back porch. For
 			// example, blanking 160 with front porch 48 gives 112.
-			config.HHoldOff = (int)(generator.HBlanking - generator.HFrontPorch);
+			config.HHoldOff = generator.HBlanking - generator.HFrontPorch;
 			// Vertical values can be fractional, for example on interlaced formats, so they are
 			// rounded here, while the horizontal difference above is truncated.
 			config.VHoldOff = (int)Math.Round(generator.VBlanking - generator.VFrontPorch);
