@@ -295,11 +295,11 @@ namespace Calrevel.Common
                 var strLen = strMsg.Length;
                 // Packet layout: one percent byte then one byte per char; chars above 255 are
                 // truncated, e.g. "Ok" at 50 gives {50, 79, 107}.
-                byte[] b = new byte[strLen + 1];
-                b[0] = (byte)percent;
+                byte[] packet = new byte[strLen + 1];
+                packet[0] = (byte)percent;
                 for (int i = 0; i < strLen; i++)
-                    b[i + 1] = (byte)strMsg[i];
-                txClient.Send(b, b.Length);
+                    packet[i + 1] = (byte)strMsg[i];
+                txClient.Send(packet, packet.Length);
 
                 lastUdpUpdate = DateTime.Now;
                 return true;

@@ -141,13 +141,13 @@ public class InputConfigColorMatrix
     /// <returns></returns>
     private ushort unSign(int val)
     {
-        var num = val;
-        if (num > 32767)
-            num = 32767;
-        else if (num < -32768)
-            num = -32768;
-        if (num < 0)
-            return (ushort)(65536 + num);
-        return (ushort)num;
+        var clamped = val;
+        if (clamped > 32767)
+            clamped = 32767;
+        else if (clamped < -32768)
+            clamped = -32768;
+        if (clamped < 0)
+            return (ushort)(65536 + clamped);
+        return (ushort)clamped;
     }
 }

@@ -364,7 +364,7 @@ namespace Calrevel.Common
       if (data == null || data.Frames.Count < 2)
         return null;
 
-      var strafed = new List<int>();
+      var newMasters = new List<int>();
 
       foreach (int id in layerIDs)
       {
@@ -427,9 +427,9 @@ namespace Calrevel.Common
           continue;
         }
 
-        var m2 = sys.GetLayer(bus, (int)newMaster);
+        var newMasterLayer = sys.GetLayer(bus, (int)newMaster);
 
-        if (m2 == null)
+        if (newMasterLayer == null)
         {
           continue;
         }
@@ -440,14 +440,14 @@ namespace Calrevel.Common
         newMasterKfs.StartLayer = (ushort)newMaster;
         newMasterKfs.Slaves.Remove((int)newMaster);
 
-        m2.LastElement = newMasterKfs;
+        newMasterLayer.LastElement = newMasterKfs;
 
-        m2.LastCueOffset = layer.LastCueOffset;
-        m2.LastScript = layer.LastScript;
+        newMasterLayer.LastCueOffset = layer.LastCueOffset;
+        newMasterLayer.LastScript = layer.LastScript;
 
         if (startKf != null)
         {
-          m2.ApplyKeyFrame(startKf, false);
+          newMasterLayer.ApplyKeyFrame(startKf, false);
         }
 
         layer.LastElement = null;
@@ -461,10 +461,10 @@ namespace Calrevel.Common
         else
           layer.IsVisible = false;
 
-        strafed.Add((int)newMaster);
+        newMasters.Add((int)newMaster);
       }
 
-      return strafed;
+      return newMasters;
     }
 
     public void BumpWindows(List<int> layerIDs, LayerResizeOptions options)

@@ -237,16 +237,16 @@ namespace Calrevel.Common
         /// </summary>
         public ushort unSign(int val)
         {
-            int val2 = val;
-            if (val2 > 32767)
-                val2 = 32767;
-            else if (val2 < -32768)
-                val2 = -32768;
+            int clamped = val;
+            if (clamped > 32767)
+                clamped = 32767;
+            else if (clamped < -32768)
+                clamped = -32768;
 
-            if (val2 < 0)
-                return (ushort)(65536 + val2);
+            if (clamped < 0)
+                return (ushort)(65536 + clamped);
             else
-                return (ushort)val2;
+                return (ushort)clamped;
         }
     }
 }
