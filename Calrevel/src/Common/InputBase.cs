@@ -37,9 +37,7 @@ public class InputBase : FrameBufferCtrl, FENVAVEL.IIdentifiable<int>, IHardware
         var modelInfo = frameConfig != null ? ModelInfoFactory.GetModelInfo(frameConfig.Model) : null;
         if (modelInfo == null)
             modelInfo = ModelInfoFactory.GetModelInfo((FENVAVEL.Data.HardwareModel)0);
-        var modelInfo2 = modelInfo;
-        var connector = modelInfo2.Connector;
-        Connector = connector;
+        Connector = modelInfo.Connector;
         // A fresh InputConfig is created here, and Connector is written into it.
         _inputConfig = new InputConfig();
         _inputConfig.Connector = Connector;

@@ -248,8 +248,7 @@ namespace Calrevel.Common
 
         public override string ToString()
             { 
-            string str = string.Format("{0:d2}:{1:d2}:{2:d2}.{3:d2}", hours, minutes, seconds, frames);
-            return str;
+            return string.Format("{0:d2}:{1:d2}:{2:d2}.{3:d2}", hours, minutes, seconds, frames);
         }
         /// <summary>
         /// Keeps this instance's frame rate. CopyFrom copies the rate as well.
