@@ -36,7 +36,7 @@ public class InputBase : FrameBufferCtrl, FENVAVEL.IIdentifiable<int>, IHardware
         var frameConfig = sys?.GetFrameConfig(frameID);
         var modelInfo = frameConfig != null ? ModelInfoFactory.GetModelInfo(frameConfig.Model) : null;
         if (modelInfo == null)
-            modelInfo = ModelInfoFactory.GetModelInfo((FENVAVEL.Data.HardwareModel)0);
+            modelInfo = ModelInfoFactory.GetModelInfo(FENVAVEL.Data.HardwareModel.Unknown);
         Connector = modelInfo.Connector;
         // A fresh InputConfig is created here, and Connector is written into it.
         _inputConfig = new InputConfig();
