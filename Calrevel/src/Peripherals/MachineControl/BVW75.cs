@@ -30,7 +30,7 @@ namespace Calrevel.Peripherals.MachineControl
 			command[2] = (byte)(Multiplier >= 0 ? Multiplier : ~Multiplier & 0x00FF);
 			// Every command ends with the low byte of the sum of the bytes before it; the trailing
 			// slot is still zero when the sum is taken, so it adds nothing.
-			command[3] = (Byte)getCheckSum(command);
+			command[3] = getCheckSum(command);
 			return transmit(command);
 		}
 
@@ -40,7 +40,7 @@ namespace Calrevel.Peripherals.MachineControl
 			data[0] = 36;
 			data[1] = 49;
 			CuePoint.ToBCDTime(data, 2);
-			data[6] = (byte)getCheckSum(data);
+			data[6] = getCheckSum(data);
 			return transmit(data);
 		}
 
@@ -58,7 +58,7 @@ namespace Calrevel.Peripherals.MachineControl
 			Byte[] Data = new byte[3];
 			Data[0] = 0x20;
 			Data[1] = 0x10;
-			Data[2] = (Byte)getCheckSum(Data);
+			Data[2] = getCheckSum(Data);
 			return transmit(Data);
 		}
 
@@ -70,7 +70,7 @@ namespace Calrevel.Peripherals.MachineControl
 			// This is the same status request as in GetTime with 20 added to the second byte.
 			Query[1] = 12 + 20;
 			Query[2] = 0x04;
-			Query[3] = (Byte)getCheckSum(Query);
+			Query[3] = getCheckSum(Query);
 			if (retrieve(Query, ReceiveBuffer))
 			{
 				// Status bytes start after the two reply header bytes.
@@ -88,7 +88,7 @@ namespace Calrevel.Peripherals.MachineControl
 			Data[0] = 97;
 			Data[1] = 12;
 			Data[2] = 3;
-			Data[3] = (Byte)getCheckSum(Data);
+			Data[3] = getCheckSum(Data);
 			if (retrieve(Data, ReceiveBuffer))
 			{
 				lastTimecode = processTime(ReceiveBuffer);

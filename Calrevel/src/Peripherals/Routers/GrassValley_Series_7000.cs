@@ -201,7 +201,7 @@ namespace Calrevel.Peripherals.Routers
             sum = (ushort)(-sum);
 
             // Masked to one byte and uppercased, so exactly two characters are written.
-            string stringOfSum = (((int)sum & 0xFF)).ToString("x2").ToUpper().PadLeft(2, '0');
+            string stringOfSum = ((sum & 0xFF)).ToString("x2").ToUpper().PadLeft(2, '0');
             array[csStartIndex] = (byte)stringOfSum[0];
             array[csStartIndex + 1] = (byte)stringOfSum[1];
         }

@@ -120,7 +120,7 @@ namespace Calrevel.Peripherals.Routers
                 // one command.
                 cmdStack[cmdStack.Length - 1] = '\r';
                 byte[] RxData = new byte[2048];
-                base.SendStack((byte)62, Calrevel.Peripherals.Transports.TerminationType.Value, 200);
+                base.SendStack(62, Calrevel.Peripherals.Transports.TerminationType.Value, 200);
             }//end if cmdStack.length > 0
         }
 

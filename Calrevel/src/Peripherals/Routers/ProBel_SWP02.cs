@@ -45,7 +45,7 @@ namespace Calrevel.Peripherals.Routers
                 multiplier, 
                 dest, 
                 src, 
-                calcChecksum((byte)(1 << 1), multiplier, dest, src) // Checksum
+                calcChecksum((1 << 1), multiplier, dest, src) // Checksum
             };
 
             // Process response.  We don't actually care about the response, but we
@@ -84,7 +84,7 @@ namespace Calrevel.Peripherals.Routers
                 (1 << 0), // Interrogate
                 multiplier, 
                 src, 
-                calcChecksum((byte)(1 << 0), multiplier, src) // Checksum
+                calcChecksum((1 << 0), multiplier, src) // Checksum
             };
 
             byte[] resp = new byte[2048];
@@ -172,8 +172,8 @@ namespace Calrevel.Peripherals.Routers
         {
             // This reverses calcMultiplierDestSrcBytes: multiplier 0x20, destination 44 and source
             // 5 give output 300 and input 5.
-            input = (128 * (multiplier & 0x07)) + ((int)src);
-            output = (128 * ((multiplier >> 4) & 0x07)) + ((int)dest);
+            input = (128 * (multiplier & 0x07)) + (src);
+            output = (128 * ((multiplier >> 4) & 0x07)) + (dest);
         }
         /// <summary>
         /// Calculates the checksum as specified in the ProBel SW-P-02-protocol.pdf protocol.

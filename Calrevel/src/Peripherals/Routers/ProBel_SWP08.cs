@@ -239,8 +239,8 @@ namespace Calrevel.Peripherals.Routers
         protected void CalcInputOutput(byte multiplier, byte dest, byte src,
                                       out int input, out int output)
         {
-            input = (128 * (multiplier & 0x07)) + ((int)src);
-            output = (128 * ((multiplier >> 4) & 0x07)) + ((int)dest);
+            input = (128 * (multiplier & 0x07)) + (src);
+            output = (128 * ((multiplier >> 4) & 0x07)) + (dest);
         }
         /// <summary>
         /// The byte sum is allowed to wrap, and the result is its two's complement, so sum plus
@@ -528,14 +528,14 @@ namespace Calrevel.Peripherals.Routers
                     {
                         if (data.Length >= 4 && data[1] == ControlLevel)
                         {
-                            int length = (int)data[2];
-                            int output = (int)data[3];
+                            int length = data[2];
+                            int output = data[3];
 
                             // The length comes from the message, but the loop is also bounded by
                             // the actual data length so a short frame cannot index past its end.
                             for (int i = 0; i < length && 4 + i < data.Length; i++)
                             {
-                                int input = (int)data[4 + i];
+                                int input = data[4 + i];
                                 base.SetOutput(output + i, input);
                             }
                         }

@@ -34,7 +34,7 @@ namespace Calrevel.Peripherals.Routers
             // skipped.
             if (!Retrieve(GetByteArray(device_query_command)
                                     , TerminationType.Value
-                                    , (byte)0x29
+                                    , 0x29
                                     , RxTimeout
                                     , ref rx_bytes))
             {
@@ -105,7 +105,7 @@ namespace Calrevel.Peripherals.Routers
             byte[] rx_bytes = new byte[2048];
             if (!Retrieve(GetByteArray(cmd)
                                     , TerminationType.Value
-                                    , (byte)10
+                                    , 10
                                     , RxTimeout
                                     , ref rx_bytes))
             {
@@ -187,7 +187,7 @@ namespace Calrevel.Peripherals.Routers
             cmd += "}\r\n";
             if (Retrieve(GetByteArray(cmd)
                                     , TerminationType.Value
-                                    , (byte)10
+                                    , 10
                                     , RxTimeout
                                     , ref rx_bytes))
             {
@@ -323,7 +323,7 @@ namespace Calrevel.Peripherals.Routers
             byte[] rx_bytes = new byte[2048];
             if( !Retrieve( GetByteArray( cmd )
                             , TerminationType.Value
-                            , (byte)0x3E     // Receiving only "OK>"
+                            , 0x3E     // Receiving only "OK>"
                             , RxTimeout
                             , ref rx_bytes ) )
                 set_ok = false;
@@ -354,7 +354,7 @@ namespace Calrevel.Peripherals.Routers
             byte[] rx_bytes = new byte[2048];
             if( !Retrieve( GetByteArray( device_query_command )
                             , TerminationType.Value
-                            , (byte)0x3E     // Receiving only "OK>"
+                            , 0x3E     // Receiving only "OK>"
                             , RxTimeout
                             , ref rx_bytes ) )
             {
@@ -463,7 +463,7 @@ namespace Calrevel.Peripherals.Routers
             byte[] rx_bytes = new byte[2048];
             if (!Retrieve(GetByteArray(cmd),
                                         TerminationType.Value,
-                                        (byte)0x3E,     // Receiving "OK>"
+                                        0x3E,     // Receiving "OK>"
                                         RxTimeout,
                                         ref rx_bytes))
                 set_ok = false;
@@ -493,7 +493,7 @@ namespace Calrevel.Peripherals.Routers
         private bool queryOutputs(string command)
         {
             byte[] rx_bytes = new byte[2048];
-            if (!Retrieve(GetByteArray(command), TerminationType.Value, (byte)0x3E, RxTimeout, ref rx_bytes))
+            if (!Retrieve(GetByteArray(command), TerminationType.Value, 0x3E, RxTimeout, ref rx_bytes))
             {
                 TraceQueue.Warn(this, "Failed to query router for output status.");
                 return false;
@@ -691,7 +691,7 @@ namespace Calrevel.Peripherals.Routers
             byte[] response = new byte[15];
             if (Retrieve(GetByteArray(cmd),
                  TerminationType.Length,
-                 (byte)0x0F,
+                 0x0F,
                  RxTimeout,
                  ref response))
             {
@@ -817,8 +817,8 @@ namespace Calrevel.Peripherals.Routers
                 // The high nibble is the command code and the low nibble is the level. This only
                 // holds while ControlLevel stays between 0 and 15, since larger values spill into
                 // the command bits.
-                outbuffer[0] = (byte)((byte)0xC0 | (byte)ControlLevel);
-                outbuffer[1] = (byte)0x00;
+                outbuffer[0] = (byte)(0xC0 | (byte)ControlLevel);
+                outbuffer[1] = 0x00;
 
                 // Each output takes three bytes in the reply: a marker, the output and the input.
                 // With 32 outputs, 96 bytes are awaited.
@@ -865,7 +865,7 @@ namespace Calrevel.Peripherals.Routers
 
                 int idx = 0;
 
-                byte response_byte = (byte)((byte)0xA0 | (byte)ControlLevel);
+                byte response_byte = (byte)(0xA0 | (byte)ControlLevel);
                 while (idx < response_length)
                 {
                     // Bytes are skipped until the level-tagged marker appears. The two bytes after
@@ -909,7 +909,7 @@ namespace Calrevel.Peripherals.Routers
             byte[] command = new byte[3];
 
             // Command byte includes control level encoded in lower nibble.
-            command[0] = (byte)((byte)0xA0 | (byte)ControlLevel);
+            command[0] = (byte)(0xA0 | (byte)ControlLevel);
             // Output and input are sent as single raw 0-based bytes, so only values 0 to 255 can
             // be sent.
             command[1] = (byte)Output;
@@ -920,7 +920,7 @@ namespace Calrevel.Peripherals.Routers
             // The reply is not checked beyond getting the 0xB0 terminator within RxTimeout.
             bool set_ok = Retrieve(command,
                                         TerminationType.Value,
-                                        (byte)0xB0,
+                                        0xB0,
                                         RxTimeout,
                                         ref response);
 
@@ -974,7 +974,7 @@ namespace Calrevel.Peripherals.Routers
             byte[] response = new byte[100];
             bool set_ok = Retrieve(GetByteArray(cmd),
                                         TerminationType.Value,
-                                        (byte)0x25,
+                                        0x25,
                                         30,
                                         ref response);
 
@@ -1140,7 +1140,7 @@ namespace Calrevel.Peripherals.Routers
             command[2] = (byte)ControlLevel;
             command[3] = 0xFD;  // Device sub-ID
             command[4] = 0x05;  // Payload byte length
-            command[5] = (byte)0x50;
+            command[5] = 0x50;
             // Input and output are sent as 1-based 16-bit big-endian values. Input 299 becomes
             // 300, sent as 0x01 0x2C.
             command[6] = (byte)((Input + 1) >> 8);  // Input 1
@@ -1153,7 +1153,7 @@ namespace Calrevel.Peripherals.Routers
             byte[] rx_bytes = new byte[2048];
             // A single reply byte is expected. 0xD0 means the switch was accepted, and any other
             // value is logged and counted as a failure.
-            bool set_ok = Retrieve( command, TerminationType.Length, (byte)0x01, RxTimeout, ref rx_bytes );
+            bool set_ok = Retrieve( command, TerminationType.Length, 0x01, RxTimeout, ref rx_bytes );
             if (set_ok && rx_bytes[0] != 0xD0)
             {
                 TraceQueue.Warn(this, "Unexpected response from router: " + rx_bytes[0].ToString());
@@ -1191,7 +1191,7 @@ namespace Calrevel.Peripherals.Routers
 
             // A fixed 12-byte reply is read. Only the text before the first zero byte is kept,
             // with CR, LF and '>' dropped, and it must be all numeric.
-            if (!Retrieve(  command, TerminationType.Length, (byte)0x0C, RxTimeout, ref rx_bytes ))
+            if (!Retrieve(  command, TerminationType.Length, 0x0C, RxTimeout, ref rx_bytes ))
             {
                 fireCommunicationFailure();
                 return false;

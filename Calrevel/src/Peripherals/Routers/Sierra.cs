@@ -230,7 +230,7 @@ namespace Calrevel.Peripherals.Routers
                 {
                     cmdStack = cmdStack.Insert(0, "**");
                     cmdStack.Append("!!");
-                    base.SendStack((byte)33, TerminationType.Value, 200);
+                    base.SendStack(33, TerminationType.Value, 200);
                 }
             }
         }

@@ -84,7 +84,7 @@ namespace Calrevel.Peripherals.Transports
                 {
                     try
                     {
-                        EndPoint ep = (EndPoint)new IPEndPoint(0, 0);
+                        EndPoint ep = new IPEndPoint(0, 0);
                         int len = socket.EndReceiveFrom(ar, ref ep);
                         // The subclass hook runs before the event, both reading the same buffer
                         // before the next receive is started.

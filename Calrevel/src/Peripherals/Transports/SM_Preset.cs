@@ -450,7 +450,7 @@ namespace Calrevel.Peripherals.Transports
                 for (int i = 0; i < 8; i++)
                     if ((Flags & (1 << i)) > 0)
                         return (byte)i;
-                return (byte)0;
+                return 0;
             }
         }
 
@@ -501,7 +501,7 @@ namespace Calrevel.Peripherals.Transports
         /// </summary>
         protected byte getSourceMasterTimeoutValue(int OrigonalValue)
         {
-            return (byte)((double)OrigonalValue / clockOverflowInMs + 1);
+            return (byte)(OrigonalValue / clockOverflowInMs + 1);
         }
         const int MAX_BROADCAST_TIMEOUT = 2;
 

@@ -436,7 +436,7 @@ namespace Calrevel.Peripherals.Transports
                     SR208Result result = (SR208Result)ReceivedData[2];
                     if (result == SR208Result.Success)
                     {
-                        int dataPop = (int)ReceivedData[4];
+                        int dataPop = ReceivedData[4];
                         dataPop = Math.Min(RxData.Length, dataPop);
                         for (int j = 0; j < dataPop; j++)
                             RxData[j] = ReceivedData[6 + j];
