@@ -625,15 +625,15 @@ namespace Calrevel.Peripherals.Routers
 
     protected byte[] GetByteArray(string Data)
     {
-      byte[] b = new byte[Data.Length];
+      byte[] bytes = new byte[Data.Length];
 
       for (int i = 0; i < Data.Length; i++)
       {
         // Each char is cut to its low 8 bits, so 'A' becomes 0x41, and characters above 255 lose
         // their high byte.
-        b[i] = (byte)Data[i];
+        bytes[i] = (byte)Data[i];
       }
-      return b;
+      return bytes;
     }
 
     protected string GetString(byte[] rxData)

@@ -1222,11 +1222,11 @@ namespace Calrevel.Peripherals.Routers
                 {
                     // The 1-based input from the reply is made 0-based, so a reply of "0" is
                     // stored as -1.
-                    int num = int.Parse(sb.ToString()) - 1;
+                    int input = int.Parse(sb.ToString()) - 1;
                     int orig_val = GetOutput(Output);
-                    base.SetOutput(Output, num);
+                    base.SetOutput(Output, input);
                     if (orig_val != GetOutput(Output))
-                        fireOutputChanged(Output, num);
+                        fireOutputChanged(Output, input);
                     return true;
                 }
             }
