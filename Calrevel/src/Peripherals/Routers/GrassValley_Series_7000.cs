@@ -64,24 +64,24 @@ namespace Calrevel.Peripherals.Routers
 
                 byte[] buffer = new byte[]
                 {
-                    1, // SOH
-                    0x4E, // Protocol ID 'N'
+                    SOH, // SOH
+                    PROTOCOL_ID, // Protocol ID 'N'
                     0x30, // 0
                     0x54, // 'T'
                     0x49, // 'I'
-                    0x09, // Delim 
+                    DELIMITER, // Delim 
                     (byte)firstOutput[0],
                     (byte)firstOutput[1],
                     (byte)firstOutput[2],
                     (byte)firstOutput[3],
-                    0x09, // Delim 
+                    DELIMITER, // Delim 
                     (byte)firstInput[0],
                     (byte)firstInput[1],
                     (byte)firstInput[2],
                     (byte)firstInput[3],
                     0x00, // Check sum, timed out for now
                     0x00,
-                    0x04 // EOT
+                    EOT // EOT
                 };
                 // Checksum covers bytes 1 through 14, the protocol ID to the last source digit,
                 // and is written as two ASCII hex digits at 15 and 16.
@@ -119,31 +119,31 @@ namespace Calrevel.Peripherals.Routers
 
                 byte[] cmd = new byte[]
                 {
-                    1, // SOH
-                    0x4E, // Protocol ID 'N'
+                    SOH, // SOH
+                    PROTOCOL_ID, // Protocol ID 'N'
                     0x30, // 0
                     0x51, // 'Q'
                     0x49, // 'I'
-                    0x09, // Delim 
+                    DELIMITER, // Delim 
                     (byte)destOutput[0],
                     (byte)destOutput[1],
                     (byte)destOutput[2],
                     (byte)destOutput[3],
-                    0x09, // Delim 
+                    DELIMITER, // Delim 
                     (byte)level[0],
                     (byte)level[1],
                     (byte)level[2],
                     (byte)level[3],
                     0x00, // Check sum (2), timed out for now
                     0x00,
-                    0x04 // EOT
+                    EOT // EOT
                 };
 
                 // cmd.Length - 3 is 15, so the checksum sits right before EOT, as in SetOutput.
                 AddChecksum(cmd, 1, cmd.Length - 3);
 
                 byte[] respBuffer = new byte[MaxRouterOutputs];
-                bool success = Retrieve(cmd, TerminationType.Value, 0x04, 2000, ref respBuffer);
+                bool success = Retrieve(cmd, TerminationType.Value, EOT, 2000, ref respBuffer);
                 if (!success)
                 {
                     return false;
@@ -151,8 +151,8 @@ namespace Calrevel.Peripherals.Routers
 
                 // The reply echoes the query with 'I' and 'Q' swapped; any other header is treated
                 // as a failed query.
-                if (respBuffer[0] != 0x01 || respBuffer[1] != 0x4E || respBuffer[2] != 0x30 || respBuffer[3] != 0x49 || respBuffer[4] != 0x51
-                    || respBuffer[5] != 0x09)
+                if (respBuffer[0] != SOH || respBuffer[1] != PROTOCOL_ID || respBuffer[2] != 0x30 || respBuffer[3] != 0x49 || respBuffer[4] != 0x51
+                    || respBuffer[5] != DELIMITER)
                 {
                     return false;
                 }

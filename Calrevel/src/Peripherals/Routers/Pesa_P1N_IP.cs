@@ -90,7 +90,7 @@ namespace Calrevel.Peripherals.Routers
 			RxTimeout = 255; // temporarily make our rx timeout out lie like many pesa devices tend to experience
 
 			// Submit query for device destinations and inputs...
-			bool retrieved = Retrieve(GetByteArray(cmd), TerminationType.Value, 4, RxTimeout, ref response);
+			bool retrieved = Retrieve(GetByteArray(cmd), TerminationType.Value, EOT, RxTimeout, ref response);
 			RxTimeout = txTimeoutOld;
 			if (!retrieved)
 			{
@@ -116,7 +116,7 @@ namespace Calrevel.Peripherals.Routers
 			try
 			{
 				// Submit query for device destinations and inputs...
-				if (!Retrieve(GetByteArray(cmd), TerminationType.Value, 4, RxTimeout, ref response))
+				if (!Retrieve(GetByteArray(cmd), TerminationType.Value, EOT, RxTimeout, ref response))
 				{
 					fireCommunicationFailure();
 					return false;

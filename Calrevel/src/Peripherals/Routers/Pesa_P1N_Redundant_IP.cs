@@ -280,7 +280,7 @@ namespace Calrevel.Peripherals.Routers
 
 				string cmd = AddSohChecksumEot(cmdText, args);
 
-				if (Retrieve(GetByteArray(cmd), TerminationType.Value, 4, RxTimeout, ref response))
+				if (Retrieve(GetByteArray(cmd), TerminationType.Value, EOT, RxTimeout, ref response))
 				{
 					if (!parseOutData(response, out str))
 						TraceQueue.Warn(this, "Failed to parse response message: " + GetString(response));
