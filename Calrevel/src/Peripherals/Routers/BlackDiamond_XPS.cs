@@ -23,7 +23,7 @@ namespace Calrevel.Peripherals.Routers
                 return false;
 
             string query = string.Format("OSTAT {0}\r\n", Output + 1);
-            byte[] rxBuffer = new byte[2048];
+            byte[] rxBuffer = new byte[RX_BUFF_SIZE];
 
 
             // The reply is read until the '>' prompt, or until RxTimeout, 1000 ms, runs out.
@@ -82,7 +82,7 @@ namespace Calrevel.Peripherals.Routers
                 // The device takes input first, then output, both one-based: input 0 to output 4
                 // is sent as "SW 1 5".
                 string cmd = string.Format("SW {0} {1}\r\n", Input + 1, Output + 1);
-                byte[] rxBuffer = new byte[2048];
+                byte[] rxBuffer = new byte[RX_BUFF_SIZE];
 
                 bool ok = Retrieve(GetByteArray(cmd), TerminationType.Value, '>', RxTimeout, ref rxBuffer);
 

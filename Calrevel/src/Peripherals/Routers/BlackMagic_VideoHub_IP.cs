@@ -24,7 +24,7 @@ namespace Calrevel.Peripherals.Routers
         private bool pingCommand()
         {
             byte[] cmd = GetByteArray("PING:\r\n\r\n");
-            byte[] rxBuf = new byte[2048];
+            byte[] rxBuf = new byte[RX_BUFF_SIZE];
             // The read stops at the 'K' of "ACK", so a reply that holds no 'K' runs until
             // RxTimeout.
             if (!Retrieve(cmd, TerminationType.Value, 'K', RxTimeout, ref rxBuf))
@@ -48,7 +48,7 @@ namespace Calrevel.Peripherals.Routers
             // way, so the cache stays zero-based at both ends.
             string strCmd = string.Format("VIDEO OUTPUT ROUTING:\r\n{0} {1}\r\n\r\n", output, input);
             byte[] cmd = GetByteArray(strCmd);
-            byte[] rxBuf = new byte[2048];
+            byte[] rxBuf = new byte[RX_BUFF_SIZE];
             bool ok = false;
             if (Retrieve(cmd, TerminationType.Value, 'K', RxTimeout, ref rxBuf))
             {
@@ -73,7 +73,7 @@ namespace Calrevel.Peripherals.Routers
         public override bool QueryDevice()
         {
             string cmd = "VIDEO OUTPUT ROUTING:\r\n\r\n";
-            byte[] rxBuf = new byte[2048];
+            byte[] rxBuf = new byte[RX_BUFF_SIZE];
             // The result is ignored. A failed read is caught below as an empty buffer or a reply
             // without the routing header.
             Retrieve(GetByteArray(cmd), TerminationType.Value, '*', 500, ref rxBuf);

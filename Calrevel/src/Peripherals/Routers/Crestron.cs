@@ -34,7 +34,7 @@ namespace Calrevel.Peripherals.Routers
 
             // Format is "VI<input>O<output>", one-based: input 0 to output 1 is sent as "VI1O2".
             string cmd = string.Format("VI{0}O{1}\r\n", Input + 1, Output + 1);
-            byte[] rxBuffer = new byte[2048];
+            byte[] rxBuffer = new byte[RX_BUFF_SIZE];
 
             // 10 is the line feed, so the read ends at the first full line.
             bool ok = Retrieve(GetByteArray(cmd), TerminationType.Value, 10, RxTimeout, ref rxBuffer);

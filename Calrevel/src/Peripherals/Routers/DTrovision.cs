@@ -39,7 +39,7 @@ namespace Calrevel.Peripherals.Routers
             // and output, ending with '*'. Device 1, input 0 to output 2 gives "!0101010103*".
             string cmdStr = string.Format("!01{0:D2}0101{1:D2}{2:D2}*", deviceID, Input + 1, Output + 1);
             byte[] cmd = GetByteArray(cmdStr);
-            byte[] rxBuffer = new byte[2048];
+            byte[] rxBuffer = new byte[RX_BUFF_SIZE];
 
             bool ok = false;
 
@@ -75,7 +75,7 @@ namespace Calrevel.Peripherals.Routers
         {
             string cmdStr = string.Format("!01{0:D2}10*", DeviceID);
             byte[] cmd = GetByteArray(cmdStr);
-            byte[] rxBuffer = new byte[2048];
+            byte[] rxBuffer = new byte[RX_BUFF_SIZE];
             if (!Retrieve(cmd, TerminationType.Value, '*', RxTimeout, ref rxBuffer))
             {
                 fireCommunicationFailure();

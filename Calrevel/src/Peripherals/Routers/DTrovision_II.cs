@@ -73,7 +73,7 @@ namespace Calrevel.Peripherals.Routers
             sb.Append('!');
             string cmdStr = sb.ToString();
             byte[] cmd = GetByteArray(cmdStr);
-            byte[] rxBuffer = new byte[2048];
+            byte[] rxBuffer = new byte[RX_BUFF_SIZE];
 
             bool ok = false;
 
@@ -130,7 +130,7 @@ namespace Calrevel.Peripherals.Routers
             sb.Append('!');
             string cmdStr = sb.ToString();
             byte[] cmd = GetByteArray(cmdStr);
-            byte[] rxBuffer = new byte[2048];
+            byte[] rxBuffer = new byte[RX_BUFF_SIZE];
 
             bool ok = false;
             if (Retrieve(cmd, TerminationType.Value, '!', RxTimeout, ref rxBuffer))

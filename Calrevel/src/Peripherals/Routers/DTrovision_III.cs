@@ -37,7 +37,7 @@ namespace Calrevel.Peripherals.Routers
 			// "*001VCI01O05!".
 			string cmd = string.Format("*{0:D3}VCI{1:D2}O{2:D2}!\r\n", ControlLevel, Input + 1, Output + 1);
 			byte[] txData = GetByteArray(cmd);
-			byte[] rxData = new byte[2048];
+			byte[] rxData = new byte[RX_BUFF_SIZE];
 
 			bool success = false;
 
@@ -73,7 +73,7 @@ namespace Calrevel.Peripherals.Routers
 				return false;
 			string cmd = string.Format("*{0:D3}?O{1:D2}!\r\n", ControlLevel, Output + 1);
 			byte[] txData = GetByteArray(cmd);
-			byte[] rxData = new byte[2048];
+			byte[] rxData = new byte[RX_BUFF_SIZE];
 
 			bool success = false;
 

@@ -69,7 +69,7 @@ namespace Calrevel.Peripherals.Routers
 			try
 			{
 				string cmd = "V0.";
-				byte[] data = new byte[2048];
+				byte[] data = new byte[RX_BUFF_SIZE];
 				if (!Retrieve(GetByteArray(cmd), TerminationType.Value, 10, 255, ref data))
 				{
 					fireCommunicationFailure();
@@ -134,7 +134,7 @@ namespace Calrevel.Peripherals.Routers
 			try
 			{
 				string cmd;
-				byte[] data = new byte[2048];
+				byte[] data = new byte[RX_BUFF_SIZE];
 				cmd = (output + 1).ToString() + "%";
 				if (!Retrieve(GetByteArray(cmd), TerminationType.Value, 10, RxTimeout, ref data))
 				{

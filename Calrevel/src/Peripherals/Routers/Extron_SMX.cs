@@ -87,7 +87,7 @@ namespace Calrevel.Peripherals.Routers
 				// Escape, 'G' and the level open the read-all-ties request; the reply is a
 				// space-separated list of inputs, one per output.
 				string cmd = string.Format("{0}*0*1*1 VC\r", Convert.ToChar(27) + "G" + ControlLevel);
-				byte[] rxData = new byte[2048];
+				byte[] rxData = new byte[RX_BUFF_SIZE];
 				if (!this.Retrieve(GetByteArray(cmd), TerminationType.Value, 10, 255, ref rxData))
 				{
 					fireCommunicationFailure();

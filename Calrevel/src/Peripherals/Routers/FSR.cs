@@ -104,7 +104,7 @@ namespace Calrevel.Peripherals.Routers
 				txBuffer[ctr++] = (byte)Cmd[i];
 			txBuffer[ctr++] = 0x48;
 			txBuffer[ctr] = EOM;
-			byte[] rxBuffer = new byte[2048];
+			byte[] rxBuffer = new byte[RX_BUFF_SIZE];
 			bool success = this.Retrieve(txBuffer, TerminationType.Value, EOM, 254, ref rxBuffer);
 			// Bytes 3 and 4 of the reply must be 0x6F and 0x6B for success, checked even after a
 			// failed retrieve.

@@ -29,7 +29,7 @@ namespace Calrevel.Peripherals.Routers
 			if (Output < 0 || Output > 2048)
 				return false;
 			string Command = "STA O " + (Output + 1).ToString() + "\r";
-			byte[] RxData = new byte[2048];
+			byte[] RxData = new byte[RX_BUFF_SIZE];
 			// 41 is ')', which ends the status line, e.g. "STA O 5 (1,3)".
 			if (!this.Retrieve(GetByteArray(Command), TerminationType.Value, 41, RxTimeout, ref RxData))
 			{
@@ -82,7 +82,7 @@ namespace Calrevel.Peripherals.Routers
 			if (isVirtual)
 				return;
 			bool success = false;
-			byte[] RxData = new byte[2048];
+			byte[] RxData = new byte[RX_BUFF_SIZE];
 			string Command = "CON " + (Input + 1).ToString() + " (" + (Output + 1).ToString() + ")\r";
 			// The tie reply is read as a fixed 6 bytes and must contain "Ok", case-sensitive.
 			if (this.Retrieve(GetByteArray(Command), TerminationType.Length, 6, RxTimeout, ref RxData))

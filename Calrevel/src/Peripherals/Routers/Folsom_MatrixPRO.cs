@@ -51,7 +51,7 @@ namespace Calrevel.Peripherals.Routers
 
 		private bool sendCmdGetAck(string command)
 		{
-			byte[] rxData = new byte[2048];
+			byte[] rxData = new byte[RX_BUFF_SIZE];
 			// 35 is the '#' that closes an acknowledgement; only arrival of the terminator is
 			// checked, not the reply text.
 			return this.Retrieve(GetByteArray(command), TerminationType.Value, 35, this.RxTimeout, ref rxData);
@@ -66,7 +66,7 @@ namespace Calrevel.Peripherals.Routers
 			}
 
 			string cmd = string.Format("RTEMP? {0}\r", Output + 1);
-			byte[] rxData = new byte[2048];
+			byte[] rxData = new byte[RX_BUFF_SIZE];
 
 			if (!Retrieve(GetByteArray(cmd), TerminationType.Value, 35, this.RxTimeout, ref rxData))
 			{

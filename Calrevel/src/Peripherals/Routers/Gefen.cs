@@ -18,7 +18,7 @@ namespace Calrevel.Peripherals.Routers
         {
             // Sends only the single byte 'm'; the device replies with one "mon" line per output.
             byte[] cmd = new byte[1] { (byte)'m' }; //m = Mon status
-            byte[] respBuffer = new byte[2048];
+            byte[] respBuffer = new byte[RX_BUFF_SIZE];
             // Terminates on a length of int.MaxValue, so the read stops only on RxTimeout and
             // collects every line the device sends.
             Retrieve(cmd, TerminationType.Length, int.MaxValue, RxTimeout, ref respBuffer);
@@ -90,7 +90,7 @@ namespace Calrevel.Peripherals.Routers
             // Single-character protocol: output 0 maps to 'A' and input 0 to '1', so output 2 with
             // input 4 sends "C5". Input 9 or higher no longer maps to a digit character.
             byte[] cmd = new byte[2] { (byte)('A' + Output), (byte)('1' + Input) };
-            byte[] respBuffer = new byte[2048];
+            byte[] respBuffer = new byte[RX_BUFF_SIZE];
             // The reply is read until the device echoes the input character, which is the last
             // byte of the command.
             bool success = Retrieve(cmd, TerminationType.Value, cmd[cmd.Length - 1], RxTimeout, ref respBuffer);

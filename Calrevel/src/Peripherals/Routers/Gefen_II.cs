@@ -18,7 +18,7 @@ namespace Calrevel.Peripherals.Routers
         public override bool QueryDevice()
         {
             byte[] cmd = new byte[2] { (byte)'m', (byte)'\r' }; //m = Mon status
-            byte[] respBuffer = new byte[2048];
+            byte[] respBuffer = new byte[RX_BUFF_SIZE];
             Retrieve(cmd, TerminationType.Length, int.MaxValue, RxTimeout, ref respBuffer);
             string queryDeviceResponse = GetString(respBuffer);
 
@@ -80,7 +80,7 @@ namespace Calrevel.Peripherals.Routers
 
             // This model takes the output before the input: "r 3 5" routes input 5 to output 3.
             string cmd = $"r {Output + 1} {Input + 1}\r";
-            byte[] respBuffer = new byte[2048];
+            byte[] respBuffer = new byte[RX_BUFF_SIZE];
             // The reply is read until a carriage return (13).
             bool success = Retrieve(GetByteArray(cmd), TerminationType.Value, 13, RxTimeout, ref respBuffer);
 

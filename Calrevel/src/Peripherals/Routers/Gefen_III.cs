@@ -20,7 +20,7 @@ namespace Calrevel.Peripherals.Routers
         public override bool QueryDevice()
         {
             byte[] cmd = new byte[2] { (byte)'m', (byte)'\r' }; //m = Mon status
-            byte[] respBuffer = new byte[2048];
+            byte[] respBuffer = new byte[RX_BUFF_SIZE];
             Retrieve(cmd, TerminationType.Length, int.MaxValue, RxTimeout, ref respBuffer);
             string queryDeviceResponse = GetString(respBuffer);
 
@@ -69,7 +69,7 @@ namespace Calrevel.Peripherals.Routers
             // Argument order is reversed from Gefen_II: input first, then output, so "r 5 3"
             // routes input 5 to output 3.
             string cmd = $"r {Input + 1} {Output + 1}\r";
-            byte[] respBuffer = new byte[2048];
+            byte[] respBuffer = new byte[RX_BUFF_SIZE];
             bool success = Retrieve(GetByteArray(cmd), TerminationType.Value, 13, RxTimeout, ref respBuffer);
 
             if (prevInput != GetOutput(Output))

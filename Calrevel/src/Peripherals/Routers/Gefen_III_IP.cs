@@ -23,7 +23,7 @@ namespace Calrevel.Peripherals.Routers
         {
             // The telnet device expects CRLF, not the bare CR used by the serial models.
             byte[] cmd = new byte[3] { (byte)'m', (byte)'\r', (byte)'\n' }; //m = Mon status
-            byte[] respBuffer = new byte[2048];
+            byte[] respBuffer = new byte[RX_BUFF_SIZE];
             // EndOfStream lets the whole table arrive within RxTimeout.
             Retrieve(cmd, TerminationType.EndOfStream, 0, RxTimeout, ref respBuffer);
             // The second argument to GetString is false here, unlike the serial versions'
@@ -75,7 +75,7 @@ namespace Calrevel.Peripherals.Routers
 
             // Input comes first, then output, both 1-based, ending with CRLF for telnet.
             string cmd = $"r {Input + 1} {Output + 1}\r\n";
-            byte[] respBuffer = new byte[2048];
+            byte[] respBuffer = new byte[RX_BUFF_SIZE];
             // Although CRLF is sent, the reply is treated as complete at the first CR.
             bool success = Retrieve(GetByteArray(cmd), TerminationType.Value, 13, RxTimeout, ref respBuffer);
 

@@ -23,7 +23,7 @@ namespace Calrevel.Peripherals.Routers
                 return;
 
             string cmd = $"r {Input + 1} {Output + 1}\r";
-            byte[] respBuffer = new byte[2048];
+            byte[] respBuffer = new byte[RX_BUFF_SIZE];
             // This model's reply is read up to the ':' prompt rather than a carriage return.
             bool success = Retrieve(GetByteArray(cmd), TerminationType.Value, (byte)':', RxTimeout, ref respBuffer);
 

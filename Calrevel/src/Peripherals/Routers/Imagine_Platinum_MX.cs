@@ -37,7 +37,7 @@ namespace Calrevel.Peripherals.Routers
                 return true;
 
             byte[] cmd = GetByteArray("R\r\n"); //R is XPoint query initial data
-            byte[] respBuffer = new byte[2048];
+            byte[] respBuffer = new byte[RX_BUFF_SIZE];
             // The read stops at the '>' prompt.
             Retrieve(cmd, TerminationType.Value, (byte)'>', RxTimeout, ref respBuffer); //Stop at the cursor
             string queryDeviceResponse = GetString(respBuffer, false);
@@ -96,7 +96,7 @@ namespace Calrevel.Peripherals.Routers
             // Level 0, input first, then output, both 1-based: "X 0:5,3" routes input 5 to output
             // 3.
             string cmd = $"X 0:{Input + 1},{Output + 1}\r\n";
-            byte[] respBuffer = new byte[2048];
+            byte[] respBuffer = new byte[RX_BUFF_SIZE];
             bool success = Retrieve(GetByteArray(cmd), TerminationType.Value, (byte)'>', RxTimeout, ref respBuffer);
 
             if (prevInput != GetOutput(Output))

@@ -33,7 +33,7 @@ namespace Calrevel.Peripherals.Routers
             try
             {
                 byte[] cmd = GetByteArray(Username + "\r\n"); //Send username
-                byte[] respBuffer = new byte[2048];
+                byte[] respBuffer = new byte[RX_BUFF_SIZE];
                 // After the username, the read stops at the ':' of the password prompt.
                 Retrieve(cmd, TerminationType.Value, (byte)':', RxTimeout, ref respBuffer);
                 string loginResponse = GetString(respBuffer, false);

@@ -40,7 +40,7 @@ namespace Calrevel.Peripherals.Routers
             // One request asks for the whole crosspoint table, so querying one output costs as
             // much as querying all of them.
             byte[] TxData = GetByteArray("@ S?0\r\n");
-            byte[] RxData = new byte[2048];
+            byte[] RxData = new byte[RX_BUFF_SIZE];
             // Expects the echoed command, one extra byte and 13 bytes per output. For example, 16
             // outputs gives 8 + 1 + 208 = 217 bytes. Past 2048 bytes the receive buffer is smaller
             // than the expected length.
@@ -110,7 +110,7 @@ namespace Calrevel.Peripherals.Routers
             if (isVirtual) return;
 
             string cmd = string.Format("@ X:0/{0:X2},{1:X2}\r\n", Output, Input);
-            byte[] RxData = new byte[2048];
+            byte[] RxData = new byte[RX_BUFF_SIZE];
             if (Retrieve(GetByteArray(cmd), TerminationType.Value, 62, RxTimeout, ref RxData))
             {
                 // The change event is raised only after the router replies. A failed send leaves
@@ -180,7 +180,7 @@ namespace Calrevel.Peripherals.Routers
             try
             {
                 byte[] request = GetByteArray(Username + "\r\n");
-                byte[] response = new byte[2048];
+                byte[] response = new byte[RX_BUFF_SIZE];
                 bool success = Retrieve(request, TerminationType.Value, 58, RxTimeout, ref response);
                 var s = GetString(response, false);
 

@@ -29,7 +29,7 @@ namespace Calrevel.Peripherals.Routers
 
             // The wire protocol numbers outputs from 1, hence the +1.
             string TxCmd = "X" + (Output + 1).ToString() + ",1?";
-            byte[] RxData = new byte[2048];
+            byte[] RxData = new byte[RX_BUFF_SIZE];
             int retVal;
             //Buffer the rx data up to 2048 bytes...
             if (!Retrieve(GetByteArray(TxCmd), Calrevel.Peripherals.Transports.TerminationType.Value, 62, RxTimeout, ref RxData))
@@ -96,7 +96,7 @@ namespace Calrevel.Peripherals.Routers
             else
             {
                 sCmd = "X" + (Output + 1).ToString() + "," + (Input + 1).ToString() + "\r";
-                byte[] RxData = new byte[2048];
+                byte[] RxData = new byte[RX_BUFF_SIZE];
                 retVal = Retrieve(GetByteArray(sCmd), Calrevel.Peripherals.Transports.TerminationType.Value, 62, RxTimeout, ref RxData);
             }
 
@@ -119,7 +119,7 @@ namespace Calrevel.Peripherals.Routers
                 // Swaps the last '#' for a carriage return so the device runs the whole stack as
                 // one command.
                 cmdStack[cmdStack.Length - 1] = '\r';
-                byte[] RxData = new byte[2048];
+                byte[] RxData = new byte[RX_BUFF_SIZE];
                 base.SendStack(62, Calrevel.Peripherals.Transports.TerminationType.Value, 200);
             }//end if cmdStack.length > 0
         }

@@ -33,7 +33,7 @@ namespace Calrevel.Peripherals.Routers
         {
             try
             {
-                byte[] RxBuffer = new byte[2048];
+                byte[] RxBuffer = new byte[RX_BUFF_SIZE];
 
                 //Buffer the rx data up to 2048 bytes...
                 bool bRetVal = Retrieve(GetByteArray("D\r"), Calrevel.Peripherals.Transports.TerminationType.Value, 69, RxTimeout, ref RxBuffer);

@@ -123,7 +123,7 @@ namespace Calrevel.Peripherals.Routers
 
                 // The command takes input before output, both 1-based, on level 0.
                 string sCmd = string.Format("x0:{0},{1}\r", input + 1, output + 1);
-                byte[] RxData = new byte[2048];
+                byte[] RxData = new byte[RX_BUFF_SIZE];
 
                 //Buffer the Rx data up to 2048 bytes...
                 bool bRetVal = Retrieve(GetByteArray(sCmd), TerminationType.Value, 62, RxTimeout, ref RxData);

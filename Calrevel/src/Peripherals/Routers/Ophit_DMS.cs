@@ -26,7 +26,7 @@ namespace Calrevel.Peripherals.Routers
 				return false;
 			}
 
-			byte[] response = new byte[2048];
+			byte[] response = new byte[RX_BUFF_SIZE];
 			// 62 is the terminating byte value; the reply is read until it arrives.
 			if (!Retrieve(GetByteArray("SHWRT\r"), TerminationType.Value, 62, RxTimeout, ref response))
 			{
@@ -50,7 +50,7 @@ namespace Calrevel.Peripherals.Routers
 			}
 
 			string command = string.Format("SHWRT:{0}\r", (Output + 1));
-			byte[] response = new byte[2048];
+			byte[] response = new byte[RX_BUFF_SIZE];
 			if (!Retrieve(GetByteArray(command), TerminationType.Value, 62, RxTimeout, ref response))
 			{
 				fireCommunicationFailure();
@@ -119,7 +119,7 @@ namespace Calrevel.Peripherals.Routers
 			// The cache is updated before the router answers, so the change event fires even when
 			// the reply check fails.
 			base.SetOutput(Output, Input);
-			byte[] response = new byte[2048];
+			byte[] response = new byte[RX_BUFF_SIZE];
 
 			bool success = Retrieve(GetByteArray(cmd), TerminationType.Value, 62, RxTimeout, ref response);
 
@@ -146,7 +146,7 @@ namespace Calrevel.Peripherals.Routers
 		protected bool SendEmptyCommandAndGetAResponse()
 		{
 			byte[] command = new byte[] { 0x0D, 0x0A };
-			byte[] response = new byte[2048];
+			byte[] response = new byte[RX_BUFF_SIZE];
 			bool result = Retrieve(command, TerminationType.Value, 62, RxTimeout, ref response);
 			return result;
 		}

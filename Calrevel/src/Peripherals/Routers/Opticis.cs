@@ -48,7 +48,7 @@ namespace Calrevel.Peripherals.Routers
 			// output and input; level 1, output 3, input 5 gives "*0010004 0305!" without the
 			// space.
 			string cmd = string.Format("*{0:d3}0004{1:d2}{2:d2}!", ControlLevel, Output + 1, Input + 1);
-			byte[] dataBytes = new byte[2048];
+			byte[] dataBytes = new byte[RX_BUFF_SIZE];
 			// A single status byte is read, and only the Error code counts as failure; any other
 			// value is accepted.
 			bool success = Retrieve(GetByteArray(cmd), TerminationType.Length, 1, RxTimeout, ref dataBytes);
@@ -78,7 +78,7 @@ namespace Calrevel.Peripherals.Routers
 		{
 			string cmd = string.Format("*{0:d3}3000!", ControlLevel);
 			byte[] data = GetByteArray(cmd);
-			byte[] response = new byte[2048];
+			byte[] response = new byte[RX_BUFF_SIZE];
 
 			if (!Retrieve(data, TerminationType.Value, 33, RxTimeout, ref response))
 			{

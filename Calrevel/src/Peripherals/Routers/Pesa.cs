@@ -71,7 +71,7 @@ namespace Calrevel.Peripherals.Routers
 			string cmd = sb.ToString();
 			addChecksum(ref cmd);
 
-			byte[] response = new byte[2048];
+			byte[] response = new byte[RX_BUFF_SIZE];
 			// The reply is read until byte value 10, a line feed.
 			if (Retrieve(GetByteArray(cmd), TerminationType.Value, 10, RxTimeout, ref response))
 			{
@@ -108,7 +108,7 @@ namespace Calrevel.Peripherals.Routers
 		{
 			string cmd = "J";
 			addChecksum(ref cmd);
-			byte[] byteArray = new byte[2048];
+			byte[] byteArray = new byte[RX_BUFF_SIZE];
 			byte[] dataBytes = GetByteArray(cmd);
 
 			// Save off the current receive timeout value to return to upon successful query device call
@@ -181,7 +181,7 @@ namespace Calrevel.Peripherals.Routers
 		/// <remarks>true only if the exchange was successful.</remarks>
 		public override bool QueryOutput(int Output)
 		{
-			byte[] byteArray = new byte[2048];
+			byte[] byteArray = new byte[RX_BUFF_SIZE];
 
 			try
 			{

@@ -83,7 +83,7 @@ namespace Calrevel.Peripherals.Routers
 			string cmd = string.Format("P1N,0,C,IS1,({0},{1}),", output + 1, input + 1);
 			addSohChecksumEot(ref cmd);
 
-			byte[] response = new byte[2048];
+			byte[] response = new byte[RX_BUFF_SIZE];
 			int txTimeoutOld = RxTimeout;
 			// The timeout is put back right after the exchange so later commands use the normal
 			// value.
@@ -109,7 +109,7 @@ namespace Calrevel.Peripherals.Routers
 			string cmd = string.Format("P1N,0,C,UD2,({0}),", output + 1);
 
 			addSohChecksumEot(ref cmd);
-			byte[] response = new byte[2048];
+			byte[] response = new byte[RX_BUFF_SIZE];
 			int txTimeoutOld = RxTimeout;
 			RxTimeout = 255; // temporarily make our rx timeout out lie like many pesa devices tend to experience
 

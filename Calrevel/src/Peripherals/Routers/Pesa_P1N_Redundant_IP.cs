@@ -275,7 +275,7 @@ namespace Calrevel.Peripherals.Routers
 		{
 			try
 			{
-				byte[] response = new byte[2048];
+				byte[] response = new byte[RX_BUFF_SIZE];
 				string str = null;
 
 				string cmd = AddSohChecksumEot(cmdText, args);

@@ -50,7 +50,7 @@ namespace Calrevel.Peripherals.Routers
 
             // Process response.  We don't actually care about the response, but we
             // want to make sure we don't leave it in the RX buffer when we return from this method.
-            byte[] resp = new byte[2048];
+            byte[] resp = new byte[RX_BUFF_SIZE];
             // The reply is read as a fixed six bytes even though it is discarded, so it is not
             // left in the receive buffer for the next command.
             bool comm_success = Retrieve(message, TerminationType.Length, 6, RxTimeout, ref resp);
@@ -87,7 +87,7 @@ namespace Calrevel.Peripherals.Routers
                 calcChecksum((1 << 0), multiplier, src) // Checksum
             };
 
-            byte[] resp = new byte[2048];
+            byte[] resp = new byte[RX_BUFF_SIZE];
             if (!Retrieve(message, TerminationType.Length, 6, RxTimeout, ref resp))
             {
                 fireCommunicationFailure();

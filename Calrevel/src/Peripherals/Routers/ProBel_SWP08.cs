@@ -375,7 +375,7 @@ namespace Calrevel.Peripherals.Routers
         private void BeginReceive(byte[] rxBuffer = null)
         {
             if (!isRunning || (socket == null)) return;
-            if (rxBuffer == null) rxBuffer = new byte[2048];
+            if (rxBuffer == null) rxBuffer = new byte[RX_BUFF_SIZE];
 
             socket.BeginReceive(rxBuffer, 0, rxBuffer.Length, SocketFlags.None, OnDataReceived, rxBuffer);
         }

@@ -62,7 +62,7 @@ namespace Calrevel.Peripherals.Routers
             // Output is zero-based in the driver but sent one-based, with the level letter chosen
             // by ControlLevel index; a ControlLevel above 7 throws.
             string message = String.Format(".I{0}{1}\r", levels[ControlLevel], Output + 1);
-            byte[] resp = new byte[2048];
+            byte[] resp = new byte[RX_BUFF_SIZE];
 
             // The reply is read until a carriage return (13).
             if (!Retrieve(GetByteArray(message), TerminationType.Value, 13, RxTimeout, ref resp))
@@ -136,7 +136,7 @@ namespace Calrevel.Peripherals.Routers
 
             // Both output and input are converted to one-based before sending.
             string message = String.Format(".S{0}{1},{2}\r", levels[ControlLevel], Output + 1, Input + 1);
-            byte[] resp = new byte[2048];
+            byte[] resp = new byte[RX_BUFF_SIZE];
 
             if (Retrieve(GetByteArray(message), TerminationType.Value, 13, RxTimeout, ref resp))
             {

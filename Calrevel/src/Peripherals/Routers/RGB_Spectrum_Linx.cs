@@ -83,7 +83,7 @@ namespace Calrevel.Peripherals.Routers
             if (Output < 0 || Output > 2048) return false;
 
             string message = String.Format("OUTSRC {0}\r", Output + 1);
-            byte[] resp = new byte[2048];
+            byte[] resp = new byte[RX_BUFF_SIZE];
 
             if (!Retrieve(GetByteArray(message), TerminationType.Value, 46, RxTimeout, ref resp))
             {

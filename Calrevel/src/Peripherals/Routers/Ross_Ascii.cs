@@ -38,7 +38,7 @@ namespace Calrevel.Peripherals.Routers
             System.Threading.Thread.Sleep(25);
 
             byte[] termChar = new byte[] { 0x0D };
-            byte[] resp = new byte[2048];
+            byte[] resp = new byte[RX_BUFF_SIZE];
 
             if (!Retrieve(termChar, TerminationType.Length, 43, RxTimeout, ref resp))
             {
@@ -116,7 +116,7 @@ namespace Calrevel.Peripherals.Routers
             System.Threading.Thread.Sleep(25);
 
             byte[] termChar = new byte[] { 0x0D };
-            byte[] resp = new byte[2048];
+            byte[] resp = new byte[RX_BUFF_SIZE];
             // After the carriage return is sent, eight bytes are read as the acknowledgement.
             comm_success = Retrieve(termChar, TerminationType.Length, 8, RxTimeout, ref resp);
 

@@ -28,7 +28,7 @@ namespace Calrevel.Peripherals.Routers
         {
             const string device_query_command = "{VC}\r\n";
 
-            byte[] rx_bytes = new byte[2048];
+            byte[] rx_bytes = new byte[RX_BUFF_SIZE];
             // The whole-device reply is read until a ')' byte arrives. It is then split on spaces
             // and must contain exactly Outputs + 1 tokens, the first being a prefix that is
             // skipped.
@@ -102,7 +102,7 @@ namespace Calrevel.Peripherals.Routers
             cmd += string.Format("{0:d2}", Output + 1);
             cmd += "}\r\n";
 
-            byte[] rx_bytes = new byte[2048];
+            byte[] rx_bytes = new byte[RX_BUFF_SIZE];
             if (!Retrieve(GetByteArray(cmd)
                                     , TerminationType.Value
                                     , 10
@@ -177,7 +177,7 @@ namespace Calrevel.Peripherals.Routers
 
             bool set_ok = false;
 
-            byte[] rx_bytes = new byte[2048];
+            byte[] rx_bytes = new byte[RX_BUFF_SIZE];
 
             // Set output
             string cmd = "{";
@@ -320,7 +320,7 @@ namespace Calrevel.Peripherals.Routers
 
             bool set_ok = true;
 
-            byte[] rx_bytes = new byte[2048];
+            byte[] rx_bytes = new byte[RX_BUFF_SIZE];
             if( !Retrieve( GetByteArray( cmd )
                             , TerminationType.Value
                             , 0x3E     // Receiving only "OK>"
@@ -351,7 +351,7 @@ namespace Calrevel.Peripherals.Routers
         {
             const string device_query_command = "D\r";
 
-            byte[] rx_bytes = new byte[2048];
+            byte[] rx_bytes = new byte[RX_BUFF_SIZE];
             if( !Retrieve( GetByteArray( device_query_command )
                             , TerminationType.Value
                             , 0x3E     // Receiving only "OK>"
@@ -460,7 +460,7 @@ namespace Calrevel.Peripherals.Routers
 
             bool set_ok = true;
 
-            byte[] rx_bytes = new byte[2048];
+            byte[] rx_bytes = new byte[RX_BUFF_SIZE];
             if (!Retrieve(GetByteArray(cmd),
                                         TerminationType.Value,
                                         0x3E,     // Receiving "OK>"
@@ -492,7 +492,7 @@ namespace Calrevel.Peripherals.Routers
 
         private bool queryOutputs(string command)
         {
-            byte[] rx_bytes = new byte[2048];
+            byte[] rx_bytes = new byte[RX_BUFF_SIZE];
             if (!Retrieve(GetByteArray(command), TerminationType.Value, 0x3E, RxTimeout, ref rx_bytes))
             {
                 TraceQueue.Warn(this, "Failed to query router for output status.");
@@ -823,7 +823,7 @@ namespace Calrevel.Peripherals.Routers
                 // Each output takes three bytes in the reply: a marker, the output and the input.
                 // With 32 outputs, 96 bytes are awaited.
                 int response_length = Outputs * 3;
-                byte[] inbuffer = new byte[2048];
+                byte[] inbuffer = new byte[RX_BUFF_SIZE];
 
                 bool response_ok = false;
 
@@ -1150,7 +1150,7 @@ namespace Calrevel.Peripherals.Routers
             command[10] = 0x00;
             setChecksum(command);
 
-            byte[] rx_bytes = new byte[2048];
+            byte[] rx_bytes = new byte[RX_BUFF_SIZE];
             // A single reply byte is expected. 0xD0 means the switch was accepted, and any other
             // value is logged and counted as a failure.
             bool set_ok = Retrieve( command, TerminationType.Length, 0x01, RxTimeout, ref rx_bytes );
@@ -1187,7 +1187,7 @@ namespace Calrevel.Peripherals.Routers
             command[9] = 0x00;
             setChecksum(command);
 
-            byte[] rx_bytes = new byte[2048];
+            byte[] rx_bytes = new byte[RX_BUFF_SIZE];
 
             // A fixed 12-byte reply is read. Only the text before the first zero byte is kept,
             // with CR, LF and '>' dropped, and it must be all numeric.
