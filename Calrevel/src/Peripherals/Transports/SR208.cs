@@ -272,7 +272,7 @@ namespace Calrevel.Peripherals.Transports
             // sent.
             if ((Bits != 1 && Bits != 2) || !getPortAndFlags(Port, out byte MainPort, out byte Flags, out IPAddress Address))
                 return false;
-            byte[] Data = new byte[8] { 3, 2, (byte)SR208CommandType.Config, (byte)Bits, 0, 0, 0, 0 };
+            byte[] Data = new byte[8] { (byte)Destination.SR208, (byte)Destination.Controller, (byte)SR208CommandType.Config, (byte)Bits, 0, 0, 0, 0 };
             lock (syncRoot)
             {
                 return socket.Transmit(Data, new IPEndPoint(Address, SR208_Port));
@@ -387,7 +387,7 @@ namespace Calrevel.Peripherals.Transports
                             ret = socket.Retrieve(Data, ReceivedData, 30, PortAddress, SR208_Port, false);
                         }
                         if (ret && ReceivedData != null)
-                            ret = ReceivedData[0] == 2 && ReceivedData[2] == 0;
+                            ret = ReceivedData[DEST_BYTE] == (byte)Destination.Controller && ReceivedData[RESULT_BYTE] == PEXERR_SUCCESS;
                         // Stops at the first failed chunk. Chunks sent before it have already gone
                         // out.
                         if (!ret)
@@ -431,15 +431,15 @@ namespace Calrevel.Peripherals.Transports
                     TraceQueue.Warn(this, "SR208 Socket Retrieve Failed.");
                     continue;
                 }
-                if (ReceivedData[0] == 2)
+                if (ReceivedData[DEST_BYTE] == (byte)Destination.Controller)
                 {
-                    SR208Result result = (SR208Result)ReceivedData[2];
+                    SR208Result result = (SR208Result)ReceivedData[RESULT_BYTE];
                     if (result == SR208Result.Success)
                     {
-                        int dataPop = ReceivedData[4];
+                        int dataPop = ReceivedData[LENGTH_BYTE];
                         dataPop = Math.Min(RxData.Length, dataPop);
                         for (int j = 0; j < dataPop; j++)
-                            RxData[j] = ReceivedData[6 + j];
+                            RxData[j] = ReceivedData[sr208ResponseHeader.Length + j];
                         return true;
                     }
                     TraceQueue.Warn(this, "SR208 Serial Retrieve failed.  SR208 result: " + result.ToString());
