@@ -391,7 +391,7 @@ namespace Calrevel.Peripherals.MachineControl
 		/// <returns></returns>
 		public bool IsLoopable(int Port)
 		{
-			if (Port >= 0 && Port < 8)
+			if (Port >= 0 && Port < MACHINE_COUNT)
 				if (machineDataList.ContainsKey(Port))
 					return machineDataList[Port].IsLoopable;
 			return false;
@@ -404,7 +404,7 @@ namespace Calrevel.Peripherals.MachineControl
 		/// <returns></returns>
 		public bool IsClipControlled(int Port)
 		{
-			if (Port >= 0 && Port < 8)
+			if (Port >= 0 && Port < MACHINE_COUNT)
 				if (machineDataList.ContainsKey(Port))
 					return machineDataList[Port].IsClipControlled;
 			return false;
@@ -421,7 +421,7 @@ namespace Calrevel.Peripherals.MachineControl
 				return PlayItemStatus.Unknown;
 
 
-			for (int i = 0; i < 8; i++)
+			for (int i = 0; i < MACHINE_COUNT; i++)
 			{
 				ushort mf = (ushort)(1 << i);
 				if ((pi.MachineFlags & mf) > 0)
@@ -870,7 +870,7 @@ namespace Calrevel.Peripherals.MachineControl
 		/// <param name="playItemID"></param>
 		private void setPlayItemOnMachines(int playItemID, ushort machineFlags)
 		{
-			for (int i = 0; i < 8; i++)
+			for (int i = 0; i < MACHINE_COUNT; i++)
 			{
 				if ((machineFlags & (1 << i)) > 0 && machineDataList.ContainsKey(i))
 					machineDataList[i].LastPlayItem = playItemID;
@@ -1470,10 +1470,10 @@ namespace Calrevel.Peripherals.MachineControl
 		/// <returns></returns>
 		protected ArrayList generateMachinesData()
 		{
-			if (machines == null) return new ArrayList(8);
+			if (machines == null) return new ArrayList(MACHINE_COUNT);
 
-			ArrayList result = new ArrayList(8);
-			for (int i = 0; i < 8; i++)
+			ArrayList result = new ArrayList(MACHINE_COUNT);
+			for (int i = 0; i < MACHINE_COUNT; i++)
 			{
 				MachineData d = GetMachineData(i);
 				if (d != null) result.Add(d);
@@ -1497,7 +1497,7 @@ namespace Calrevel.Peripherals.MachineControl
 		/// <returns></returns>
 		public MachineData GetMachineData(int Port)
 		{
-			if (Port >= 0 && Port < 8)
+			if (Port >= 0 && Port < MACHINE_COUNT)
 			{
 				if (machines[Port] != null && machineDataList.ContainsKey(Port))
 					return new MachineData(machineDataList[Port]);
@@ -1543,7 +1543,7 @@ namespace Calrevel.Peripherals.MachineControl
 		{
 			ArrayList m = new ArrayList();
 
-			for (int i = 0; i < 8; i++)
+			for (int i = 0; i < MACHINE_COUNT; i++)
 			{
 				if ((MachineFlags & (1 << i)) != 0) // masks the current port specified
 					if (machines[i] != null) // adds the machine
@@ -1584,7 +1584,7 @@ namespace Calrevel.Peripherals.MachineControl
 		/// <param name="NewStatus"></param>
 		private void overrideStatus(int Port, MachineState NewStatus)
 		{
-			if (Port >= 0 && Port < 8)
+			if (Port >= 0 && Port < MACHINE_COUNT)
 			{
 				if (machines[Port] != null)
 				{
