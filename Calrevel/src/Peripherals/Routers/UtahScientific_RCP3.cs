@@ -224,7 +224,7 @@ namespace Calrevel.Peripherals.Routers
 			final[5] = (byte)data.Length;					// Size LSB
 			if (data.Length != 0)
 			{
-				Array.Copy(data, 0, final, 6, data.Length);
+				Array.Copy(data, 0, final, messageHeaderSize, data.Length);
 			}
 			return final;
 		}
@@ -245,7 +245,7 @@ namespace Calrevel.Peripherals.Routers
 			Int32 checkSum = 0;
 			for (Int32 i = 0; i < size; i++)
 			{
-				checkSum += fullMessage[6 + i];
+				checkSum += fullMessage[messageHeaderSize + i];
 			}
 
 			if ((byte)checkSum != checkMatch) return false;		// Check the checksum
@@ -254,7 +254,7 @@ namespace Calrevel.Peripherals.Routers
 			data = new byte[size];
 			if (size > 0)
 			{
-				Array.Copy(fullMessage, 6, data, 0, size);
+				Array.Copy(fullMessage, messageHeaderSize, data, 0, size);
 			}
 			return true;
 		}
