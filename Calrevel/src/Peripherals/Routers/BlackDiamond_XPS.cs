@@ -50,11 +50,11 @@ namespace Calrevel.Peripherals.Routers
                     return false;
 
                 // The device reports a one-based input, so "INPUT: 3" is stored as input 2.
-                int i = int.Parse(inStr) - 1;
+                int input = int.Parse(inStr) - 1;
                 int prev = GetOutput(Output);
-                base.SetOutput(Output, i);
-                if (prev != i)
-                    fireOutputChanged(Output, i);
+                base.SetOutput(Output, input);
+                if (prev != input)
+                    fireOutputChanged(Output, input);
 
                 return true;
 
