@@ -86,8 +86,8 @@ namespace Calrevel.Peripherals.Routers
 
 				if (!string.IsNullOrEmpty(errorString))
 				{
-					string errorString2 = "Unexpected response from Pesa router: " + errorString;
-					TraceQueue.Warn(this, errorString2);
+					string warningMessage = "Unexpected response from Pesa router: " + errorString;
+					TraceQueue.Warn(this, warningMessage);
 					base.SetOutput(Output, prevInput);
 					fireCommunicationFailure();
 					return;

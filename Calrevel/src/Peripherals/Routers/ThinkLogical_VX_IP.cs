@@ -107,12 +107,12 @@ namespace Calrevel.Peripherals.Routers
                     TraceQueue.Warn(this, "Failed to parse input text: " + inputText);
                     return false;
                 }
-                if (!int.TryParse(outputText, out int output2))
+                if (!int.TryParse(outputText, out int reportedOutput))
                 {
                     TraceQueue.Warn(this, "Failed to parse output text: " + outputText);
                     return false;
                 }
-                if (output2 != output + 1)
+                if (reportedOutput != output + 1)
                 {
                     TraceQueue.Warn(this, "Output returned in status request did not match the queried value.");
                     return false;

@@ -115,9 +115,9 @@ namespace Calrevel.Peripherals.Routers
 
 			for (var i = 0; i < txData.Length; i++)
 			{
-				byte axium = txData[i];
-				byte mover = response[i];
-				if(axium != mover)
+				byte sentByte = txData[i];
+				byte echoedByte = response[i];
+				if(sentByte != echoedByte)
 				{
 					TraceQueue.Warn(this, "Invalid response header received when querying outputs");
 					return false;
