@@ -775,19 +775,19 @@ namespace FENVAVEL.Drawing.TestPatterns
 			using (var linPen1 = new SKPaint())
 			{
 				linPen1.Shader = SKShader.CreateLinearGradient(new SKPoint(0, 0), new SKPoint(size.Width, 0), new SKColor[] { SKColors.Black, SKColors.Red }, null, SKShaderTileMode.Clamp);
-				canvas.DrawRect(SKRect.Create(0f, 0f, (float)size.Width, (float)divHeight), linPen1);
+				canvas.DrawRect(SKRect.Create(0f, 0f, size.Width, divHeight), linPen1);
 			}
 
 			using (var linPen1 = new SKPaint())
 			{
 				linPen1.Shader = SKShader.CreateLinearGradient(new SKPoint(0, 0), new SKPoint(size.Width, 0), new SKColor[] { SKColors.Black, SKColors.Green }, null, SKShaderTileMode.Clamp);
-				canvas.DrawRect(SKRect.Create(0f, (float)divHeight, (float)size.Width, (float)(divHeight * 2)), linPen1);
+				canvas.DrawRect(SKRect.Create(0f, divHeight, size.Width, (divHeight * 2)), linPen1);
 			}
 
 			using (var linPen1 = new SKPaint())
 			{
 				linPen1.Shader = SKShader.CreateLinearGradient(new SKPoint(0, 0), new SKPoint(size.Width, 0), new SKColor[] { SKColors.Black, SKColors.Blue }, null, SKShaderTileMode.Clamp);
-				canvas.DrawRect(SKRect.Create(0f, (float)(divHeight * 2), (float)size.Width, (float)(divHeight * 3)), linPen1);
+				canvas.DrawRect(SKRect.Create(0f, (divHeight * 2), size.Width, (divHeight * 3)), linPen1);
 			}
 		}
 
@@ -960,7 +960,7 @@ namespace FENVAVEL.Drawing.TestPatterns
 				// The foreground colour fades to black in the chosen direction. The 0 x or y in
 				// the endpoints matters only along the sweep axis.
 				sweepPen.Shader = SKShader.CreateLinearGradient(start, end, new SKColor[] { testPattern.ForegroundColor, SKColors.Black }, null, SKShaderTileMode.Clamp);
-				canvas.DrawRect(SKRect.Create(0f, 0f, (float)size.Width, (float)size.Height), sweepPen);
+				canvas.DrawRect(SKRect.Create(0f, 0f, size.Width, size.Height), sweepPen);
 			}
 		}
 
