@@ -153,13 +153,13 @@ namespace FENVAVEL.Echo.View
 
         private SystemData CreateDefaultSystemData()
         {
-            return new SystemData((int)_systemSettings.ModelId.Inputs, (int)_systemSettings.ModelId.Outputs,
+            return new SystemData(_systemSettings.ModelId.Inputs, _systemSettings.ModelId.Outputs,
                 2, 2, Guid.Empty, 0, _systemSettings.MediaFirstOctet, new Version(0, 0, 0), null);
         }
 
         private SystemStatus CreateDefaultSystemStatus()
         {
-            return new SystemStatus((int)_systemSettings.ModelId.Inputs, (int)_systemSettings.ModelId.Outputs,
+            return new SystemStatus(_systemSettings.ModelId.Inputs, _systemSettings.ModelId.Outputs,
                 2, 2, Guid.Empty, new Version(0, 0, 0));
         }
 
