@@ -178,7 +178,7 @@ namespace FENVAVEL.Echo.Common
 
             try
             {
-                var value = _devMemView.ReadUInt64((long) _systemTimerAddress);
+                var value = _devMemView.ReadUInt64(_systemTimerAddress);
                 return value;
             }
             catch (Exception e) { Log.Warn("Failed to read /dev/mem: " + e.Message); }
