@@ -75,7 +75,7 @@ namespace FENVAVEL.Echo.Compositor
             _systemSettings = systemSettings;
             _nodeManager = nodeManager;
 
-            _systemData = new SystemData((int)_systemSettings.ModelId.Inputs, (int)_systemSettings.ModelId.Outputs, 2, 2, 
+            _systemData = new SystemData(_systemSettings.ModelId.Inputs, _systemSettings.ModelId.Outputs, 2, 2, 
                 _systemSettings.NodeId, _systemSettings.ConfigId, _systemSettings.MediaFirstOctet, Utils.GetBuildVersion(), _systemSettings.HostName);
 
             SetOSDsOpacity(_systemData);

@@ -39,7 +39,7 @@ namespace FENVAVEL.Echo.Compositor
         {
             _networkServers = networkServers;
 
-            _systemStatus = new SystemStatus((int)systemSettings.ModelId.Inputs, (int)systemSettings.ModelId.Outputs, 2, 2,
+            _systemStatus = new SystemStatus(systemSettings.ModelId.Inputs, systemSettings.ModelId.Outputs, 2, 2,
                 systemSettings.NodeId, Utils.GetBuildVersion());
         }
 

@@ -272,7 +272,7 @@ namespace FENVAVEL.Echo.Compositor.Hardware
         private void HidManager_HidChanged()
             {
             // One entry per model output; port i is checked for a connected HID input.
-            bool[] HidInputState = Enumerable.Range(0, (int)_systemSettings.ModelId.Outputs)
+            bool[] HidInputState = Enumerable.Range(0, _systemSettings.ModelId.Outputs)
                 .Select(i => _hidManager.IsHidInputConnected(i))
                 .ToArray();
 
