@@ -74,7 +74,7 @@ namespace FENVAVEL.Echo.Configuration
             Channels.Clear();
             for (var i = 0; i < parent.Channels.Count; i++)
             {
-                ChannelProperties c = parent.Channels[i] as ChannelProperties;
+                ChannelProperties c = parent.Channels[i];
                 // Each parent entry is cast to ChannelProperties; an entry of another type gives
                 // null here and throws on c.Position.
                 Calrevel.Common.BackgroundSourceInput bgCh = new Calrevel.Common.BackgroundSourceInput(this.Position.Crop, c.Position.Relative,new SizeI(c.Position.Relative.Width, c.Position.Relative.Height));

@@ -97,7 +97,7 @@ namespace FENVAVEL.Echo.Configuration
         /// Copy constructor. UsedAs is forced by the concrete type, so background and pixel-space
         /// copies always take their own role whatever the source was used as.
         /// </summary>
-        public ChannelProperties(ChannelProperties hardwareChannel) : base(hardwareChannel as PropertyBase)
+        public ChannelProperties(ChannelProperties hardwareChannel) : base(hardwareChannel)
         {
             // A null source leaves every default, including the 3840x2160 position being unset.
             if (hardwareChannel == default) return;
@@ -204,7 +204,7 @@ namespace FENVAVEL.Echo.Configuration
             this.Capabilities = capabilities;
             this.Frame = frame;
             // Defaults to a 3840x2160 rectangle at 0,0 inside the frame's area.
-            Position = new AbsolutePositionSize(frame?.AOR) { Relative = new RectangleI((int)0, (int)0, 3840, 2160) };
+            Position = new AbsolutePositionSize(frame?.AOR) { Relative = new RectangleI(0, 0, 3840, 2160) };
         }
         public ChannelProperties(int id) : base(id)
         {
@@ -218,12 +218,12 @@ namespace FENVAVEL.Echo.Configuration
             {
                 Capabilities |= ChannelCapFlags.Out_Canvas;
             }
-            Position = new AbsolutePositionSize() { Relative = new RectangleI((int)0, (int)0, 3840, 2160) };
+            Position = new AbsolutePositionSize() { Relative = new RectangleI(0, 0, 3840, 2160) };
         }
 
         public ChannelProperties() : base()
         {
-            Position = new AbsolutePositionSize() { Relative = new RectangleI((int)0, (int)0, 3840, 2160) };
+            Position = new AbsolutePositionSize() { Relative = new RectangleI(0, 0, 3840, 2160) };
         }
 
 
@@ -233,7 +233,7 @@ namespace FENVAVEL.Echo.Configuration
         /// </summary>
         public virtual double GetBandwidth()
         {
-            return Math.Round((double)(((long)Position.Relative.Width * (long)Position.Relative.Height) * (long)FrameRate) / 1000000000.0, 3);
+            return Math.Round((((long)Position.Relative.Width * (long)Position.Relative.Height) * (long)FrameRate) / 1000000000.0, 3);
         }
 
         /// <summary>

@@ -120,14 +120,14 @@ namespace FENVAVEL.Echo.Configuration
         {
             //  X = col and Y = row in the table
 
-            int areaX = (int)(X * (activePixels.Width / (double)arrangement.Width));
+            int areaX = (int)(X * (activePixels.Width / arrangement.Width));
             // One arrangement cell spans activePixels divided by the arrangement size; for example
             // 3840 wide across 2 columns makes X=1 start at 1920.
-            int areaY = (int)(Y * (activePixels.Height / (double)arrangement.Height));
+            int areaY = (int)(Y * (activePixels.Height / arrangement.Height));
             // Only outputUnits' size is used; its position and inputUnits do not affect the
             // result.
-            int areaWidth = (int)(outputUnits.Width * (activePixels.Width / (double)arrangement.Width));
-            int areaHeight = (int)(outputUnits.Height * (activePixels.Height / (double)arrangement.Height));
+            int areaWidth = (int)(outputUnits.Width * (activePixels.Width / arrangement.Width));
+            int areaHeight = (int)(outputUnits.Height * (activePixels.Height / arrangement.Height));
 
             return new RectangleI(areaX, areaY, areaWidth, areaHeight);
         }
