@@ -792,7 +792,7 @@ namespace FENVAVEL.Echo.Discovery
 
                 // The raw map is taken starting 3 bytes into the holder buffer, and its length is
                 // MapSize.
-                var mapRaw = ConfigMapUpdateMessage.Buffer.AsSpan(3, (int)configMap.MapSize);
+                var mapRaw = ConfigMapUpdateMessage.Buffer.AsSpan(3, configMap.MapSize);
                 mapRaw.CopyTo(buffer.Span);
 
                 // Keyed exactly as packets identify themselves: type, frame id and port. Packets
@@ -811,7 +811,7 @@ namespace FENVAVEL.Echo.Discovery
                         {
                             var pkt = en.Current;
 
-                            if (configEntries.TryGetValue(((ConfigType)pkt.ConfigType, pkt.FrameID, (ushort)pkt.PortID), out var offset))
+                            if (configEntries.TryGetValue(((ConfigType)pkt.ConfigType, pkt.FrameID, pkt.PortID), out var offset))
                             {
                                 var pktRaw = pkt.Raw;
                                 // Drops the 8-byte packet header, so only the dim * count words of

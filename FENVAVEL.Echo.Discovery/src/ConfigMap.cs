@@ -168,7 +168,7 @@ namespace FENVAVEL.Echo.Discovery
                         // Types without an offset table get one row with a calcOffset of 0 and no
                         // name or value; WriteLine pads the missing columns.
                         WriteLine(writer, seperator,
-                            i, configEntryOffset, configEntry.Type, configEntry.NodeId, configEntry.Index, configEntry.Offset, configEntryLoopCount, l, 0, (uint)configEntry.Offset);
+                            i, configEntryOffset, configEntry.Type, configEntry.NodeId, configEntry.Index, configEntry.Offset, configEntryLoopCount, l, 0, configEntry.Offset);
                         continue;
                     }
                     // Each block holds lookup.Count ushort values, so block l starts lookup.Count
