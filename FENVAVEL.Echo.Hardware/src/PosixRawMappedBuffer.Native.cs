@@ -28,7 +28,7 @@ namespace FENVAVEL.Echo.Hardware
             {
                 switch (destination.Length)
                 {
-                    case 1: *dst = *(byte*)src; break;
+                    case 1: *dst = *src; break;
                     case 2: Unsafe.WriteUnaligned(dst, Unsafe.ReadUnaligned<ushort>(src)); break;
                     case 4: Unsafe.WriteUnaligned(dst, Unsafe.ReadUnaligned<uint>(src)); break;
                     case 8: Unsafe.WriteUnaligned(dst, Unsafe.ReadUnaligned<ulong>(src)); break;
