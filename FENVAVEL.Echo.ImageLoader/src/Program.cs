@@ -709,7 +709,7 @@ namespace FENVAVEL.Echo.ImageLoader
 
                     if (channelValue > 1023) channelValue = 1023; // clamp
 
-                    int byteIndex = (int)(currentBit / 8);
+                    int byteIndex = currentBit / 8;
 
                     int bitOffset = currentBit % 8;
 
