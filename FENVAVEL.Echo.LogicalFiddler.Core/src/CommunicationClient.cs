@@ -53,7 +53,7 @@ public class CommunicationClient : ISubject<MsgHolder<ConfigUpdateMessage>, Bloc
         // 12 bytes is also the minimum length accepted on the config buffer topic.
         _emptyConfigMap = new byte[12];
         ConfigMap = new MemoryBuffer(_emptyConfigMap);
-        ConfigMap c = new ConfigMap(unchecked((ushort)0), ConfigMap);
+        ConfigMap c = new ConfigMap(0, ConfigMap);
         try
         {
             _mqtt = new MqttClient(serverName);

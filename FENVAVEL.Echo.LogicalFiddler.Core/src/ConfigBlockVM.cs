@@ -90,7 +90,7 @@ namespace FENVAVEL.Echo.LogicalFiddler.Core
         {
             var cfgMap = new ConfigMap(configBuffer);
 
-            var result = new List<ConfigBlockVM>((int)cfgMap.Count);
+            var result = new List<ConfigBlockVM>(cfgMap.Count);
             foreach (var entry in cfgMap.Entries)
             {
                 if (ConfigTypeLookup.TryGetValue(entry.Type, out var keysAndIndices))

@@ -48,7 +48,7 @@ namespace FENVAVEL.Echo.LogicalFiddler.Core
             packets.ObserveOn(parent.Scheduler).Subscribe(pkt =>
             {
                 _primitiveToPacket.Root = pkt.Data;
-                CurrentValue = _currentPacket[(int)_fieldIdx];
+                CurrentValue = _currentPacket[_fieldIdx];
 
                 if (!HasFocus)
                 {
