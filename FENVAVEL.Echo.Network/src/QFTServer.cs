@@ -494,7 +494,7 @@ namespace FENVAVEL.Echo.Network
                                 break;
                             case "CREA":    // Return True
                                 {
-                                    networkStream.WriteByte((byte)1);
+                                    networkStream.WriteByte(1);
                                 }
                                 break;
                             case "CREB":    // Return a byte indicating whether the directory exists
@@ -581,7 +581,7 @@ namespace FENVAVEL.Echo.Network
                                 break;
                             case "CREF":    // Acknowledge and end the session
                                 {
-                                    networkStream.WriteByte((byte)1);
+                                    networkStream.WriteByte(1);
 
                                     return;
                                 }
@@ -589,7 +589,7 @@ namespace FENVAVEL.Echo.Network
                                 {
                                     enableCompression = true;
 
-                                    networkStream.WriteByte((byte)1);
+                                    networkStream.WriteByte(1);
 
                                     break;
                                 }
@@ -649,13 +649,13 @@ namespace FENVAVEL.Echo.Network
 
                                     if (Constants.IsEmbeddedPlatform)
                                     {
-                                        networkStream.WriteByte((byte)1);
+                                        networkStream.WriteByte(1);
 
                                         Utils.Execute("freboot", false);
                                     }
                                     else
                                     {
-                                        networkStream.WriteByte((byte)0);
+                                        networkStream.WriteByte(0);
                                     }
 
                                     break;
@@ -666,11 +666,11 @@ namespace FENVAVEL.Echo.Network
 
                                     if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
                                     {
-                                        os = (byte) 1;
+                                        os = 1;
                                     }
                                     else if (RuntimeInformation.IsOSPlatform(OSPlatform.Linux))
                                     {
-                                        os = (byte) 2;
+                                        os = 2;
                                     }
                                     else
                                     {
