@@ -65,7 +65,7 @@ namespace FENVAVEL.Edid
             {
                 // The upper six bits of byte 2 count quarter MHz, so the range is 0 to 15.75. For
                 // example, bits 000101 give 5 * 0.25 = 1.25 MHz.
-                return ((int)(_raw[_startAddress + 2] >> 2) & 0x3F) * 0.25f;
+                return ((_raw[_startAddress + 2] >> 2) & 0x3F) * 0.25f;
             }
             set
             {

@@ -381,7 +381,7 @@ namespace FENVAVEL.Edid
         }
         if (_edidVersion == EdidVersionRevision.Version_1_3)
         {
-          if ((Byte)value == (Byte)DDRLVideoTimingSupportFlags.DefaultGTF ||
+          if (value == DDRLVideoTimingSupportFlags.DefaultGTF ||
             value == DDRLVideoTimingSupportFlags.SecondaryGTF)
           {
             _raw[_startAddress + AdditionalVideoTimingSupportOffset] = (Byte)value;

@@ -31,7 +31,7 @@ namespace FENVAVEL.Edid
     /// </summary>
     public int MaxHorizontalSizeInCM
     {
-      get { return (int)(_raw[_startAddress]); }
+      get { return _raw[_startAddress]; }
       // The cast keeps only the low 8 bits, so values above 255 wrap around.
       set { _raw[_startAddress] = (byte)value; }
     }
@@ -41,7 +41,7 @@ namespace FENVAVEL.Edid
     /// </summary>
     public int MaxVerticalSizeInCM
     {
-      get { return (int)(_raw[_startAddress + 1]); }
+      get { return _raw[_startAddress + 1]; }
       set { _raw[_startAddress + 1] = (byte)value; }
     }
 
@@ -60,7 +60,7 @@ namespace FENVAVEL.Edid
 
         // A width of zero means byte 22 is a portrait ratio, equal to 100 / (byte + 99); for
         // example 0x4F gives 100/178, about 0.56. In any other case the result is 0.
-        return (_raw[_startAddress] == 0x00) ? ((100.0f / ((float)(_raw[_startAddress + 1]) + 99f))) : 0.0f;
+        return (_raw[_startAddress] == 0x00) ? ((100.0f / (_raw[_startAddress + 1] + 99f))) : 0.0f;
       }
       set
       {
@@ -83,7 +83,7 @@ namespace FENVAVEL.Edid
 
         // A height of zero means byte 21 is a landscape ratio, equal to (byte + 99) / 100; for
         // example 79 gives 1.78.
-        return (_raw[_startAddress + 1] == 0x00) ? (((float)(_raw[_startAddress]) + 99f) / 100.0f) : 0.0f;
+        return (_raw[_startAddress + 1] == 0x00) ? ((_raw[_startAddress] + 99f) / 100.0f) : 0.0f;
       }
       set
       {

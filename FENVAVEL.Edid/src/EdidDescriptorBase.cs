@@ -36,7 +36,7 @@ namespace FENVAVEL.Edid
             get
             {
                 var header = (int)_raw[_startAddress];
-                header |= ((ushort)_raw[_startAddress + 1]) << 8;
+                header |= _raw[_startAddress + 1] << 8;
                 if (header > 0)
                     return Edid18ByteDescriporType.DetailedTimeDescripter;
                 else

@@ -33,7 +33,7 @@ namespace FENVAVEL.Edid
             get
             {
                 var header = (int)_raw[_startAddress];
-                header |= ((ushort)_raw[_startAddress + 1]) << 8;
+                header |= _raw[_startAddress + 1] << 8;
                 return header > 0;
             }
         }

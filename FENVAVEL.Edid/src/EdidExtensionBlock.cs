@@ -55,7 +55,7 @@ namespace FENVAVEL.Edid
         public byte                         Revision
         {
             get { return _raw[_startAddress + 1]; }
-            set { _raw[_startAddress + 1] = (byte) value; UpdateChecksum(); }
+            set { _raw[_startAddress + 1] = value; UpdateChecksum(); }
         }
         public int                          StartAddress
         {

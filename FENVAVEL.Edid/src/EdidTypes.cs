@@ -617,7 +617,7 @@ namespace FENVAVEL.Edid.CEA
         {
             // The XOR of three bytes always lands in 0 to 255, and different preferences can share
             // a hash; Equals still compares each field.
-            return NthPreference ^ (byte)VicPrefered ^ (byte)KthDtdPrefered;
+            return NthPreference ^ (byte)VicPrefered ^ KthDtdPrefered;
         }
     }
 }

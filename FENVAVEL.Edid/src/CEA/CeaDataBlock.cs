@@ -28,7 +28,7 @@ namespace FENVAVEL.Edid.CEA
             set {
                 // Tag value 0 and Reserved1 are ignored without an error, so the old tag stays in
                 // the buffer.
-                if (value == (CeaDBTagCode)0 || value == CeaDBTagCode.Reserved1)
+                if (value == 0 || value == CeaDBTagCode.Reserved1)
                     return;
                 byte d = (byte)(((byte)value) << 5);
                 _raw[_startAddress] &= 0x1f;

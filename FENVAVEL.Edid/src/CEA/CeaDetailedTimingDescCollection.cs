@@ -88,7 +88,7 @@ namespace FENVAVEL.Edid.CEA
             if (DetailedTimingBlocks.Count == 0)
                 return null;
 
-            return DetailedTimingBlocks.OrderByDescending(d=>Math.Max((int)d.HActive, (int)d.VActive)).ToList()[0];
+            return DetailedTimingBlocks.OrderByDescending(d=>Math.Max(d.HActive, d.VActive)).ToList()[0];
         }
 
         /// <summary>

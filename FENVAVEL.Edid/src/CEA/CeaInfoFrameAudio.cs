@@ -35,7 +35,7 @@ namespace FENVAVEL.Edid.CEA
 
         public UInt32 MpegBitRateInHz { 
             // Little-endian 32-bit value in bytes 3 to 6.
-            get { return (UInt32)_raw[_startAddress + 3] + ((UInt32)_raw[_startAddress + 4] << 8) + ((UInt32)_raw[_startAddress + 5] <<16) + ((UInt32)_raw[_startAddress + 6] << 24); }
+            get { return _raw[_startAddress + 3] + ((UInt32)_raw[_startAddress + 4] << 8) + ((UInt32)_raw[_startAddress + 5] <<16) + ((UInt32)_raw[_startAddress + 6] << 24); }
             // BitConverter uses host byte order, which matches the getter only on little-endian
             // machines.
             set { Array.Copy(BitConverter.GetBytes(value), 0, _raw, _startAddress + 3, 4); }

@@ -75,7 +75,7 @@ namespace FENVAVEL.Edid.CEA
             {
                 byte b = (byte)value;
                 _raw[_startAddress + 3] &= 0b1111_1100;
-                _raw[_startAddress + 3] |= (byte)(b);
+                _raw[_startAddress + 3] |= b;
             }
         }
 
@@ -112,7 +112,7 @@ namespace FENVAVEL.Edid.CEA
             {
                 byte r = (byte)value;
                 _raw[_startAddress + 4] &= 0b1111_0000;
-                _raw[_startAddress + 4] |= (byte)(r);
+                _raw[_startAddress + 4] |= r;
             }
         }
 
@@ -161,7 +161,7 @@ namespace FENVAVEL.Edid.CEA
             {
                 byte y = (byte)value;
                 _raw[_startAddress + 5] &= 0b1111_1100;
-                _raw[_startAddress + 5] |= (byte)(y);
+                _raw[_startAddress + 5] |= y;
             }
         }
 
@@ -209,7 +209,7 @@ namespace FENVAVEL.Edid.CEA
             {
                 byte y = (byte)value;
                 _raw[_startAddress + 7] &= 0b1111_0000;
-                _raw[_startAddress + 7] |= (byte)(y);
+                _raw[_startAddress + 7] |= y;
             }
         }
 

@@ -52,7 +52,7 @@ namespace FENVAVEL.Edid.CEA
                 {
 
                     // Any unrecognised or zero descriptor makes the whole block invalid.
-                    if ((byte)this.GetVicNative(i).Vic == 0) return false;
+                    if (this.GetVicNative(i).Vic == 0) return false;
                 }
                 return base.IsValidate;
             }

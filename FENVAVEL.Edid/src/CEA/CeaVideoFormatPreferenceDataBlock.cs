@@ -60,7 +60,7 @@ namespace FENVAVEL.Edid.CEA
                     {
                         // Bytes 0, 128, 145..192 and 254..255 are kept as an empty preference so
                         // positions still line up.
-                        vfps.Add(new VideoFormatPreference((byte)(i - 2), CeaVic.Vic0, (byte)0));
+                        vfps.Add(new VideoFormatPreference((byte)(i - 2), CeaVic.Vic0, 0));
                     }
 
                 }
@@ -74,7 +74,7 @@ namespace FENVAVEL.Edid.CEA
                 {
                     // An entry must name exactly one of a VIC or a DTD; entries naming both or
                     // neither are skipped.
-                    if ((byte)vfp.VicPrefered == 0 && vfp.KthDtdPrefered > 0)
+                    if (vfp.VicPrefered == 0 && vfp.KthDtdPrefered > 0)
                     {
                         // Entries are placed by their own index, so the indices should run from 1
                         // with no gaps to match the size count.

@@ -572,7 +572,7 @@ namespace FENVAVEL.Edid.CEA
                 var vf = CeaDefaultVideoFormats.CeaDefaultVicAndVideoFormat[pair.Vic];
                 if (vf.HActive != 4096
                     || vf.VActive != 2160
-                    || selected4KFrameRates.Contains((float)vf.FrameRate))
+                    || selected4KFrameRates.Contains(vf.FrameRate))
                 {
                     filteredVicPairs.Add(pair);
                 }

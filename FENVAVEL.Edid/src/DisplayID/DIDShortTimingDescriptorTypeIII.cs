@@ -101,17 +101,17 @@ namespace FENVAVEL.Edid.DisplayID
 
                 VideoDetailedTiming timing;
                 bool isReducedBlank = UsedReducedBlanking == DIDTimingAlgorithm.VESA_CVT_Reduced_Blanking;
-                var generator = new VesaCVT12Generator3((int)HActive, VActive, FrameRate, isReducedBlank, Interlaced, false, false, false);
+                var generator = new VesaCVT12Generator3(HActive, VActive, FrameRate, isReducedBlank, Interlaced, false, false, false);
 
                 // The vertical back porch is the blanking left after the front porch and sync.
                 int vblank1 = (int)(generator.VBlanking - generator.VFrontPorch - (int)generator.VSyncWidth);
 
                 // The frequencies are rounded to three decimals, for example 67.49951 becomes
                 // 67.5.
-                timing = new VideoDetailedTiming(generator.HTotal, (int)generator.HBlanking,
-                    generator.VTotal, (int)generator.VBlanking, (float)Math.Truncate(((generator.ActualHFrequency + 0.0005f) * 1000)) / 1000,
+                timing = new VideoDetailedTiming(generator.HTotal, generator.HBlanking,
+                    generator.VTotal, generator.VBlanking, (float)Math.Truncate(((generator.ActualHFrequency + 0.0005f) * 1000)) / 1000,
                     (float)Math.Truncate((generator.ActualRefreshRate + 0.0005) * 1000) / 1000, generator.ActualPixelFrequency,
-                    (int)generator.HFrontPorch, (int)generator.HSyncWidth, (int)generator.HBlanking / 2, generator.HSyncPolarity,
+                    generator.HFrontPorch, generator.HSyncWidth, generator.HBlanking / 2, generator.HSyncPolarity,
                     (int)generator.VFrontPorch, (int)generator.VSyncWidth, vblank1, generator.VSyncPolarity, 0, false);
 
                 return timing;
