@@ -423,7 +423,7 @@ namespace FENVAVEL.Serialization
             // "#80FF0000" takes alpha 0x80 from the top byte.
             if ((value.StartsWith("#") == true && value.Length < 8) || (value.StartsWith("0x", StringComparison.InvariantCultureIgnoreCase) == true && value.Length < 9))
             {
-                a = (byte)255;
+                a = 255;
             }
             else
             {
