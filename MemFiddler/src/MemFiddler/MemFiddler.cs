@@ -286,7 +286,7 @@ namespace MemFiddler
                     var m = rdDma2PbusModules[i];
                     if (m.FullName.EndsWith("dma_rd_config"))
                     {
-                        _mmapViewTxDma = _mmapFileDevMem.CreateViewAccessor((long)m.BaseAddress, 0x100, MemoryMappedFileAccess.ReadWrite);
+                        _mmapViewTxDma = _mmapFileDevMem.CreateViewAccessor(m.BaseAddress, 0x100, MemoryMappedFileAccess.ReadWrite);
                         Log.Info($"Using rd_dma2pbus_tx @ 0x{m.BaseAddress:X8} for reading Config DMA buffer onto Pixel Bus");
                     }
                 }
@@ -304,7 +304,7 @@ namespace MemFiddler
                     var m = pbus2WrDmaModules[i];
                     if (m.FullName.EndsWith("dma_wr_status"))
                     {
-                        _mmapViewRxDma = _mmapFileDevMem.CreateViewAccessor((long)m.BaseAddress, 0x100, MemoryMappedFileAccess.ReadWrite);
+                        _mmapViewRxDma = _mmapFileDevMem.CreateViewAccessor(m.BaseAddress, 0x100, MemoryMappedFileAccess.ReadWrite);
                         Log.Info($"Using pbus2wr_dma @ 0x{m.BaseAddress:X8} for reading Config/Status off of Pixel Bus into DMA buffer");
                     }
                 }
@@ -322,7 +322,7 @@ namespace MemFiddler
                     var m = streamGeneratorModules[i];
                     if (m.FullName.EndsWith("stream_generator"))
                     {
-                        _mmapViewStreamGenerator = _mmapFileDevMem.CreateViewAccessor((long)m.BaseAddress, 0x100, MemoryMappedFileAccess.ReadWrite);
+                        _mmapViewStreamGenerator = _mmapFileDevMem.CreateViewAccessor(m.BaseAddress, 0x100, MemoryMappedFileAccess.ReadWrite);
                         Log.Info($"Using stream_generate_top @ 0x{m.BaseAddress:X8} for reading information about Node ID");
                     }
                 }
@@ -1096,7 +1096,7 @@ namespace MemFiddler
                                                 try
                                                 {
                                                     var map = configMap[entryIndex];
-                                                    long writeOffset = (long)map.Offset;
+                                                    long writeOffset = map.Offset;
                                                     long writeLength = (long)packetRef.Size * 2;
                                                     if (writeOffset < 0 || writeLength < 0 || writeOffset + writeLength > txDmaBuffer.DataSize || bytes.Length < 8 + writeLength)
                                                     {
@@ -1131,7 +1131,7 @@ namespace MemFiddler
                                         {
                                             try
                                             {
-                                                long totalSize = (long)configMap.TotalSize;
+                                                long totalSize = configMap.TotalSize;
                                                 if (totalSize < 0 || totalSize > _txConfigLoopbackBuffer.Length || totalSize > txDmaBuffer.DataSize)
                                                 {
                                                     throw new InvalidDataException($"Config map TotalSize {totalSize} exceeds buffer size");
@@ -1164,7 +1164,7 @@ namespace MemFiddler
                             using (var profMapUpdateProc = Profiler.BeginZone("MapUpdateMessage"))
                             {
                                 _mapUpdateMsg.SetBuffer(txBuffer);
-                                long mapSize = (long)_mapUpdateMsg.Map.MapSize;
+                                long mapSize = _mapUpdateMsg.Map.MapSize;
                                 if (mapSize < 0 || 3 + mapSize > headerMessage.size || 3 + mapSize > txBuffer.Length || mapSize > txDmaBuffer.DataSize)
                                 {
                                     Log.Warn($"MapUpdateMessage with MapSize {mapSize} does not fit message size {headerMessage.size} or config buffer. Ignoring.");
@@ -1175,7 +1175,7 @@ namespace MemFiddler
                                     }
                                     break;
                                 }
-                                txDmaBuffer.WriteBytes(0, txBuffer, 3, (int)_mapUpdateMsg.Map.MapSize);
+                                txDmaBuffer.WriteBytes(0, txBuffer, 3, _mapUpdateMsg.Map.MapSize);
                                 if (_mapMessageSource == MessageSource.Calrevel)
                                 {
                                     System.Buffers.ArrayPool<byte>.Shared.Return(_mapUpdateBuf);
@@ -1294,7 +1294,7 @@ namespace MemFiddler
                             var statusData = msgTx.AddChunk(request.Length);
                             statusData.NodeIdx = request.NodeIdx;
                             statusData.Offset = request.Offset;
-                            statusBuffer.ReadBytes((int)request.Offset, statusData.Data);
+                            statusBuffer.ReadBytes(request.Offset, statusData.Data);
                         }
                     }
 
