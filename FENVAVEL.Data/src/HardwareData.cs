@@ -200,7 +200,7 @@ namespace FENVAVEL.Data.Diagnostics
         FrameRate,
         Power,                      
         Fan,
-        // Kinds named by FENVAVEL.Echo.Discovery's user diagnostics (020).
+        // Kinds named by FENVAVEL.Echo.Discovery's user diagnostics.
         Custom,
         Network,
         Memory,

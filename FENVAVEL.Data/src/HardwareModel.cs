@@ -23,7 +23,7 @@ namespace FENVAVEL.Data
         E4K_EVLEDEX_SDI_0x8,
         [Description("E4K-EVLEDEX-SFP-4x4")]
         E4K_EVLEDEX_SFP_4x4,
-        // Models named by the discovery tables of FENVAVEL.Echo.Discovery (020).
+        // Models named by the discovery tables of FENVAVEL.Echo.Discovery.
         Tablet = 0x100,
         Handheld,
         VehicleGateway,
@@ -42,7 +42,7 @@ namespace FENVAVEL.Data
         PowderBIJOU,
         PortableRaman,
         IR_Microscope,
-        // Models named by the Echo server's LED control (039).
+        // Models named by the Echo server's LED control (FENVAVEL.Echo.Compositor).
         HDMI = 0x400,
         SDI4x4,
         SDI4x4v2,

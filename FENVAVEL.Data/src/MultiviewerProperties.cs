@@ -25,7 +25,7 @@ namespace FENVAVEL.Data.Multiviewer
         Preview,
         Input,
         Output,
-        /// <summary>A frame's section, listed by the multiviewer configuration panes; 009 marks frame tiles with -1.</summary>
+        /// <summary>A frame's section, listed by the multiviewer configuration panes; FENVAVEL.Desktop marks frame tiles with -1.</summary>
         Frame = -1
     }
 
