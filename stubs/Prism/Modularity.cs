@@ -1,4 +1,4 @@
-// Stand-in for Prism (not served): module contract, container abstractions and the view model locator the properties module (012) uses.
+// Stand-in for Prism (not served): module contract, container abstractions and the view model locator the properties module (FENVAVEL.Desktop.Modules.Properties) uses.
 using System.Windows;
 
 namespace Prism.Ioc

@@ -1,4 +1,4 @@
-// Stand-in for Telerik RadComboBox multiple selection (not served): AllowMultipleSelection and SelectedItems (010's EDID manager view).
+// Stand-in for Telerik RadComboBox multiple selection (not served): AllowMultipleSelection and SelectedItems (the configuration module's EDID manager view).
 using System.Collections;
 using System.Collections.ObjectModel;
 using System.Windows.Controls;

@@ -1,4 +1,4 @@
-// Stand-in for Telerik UI for WPF (not served): the docking, window and command members the desktop shell (004) calls.
+// Stand-in for Telerik UI for WPF (not served): the docking, window and command members the desktop shell (FENVAVEL.Desktop) calls.
 using System.IO;
 using System.Windows;
 using System.Windows.Input;

@@ -1,4 +1,4 @@
-// Stand-in for Telerik UI for WPF (not served): DragDropPayloadManager's readers used by the configuration module (010).
+// Stand-in for Telerik UI for WPF (not served): DragDropPayloadManager's readers used by the configuration module (FENVAVEL.Desktop.Modules.Configuration).
 using System.Windows;
 
 namespace Telerik.Windows.DragDrop
