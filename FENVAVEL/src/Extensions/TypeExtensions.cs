@@ -185,29 +185,29 @@ namespace FENVAVEL.Extensions
             // Seeding with Length + 1 keeps an empty buffer from hashing to zero and separates
             // buffers that differ only in trailing zero bytes, e.g. an empty buffer hashes to 1
             // and a single zero byte to (2 * 257) ^ 0 = 514.
-            long num = buffer.Length + 1;
+            long hash = buffer.Length + 1;
 
             // Whole 8-byte blocks are folded first and the remaining 0 to 7 bytes one at a time. A
             // 13-byte buffer gives one block at offset 0 and then bytes 8 to 12.
-            var i = buffer.Length / 8;
-            var n = i * 8;
+            var blockCount = buffer.Length / 8;
+            var tailStart = blockCount * 8;
 
-            for (int j = 0; j < i; j++)
+            for (int j = 0; j < blockCount; j++)
             {
                 // Multiplication wraps silently in the default unchecked context, so long inputs
                 // never overflow with an exception. BitConverter reads in machine byte order, so
                 // the same bytes can hash differently on big-endian hosts.
-                num = (num * 257) ^ BitConverter.ToInt64(buffer, j * 8);
+                hash = (hash * 257) ^ BitConverter.ToInt64(buffer, j * 8);
             }
 
-            for (int j = n;
+            for (int j = tailStart;
                  j < buffer.Length;
                  j++)
             {
-                num = (num * 257) ^ buffer[j];
+                hash = (hash * 257) ^ buffer[j];
             }
 
-            return num;
+            return hash;
         }
 
         /// <summary>
@@ -230,24 +230,24 @@ namespace FENVAVEL.Extensions
 
             // Same scheme as the 64-bit version with 4-byte blocks. A 10-byte buffer seeds with
             // 11, folds blocks at offsets 0 and 4, then bytes 8 and 9.
-            int num = buffer.Length + 1;
+            int hash = buffer.Length + 1;
 
-            var i = buffer.Length / 4;
-            var n = i * 4;
+            var blockCount = buffer.Length / 4;
+            var tailStart = blockCount * 4;
 
-            for (int j = 0; j < i; j++)
+            for (int j = 0; j < blockCount; j++)
             {
-                num = (num * 257) ^ BitConverter.ToInt32(buffer, j * 4);
+                hash = (hash * 257) ^ BitConverter.ToInt32(buffer, j * 4);
             }
 
-            for (int j = n;
+            for (int j = tailStart;
                  j < buffer.Length;
                  j++)
             {
-                num = (num * 257) ^ buffer[j];
+                hash = (hash * 257) ^ buffer[j];
             }
 
-            return num;
+            return hash;
         }
 
         /// <summary>
