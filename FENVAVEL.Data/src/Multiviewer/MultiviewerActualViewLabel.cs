@@ -27,8 +27,8 @@ public class MultiviewerActualViewLabel
     {
         // Hashes the same two fields that Equals uses. A null label hashes to zero instead of
         // throwing.
-        int num = -2120798261;
-        num = num * -1521134295 + MultiviewerViewId.GetHashCode();
-        return num * -1521134295 + EqualityComparer<string>.Default.GetHashCode(ActualLabel);
+        int hashCode = -2120798261;
+        hashCode = hashCode * -1521134295 + MultiviewerViewId.GetHashCode();
+        return hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(ActualLabel);
     }
 }
