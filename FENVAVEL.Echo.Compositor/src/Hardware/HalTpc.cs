@@ -356,7 +356,7 @@ namespace FENVAVEL.Echo.Compositor.Hardware
         /// <summary>
         /// Only the low byte of register index 4 is the node ID; the upper bits are masked off.
         /// </summary>
-        private int GetCurrentNodeId() => (int)(_streamGeneratorCore[4] & 0xFF); // NODE_ID_IDX
+        private int GetCurrentNodeId() => (int)(_streamGeneratorCore[NODE_ID_IDX] & 0xFF);
 
         const int NODE_ID_IDX = 4;
 
