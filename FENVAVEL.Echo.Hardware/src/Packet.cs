@@ -119,8 +119,8 @@ namespace FENVAVEL.Echo.Hardware
         {
             // Index counts words past the header, so word 0 lives in bytes 8 and 9; no check
             // against DataWords.
-            get { return (ushort)(Raw[(index * 2) + 8] | (Raw[(index * 2) + 9] << 8)); }
-            set { Raw[(index * 2) + 8] = (byte)(value & 0xff); Raw[(index * 2) + 9] = (byte)(value >> 8); }
+            get { return (ushort)(Raw[(index * 2) + HEADERBYTES] | (Raw[(index * 2) + HEADERBYTES + 1] << 8)); }
+            set { Raw[(index * 2) + HEADERBYTES] = (byte)(value & 0xff); Raw[(index * 2) + HEADERBYTES + 1] = (byte)(value >> 8); }
         }
 
         /// <summary>
