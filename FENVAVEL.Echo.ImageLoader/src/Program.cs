@@ -680,7 +680,7 @@ namespace FENVAVEL.Echo.ImageLoader
             return (uint)(beats*BytesPerBeat);
         }
 
-        static readonly ushort[] PixelValues = new ushort[3];
+        static readonly ushort[] PixelValues = new ushort[ChannelsPerPixel];
         /// <summary>
         /// Packs up to 16 pixels as 10-bit channels in green, blue, red order, starting at bit 0 of
         /// the buffer and working upward.
@@ -688,7 +688,7 @@ namespace FENVAVEL.Echo.ImageLoader
         static void PackDataBeat(Span<byte> buffer, ReadOnlySpan<ushort> rgbValues)
         {
             int currentBit = 0;
-            int pixelCount = rgbValues.Length / 3;
+            int pixelCount = rgbValues.Length / ChannelsPerPixel;
 
             int bufferLength = buffer.Length;
             // Channels are OR-ed into the buffer, so bits from the previous beat must be cleared
@@ -697,11 +697,11 @@ namespace FENVAVEL.Echo.ImageLoader
 
             for (int i = 0; i < pixelCount; i++)
             {
-                PixelValues[0] = rgbValues[i * 3 + 1]; /* Green */
-                PixelValues[1] = rgbValues[i * 3 + 2]; /* Blue */
-                PixelValues[2] = rgbValues[i * 3 + 0]; /* Red */
+                PixelValues[0] = rgbValues[i * ChannelsPerPixel + 1]; /* Green */
+                PixelValues[1] = rgbValues[i * ChannelsPerPixel + 2]; /* Blue */
+                PixelValues[2] = rgbValues[i * ChannelsPerPixel + 0]; /* Red */
 
-                for (int j = 0; j < 3; j++)
+                for (int j = 0; j < ChannelsPerPixel; j++)
                 {
                     // Scales by 1024/65535; e.g. 65535 gives 1024, which the clamp below turns
                     // into 1023, and 32768 gives 512.
