@@ -9,7 +9,7 @@ namespace FENVAVEL.Edid
 
         public const int START_ADDRESS = 38;
 
-        public EdidStandardTimingDescription[] StandardTiming = new EdidStandardTimingDescription[8];
+        public EdidStandardTimingDescription[] StandardTiming = new EdidStandardTimingDescription[NUM_STANDARDTIMING];
 
         /// <summary>
         /// Each of the eight slots takes two bytes, so slot i starts at startReadIndex + 2*i (38,
