@@ -6,7 +6,7 @@ using Calrevel.SystemManager;
 
 namespace Calrevel.Testing
 {
-    // shells of the diagnostic forms the desktop client (009) opens
+    // shells of the diagnostic forms the desktop client (FENVAVEL.Desktop) opens
     public class TestRunnerForm : Form
     {
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

@@ -2,6 +2,6 @@ using Calrevel.Elements;
 
 namespace Calrevel.Controls
 {
-    // shells the desktop client (004+009, 012) uses
+    // shells the desktop client (FENVAVEL.Desktop, FENVAVEL.Desktop.Modules.Properties) uses
     public delegate void PropertyInfoHandler(object sender, InfoBase info);
 }

@@ -1,6 +1,6 @@
 namespace Calrevel.Controls.Settings
 {
-    // user options the configuration module (010) reads
+    // user options the configuration module (FENVAVEL.Desktop.Modules.Configuration) reads
     public partial class Settings
     {
         public partial class UserSettings

@@ -1,6 +1,6 @@
 namespace Calrevel.Controls.Settings
 {
-    // user options the desktop shell (004+009) reads
+    // user options the desktop shell (FENVAVEL.Desktop) reads
     public partial class Settings
     {
         public partial class UserSettings

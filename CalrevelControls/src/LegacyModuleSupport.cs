@@ -1,4 +1,4 @@
-// Parts of the Calrevel.Controls library the legacy module (011) uses (the library is absent): the message
+// Parts of the Calrevel.Controls library the legacy module (FENVAVEL.Desktop.Modules.Legacy) uses (the library is absent): the message
 // router base, the message boxes, backup/restore, and shells of its forms, declared from the callers.
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Shells of the Calrevel.Controls controls the legacy panes (011) host: WPF controls named in their XAML,
+// Shells of the Calrevel.Controls controls the legacy panes (FENVAVEL.Desktop.Modules.Legacy) host: WPF controls named in their XAML,
 // Windows Forms controls put into a WindowsFormsHost. The product's control library is absent; only the
 // constructors the callers use are declared.
 namespace Calrevel.Controls.Controller

@@ -5,7 +5,7 @@ using Unity;
 namespace FENVAVEL.Desktop
 {
     /// <summary>
-    /// Prism's container side over the Unity container, for the module written as a Prism IModule (012).
+    /// Prism's container side over the Unity container, for the module written as a Prism IModule (FENVAVEL.Desktop.Modules.Properties).
     /// </summary>
     internal sealed class UnityContainerExtension : IContainerRegistry, IContainerProvider
     {

@@ -13,7 +13,7 @@ namespace Calrevel.Tests;
 // A virtual server's SystemMgr listens for discovery packets: run inside netns-run.
 public class HalTests
 {
-	// 020 declares no EVLEDEX register maps, so every model's info has no ports and the virtual HAL builds
+	// FENVAVEL.Echo.Discovery declares no EVLEDEX register maps, so every model's info has no ports and the virtual HAL builds
 	// none: the layer its Startup would make is added by hand.
 	static SystemMgr VirtualServer()
 	{
@@ -109,7 +109,7 @@ public class PacketTests
 	}
 }
 
-// Starts the real ImageLoader program (023), which maps a file named MmapCompositor in the working directory.
+// Starts the real ImageLoader program, which maps a file named MmapCompositor in the working directory.
 public class ImageLoaderTests
 {
 	static void WaitFor(Func<bool> done) => Assert.True(SpinWait.SpinUntil(done, 20000));

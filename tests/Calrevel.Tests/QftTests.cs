@@ -6,7 +6,7 @@ using Xunit;
 namespace Calrevel.Tests;
 
 // Calrevel's QFT server on 127.0.0.1 at the port the client side of Calrevel dials (7280),
-// talked to by 026's QFTClient, which Calrevel uses.
+// talked to by FENVAVEL.Echo.Network's QFTClient, which Calrevel uses.
 public class QftTests : IDisposable
 {
 	const int Port = 7280;

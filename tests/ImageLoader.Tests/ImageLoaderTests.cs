@@ -8,7 +8,7 @@ using Xunit;
 namespace ImageLoader.Tests;
 
 /// <summary>
-/// Runs FENVAVEL.Echo.ImageLoader as 043's Calrevel.Hardware.Echo.ImageLoader does: a child process
+/// Runs FENVAVEL.Echo.ImageLoader as Calrevel.Hardware.Echo.ImageLoader does: a child process
 /// fed rows on stdin, in a temp working folder that receives the MmapCompositor map file.
 /// </summary>
 public class ImageLoaderTests : IDisposable

@@ -4,7 +4,7 @@ using Calrevel.Net;
 
 namespace Calrevel.Controls.PropertyPanels
 {
-    // The members the properties pane (012) and its service use: start-up with the system manager client,
+    // The members the properties pane (FENVAVEL.Desktop.Modules.Properties) and its service use: start-up with the system manager client,
     // the item shown, the script handler, the expansion mode, and the two events a panel raises.
     public partial class PropertyPanelBase
     {

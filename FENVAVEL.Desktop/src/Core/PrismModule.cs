@@ -8,7 +8,7 @@ using Unity.Lifetime;
 namespace FENVAVEL.Desktop.Core
 {
     /// <summary>
-    /// Base of the client's modules (010, 011, 013): holds the shell services each module registers its panes and menus with.
+    /// Base of the client's modules (Configuration, Legacy, Workspaces): holds the shell services each module registers its panes and menus with.
     /// </summary>
     public abstract class PrismModule
     {
