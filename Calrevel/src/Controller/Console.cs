@@ -2697,16 +2697,14 @@ namespace Calrevel.Controller
                 isBotLayer = (selectedDevice.BotLayer == PropertyLayer);
             }
 
-            bool mixr, lyr, dlyr;
-            // Given the out order of getDeviceSimilarities, mixr here is true when every selected
-            // device is LYR, and lyr when every one is MIXR.
-            this.getDeviceSimilarities(devices, out mixr, out lyr, out dlyr);
+            bool allLayers, allMixers, allDualLayers;
+            this.getDeviceSimilarities(devices, out allLayers, out allMixers, out allDualLayers);
             //Layer Controls
             PaletteColors propTopCol = (PaletteColors)((isTopLayer) ? 4 : 14);
             seg.SetButton(4, "PROP", propTopCol, propTopCol, propTopCol == PaletteColors.LayerSC);
             // Dual layers drive keys 5-7 from top layers only. Keys 13-15 further down show their
             // bottom layers.
-            if (dlyr)
+            if (allDualLayers)
             {
                 offCol = PaletteColors.LayerSC;
                 pvwCol = PaletteColors.LayerSC;
@@ -2733,19 +2731,19 @@ namespace Calrevel.Controller
             }
             PaletteColors propBotCol = (PaletteColors)((isBotLayer) ? 4 : 14);
             seg.SetButton(12, "PROP", propBotCol, propBotCol, propBotCol == PaletteColors.LayerSC);
-            if (lyr)
+            if (allMixers)
             {
                 seg.SetButton(13, "NEXT", PaletteColors.LayerSC, PaletteColors.LayerSC, true);
                 seg.SetButton(14, "CUT", PaletteColors.Program, PaletteColors.Program, (seg.Pressed & (1 << 0x0E)) == 0);
                 seg.SetButton(15, "AUTO", PaletteColors.Program, PaletteColors.Program, (seg.Pressed & (1 << 0x0F)) == 0);
             }
-            else if (mixr)
+            else if (allLayers)
             {
                 seg.SetButton(13, "NEXT", PaletteColors.LayerSC, PaletteColors.LayerSC, true);
                 seg.SetButton(14, string.Empty, PaletteColors.Off, PaletteColors.Off, true);
                 seg.SetButton(15, string.Empty, PaletteColors.Off, PaletteColors.Off, true);
             }
-            else if (dlyr)
+            else if (allDualLayers)
             {
                 offCol = PaletteColors.On;
                 pvwCol = PaletteColors.On;
@@ -2776,10 +2774,8 @@ namespace Calrevel.Controller
             bool prop12Held = (seg.Pressed & 0x1000) > 0, prop4Held = (seg.Pressed & 0x010) > 0;
             bool eitherPropHeld = prop12Held || prop4Held, bothPropHeld = prop12Held && prop4Held;
             SortedCollection<ControlDevice> devices = getActiveDevices(seg);
-            bool wfx = false, mixr = true, dlyr = true;
-            // By the out order, wfx is true when every selected device is MIXR, and mixr when
-            // every one is LYR.
-            this.getDeviceSimilarities(devices, out mixr, out wfx, out dlyr);
+            bool allMixers = false, allLayers = true, allDualLayers = true;
+            this.getDeviceSimilarities(devices, out allLayers, out allMixers, out allDualLayers);
             // Holding both PROP buttons and pressing either one toggles the latched mode bit.
             if (bothPropHeld && pressed && (controlID == 4 || controlID == 12))
             {
@@ -2936,7 +2932,7 @@ namespace Calrevel.Controller
             {
                 // Dual layers change only their top layers. Other selections go through
                 // SetDeviceBus as a group.
-                if (dlyr)
+                if (allDualLayers)
                 {
                     foreach (ControlDevice device in devices)
                         sys.SetLayerBus(device.TopLayer, LayerBus.OFF, 60);
@@ -2948,7 +2944,7 @@ namespace Calrevel.Controller
             }
             else if (pressed && controlID == 6)
             {
-                if (dlyr)
+                if (allDualLayers)
                 {
                     foreach (ControlDevice device in devices)
                         sys.SetLayerBus(device.TopLayer, LayerBus.PVW, 60);
@@ -2960,7 +2956,7 @@ namespace Calrevel.Controller
             }
             else if (pressed && controlID == 7)
             {
-                if (dlyr)
+                if (allDualLayers)
                 {
                     foreach (ControlDevice device in devices)
                         sys.SetLayerBus(device.TopLayer, LayerBus.PGM, 60);
@@ -2980,7 +2976,7 @@ namespace Calrevel.Controller
             {
                 // All-mixer selections get CUT (duration 0) and AUTO (60). All-dual-layer
                 // selections use 13-15 for the bottom-layer bus.
-                if (wfx)
+                if (allMixers)
                 {
                     if (pressed && controlID == 13)
                     {
@@ -2994,7 +2990,7 @@ namespace Calrevel.Controller
                         this.sys.AutoTrans(devices, 60);
                     }
                 }
-                else if (dlyr)
+                else if (allDualLayers)
                 {
                     if (pressed && controlID == 13)
                     {
