@@ -156,7 +156,7 @@ public class PeripheralsTests
 	public void MachineHALRefusesCommandsBeforeStartupAndBadPorts()
 	{
 		var hal = new MachineHAL();
-		Assert.Throws<InvalidOperationException>(() => hal.Play((ushort)1));
+		Assert.Throws<InvalidOperationException>(() => hal.Play(1));
 		Assert.False(hal.AddMachine(new MachineData { Port = 8 }));
 		Assert.Null(hal.GetMachineTime(3));
 	}

@@ -81,7 +81,7 @@ public class RuleTests
         Assert.Equal(Channels.A | Channels.C, loaded.EnableOsd);
         Assert.Equal(new[] { 0.5, 1.0, 1.5, 2.0 }, loaded.OsdScaling);
         Assert.Equal(settings.NodeId, loaded.NodeId);
-        Assert.Equal((2, 3), ((int)loaded.ModelId.Inputs, (int)loaded.ModelId.Outputs));
+        Assert.Equal((2, 3), (loaded.ModelId.Inputs, loaded.ModelId.Outputs));
         Assert.Equal(11121, loaded.SystemDataBroadcastPort); // default for a key never written
     }
 

@@ -38,7 +38,7 @@ public class DiscoveryTests
         var parsed = new ModelId(new ModelId("E4K", "KVM", null, 4, 4, 1).ToString());
 
         Assert.Null(parsed.IOInterface);
-        Assert.Equal((4, 4, 1), ((int)parsed.Inputs, (int)parsed.Outputs, (int)parsed.Rev));
+        Assert.Equal((4, 4, 1), (parsed.Inputs, parsed.Outputs, parsed.Rev));
     }
 
     [Fact]
