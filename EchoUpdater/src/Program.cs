@@ -50,12 +50,12 @@ namespace FENVAVEL.Echo
             // Backspaces move the cursor back over the previous percentage so the new one
             // overwrites it in place.
             string back = new string('\b', _progres.Length);
-            string progres2 = $"{progress} %";
+            string newProgres = $"{progress} %";
             // Only redraws when the displayed text changes, avoiding repeated writes of the same
             // value.
-            if (progres2 != _progres)
+            if (newProgres != _progres)
             {
-                _progres = progres2;
+                _progres = newProgres;
                 Console.Write(back + _progres);
                 _progresUpdated = true;
             }
