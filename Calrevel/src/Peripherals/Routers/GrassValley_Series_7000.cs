@@ -64,24 +64,24 @@ namespace Calrevel.Peripherals.Routers
 
                 byte[] buffer = new byte[]
                 {
-                    SOH, // SOH
-                    PROTOCOL_ID, // Protocol ID 'N'
+                    SOH,
+                    PROTOCOL_ID,
                     0x30, // 0
                     0x54, // 'T'
                     0x49, // 'I'
-                    DELIMITER, // Delim 
+                    DELIMITER,
                     (byte)firstOutput[0],
                     (byte)firstOutput[1],
                     (byte)firstOutput[2],
                     (byte)firstOutput[3],
-                    DELIMITER, // Delim 
+                    DELIMITER,
                     (byte)firstInput[0],
                     (byte)firstInput[1],
                     (byte)firstInput[2],
                     (byte)firstInput[3],
                     0x00, // Check sum, timed out for now
                     0x00,
-                    EOT // EOT
+                    EOT
                 };
                 // Checksum covers bytes 1 through 14, the protocol ID to the last source digit,
                 // and is written as two ASCII hex digits at 15 and 16.
@@ -119,24 +119,24 @@ namespace Calrevel.Peripherals.Routers
 
                 byte[] cmd = new byte[]
                 {
-                    SOH, // SOH
-                    PROTOCOL_ID, // Protocol ID 'N'
+                    SOH,
+                    PROTOCOL_ID,
                     0x30, // 0
                     0x51, // 'Q'
                     0x49, // 'I'
-                    DELIMITER, // Delim 
+                    DELIMITER,
                     (byte)destOutput[0],
                     (byte)destOutput[1],
                     (byte)destOutput[2],
                     (byte)destOutput[3],
-                    DELIMITER, // Delim 
+                    DELIMITER,
                     (byte)level[0],
                     (byte)level[1],
                     (byte)level[2],
                     (byte)level[3],
                     0x00, // Check sum (2), timed out for now
                     0x00,
-                    EOT // EOT
+                    EOT
                 };
 
                 // cmd.Length - 3 is 15, so the checksum sits right before EOT, as in SetOutput.
