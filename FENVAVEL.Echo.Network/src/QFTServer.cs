@@ -111,13 +111,13 @@ namespace FENVAVEL.Echo.Network
         /// <param name="id">The id to use for this QFT Session.</param>
         /// <param name="ipAddress">The IP address for the server</param>
         /// <param name="port">The port number for the server</param>
-        /// <param name="rootPath"></param>
+        /// <param name="rootPath">The folder that all client paths stay inside; the current folder when none is given.</param>
         public QFTServer(Guid id, IPAddress ipAddress, ushort port, string rootPath = null)
         {
             _id = id;
             _ipAddress = ipAddress;
             _port = port;
-            _rootPath = rootPath;
+            _rootPath = string.IsNullOrEmpty(rootPath) ? "." : rootPath;
         }
 
         #endregion

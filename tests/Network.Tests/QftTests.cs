@@ -56,6 +56,22 @@ public class QftTests : IDisposable
     }
 
     [Fact]
+    public void ServerWithoutARootKeepsToTheCurrentFolder()
+    {
+        var server = new QFTServer(Guid.NewGuid(), IPAddress.Loopback, Port + 1);
+        server.Start();
+        var client = new QFTClient();
+        Assert.True(client.Connect(IPAddress.Loopback, Port + 1));
+        var file = Path.Combine(_local, "keep.bin");
+        File.WriteAllBytes(file, [1, 2, 3]);
+
+        Assert.False(client.DeleteFile(file));
+        Assert.True(File.Exists(file));
+        client.Close();
+        server.Close();
+    }
+
+    [Fact]
     public void RetrieveCutShortByTheServerFails()
     {
         // A server that announces 20000 bytes, sends 10000 of them and closes the connection.
