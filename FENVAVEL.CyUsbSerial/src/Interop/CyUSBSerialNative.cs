@@ -503,8 +503,8 @@ namespace FENVAVEL.CyUsbSerial.Interop
         public struct I2cDataConfig
         {
             public byte SlaveAddress;
-            [MarshalAs(UnmanagedType.I1)] public bool IsNakBit;
             [MarshalAs(UnmanagedType.I1)] public bool IsStopBit;
+            [MarshalAs(UnmanagedType.I1)] public bool IsNakBit;
         }
 
         public enum I2cMode : byte
