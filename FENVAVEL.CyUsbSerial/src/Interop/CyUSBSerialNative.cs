@@ -249,27 +249,20 @@ namespace FENVAVEL.CyUsbSerial.Interop
         [DllImport(LIB, CallingConvention = CallingConvention.Cdecl)]
         public static extern int CySetGpioValue(IntPtr handle, byte gpioNumber, byte value);
 
-        public static DataBuffer MakeBuffer(byte[] array, int count = -1)
+        public static DataBuffer MakeBuffer(byte[] array, out GCHandle pin, int count = -1)
         {
             if (array == null) throw new ArgumentNullException(nameof(array));
             if (count < 0) count = array.Length;
 
-            // The pinned handle is freed in the finally block before the returned struct is used,
-            // so the address in Buffer is only fixed for the duration of this method.
-            var pin = GCHandle.Alloc(array, GCHandleType.Pinned);
-            try
+            // The array stays pinned until the caller frees pin, which it does once the native
+            // call that uses the returned struct has returned.
+            pin = GCHandle.Alloc(array, GCHandleType.Pinned);
+            return new DataBuffer
             {
-                return new DataBuffer
-                {
-                    Buffer = pin.AddrOfPinnedObject(),
-                    Length = (uint)count,
-                    TransferCount = 0
-                };
-            }
-            finally
-            {
-                pin.Free();
-            }
+                Buffer = pin.AddrOfPinnedObject(),
+                Length = (uint)count,
+                TransferCount = 0
+            };
         }
 
         /// <summary>
