@@ -32,7 +32,7 @@ public class EnumComboBox : ComboBox, IStyleable
 
     protected override Type StyleKeyOverride => typeof(ComboBox);
 
-    public EnumComboBox()
+    static EnumComboBox()
 	{
         SelectedItemProperty.Changed.AddClassHandler<EnumComboBox>((x, e) => x.SelectedItemChanged(e));
         SelectionBoxItemProperty.Changed.AddClassHandler<EnumComboBox>((x, e) => x.SelectionBoxItemChanged(e));
