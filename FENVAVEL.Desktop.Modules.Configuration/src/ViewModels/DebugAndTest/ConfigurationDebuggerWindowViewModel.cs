@@ -192,14 +192,14 @@ namespace FENVAVEL.Desktop.Modules.Configuration.ViewModels.DebugAndTest
             ChannelMetrics.Clear();
             ChannelMetrics.Add(new Metric()
             {
-                Name = "Total Input Channels",
-                Value = sys.Inputs.Count,
+                Name = "Total Channels",
+                Value = sys.Channels.Count,
                 Unit = "Count"
             });
             ChannelMetrics.Add(new Metric()
             {
-                Name = "Total Output Channels",
-                Value = sys.Outputs.Count,
+                Name = "Used Channels",
+                Value = sys.Channels.Count(c => c.IsUsed),
                 Unit = "Count"
             });
             ChannelMetrics.Add(new Metric()
