@@ -279,8 +279,6 @@ namespace FENVAVEL.Echo.Compositor.Hid
 
         private void HidDevice_DataReceived(HidDevice device, byte[] data, int size)
         {
-            // Mouse reports are dropped here; only non-mouse devices are forwarded.
-            if (device.DeviceType == HidDeviceType.Mouse) return;
             if (_hidDestination.Endpoints.Count == 0) return;
 
             var hidData = new byte[HeaderSize + size];
