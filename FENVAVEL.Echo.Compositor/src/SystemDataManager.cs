@@ -479,12 +479,9 @@ namespace FENVAVEL.Echo.Compositor
                 // in that size.
                 int length = SystemData.Serializer.Write(_serializedDataBuffer, _systemData);
 
-                // The output array is reused when the length matches. Callers holding a previous
-                // result may see its contents replaced by a later serialization.
-                if (_lastSentSystemData.Length != length)
-                {
-                    _lastSentSystemData = new byte[length];
-                }
+                // Each serialization gets a new output array, so callers still sending a previous
+                // result keep its contents.
+                _lastSentSystemData = new byte[length];
 
                 Buffer.BlockCopy(_serializedDataBuffer, 0, _lastSentSystemData, 0, length);
 

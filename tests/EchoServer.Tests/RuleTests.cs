@@ -107,4 +107,31 @@ public class RuleTests
         Assert.Equal(DataType.EdgeOut, e.DataType);
         Assert.Equal(new byte[] { 1, 2, 3 }, e.Data);
     }
+
+    [Fact]
+    public void SerializedSystemDataKeepsItsContentWhenTheNextChangeHasTheSameLength()
+    {
+        var settings = new SystemSettings(TempIni("[general]\nsystemdata_broadcast_port = 21131\nsystemstatus_broadcast_port = 21132\n"));
+        var nodeManager = new NodeManager(settings);
+        try
+        {
+            var manager = new SystemDataManager(settings, nodeManager, []);
+            var data = manager.GetSystemData();
+            data.VideoTestPatternColor = 0x123456;
+            manager.ApplySystemData(data, SystemDataManager.SystemDataSource.System);
+            var beingSent = manager.GetSerializedSystemData();
+
+            var tick = Environment.TickCount64;
+            SpinWait.SpinUntil(() => Environment.TickCount64 != tick); // a change gets a new timestamp
+            data.VideoTestPatternColor = 0x654321;
+            manager.ApplySystemData(data, SystemDataManager.SystemDataSource.System);
+            Assert.Equal(beingSent.Length, manager.GetSerializedSystemData().Length);
+
+            Assert.Equal(0x123456u, SystemData.Serializer.Parse(beingSent).VideoTestPatternColor);
+        }
+        finally
+        {
+            nodeManager.Close();
+        }
+    }
 }
