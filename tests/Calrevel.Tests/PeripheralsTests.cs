@@ -324,6 +324,22 @@ public class PeripheralsTests
 		Assert.Equal(new[] { 2, 4 }, hal.GetOutputs(id).Take(2));
 		hal.Shutdown();
 	}
+
+	[Fact]
+	public void VirtualCrestronKeepsTheRouteWithoutACommunicationFailure()
+	{
+		var hal = new RouterHAL();
+		hal.Startup(true);
+		var data = new RouterData { Id = -1, RouterType = "Crestron", IPAddress = "127.0.0.1", Inputs = 16, Outputs = 16 };
+		Assert.True(hal.AddRouters(data));
+		int failures = 0;
+		hal.GetRouter(data.Id).CommunicationFailure += (s, e) => failures++;
+
+		hal.SetOutputStatus(data.Id, 1, 3);
+
+		Assert.Equal(3, hal.GetOutputStatus(data.Id, 1));
+		Assert.Equal(0, failures);
+	}
 }
 
 /// <summary>

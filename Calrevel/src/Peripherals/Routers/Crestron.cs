@@ -32,6 +32,9 @@ namespace Calrevel.Peripherals.Routers
             int prev = GetOutput(Output);
             base.SetOutput(Output, Input);
 
+            if (isVirtual)
+                return;
+
             // Format is "VI<input>O<output>", one-based: input 0 to output 1 is sent as "VI1O2".
             string cmd = string.Format("VI{0}O{1}\r\n", Input + 1, Output + 1);
             byte[] rxBuffer = new byte[RX_BUFF_SIZE];
