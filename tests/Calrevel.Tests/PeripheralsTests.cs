@@ -340,6 +340,13 @@ public class PeripheralsTests
 		Assert.Equal(3, hal.GetOutputStatus(data.Id, 1));
 		Assert.Equal(0, failures);
 	}
+
+	[Fact]
+	public void EqualMachineDataIsOneEntryInASet()
+	{
+		var set = new HashSet<MachineData> { new MachineData { Port = 2, Name = "Deck" }, new MachineData { Port = 2, Name = "Deck" } };
+		Assert.Single(set);
+	}
 }
 
 /// <summary>

@@ -130,7 +130,8 @@ namespace Calrevel.Peripherals.MachineControl
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			// Transport is left out, as AMPSocketData hashes by reference.
+			return HashCode.Combine(Port, Name, MachineType, FrameRate, LastPlayItem, IsLoopable, IsClipControlled);
 		}
 	}
 }
