@@ -347,6 +347,18 @@ public class PeripheralsTests
 		var set = new HashSet<MachineData> { new MachineData { Port = 2, Name = "Deck" }, new MachineData { Port = 2, Name = "Deck" } };
 		Assert.Single(set);
 	}
+
+	[Fact]
+	public void CurtisWrightOverIPLogsInWithItsUsernameAndPassword()
+	{
+		// A blank line gets no prompt, so the router is not yet logged in.
+		using var cw = new LoopbackDevice("\r\n", cmd => cmd == "\r\n" ? null : cmd == "operator\r\n" ? "Password:" : ">");
+		var router = new CurtisWright_IP { RemoteIP = "127.0.0.1", RemotePort = cw.Port, Username = "operator", Password = "s3cret" };
+		router.Startup(false);
+
+		Assert.Equal(new[] { "\r\n", "operator\r\n", "s3cret\r\n" }, cw.Commands);
+		router.Shutdown();
+	}
 }
 
 /// <summary>

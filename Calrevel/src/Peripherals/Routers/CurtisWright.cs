@@ -51,14 +51,15 @@ namespace Calrevel.Peripherals.Routers
                 }
 
 
-                // The credentials are fixed here, so the Username and Password properties of the
-                // IP subclass are not used by this login.
-                string userCmd = "user" + lineEnd;
+                // The IP subclass logs in with its Username and Password settings; the serial
+                // router has no such settings and sends their defaults, "user" and "password".
+                var telnet = this as ITelnetRouter;
+                string userCmd = (telnet != null ? telnet.Username : "user") + lineEnd;
                 // The device prompts for the password after a ':', then shows '>' once login
                 // succeeds.
                 if (Retrieve(GetByteArray(userCmd), TerminationType.Value, ':', this.RxTimeout, ref rx))
                 {
-                    string pwCmd = "password" + lineEnd;
+                    string pwCmd = (telnet != null ? telnet.Password : "password") + lineEnd;
                     if (Retrieve(GetByteArray(pwCmd), TerminationType.Value, '>', this.RxTimeout, ref rx))
                         return true;
                 }

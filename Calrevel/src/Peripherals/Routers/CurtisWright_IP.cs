@@ -25,7 +25,7 @@ namespace Calrevel.Peripherals.Routers
 
         protected override bool initializeTransport()
         {
-            // Login runs on the Telnet socket using the fixed credentials of the base class.
+            // Login runs on the Telnet socket using the Username and Password below.
             if (initializeTelnetTransport(10))
                 return login();
             else
