@@ -94,4 +94,21 @@ public class ElementsTests
 		Assert.True(SpinWait.SpinUntil(() => layer.IsVisible, 3000));
 		Assert.Equal(400, layer.KeyFrame.HSize);
 	}
+
+	[Fact]
+	public void OffElementUnderGlobalSettingsFadesAtTheGlobalMixOffRate()
+	{
+		var sys = VirtualSystem.Create(1);
+		sys.FrameConfiguration.EnableElementsGlobalSettings = true;
+		sys.FrameConfiguration.ElementsGlobalMixOnRate = 100;
+		sys.FrameConfiguration.ElementsGlobalMixOffRate = 2;
+		var layer = VirtualSystem.Show(sys, 0, new KeyFrame { HSize = 400 });
+		layer.ApplyTransparency(0);
+
+		new ElementOff().Run(sys, layer, 1, 1);
+		layer.VerticalInterruptProcessing(0);
+		layer.VerticalInterruptProcessing(1);
+
+		Assert.Equal(LayerBase.MaxTransparency, layer.Transparency);
+	}
 }

@@ -31,7 +31,7 @@ namespace Calrevel.Elements
             var dissolveTime = MixOffRate;
             if (!OverrideGlobalSettings && sys.FrameConfiguration.EnableElementsGlobalSettings)
             {
-                dissolveTime = sys.FrameConfiguration.ElementsGlobalMixOnRate;
+                dissolveTime = sys.FrameConfiguration.ElementsGlobalMixOffRate;
             }
             
             // mix off if on program and during a take
