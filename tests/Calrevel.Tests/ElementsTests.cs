@@ -111,4 +111,15 @@ public class ElementsTests
 
 		Assert.Equal(LayerBase.MaxTransparency, layer.Transparency);
 	}
+
+	[Fact]
+	public void SlideEffectTakesTheSlidesTransition()
+	{
+		var sys = VirtualSystem.Create(1);
+		var slide = new Net.SlideLayoutEntry { Size = new FENVAVEL.Drawing.Size(640, 360), TransitionType = Net.SlideTransitionType.Fade, TransitionDuration = 20 };
+
+		var effect = new CommandProcessor.SlideEffectBuilder().BuildEffect(sys, slide, 1, out int mixOnDuration);
+
+		Assert.Equal((20, 20), (effect.KeyFrames[0].Duration, mixOnDuration));
+	}
 }

@@ -92,6 +92,9 @@ namespace Calrevel.CommandProcessor
                 TraceQueue.Warn(this, "Failed to build slide target");
                 return null;
             }
+            def.TransitionType = slide.TransitionType;
+            def.TransitionDuration = slide.TransitionDuration;
+            def.MixDuration = slide.MixDuration;
             Effect ef = BuildEffect(sys, def);
             mixOnDuration = def.MixDuration;
             return ef;
