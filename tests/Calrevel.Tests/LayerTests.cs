@@ -100,4 +100,18 @@ public class LayerTests
 		Assert.True(copy.Equals(wall));
 		Assert.True(new HashSet<Calrevel.Drawing.AbsolutePositionSize> { wall }.Contains(copy));
 	}
+
+	[Fact]
+	public void FirstFadeInFromTheStartRaisesMadeVisible()
+	{
+		var mixer = new MixerBase(LayerBase.MaxTransparency);
+		mixer.AppInit();
+		var visible = new ManualResetEventSlim();
+		mixer.MadeVisible += m => visible.Set();
+
+		mixer.MixOn(4);
+		mixer.VerticalInterruptProcessing(0);
+
+		Assert.True(visible.Wait(2000));
+	}
 }

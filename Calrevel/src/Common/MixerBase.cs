@@ -53,6 +53,7 @@ namespace Calrevel.Common
                     // Setting transparency directly cancels any running fade.
                     _isMixing = false;
                     _transparency = value;
+                    _lastProcessedTransparency = value;
                 }
                 finally
                 {
@@ -214,6 +215,7 @@ namespace Calrevel.Common
                 // Starts fully transparent, which puts InputB beneath A and out of view.
                 _mixStart = _maxTransparency;
                 _transparency = _maxTransparency;
+                _lastProcessedTransparency = _maxTransparency;
                 _mixEnd = 0;
                 // Default of 60 frames, used only when no fade call has set a duration.
                 _mixDuration = 60;
