@@ -114,4 +114,21 @@ public class LayerTests
 
 		Assert.True(visible.Wait(2000));
 	}
+
+	[Fact]
+	public void StoppedVideoTimerRaisesNoMoreElapsed()
+	{
+		var timer = new VideoTimer();
+		int ticks = 0;
+		timer.Elapsed += (s, e) => Interlocked.Increment(ref ticks);
+		timer.Start(5);
+		Assert.True(SpinWait.SpinUntil(() => Volatile.Read(ref ticks) > 0, 2000));
+
+		timer.Stop();
+		Thread.Sleep(20);
+		int stoppedAt = Volatile.Read(ref ticks);
+		Thread.Sleep(100);
+
+		Assert.Equal(stoppedAt, Volatile.Read(ref ticks));
+	}
 }

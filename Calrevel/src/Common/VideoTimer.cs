@@ -45,6 +45,7 @@ namespace Calrevel.Common
 		public new long Stop()
 		{
 			base.Stop();
+			if (timer != null) timer.Stop();
 			return ElapsedTicks;
 		}
 
@@ -53,10 +54,10 @@ namespace Calrevel.Common
 		/// Reading any frame-count property stops the stopwatch as a side effect. The fractional
 		/// frame is truncated.
 		/// </summary>
-		public ulong ElapsedFrames60hz { get { Stop(); return (ulong)(Seconds * 60); } }
-		public ulong ElapsedFrames50hz { get { Stop(); return (ulong)(Seconds * 50); } }
-		public ulong ElapsedFrames30hz { get { Stop(); return (ulong)(Seconds * 30); } }
-		public ulong ElapsedFrames25hz { get { Stop(); return (ulong)(Seconds * 25); } }
+		public ulong ElapsedFrames60hz { get { base.Stop(); return (ulong)(Seconds * 60); } }
+		public ulong ElapsedFrames50hz { get { base.Stop(); return (ulong)(Seconds * 50); } }
+		public ulong ElapsedFrames30hz { get { base.Stop(); return (ulong)(Seconds * 30); } }
+		public ulong ElapsedFrames25hz { get { base.Stop(); return (ulong)(Seconds * 25); } }
 
 		public event EventHandler Elapsed;
 		private void timer_Elapsed(object sender, ElapsedEventArgs e)
