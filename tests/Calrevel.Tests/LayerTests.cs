@@ -131,4 +131,15 @@ public class LayerTests
 
 		Assert.Equal(stoppedAt, Volatile.Read(ref ticks));
 	}
+
+	[Fact]
+	public void EqualTileGroupsWithOtherIdsFindEachOtherInAHashSet()
+	{
+		var group = new Calrevel.Common.Tiling.TileGroupConfig { Id = 1, WidthInTiles = 2, HeightInTiles = 2, SourceId = 3 };
+		var copy = new Calrevel.Common.Tiling.TileGroupConfig { Id = 2 };
+		copy.CopyFrom(group);
+
+		Assert.Equal(group, copy);
+		Assert.Contains(copy, new HashSet<Calrevel.Common.Tiling.TileGroupConfig> { group });
+	}
 }

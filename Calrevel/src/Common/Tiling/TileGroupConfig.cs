@@ -63,13 +63,12 @@ namespace Calrevel.Common.Tiling
         }
 
         /// <summary>
-        /// Unlike Equals, this hash includes Id, so two groups that compare equal but differ in Id
-        /// hash differently; keep both in step before using these as dictionary keys.
+        /// Like Equals, this hash leaves out Id, so groups that compare equal hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            // Multiply-and-add over every field; unchecked int arithmetic lets the products wrap
-            // without throwing.
+            // Multiply-and-add over every field Equals compares; unchecked int arithmetic lets the
+            // products wrap without throwing.
             int hashCode = 1251112951;
             hashCode = hashCode * -1521134295 + WidthInTiles.GetHashCode();
             hashCode = hashCode * -1521134295 + HeightInTiles.GetHashCode();
@@ -78,7 +77,6 @@ namespace Calrevel.Common.Tiling
             hashCode = hashCode * -1521134295 + X.GetHashCode();
             hashCode = hashCode * -1521134295 + Y.GetHashCode();
             hashCode = hashCode * -1521134295 + SourceId.GetHashCode();
-            hashCode = hashCode * -1521134295 + Id.GetHashCode();
             return hashCode;
         }
 
