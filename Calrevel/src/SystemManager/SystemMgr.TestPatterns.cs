@@ -163,7 +163,7 @@ namespace Calrevel.SystemManager
             {
                 foreach (var layer in layers)
                 {
-                    GenerateTestPatternForLayer(new TestPatternData { Type = TestPatternType.Text, BackgroundColor = (uint)Color.Black, ForegroundColor = (uint)Color.White, Text = $"{layer.Id - 1}" }, layer.ActiveBus, layer.Id, load: true, persistImage: false);
+                    GenerateTestPatternForLayer(new TestPatternData { Type = TestPatternType.Text, BackgroundColor = (uint)Color.Black, ForegroundColor = (uint)Color.White, Text = $"{layer.Id + 1}" }, layer.ActiveBus, layer.Id, load: true, persistImage: false);
                 }
 
                 while (!Calrevel.Hardware.DataIO.DataIOProcessor.IsIdle)
