@@ -61,6 +61,15 @@ public class ConcurrencyTests
     }
 
     [Fact]
+    public void ActiveObject_StopImmediatelyBlockingReturnsOnceTheThreadHasExited()
+    {
+        var activeObject = new StandardActiveObject("stop", new AllHighFirstThenMediumThenLowPriorityStrategy(), true);
+        activeObject.Start();
+        var stop = Task.Run(() => activeObject.StopImmediately(true));
+        Assert.True(stop.Wait(TimeSpan.FromSeconds(10)));
+    }
+
+    [Fact]
     public void CallingThreadActiveObject_RunsLaterWorkAfterWorkThatThrowsUncaught()
     {
         var activeObject = new ExecuteInCallingThreadActiveObject(new AllHighFirstThenMediumThenLowPriorityStrategy());

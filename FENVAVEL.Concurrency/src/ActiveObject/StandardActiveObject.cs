@@ -114,8 +114,10 @@ namespace FENVAVEL.Concurrency.ActiveObject
         }
 
         /// <summary>
-        /// Clears pending work under the lock and then calls Stop. Stop enqueues only the exit
-        /// marker, so nothing else runs. The lock is reentrant, so Stop's own lock succeeds.
+        /// Clears pending work under the lock and then calls Stop once the lock is released, so a
+        /// blocking Stop does not wait on the worker while holding the lock the worker needs to
+        /// reach the exit marker. Stop enqueues only the exit marker, so nothing queued before
+        /// this call runs.
         /// </summary>
         public void StopImmediately(bool blockUntilStopped)
         {
@@ -125,9 +127,9 @@ namespace FENVAVEL.Concurrency.ActiveObject
                 var workPriorities = _activeObjectCommands.Keys;
                 foreach (var priority in workPriorities)
                     _activeObjectCommands[priority].Clear();
-
-                Stop(blockUntilStopped);
             }
+
+            Stop(blockUntilStopped);
         }
 
         private bool IsRunningOnWorkerThread()
