@@ -169,4 +169,20 @@ public class EdidTests
         Assert.False(blocks.HasTrue4KSVD);
         Assert.Single(blocks.VendorSpecificDataBlocks);
     }
+
+    [Fact]
+    public void CeaExtensionTakesA4KVideoBlockAgainAfterItsOnlyBlockIsRemoved()
+    {
+        var raw = new byte[128];
+        new byte[] { 0x02, 3, 6, 0, 2 << 5 | 1, 102 }.CopyTo(raw, 0);
+        var ext = new EdidCeaExtension(ref raw, 0);
+        Assert.True(ext.Parse() && ext.HasTrue4K);
+
+        ext.HasTrue4K = false;
+        Assert.Equal(4, ext.DTDOffsetInBytes);
+        ext.HasTrue4K = true;
+
+        Assert.True(ext.HasTrue4K);
+        Assert.True(ext.DTDOffsetInBytes > 4);
+    }
 }

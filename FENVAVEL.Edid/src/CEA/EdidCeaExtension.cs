@@ -305,6 +305,10 @@ namespace FENVAVEL.Edid.CEA
                     return false;
                 }
             }
+            else
+            {
+                DataBlocks = null;
+            }
             if (IsDetailedTimingBlocksProvided)
             {
                 DetailedTimingBlocks = new CeaDetailedTimingDescCollection(ref _raw, _startAddress + DTDOffsetInBytes, TotalNumOfNativeDTD);
@@ -632,6 +636,14 @@ namespace FENVAVEL.Edid.CEA
         public bool AddYcc420CapMapDBFor4KUHD()
         {
             var param = GetDataBlockParamsFromExtension(this);
+            if (param == null)
+            {
+                if (IsDataBlockProvided)
+                {
+                    return false;
+                }
+                param = new CeaDataBlockParams();
+            }
             var originalVics = new List<CeaVicNativePair>();
             if (param.VicNatives != null
                 && param.VicNatives.Count > 0)
