@@ -524,7 +524,7 @@ public class XmlSerializer : ISerializer
 
     if (attr != null && !string.IsNullOrWhiteSpace(attr.Value))
     {
-      var typeInfo = GetType(attr.Value, true);
+      var typeInfo = GetType(attr.Value, true, baseType.Type);
 
       if (typeInfo != null)
       {
@@ -727,7 +727,7 @@ public class XmlSerializer : ISerializer
 
     if (attr != null && !string.IsNullOrWhiteSpace(attr.Value))
     {
-      var typeInfo = GetType(attr.Value, true);
+      var typeInfo = GetType(attr.Value, true, declareType);
 
       if (typeInfo != null && typeInfo != declareType)
       {
@@ -915,14 +915,14 @@ public class XmlSerializer : ISerializer
 
       if (attr != null)
       {
-        keyInfo = GetType(attr.Value);
+        keyInfo = GetType(attr.Value, false, info.KeyType ?? declareKeyType);
       }
 
       attr = valueElement.Attribute(TYPE);
 
       if (attr != null)
       {
-        valueInfo = GetType(attr.Value);
+        valueInfo = GetType(attr.Value, false, info.ValueType ?? declareValueType);
       }
 
       if (keyInfo == null)
@@ -1010,7 +1010,7 @@ public class XmlSerializer : ISerializer
 
         if (attr != null)
         {
-          var typeInfo = GetType(attr.Value, true);
+          var typeInfo = GetType(attr.Value, true, info.ItemType ?? itemType);
 
           if (typeInfo != null)
           {
@@ -1055,7 +1055,7 @@ public class XmlSerializer : ISerializer
 
       if (attr != null)
       {
-        var typeInfo = GetType(attr.Value, true);
+        var typeInfo = GetType(attr.Value, true, info.ItemType ?? itemType);
 
         if (typeInfo != null)
         {
@@ -1687,7 +1687,7 @@ public class XmlSerializer : ISerializer
     return typeName;
   }
 
-  private Type GetType(string name, bool checkOnly = false)
+  private Type GetType(string name, bool checkOnly = false, Type declaredType = null)
   {
     Type[] genericArgs = null;
     int i = name.IndexOf('[');
@@ -1748,7 +1748,9 @@ public class XmlSerializer : ISerializer
       type = type.MakeGenericType(genericArgs);
     }
 
-    return type;
+    // A named type that the declared type cannot hold is ignored, so the data can only pick the
+    // declared type or one derived from it.
+    return declaredType == null || type == null || declaredType.IsAssignableFrom(type) ? type : null;
   }
 
   private Type[] GetGenericTypes(string genericTypes)

@@ -11,6 +11,11 @@ public class Sample
     public List<double> Values { get; set; } = [];
 }
 
+public class SampleGroup
+{
+    public List<Sample> Samples { get; set; } = [];
+}
+
 public class SerializationTests
 {
     [Fact]
@@ -47,6 +52,20 @@ public class SerializationTests
         {
             File.Delete(file);
         }
+    }
+
+    [Fact]
+    public void XmlSerializer_IgnoresATypeNameTheMemberCannotHold()
+    {
+        // Written with an ExpandoObject root, as a status message is, the list is named List<object>.
+        var serializer = new XmlSerializer();
+        byte[] data = serializer.Serialize(new SampleGroup { Samples = [new Sample { Name = "a", Values = [1.5] }] }, typeof(System.Dynamic.ExpandoObject));
+        Assert.Contains("[[object]]", System.Text.Encoding.UTF8.GetString(data));
+
+        var back = serializer.Deserialize<SampleGroup>(data);
+
+        Assert.Equal("a", Assert.Single(back.Samples).Name);
+        Assert.Equal([1.5], back.Samples[0].Values);
     }
 
     [Fact]
