@@ -182,4 +182,25 @@ public class SystemManagerTests
 		IO.ZipPackager.Extract(zip, target);
 		Assert.Equal("edid", File.ReadAllText(Path.Combine(target, "Edids", "a.edid")));
 	}
+
+	[Fact]
+	public void LayerTestPatternIsWrittenAsABmpFile()
+	{
+		var sys = VirtualSystem.Create(1);
+		var layer = VirtualSystem.Show(sys, 0, new KeyFrame { HSize = 960 });
+		(layer.InputConfig.HActive, layer.InputConfig.VActive) = (30, 20);
+		var name = "cta-" + Guid.NewGuid().ToString("N");
+
+		var pattern = new TestPatternData { Type = FENVAVEL.Data.TestPatternType.ColorBarsGrayscaleLower };
+		Assert.True(sys.GenerateTestPatternForLayer(pattern, layer.ActiveBus, 0, load: false, persistImage: false, name));
+
+		// The file reads back as the generated pattern, rows the right way up.
+		var file = Path.Combine(Constants.TempImageFolder, name + ".bmp");
+		var bytes = File.ReadAllBytes(file);
+		File.Delete(file);
+		using var read = SkiaSharp.SKBitmap.Decode(bytes);
+		using var made = new FENVAVEL.Drawing.TestPatterns.TestPatternGenerator().GetBitmap(pattern.ToTestPattern(), 30, 20);
+		Assert.Equal(("BM", 30, 20), (System.Text.Encoding.ASCII.GetString(bytes, 0, 2), read.Width, read.Height));
+		Assert.Equal(made.Pixels, read.Pixels);
+	}
 }

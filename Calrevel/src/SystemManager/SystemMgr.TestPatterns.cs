@@ -48,11 +48,22 @@ namespace Calrevel.SystemManager
                 string destinationPath = Path.Combine(GetImageFolder(persistImage), testPatternFileName);
                 string tempFile = FileSystemHelper.GetTempFileName();
 
-                using (var bitmapImage = SKImage.FromBitmap(bitmap))
-                using (var encoded = bitmapImage.Encode(SKEncodedImageFormat.Bmp, 100))
-                using (FileStream dst = File.OpenWrite(tempFile))
+                // Skia has no BMP encoder, so the file is written as a 24-bit bottom-up BMP: the
+                // headers, then the BGR rows from the last up, each padded to 4 bytes.
+                using (var pixels = bitmap.Copy(SKColorType.Bgra8888))
+                using (var dst = new BinaryWriter(File.OpenWrite(tempFile)))
                 {
-                    encoded.SaveTo(dst);
+                    int stride = (pixels.Width * 3 + 3) & ~3;
+                    dst.Write((ushort)0x4D42); dst.Write(54 + stride * pixels.Height); dst.Write(0); dst.Write(54);
+                    dst.Write(40); dst.Write(pixels.Width); dst.Write(pixels.Height); dst.Write((short)1); dst.Write((short)24);
+                    dst.Write(0); dst.Write(stride * pixels.Height); dst.Write(new byte[16]);
+                    byte[] source = pixels.Bytes, row = new byte[stride];
+                    for (int y = pixels.Height - 1; y >= 0; y--)
+                    {
+                        for (int x = 0; x < pixels.Width; x++)
+                            Array.Copy(source, y * pixels.RowBytes + x * 4, row, x * 3, 3);
+                        dst.Write(row);
+                    }
                 }
 
                 FileSystemHelper.MoveFile(tempFile, destinationPath);
