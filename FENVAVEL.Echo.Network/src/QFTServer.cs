@@ -843,7 +843,7 @@ namespace FENVAVEL.Echo.Network
                     }
                 }
 
-                if (enableCompression)
+                if (enableCompression && fileSize <= 0)
                 {
                     Log.Debug("Extracting compressed file " + fileName);
 
@@ -869,7 +869,7 @@ namespace FENVAVEL.Echo.Network
 
                     File.Move(tempUncompressed, fileName);
                 }
-                else if (tempFile != fileName)
+                else if (tempFile != fileName && fileSize <= 0)
                 {
                     Log.Debug("Moving temporary file to " + fileName);
 

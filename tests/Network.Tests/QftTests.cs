@@ -108,4 +108,23 @@ public class QftTests : IDisposable
         server.Wait();
         listener.Stop();
     }
+
+    [Fact]
+    public void UploadCutShortByTheClientKeepsTheOldFile()
+    {
+        var old = Path.Combine(_root, "old.bin");
+        File.WriteAllBytes(old, [1, 2, 3]);
+
+        // A client that announces 20000 bytes, sends 10000 of them and closes its side.
+        using var peer = new TcpClient();
+        peer.Connect(IPAddress.Loopback, Port);
+        var stream = peer.GetStream();
+        stream.Write("?CREIold.bin\r"u8);
+        stream.Write([0, 0, 0, 0, 0, 0, 0x4E, 0x20]);
+        stream.Write(new byte[10000]);
+        peer.Client.Shutdown(SocketShutdown.Send);
+        Assert.Equal(0, stream.Read(new byte[4])); // no "done"; the server has closed the session
+
+        Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(old));
+    }
 }
