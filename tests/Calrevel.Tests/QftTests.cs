@@ -78,4 +78,24 @@ public class QftTests : IDisposable
 		File.Delete(first);
 		File.Delete(second);
 	}
+
+	[Fact]
+	public void AnUploadCutShortKeepsTheOldFile()
+	{
+		var source = LocalFile("show.xml", "<Show>cue 1</Show>");
+		Assert.True(client.SendFile(source, "Shows/show.xml"));
+
+		// A client that announces 20000 bytes, sends 10000 of them and closes its side.
+		using var peer = new System.Net.Sockets.TcpClient();
+		peer.Connect(IPAddress.Loopback, Port);
+		var stream = peer.GetStream();
+		stream.Write("?CREIShows/show.xml\r"u8);
+		stream.Write([0, 0, 0, 0, 0, 0, 0x4E, 0x20]);
+		stream.Write(new byte[10000]);
+		peer.Client.Shutdown(System.Net.Sockets.SocketShutdown.Send);
+		Assert.Equal(0, stream.Read(new byte[4])); // no "done"; the server has closed the session
+
+		Assert.Equal("<Show>cue 1</Show>", File.ReadAllText(Path.Combine(root, "Shows", "show.xml")));
+		File.Delete(source);
+	}
 }

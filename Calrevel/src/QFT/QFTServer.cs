@@ -718,7 +718,7 @@ namespace Calrevel.QFT
                     }
                 }
 
-                if (enableCompression)
+                if (enableCompression && fileSize <= 0)
                 {
                     var tempUncompressed = FileSystemHelper.GetTempFileName();
                     using (var zippedStream = IOFile.Open(tempFile, FileMode.Open))
@@ -734,7 +734,7 @@ namespace Calrevel.QFT
 
                     FileSystemHelper.MoveFile(tempUncompressed, fileName);
                 }
-                else
+                else if (fileSize <= 0)
                 {
                     IOFile.Copy(tempFile, fileName, true);
                 }
