@@ -469,6 +469,7 @@ public class BindableDrawingData : BindingWrapper<DrawingData>
         updateList(copyFrom.Frames.Values, frames, frame => frame.FrameID);
         // Machines are keyed by Port, so two machines reporting the same port collide.
         updateList(copyFrom.Machines, machines, machine => machine.Port);
+        updateList(copyFrom.MixEffects.Values, mixEffects, mixEffect => mixEffect.Id);
         updateList(copyFrom.Routers, routers, router => router.Id);
         updateList(copyFrom.Outputs, outputs, output => output.ID);
         // Scalars follow the collections, so handlers of these notifications see collections
