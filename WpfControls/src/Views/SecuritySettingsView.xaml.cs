@@ -70,26 +70,27 @@ namespace WpfControls.Views
         private void CurrentPasswordChanged(object sender, RoutedEventArgs e)
         {
             if (_vm != null && sender is Telerik.Windows.Controls.RadPasswordBox rpb && ValidatePassword(rpb))
-                _vm.CurrentPassword = rpb.Password;
+                _vm.CurrentPassword = rpb.Password.Trim();
         }
 
         private void NewPasswordChanged(object sender, RoutedEventArgs e)
         {
             if (_vm != null && sender is Telerik.Windows.Controls.RadPasswordBox rpb && ValidatePassword(rpb))
-                _vm.NewPassword = rpb.Password;
+                _vm.NewPassword = rpb.Password.Trim();
         }
 
         private void ConfirmPasswordChanged(object sender, RoutedEventArgs e)
         {
             if (_vm != null && sender is Telerik.Windows.Controls.RadPasswordBox rpb && ValidatePassword(rpb))
-                _vm.ConfirmPassword = rpb.Password;
+                _vm.ConfirmPassword = rpb.Password.Trim();
         }
 
         private bool ValidatePassword(Telerik.Windows.Controls.RadPasswordBox rpb)
         {
-            // Same trimming as AuthenticationView: text with surrounding whitespace is written
-            // back trimmed and not passed to the view model.
-            string value = rpb.Password.Trim();//trim()
+            // Same trimming as AuthenticationView: text with leading whitespace is written back
+            // trimmed and not passed to the view model; trailing whitespace is trimmed when passed
+            // on, so inner spaces can be typed.
+            string value = rpb.Password.TrimStart();//trim()
             if (value == rpb.Password) return true;
             else
             {
