@@ -120,13 +120,10 @@ namespace FENVAVEL.Echo.Configuration
                     sheet.Cell(i + 2, 1).Value = path; // Row 2 for first (row 1 reserved for headers)
                 }
 
-                for (int p = 0; p < allProperties.Count; p++)
+                for (int p = 0; p < data.Count(); p++)
                 {
-                    // Write expanded path in row 1, starting at column B
-                    string path = allProperties[p].Path;
-                    // Row 1 repeats the property paths from column B. The item values still begin
-                    // in column C.
-                    sheet.Cell(1, p + 2).Value = path;
+                    // Write the item's ordinal in row 1, above its column (column C for item 1)
+                    sheet.Cell(1, p + 3).Value = p + 1;
                 }
 
             }

@@ -1,4 +1,5 @@
 using System.Collections;
+using ClosedXML.Excel;
 using FENVAVEL.Echo.Configuration;
 using Xunit;
 
@@ -29,6 +30,27 @@ public class ExcelTests
 				pss.Select(p => (p.Id, p.Name, p.HActive, p.VActive, p.HCount, p.VCount, p.HGap, p.Connector, p.FrameRate, p.WithPreview)));
 			// exporting reads every property and moves no pixel space
 			Assert.Equal(placed, sys.PixelSpaces.Select(p => p.Position.Absolute));
+		}
+		finally
+		{
+			File.Delete(file);
+		}
+	}
+
+	[Fact]
+	public void AVerticalExportHeadsEachItemColumnWithItsOrdinal()
+	{
+		var file = Path.Combine(Path.GetTempPath(), $"vert-{Guid.NewGuid():N}.xlsx");
+		try
+		{
+			ExcelExporter.ExportMultipleCollectionsToExcel(new Dictionary<string, IEnumerable>
+			{
+				["Frames"] = new[] { new FrameProperties(0), new FrameProperties(1) },
+			}, file);
+
+			using var book = new XLWorkbook(file);
+			// paths in column A, the items from column C on, each headed by its ordinal
+			Assert.Equal(new[] { "", "", "1", "2", "" }, Enumerable.Range(1, 5).Select(c => book.Worksheet("Frames").Cell(1, c).GetString()));
 		}
 		finally
 		{
