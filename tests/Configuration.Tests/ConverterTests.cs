@@ -36,4 +36,11 @@ public class ConverterTests
 		Assert.Equal((0, 4, 1), (bg.PixelSpaceId, bg.HCount, bg.VCount));
 		Assert.Equal(4, back.Channels.Count(c => c.IsBackground && c.Parent == bg));
 	}
+
+	[Fact]
+	public void ChannelsAt100And120HzKeepTheirRateAsOutputs()
+	{
+		Assert.Equal(new[] { FrameRate.FR_100, FrameRate.FR_119_88, FrameRate.FR_120 },
+			new[] { (100, false), (120, true), (120, false) }.Select(r => new ChannelProperties(0) { FrameRate = r.Item1, IsFractional = r.Item2 }.ToOutputConfig().RefreshRate));
+	}
 }

@@ -262,8 +262,8 @@ namespace FENVAVEL.Echo.Configuration.Converters
         }
 
         /// <summary>
-        /// Only 24, 25, 30, 48, 50 and 60 are mapped; 100 and 120 fall to the default, so those
-        /// rates do not survive a round trip. 25 and 50 ignore the fractional flag.
+        /// The rates ConvertFrameRateToInt gives are mapped back; any other falls to the default.
+        /// 25, 50 and 100 ignore the fractional flag.
         /// </summary>
         private static FrameRate ConvertIntToFrameRate(int frameRate, bool isFractional)
         {
@@ -278,6 +278,9 @@ namespace FENVAVEL.Echo.Configuration.Converters
             if (frameRate == 50) return FrameRate.FR_50;
             if (frameRate == 60 && isFractional) return FrameRate.FR_59_94;
             if (frameRate == 60 && !isFractional) return FrameRate.FR_60;
+            if (frameRate == 100) return FrameRate.FR_100;
+            if (frameRate == 120 && isFractional) return FrameRate.FR_119_88;
+            if (frameRate == 120 && !isFractional) return FrameRate.FR_120;
             return FrameRate.FR_59_94; // Default
         }
 
