@@ -43,4 +43,12 @@ public class ConverterTests
 		Assert.Equal(new[] { FrameRate.FR_100, FrameRate.FR_119_88, FrameRate.FR_120 },
 			new[] { (100, false), (120, true), (120, false) }.Select(r => new ChannelProperties(0) { FrameRate = r.Item1, IsFractional = r.Item2 }.ToOutputConfig().RefreshRate));
 	}
+
+	[Fact]
+	public void AnOutputsModeSurvivesTheWayThroughAChannel()
+	{
+		var modes = new[] { OutputMode.OpMon, OutputMode.Multiviewer, OutputMode.UnscaledAux, OutputMode.Normal };
+		Assert.Equal(modes.Select(m => (m, m is OutputMode.OpMon or OutputMode.Multiviewer)),
+			modes.Select(m => new OutputConfig { Mode = m }.ToChannelProperties().ToOutputConfig()).Select(o => (o.Mode, o is OpMonConfig)));
+	}
 }

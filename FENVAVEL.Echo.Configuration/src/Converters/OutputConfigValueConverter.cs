@@ -22,8 +22,8 @@ namespace FENVAVEL.Echo.Configuration.Converters
             if (outputConfig == null)
                 throw new ArgumentNullException(nameof(outputConfig));
 
-            // The new channel is always marked as a canvas output, whatever mode the source config
-            // has.
+            // The channel's use follows the mode, the reverse of ConvertToOutputMode; any other
+            // mode gives a canvas output.
             var retVal = new ChannelProperties(outputConfig.Id)
             {
                 Name = outputConfig.Name,
@@ -34,7 +34,13 @@ namespace FENVAVEL.Echo.Configuration.Converters
                 FrameRate = ConvertFrameRateToInt(outputConfig.RefreshRate),
                 IsFractional = IsFrameRateFractional(outputConfig.RefreshRate),
                 Connector = ConvertConnectorType(outputConfig.Connector),
-                UsedAs = ChannelCapFlags.Out_Canvas
+                UsedAs = outputConfig.Mode switch
+                {
+                    OutputMode.UnscaledAux => ChannelCapFlags.Out_Aux,
+                    OutputMode.OpMon => ChannelCapFlags.Out_OpMonitor,
+                    OutputMode.Multiviewer => ChannelCapFlags.Out_Multiviewer,
+                    _ => ChannelCapFlags.Out_Canvas
+                }
             };
 
             // Relative position mirrors the active area, so a round trip through ToOutputConfig
