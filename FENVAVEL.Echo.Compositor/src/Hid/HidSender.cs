@@ -107,7 +107,7 @@ namespace FENVAVEL.Echo.Compositor.Hid
 
             // Reads the current OSD state straight from the node data so the first packets after a
             // change go to the right target, even before the next status update.
-            _isOsdActive = _nodeManager.GetNodeDataById(_osdDestination.NodeId)?.SystemData.EdgeOutputs.FirstOrDefault(o => o.EOsdPort == _osdDestination.Port)?.Flags.HasFlag(EdgeOutFlags.OsdIsActive) == true;
+            SetHidDestination(_nodeManager.GetNodeDataById(_osdDestination.NodeId)?.SystemData.EdgeOutputs.FirstOrDefault(o => o.EOsdPort == _osdDestination.Port)?.Flags.HasFlag(EdgeOutFlags.OsdIsActive) == true);
             UpdateEndPoints();
         }
 
