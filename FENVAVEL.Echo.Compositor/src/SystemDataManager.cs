@@ -97,9 +97,9 @@ namespace FENVAVEL.Echo.Compositor
 
             foreach (var output in systemData.EdgeOutputs)
             {
-                // An output gets opacity 0 when its channel is in the EnableOsd flags, and 255
+                // An output gets opacity 255 when its channel is in the EnableOsd flags, and 0
                 // otherwise. The channel id is turned into a flag bit before the test.
-                output.MOsdGraphicsOpacity = inputsOverlayEnabled && _systemSettings.EnableOsd.HasFlag((Channels)(byte)FENVAVEL.Extensions.NumericExtensions.ConvertToFlag(output.ChId)) ? (byte)0 : (byte)255;
+                output.MOsdGraphicsOpacity = inputsOverlayEnabled && _systemSettings.EnableOsd.HasFlag((Channels)(byte)FENVAVEL.Extensions.NumericExtensions.ConvertToFlag(output.ChId)) ? (byte)255 : (byte)0;
             }
         }
 

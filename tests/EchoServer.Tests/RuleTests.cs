@@ -134,4 +134,24 @@ public class RuleTests
             nodeManager.Close();
         }
     }
+
+    [Fact]
+    public void OutputsWithOsdEnabledShowTheirOsdGraphicsAndOthersHideThem()
+    {
+        var settings = new SystemSettings(TempIni("[general]\nmodel_id = E4K-EVLEDEX-HDMI-2x3\nsystemdata_broadcast_port = 21141\nsystemstatus_broadcast_port = 21142\n"))
+        {
+            EnableOsd = Channels.A | Channels.C,
+        };
+        var nodeManager = new NodeManager(settings);
+        try
+        {
+            var outputs = new SystemDataManager(settings, nodeManager, []).GetSystemData().EdgeOutputs;
+
+            Assert.Equal(new byte[] { 255, 0, 255 }, outputs.Select(o => o.MOsdGraphicsOpacity).ToArray());
+        }
+        finally
+        {
+            nodeManager.Close();
+        }
+    }
 }
