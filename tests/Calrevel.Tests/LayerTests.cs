@@ -142,4 +142,15 @@ public class LayerTests
 		Assert.Equal(group, copy);
 		Assert.Contains(copy, new HashSet<Calrevel.Common.Tiling.TileGroupConfig> { group });
 	}
+
+	[Fact]
+	public void EqualInputConfigsWithOtherIdsFindEachOtherInAHashSet()
+	{
+		var config = new InputConfig { Id = 1, Name = "Cam", HActive = 1920, VActive = 1080 };
+		var copy = new InputConfig { Id = 2 };
+		copy.CopyFrom(config);
+
+		Assert.Equal(config, copy);
+		Assert.Contains(copy, new HashSet<InputConfig> { config });
+	}
 }

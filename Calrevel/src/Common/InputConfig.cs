@@ -412,7 +412,8 @@ namespace Calrevel.Common
 		
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			// Built from fields every Equals overload compares, so equal configs hash alike.
+			return HashCode.Combine(Connector, ResolutionWidth, ResolutionHeight, HActive, VActive, Interlaced, ColorSpace, Chroma);
 		}
 
 		#endregion
