@@ -153,4 +153,21 @@ public class LayerTests
 		Assert.Equal(config, copy);
 		Assert.Contains(copy, new HashSet<InputConfig> { config });
 	}
+
+	[Fact]
+	public void HandlerThatSubscribesAgainInItsCallbackHearsTheNextCrossing()
+	{
+		var mixer = new MixerBase(LayerBase.MaxTransparency) { Transparency = 0 };
+		int opaque = 0;
+		Action<MixerBase> handler = null;
+		handler = m => { mixer.MadeOpaque += handler; Interlocked.Increment(ref opaque); };
+		mixer.MadeOpaque += handler;
+
+		mixer.MixOn(4);
+		Assert.True(SpinWait.SpinUntil(() => Volatile.Read(ref opaque) == 1, 2000));
+		Thread.Sleep(100);
+		mixer.MixOn(4);
+
+		Assert.True(SpinWait.SpinUntil(() => Volatile.Read(ref opaque) == 2, 2000));
+	}
 }

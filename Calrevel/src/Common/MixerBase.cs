@@ -170,9 +170,10 @@ namespace Calrevel.Common
             if (MadeInVisible != null)
                 _ = System.Threading.Tasks.Task.Run(() =>
                 {
-                    // Clearing the event after the call makes every subscription one-shot;
-                    // handlers must subscribe again for the next crossing.
-                    try { MadeInVisible?.Invoke(this); MadeInVisible = null; }
+                    // Taking the handlers out before the call makes every subscription one-shot;
+                    // handlers must subscribe again for the next crossing, and one added during
+                    // the call stays for it.
+                    try { Interlocked.Exchange(ref MadeInVisible, null)?.Invoke(this); }
                     catch (Exception ex) { Log.Warn("Exception raising MadeInVisible: " + ex.Message); }
                 });
         }
@@ -183,7 +184,7 @@ namespace Calrevel.Common
 
                 _ = System.Threading.Tasks.Task.Run(() =>
                 {
-                    try { MadeOpaque?.Invoke(this); MadeOpaque = null; }
+                    try { Interlocked.Exchange(ref MadeOpaque, null)?.Invoke(this); }
                     catch (Exception ex) { Log.Warn("Exception raising MadeOpaque: " + ex.Message); }
 
                 });
@@ -195,7 +196,7 @@ namespace Calrevel.Common
 
                 _ = System.Threading.Tasks.Task.Run(() =>
                 {
-                    try { MadeVisible?.Invoke(this); MadeVisible = null; }
+                    try { Interlocked.Exchange(ref MadeVisible, null)?.Invoke(this); }
                     catch (Exception ex) { Log.Warn("Exception raising MadeVisible: " + ex.Message); }
 
                 });
