@@ -170,4 +170,12 @@ public class LayerTests
 
 		Assert.True(SpinWait.SpinUntil(() => Volatile.Read(ref opaque) == 2, 2000));
 	}
+
+	[Fact]
+	public void ClonedTiledOutputPresetKeepsItsMixDuration()
+	{
+		var preset = new Calrevel.Common.Tiling.TiledOutputPreset(1) { MixDuration = 30 };
+
+		Assert.Equal(30, preset.Clone().MixDuration);
+	}
 }

@@ -119,7 +119,7 @@ namespace Calrevel.Common.Tiling
 		}
 
 		/// <summary>
-		/// Copies Name as well. MixDuration is not copied.
+		/// Copies Name and MixDuration as well.
 		/// </summary>
 		public void CopyFrom(TiledOutputPreset other)
 		{
@@ -130,6 +130,7 @@ namespace Calrevel.Common.Tiling
 
 			OsdThemeId = other.OsdThemeId;
 			Name = other.Name;
+			MixDuration = other.MixDuration;
 
 			if (Full != null && other.Full != null)
 			{
