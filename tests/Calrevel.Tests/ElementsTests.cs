@@ -122,4 +122,22 @@ public class ElementsTests
 
 		Assert.Equal((20, 20), (effect.KeyFrames[0].Duration, mixOnDuration));
 	}
+
+	[Fact]
+	public void ElementLearnedFromAMixEffectLayerIsValidWithTheEffectAndItsSource()
+	{
+		var sys = VirtualSystem.Create(1);
+		var cam = new Source("Cam", -1, -1, -1);
+		sys.Sources.Add(cam);
+		var effect = new MixEffectBase(sys, new MixEffectConfig { Id = 1 });
+		effect.ApplyContent(MixEffectBus.Top, cam);
+		sys.HAL.MixEffects.Add(effect);
+		var layer = VirtualSystem.Show(sys, 0, new KeyFrame { HSize = 400 });
+		layer.ApplyContent(effect);
+
+		var element = (ElementMixEffect)layer.CreateElementFromLayer(sys);
+
+		Assert.Equal("Cam", element.Contents[0].Name);
+		Assert.True(element.IsValid(sys));
+	}
 }

@@ -33,6 +33,8 @@ namespace Calrevel.Elements
 			KeyFrames.Add(0,layer.KeyFrame);
 			IVideoContent video = layer.UnwrapCurrentContent();
 			FENVAVEL.Data.ContentType type = video is Still ? FENVAVEL.Data.ContentType.Still : FENVAVEL.Data.ContentType.Input;
+			Contents[0] = new ContentData(type,video?.Name);
+			MixEffectID = (layer.CurrentContent as MixEffectBase)?.Id ?? -1;
 			StartLayer = (ushort)layer.LayerID;
 			if (layer.PixelSpace!=null) PixelSpaceID = layer.PixelSpace.Id;
 			layer.LastElement = this;
