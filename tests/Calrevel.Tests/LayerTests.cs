@@ -178,4 +178,14 @@ public class LayerTests
 
 		Assert.Equal(30, preset.Clone().MixDuration);
 	}
+
+	[Fact]
+	public void FadeOfNoFieldsLandsOnItsTargetOnTheFirstField()
+	{
+		var mixer = new MixerBase(LayerBase.MaxTransparency) { Transparency = 0 };
+		mixer.MixTo(0, 512);
+		mixer.VerticalInterruptProcessing(0);
+
+		Assert.Equal(512, mixer.Transparency);
+	}
 }

@@ -245,8 +245,8 @@ namespace Calrevel.Common
                         _mixPos++;
                         // _mixPos counts ticks from 1, so the first frame already moves; e.g. 1023
                         // to 0 over 60 gives round(1023 - 1023 × 1/60) = 1006. A duration of 0
-                        // divides to infinity or NaN.
-                        _transparency = (int)Math.Round(Drawing.Transforms.Linear(_mixPos / (float)_mixDuration, _mixStart, _mixEnd), MidpointRounding.AwayFromZero);
+                        // lands on _mixEnd on the first frame, as 1 does.
+                        _transparency = (int)Math.Round(Drawing.Transforms.Linear(_mixPos / (float)Math.Max(_mixDuration, 1), _mixStart, _mixEnd), MidpointRounding.AwayFromZero);
 
                         // The position check ends the fade even when rounding never lands exactly
                         // on _mixEnd.
