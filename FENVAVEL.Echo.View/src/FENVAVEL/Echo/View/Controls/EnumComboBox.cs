@@ -48,9 +48,9 @@ public class EnumComboBox : ComboBox, IStyleable
 
             if(SetAndRaise(EnumTypeProperty, ref _enumType, value))
             {
-                // Only reached when the type actually changed. Setting it back to null reaches
-                // GetCustomAttribute with a null receiver.
-                _isFlags = _enumType.GetCustomAttribute(typeof(FlagsAttribute)) != null;
+                // Only reached when the type actually changed. Null is not flags, and UpdateItems
+                // clears the items.
+                _isFlags = _enumType?.GetCustomAttribute(typeof(FlagsAttribute)) != null;
                 UpdateItems();
             }
         }
