@@ -1,3 +1,4 @@
+using System.IO;
 using Avalonia.Headless.XUnit;
 using FENVAVEL.Echo.View.Controls;
 using Xunit;
@@ -17,5 +18,13 @@ public class ControlTests
         box.EnumType = null;
 
         Assert.Null(box.ItemsSource);
+    }
+
+    [AvaloniaFact]
+    public void EnumComboBoxWithAFlagsEnumTypeIsFlags()
+    {
+        var box = new EnumComboBox { EnumType = typeof(FileAccess) };
+
+        Assert.True(box.IsFlags);
     }
 }

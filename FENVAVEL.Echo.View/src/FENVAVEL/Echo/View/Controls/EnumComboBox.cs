@@ -66,7 +66,7 @@ public class EnumComboBox : ComboBox, IStyleable
         }
 	}
 
-    public bool IsFlags { get; private set; }
+    public bool IsFlags => _isFlags;
 
     private void SelectedItemChanged(AvaloniaPropertyChangedEventArgs e)
     {
