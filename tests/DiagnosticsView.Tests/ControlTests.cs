@@ -1,4 +1,5 @@
 using System.IO;
+using Avalonia.Controls;
 using Avalonia.Headless.XUnit;
 using FENVAVEL.Echo.View.Controls;
 using Xunit;
@@ -26,5 +27,24 @@ public class ControlTests
         var box = new EnumComboBox { EnumType = typeof(FileAccess) };
 
         Assert.True(box.IsFlags);
+    }
+
+    [AvaloniaFact]
+    public void GridExMovesAChildAddedLaterOffACellThatIsTaken()
+    {
+        var grid = new GridEx();
+        grid.ColumnDefinitions.Add(new ColumnDefinition());
+        grid.ColumnDefinitions.Add(new ColumnDefinition());
+        var first = new Border();
+        grid.Children.Add(first);
+        var window = new Window { Content = grid };
+        window.Show();
+
+        var second = new Border();
+        grid.Children.Add(second);
+        window.Close();
+
+        Assert.Equal(1, Grid.GetColumn(first));
+        Assert.Equal(3, Grid.GetColumn(second));
     }
 }

@@ -271,8 +271,8 @@ public class GridEx : Grid
 			if( e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Add 
 				|| e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Replace )
 			{
-				// Only newly added children are placed, and they are checked only against one
-				// another, not against children already in the grid.
+				// Only newly added children are placed; the cells of children already in the grid
+				// count as taken.
 				UpdateChildren( e.NewItems! );
 			}
 		}
@@ -416,6 +416,27 @@ public class GridEx : Grid
 
 		List<int> cells = [];
 		Dictionary< Avalonia.Controls.Control, int > childCells = [];
+
+		// Children placed before keep their cells: their grid indices map back to user cells, and
+		// their spans are reserved as below.
+		foreach( Avalonia.Controls.Control placed in Children )
+		{
+			if( !children.Contains( placed ) )
+			{
+				int x = ( Avalonia.Controls.Grid.GetColumn( placed ) - 1 ) / 2;
+				int y = ( Avalonia.Controls.Grid.GetRow( placed ) - 1 ) / 2;
+
+				for( int i = 0; i < ( Avalonia.Controls.Grid.GetColumnSpan( placed ) + 1 ) / 2; i++ )
+				{
+					cells.Add( y * _columnCount + x + i );
+				}
+
+				for( int i = 1; i < ( Avalonia.Controls.Grid.GetRowSpan( placed ) + 1 ) / 2; i++ )
+				{
+					cells.Add( ( y + i ) * _columnCount + x );
+				}
+			}
+		}
 
 		foreach( Avalonia.Controls.Control child in children )
 		{
