@@ -12,21 +12,15 @@ namespace DiagnosticsView.Tests;
 public class ControlTests
 {
     [AvaloniaFact]
-    public void EnumComboBoxClearsItsItemsWhenTheEnumTypeGoesBackToNull()
+    public void EnumComboBoxFollowsItsEnumTypeToFlagsAndBackToNone()
     {
-        var box = new EnumComboBox { EnumType = typeof(DayOfWeek) };
+        var box = new EnumComboBox { EnumType = typeof(FileAccess) };
+        Assert.True(box.IsFlags);
 
         box.EnumType = null;
 
+        Assert.False(box.IsFlags);
         Assert.Null(box.ItemsSource);
-    }
-
-    [AvaloniaFact]
-    public void EnumComboBoxWithAFlagsEnumTypeIsFlags()
-    {
-        var box = new EnumComboBox { EnumType = typeof(FileAccess) };
-
-        Assert.True(box.IsFlags);
     }
 
     [AvaloniaFact]
