@@ -170,8 +170,10 @@ namespace FENVAVEL.Echo.View
             if (!_client.IsConnected)
             {
                 // On disconnect the view models fall back to defaults, so the UI stops showing
-                // stale node values; the throttles must not drop them after the node's last update.
+                // stale node values; neither the throttles after the node's last update nor an
+                // edit that was never sent may drop them.
                 _lastDataReceived = _lastStatusReceived = 0;
+                _isChangePending = false;
                 OnSystemDataReceived(CreateDefaultSystemData());
                 OnSystemStatusReceived(CreateDefaultSystemStatus());
             }
