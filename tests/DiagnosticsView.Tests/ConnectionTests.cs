@@ -1,8 +1,15 @@
+using System.Net;
+using System.Net.Sockets;
+using Avalonia;
+using Avalonia.Controls;
 using Avalonia.Headless.XUnit;
+using Avalonia.Input.Raw;
+using Avalonia.Threading;
 using Avalonia.VisualTree;
 using FENVAVEL.Echo.DiagnosticsView;
 using FENVAVEL.Echo.DiagnosticsView.ViewModels;
 using FENVAVEL.Echo.DiagnosticsView.Views;
+using FENVAVEL.Echo.LinuxFramebuffer.Input;
 using FENVAVEL.Echo.View;
 using Xunit;
 
@@ -39,5 +46,38 @@ public class ConnectionTests
         client.Close();
 
         Assert.Equal("Input 1", client.SystemData.EdgeInputs[0].Name);
+    }
+
+    private class Screen : IScreenInfoProvider
+    {
+        public Size ScaledSize => new(1920, 1080);
+    }
+
+    /// <summary>
+    /// A mouse report (type 0, sequence number, buttons, X, Y, wheel) with one wheel notch up. (Delta
+    /// is read by reflection: it is Avalonia's unstable API, which this project does not open.)
+    /// </summary>
+    [AvaloniaFact]
+    public void OneRemoteWheelNotchScrollsOneNotch()
+    {
+        var window = new Window();
+        window.Show();
+        var backend = new NetworkInputBackend(0, 15769, "Diagnostics");
+        RawMouseWheelEventArgs? wheel = null;
+        backend.Initialize(new Screen(), e => wheel ??= e as RawMouseWheelEventArgs);
+        backend.SetInputRoot(window);
+
+        using var udp = new UdpClient(AddressFamily.InterNetwork);
+        udp.Send(new byte[] { 0, 1, 0, 0, 0, 1 }, 6, new IPEndPoint(IPAddress.Loopback, 15769));
+        var end = DateTime.UtcNow.AddSeconds(5);
+        while (wheel == null && DateTime.UtcNow < end)
+        {
+            Dispatcher.UIThread.RunJobs();
+            Thread.Sleep(50);
+        }
+
+        Assert.NotNull(wheel);
+        Assert.Equal(new Vector(0, 1), typeof(RawMouseWheelEventArgs).GetProperty("Delta")!.GetValue(wheel));
+        window.Close();
     }
 }

@@ -271,10 +271,10 @@ namespace FENVAVEL.Echo.LinuxFramebuffer.Input
 
             if (wheel != 0)
             {
-                // Each wheel step becomes 15 units of vertical delta; for example, wheel -2 gives
-                // a vector of (0,-30).
+                // Each wheel step becomes one unit of vertical delta, Avalonia's unit per notch;
+                // for example, wheel -2 gives a vector of (0,-2).
                 ScheduleInput(new RawMouseWheelEventArgs(MouseDevice!, time, _inputRoot,
-                    _pointerPosition, new Vector(0, wheel * 15), modifiers));
+                    _pointerPosition, new Vector(0, wheel), modifiers));
             }
         }
 
