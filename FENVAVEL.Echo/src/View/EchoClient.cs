@@ -51,6 +51,7 @@ namespace FENVAVEL.Echo.View
         private byte[] _serializedDataBuffer = new byte[16384];
         private object _lock = new object();
         private AutoResetEvent _applyChangesEvent = new AutoResetEvent(false);
+        private Thread? _applyChangesThread;
 
         #endregion
 
@@ -165,6 +166,9 @@ namespace FENVAVEL.Echo.View
 
         private void Client_ConnectionChanged()
         {
+            // An edit not yet sent was made on data the link change replaces (the node's, or the
+            // defaults while the link was down), so it is dropped, as Connect and Close drop it.
+            _isChangePending = false;
             ConnectionChanged?.Invoke();
 
             if (!_client.IsConnected)
@@ -173,7 +177,6 @@ namespace FENVAVEL.Echo.View
                 // stale node values; neither the throttles after the node's last update nor an
                 // edit that was never sent may drop them.
                 _lastDataReceived = _lastStatusReceived = 0;
-                _isChangePending = false;
                 OnSystemDataReceived(CreateDefaultSystemData());
                 OnSystemStatusReceived(CreateDefaultSystemStatus());
             }
@@ -250,10 +253,13 @@ namespace FENVAVEL.Echo.View
                 ConnectionChanged?.Invoke();
             }
 
-            // A new send thread is started on every Connect. It exits once IsConnected goes false,
-            // so threads from earlier connections wind down.
-            var applyChangesThread = new Thread(ApplyChangesThread) { Name = "ApplyChangesThread", IsBackground = true };
-            applyChangesThread.Start();
+            // The first Connect starts the one send thread. It outlives disconnects, so a link that
+            // comes up later or again after a drop (keepAlive) still has its edits sent.
+            if (_applyChangesThread == null)
+            {
+                _applyChangesThread = new Thread(ApplyChangesThread) { Name = "ApplyChangesThread", IsBackground = true };
+                _applyChangesThread.Start();
+            }
         }
 
         public void AutoConnect(Guid nodeId)
@@ -276,7 +282,7 @@ namespace FENVAVEL.Echo.View
             _client.SystemStatusReceived -= OnSystemStatusReceived;
             _client.Close();
             MqttClient?.Close();
-            // Wakes the send thread so it can see the disconnect and exit.
+            // Wakes the send thread so it can see the disconnect and send nothing.
             _applyChangesEvent.Set();
             _isChangePending = false;
             _dataReceived = false;
@@ -317,7 +323,7 @@ namespace FENVAVEL.Echo.View
 
         private void ApplyChangesThread()
         {
-            while (IsConnected)
+            while (true)
             {
                 if (_applyChangesEvent.WaitOne() && IsConnected)
                 {
