@@ -10,7 +10,7 @@ using StructLinq;
 namespace FENVAVEL.Echo.Network
 {
     /// <summary>
-    /// One UDP socket per interface, bound to that interface's first global unicast address;
+    /// One UDP socket per interface, bound to that interface's first global IPv4 address;
     /// multicast groups are joined through it. All state changes go through _lock.
     /// </summary>
     internal class InterfaceEssenceMulticastManager : IDisposable
@@ -86,8 +86,8 @@ namespace FENVAVEL.Echo.Network
                 _socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
                 _socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
 
-                var unicastAddress = NetInterface.GetIPProperties().UnicastAddresses?.FirstOrDefault(p => p.Address.IsInterNetworkGlobal());
-                // No global address means no socket binding; JoinGroup then only records groups
+                var unicastAddress = NetInterface.GetIPProperties().UnicastAddresses?.FirstOrDefault(p => p.Address.AddressFamily == AddressFamily.InterNetwork && p.Address.IsInterNetworkGlobal());
+                // No global IPv4 address means no socket binding; JoinGroup then only records groups
                 // until a later change binds one.
                 if (unicastAddress == null)
                 {

@@ -276,7 +276,7 @@ namespace FENVAVEL.Echo.Network
             try
             {
                 var ip = networkInterface.GetIPProperties();
-                var ipv4Address = ip.UnicastAddresses?.FirstOrDefault(p => p.Address.IsInterNetworkGlobal());
+                var ipv4Address = ip.UnicastAddresses?.FirstOrDefault(p => p.Address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork && p.Address.IsInterNetworkGlobal());
 
                 var interfaceInfo = new InterfaceInfo()
                 {
