@@ -772,9 +772,10 @@ namespace FENVAVEL.Echo.Discovery
         /// <summary>
         /// Writes the raw map at the start of the buffer, then copies each packet payload to its
         /// map offset. Returns false if the buffer is shorter than the map's TotalSize, or if any
-        /// step throws. Duplicate map keys and slices past the buffer's end both end up here.
+        /// step throws. Duplicate map keys and slices past the buffer's end both end up here. An
+        /// empty buffer is replaced by a new one of TotalSize bytes, which the caller receives.
         /// </summary>
-        public bool GetConfigBuffer(Memory<byte> buffer)
+        public bool GetConfigBuffer(ref Memory<byte> buffer)
         {
             try
             {

@@ -75,8 +75,8 @@ public class ConfigTests
         var secondCopy = new OffsetPacketAccess(layer, ConfigOffsets.Layer.COUNT);
         secondCopy[ConfigOffsets.Layer.InputSource] = 7;
 
-        var buffer = new byte[factory.ConfigMapUpdateMessage.Message.Map.TotalSize];
-        Assert.True(factory.GetConfigBuffer(buffer));
+        Memory<byte> buffer = new byte[factory.ConfigMapUpdateMessage.Message.Map.TotalSize];
+        Assert.True(factory.GetConfigBuffer(ref buffer));
 
         uint? offset = null;
         foreach (var entry in factory.ConfigMapUpdateMessage.Message.Map.Entries)
@@ -86,7 +86,7 @@ public class ConfigTests
         }
         Assert.NotNull(offset);
         var word = (int)offset!.Value + 2 * (ConfigOffsets.Layer.COUNT + ConfigOffsets.Layer.InputSource);
-        Assert.Equal(7, BinaryPrimitives.ReadUInt16LittleEndian(buffer.AsSpan(word)));
+        Assert.Equal(7, BinaryPrimitives.ReadUInt16LittleEndian(buffer.Span.Slice(word)));
     }
 
     [Fact]
@@ -95,7 +95,22 @@ public class ConfigTests
         var factory = new ConfigFactory();
         factory.GenerateConfig(new[] { new Discovery(HardwareModel.A2FR_INPUT, 1) });
 
-        Assert.False(factory.GetConfigBuffer(new byte[factory.ConfigMapUpdateMessage.Message.Map.TotalSize - 1]));
+        Memory<byte> buffer = new byte[factory.ConfigMapUpdateMessage.Message.Map.TotalSize - 1];
+        Assert.False(factory.GetConfigBuffer(ref buffer));
+    }
+
+    [Fact]
+    public void EmptyConfigBufferComesBackFilledWithTheMap()
+    {
+        var factory = new ConfigFactory();
+        factory.GenerateConfig(new[] { new Discovery(HardwareModel.A2FR_INPUT, 1) });
+
+        var buffer = Memory<byte>.Empty;
+        Assert.True(factory.GetConfigBuffer(ref buffer));
+
+        var map = factory.ConfigMapUpdateMessage;
+        Assert.Equal((int)map.Message.Map.TotalSize, buffer.Length);
+        Assert.Equal(map.Buffer.AsSpan(3, map.Message.Map.MapSize).ToArray(), buffer.Span.Slice(0, map.Message.Map.MapSize).ToArray());
     }
 }
 
