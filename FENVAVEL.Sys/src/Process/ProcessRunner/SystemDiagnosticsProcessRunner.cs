@@ -157,8 +157,8 @@ namespace FENVAVEL.Sys.Process.ProcessRunner
                     process.StartInfo.Arguments = args;
                     if (runWithElevatedPermissions)
                     {
-                        // The "runas" verb is honoured only by shell execute, but UseShellExecute
-                        // is forced to false below.
+                        // The "runas" verb is honoured only by shell execute, which is turned on
+                        // below for it on Windows.
                         process.StartInfo.Verb = "runas";
                     }
                 }
@@ -167,7 +167,10 @@ namespace FENVAVEL.Sys.Process.ProcessRunner
                 // The working directory is the folder that holds the executable, not the caller's
                 // current directory.
                 process.StartInfo.WorkingDirectory = Path.GetDirectoryName(fullExe);
-                process.StartInfo.UseShellExecute = false;
+                // Shell execute only for "runas" on Windows; it cannot redirect the streams, so Run
+                // and the output and input callbacks of RunAsync then fail at Start instead of
+                // running without elevation.
+                process.StartInfo.UseShellExecute = process.StartInfo.Verb == "runas" && RuntimeInformation.IsOSPlatform(OSPlatform.Windows);
                 // Needed so the Exited event fires; SystemDiagnosticProcess relies on it for
                 // Finished and Kill.
                 process.EnableRaisingEvents = true;
