@@ -152,4 +152,14 @@ public class DiagnosticsReportTests
 		Assert.Equal("NotRun", doc.Root.Element("Status")!.Value);
 		Assert.NotNull(doc.Root.Element("Frames"));
 	}
+
+	[Fact]
+	public void CopiedTestKeepsItsOwnResults()
+	{
+		var original = new Calrevel.Hardware.Diagnostics.TestDefinition();
+		original.LastTestRunInfo.Add(0, new Calrevel.Hardware.Diagnostics.TestInfo("fan", Calrevel.Hardware.Diagnostics.DiagnosticStatus.Error));
+		var copy = new Calrevel.Hardware.Diagnostics.TestDefinition(original);
+		copy.ResetState();
+		Assert.Equal(Calrevel.Hardware.Diagnostics.DiagnosticStatus.Error, original.LastRunStatus);
+	}
 }

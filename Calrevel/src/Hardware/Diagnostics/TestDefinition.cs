@@ -229,8 +229,6 @@ namespace Calrevel.Hardware.Diagnostics
         {
             lastRunStatus = DiagnosticStatus.NotRun;
             lastRunTime = DateTime.MinValue;
-            // This clears the list object in place. Any definition that shares it through CopyFrom
-            // sees it cleared too.
             lastTestRunInfo.Clear();
             lastResetTime = DateTime.Now;
         }
@@ -252,9 +250,8 @@ namespace Calrevel.Hardware.Diagnostics
             lastRunTime = source.lastRunTime;
             type = source.type;
             category = source.category;
-            // This shares the list reference, so later changes to either definition's results show
-            // in both.
-            lastTestRunInfo = source.lastTestRunInfo;
+            // The results are copied into a list of this definition's own (TestInfo is immutable).
+            lastTestRunInfo = source.lastTestRunInfo == null ? null : new SortedList<int, TestInfo>(source.lastTestRunInfo);
             runMode = source.runMode;
             clearHandler = source.clearHandler;
             lastResetTime = source.lastResetTime;
